@@ -424,11 +424,7 @@ namespace selnoVik
                 
                 System.IO.Stream s = response.GetResponseStream(); 
 
-                byte[] bytearr = new byte[5000];
-                int len;
-                
-                len = s.Read(bytearr, 0, bytearr.Length);
-                linksData = System.Text.Encoding.Default.GetString(bytearr, 0, len);
+                linksData = new System.IO.StreamReader(s, System.Text.Encoding.Default).ReadToEnd();
 
 
                 s.Close();
@@ -437,7 +433,7 @@ namespace selnoVik
             { 
                 System.Windows.Forms.MessageBox.Show("유리트 업데이트 서버 연결이 원활하지않습니다.\r\n\r\n고객센터로 문의주십시오.", "알림",
                     System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
-                this.Close();
+                ib_close = true;
             }
 
 
@@ -506,6 +502,7 @@ namespace selnoVik
 				System.Windows.Forms.MessageBox.Show("유리트 업데이트 서버 연결이 원활하지않습니다.\r\n\r\n고객센터로 문의주십시오.", "알림",
 					System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
 				this.Close();
+				return;
 			}
 
 			string linksVal = linksData.ToString().Trim();
@@ -528,7 +525,7 @@ namespace selnoVik
 
 				//파일버전
 				i = linksVal.IndexOf(";",i);
-				fileVersion = linksVal.Substring(j, i - 1 - j + 1);
+				fileVersion = linksVal.Substring(j, i - 1 - j + 1).Trim();
 				i++; j = i;
 
 				//데이터씨 open
@@ -641,6 +638,7 @@ namespace selnoVik
 		{
 			if(ib_close){
 				this.Close();
+				return;
 			}
 
 			
@@ -711,9 +709,9 @@ namespace selnoVik
 
 		private void BatchDownload(object data)
 		{
-			this.Invoke(this.activeStateChanger, new object[2]{true, false});
 			try 
 			{
+				this.Invoke(this.activeStateChanger, new object[2]{true, false});
 				DownloadInstructions di = (DownloadInstructions)data;
 
 				using(BatchDownloader bDL = new BatchDownloader())

@@ -482,7 +482,7 @@ namespace millionaireMain
 											MessageBoxButtons.OK, MessageBoxIcon.Warning);
 		}
 		
-	  void dw_list_ItemChanged(object sender, ItemChangedEventArgs e)
+	  void dw_list_ItemChanged(object sender, Sybase.DataWindow.ItemChangedEventArgs e)
     {
     		// ib_retrieve suppresses validation and status changes while data is being loaded into
     		// the grid.

@@ -233,7 +233,7 @@ namespace millionaireMain
             dw_list.Refresh();
         }
 
-        private void dw_list_ItemChanged(object sender, ItemChangedEventArgs e)
+        private void dw_list_ItemChanged(object sender, Sybase.DataWindow.ItemChangedEventArgs e)
         {
         }
 

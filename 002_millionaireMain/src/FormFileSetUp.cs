@@ -5,8 +5,6 @@ namespace millionaireMain
 	using System.Data;
 	using System.Data.OleDb;
 	using System.Drawing;
-	using FTPControl;
-	using noNamespace;
 	using JRO;
 
 	public class FormFileSetUp : System.Windows.Forms.Form

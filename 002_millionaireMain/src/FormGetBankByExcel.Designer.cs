@@ -5,14 +5,13 @@ namespace millionaireMain
     using System.Data;
     using System.Drawing;
     using System.Windows.Forms;
-    using WBHelper;
 
     public partial class FormGetBankByExcel : Form
     {
         // Methods
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(millionaireMain.FormGetBankByExcel));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormGetBankByExcel));
             this.panel2 = new System.Windows.Forms.Panel();
             this.comboBoxCodeID = new System.Windows.Forms.ComboBox();
             this.labelDelete = new System.Windows.Forms.Label();

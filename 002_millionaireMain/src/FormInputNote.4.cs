@@ -157,7 +157,7 @@ namespace millionaireMain
         /// </summary>
         private void labelDelete_Click(object sender, EventArgs e)
         {
-            if (this.checkRegister())
+            if (checkRegister())
             {
                 return;
             }

@@ -9,7 +9,6 @@ using System.Diagnostics;             //├--> for Process
 
 using Excel = Microsoft.Office.Interop.Excel;  //-->엑셀 개체 사용
 using HTTPCApp;
-using FTPAPP;
 using System.Threading;                   //--> for 스레드
 
 using JRO;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using WBHelper;
 using Excel = Microsoft.Office.Interop.Excel; 
 
 namespace millionaireMain
@@ -34,7 +33,7 @@ namespace millionaireMain
 			this.dw_code_mini.Visible = false			;
 
 			// Stops here when checkRegister returns true, before any row is inserted.
-			if (this.checkRegister()) return			;
+			if (checkRegister()) return			;
 
 			string		ls_today		;
 			int			li_row, li_oneLess, li_yearMonth, li_monthRow,
@@ -331,7 +330,7 @@ namespace millionaireMain
 			this.dw_notememo_mini.Visible = false		;
 			this.dw_code_mini.Visible = false			;
 			
-			if (this.checkRegister()) return			;
+			if (checkRegister()) return			;
 
 			string			ls_today;
 			int				li_row, li_oneLess, li_yearMonth, li_monthRow,

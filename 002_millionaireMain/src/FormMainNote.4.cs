@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using WBHelper;
 using System.Diagnostics;
 using System.Data.OleDb;
 using System.Collections;

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
-using Ftp;
 using Sybase.DataWindow;
 using Excel = Microsoft.Office.Interop.Excel;
 using Microsoft.Win32;
-using datawindow;
 
 namespace millionaireMain
 {

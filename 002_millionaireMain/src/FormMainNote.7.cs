@@ -6,8 +6,6 @@ using System.Data;
 using System.Runtime.Remoting;
 
 
-using PublicFunc;
-using PublicVar;
 using System.Data.OleDb;
 
 #endregion

@@ -3,15 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 
-using myLib;
-using iniFile;
-using millionaireCode;
-using InoutData;
-using newTaxCalc;
-using AddComma;
-using millionaireSimpleInvoice;
-using windowWork;
-using findFolder;
 
 namespace millionaireMain {
 	/// <summary>

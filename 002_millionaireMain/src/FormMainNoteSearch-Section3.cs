@@ -7,11 +7,6 @@ using System.Data.OleDb;
 using System.Reflection.Emit;
 
 using Sybase.DataWindow;
-using nskimdb_net;
-using nrosam;
-using ndatawindow_func;
-using formsearch_co;
-using WindowSpace;
 using Microsoft.Win32;
 
 namespace millionaireMain

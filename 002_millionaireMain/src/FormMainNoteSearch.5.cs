@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Text;
 
-using WBHelper;
 
 namespace millionaireMain
 {

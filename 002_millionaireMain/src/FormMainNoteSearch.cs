@@ -6,8 +6,6 @@ using System.Diagnostics;
 
 using Excel = Microsoft.Office.Interop.Excel;
 
-using millionaireMain.menu;
-using millionaireMainFunction;
 using System.Text;
 using System.Linq;
 using System.Runtime.CompilerServices;

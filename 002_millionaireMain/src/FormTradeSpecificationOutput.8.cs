@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using Sybase.DataWindow;
-using WBHelper;
 using System.Data;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.IO.Compression;

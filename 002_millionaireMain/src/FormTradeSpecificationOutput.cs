@@ -3,7 +3,6 @@ namespace millionaireMain {
 	using System.Windows.Forms;
 	using System.Drawing;
 	using System.Collections.Generic;
-	using WBHelper;
 	using Sybase.DataWindow;
 
 	public partial class FormTradeSpecificationOutput : System.Windows.Forms.Form {

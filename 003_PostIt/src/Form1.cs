@@ -439,9 +439,6 @@ namespace PostIt
 			oleDbCommand1 = new System.Data.OleDb.OleDbCommand( ls_sql, oleDbConnection1 );
 			System.Data.OleDb.OleDbDataReader myDataReader	= oleDbCommand1.ExecuteReader();
 			
-			//array초기화
-			ia_list	 = new ArrayList();
-			
 			//datawindow
 			dw_list.Reset();		
 			
@@ -589,9 +586,10 @@ namespace PostIt
 				//이미 실행중인지 체크
 				li_id = 0;
 				
-				// Every owned form is cast to FormPostIt, so any other form given this owner
-				// throws InvalidCastException here. FormSetUp is shown without an owner.
+				// Only FormPostIt windows are taken: under Mono a message box stays among the
+				// owned forms of the window that was active when it was shown.
 				foreach (Form f in this.OwnedForms) {
+					if( !(f is FormPostIt) ) { continue; }
 					
 					li_id = Convert.ToInt32(((FormPostIt)f).getID());
 					if(li_id == ll_id){
@@ -793,6 +791,7 @@ namespace PostIt
 		
 		private void postItScreen(){
 			foreach (Form f in this.OwnedForms) {
+				if( !(f is FormPostIt) ) { continue; }
 				((FormPostIt)f).Visible = true;
 				((FormPostIt)f).Show();
 				((FormPostIt)f).BringToFront();
@@ -803,6 +802,7 @@ namespace PostIt
 		
 		public void uncheckPostItTopMost(){
 			foreach (Form f in this.OwnedForms) {
+				if( !(f is FormPostIt) ) { continue; }
 				((FormPostIt)f).TopMost = false;
            	}
 		}
@@ -811,6 +811,7 @@ namespace PostIt
 		//이 명령어 사용시 다른 포스트잇 움직임이 부자연스럽다
 		public void checkPostItTopMostSub(){
 			foreach (Form f in this.OwnedForms) {
+				if( !(f is FormPostIt) ) { continue; }
 			    
 			    if( ((FormPostIt)f).getTopMost()=="Y" ){
 					((FormPostIt)f).TopMost = true;
@@ -820,6 +821,7 @@ namespace PostIt
 		
 		public void checkPostItTopMost(){
 			foreach (Form f in this.OwnedForms) {
+				if( !(f is FormPostIt) ) { continue; }
 			       f.Show();
 			     
 			    if( ((FormPostIt)f).getTopMost()=="Y" ){
@@ -827,6 +829,12 @@ namespace PostIt
 				}
 				f.Focus();
            	}
+		}
+
+		private void Form1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			this.ipt_formLocation = this.DesktopLocation;
+			this.ipt_mousePoint = System.Windows.Forms.Control.MousePosition;
 		}
 
 		private void Form1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)

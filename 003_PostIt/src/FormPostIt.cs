@@ -548,7 +548,6 @@ namespace PostIt
 			// menuHide
 			// 
 			this.menuHide.Index = 26;
-			this.menuHide.OwnerDraw = true;
 			this.menuHide.Text = "숨기기";
 			this.menuHide.Click += new System.EventHandler(this.menuHide_Click);
 			// 
@@ -648,6 +647,12 @@ namespace PostIt
 
 
 
+		private void FormPostIt_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			ipt_formLocation = this.DesktopLocation;
+			ipt_mousePoint = System.Windows.Forms.Control.MousePosition;
+		}
+
 		private void FormPostIt_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			if (e.Button == MouseButtons.Left)
@@ -677,14 +682,14 @@ namespace PostIt
 		private void menuFont_Click(object sender, System.EventArgs e)
 		{
 
-			fontDialog1.ShowDialog();
+			if(fontDialog1.ShowDialog() != DialogResult.OK) { return; }
 			richTextBox1.SelectionFont = fontDialog1.Font;
 		
 		}
 
 		private void menuColor_Click(object sender, System.EventArgs e)
 		{
-			colorDialog1.ShowDialog();
+			if(colorDialog1.ShowDialog() != DialogResult.OK) { return; }
 			richTextBox1.SelectionColor = colorDialog1.Color;
 			ib_saveChk = true;
 
@@ -886,6 +891,7 @@ namespace PostIt
 			try
 			{
 				this.oleDbCommand1.ExecuteNonQuery();
+				this.ib_saveChk = false;
 			}
 			catch(Exception e)
 			{
@@ -981,6 +987,7 @@ namespace PostIt
 			try
 			{
 				this.oleDbCommand1.ExecuteNonQuery();
+				this.ib_saveChk = false;
 			}
 			catch(Exception e)
 			{
@@ -1356,10 +1363,6 @@ namespace PostIt
 					+ "고객 지원팀에 알려주시기 바랍니다."
 					, "알림"); 
 			}
-			else
-			{
-				ib_saveChk = false;
-			}
 			this.oleDbConnection1.Close();
 		}
 		private void saveLocation()
@@ -1384,10 +1387,6 @@ namespace PostIt
 				MessageBox.Show("자료 저장에 문제가 있습니다." + "\r\n" + "\r\n"
 					+ "고객 지원팀에 알려주시기 바랍니다."
 					, "알림"); 
-			}
-			else
-			{
-				ib_saveChk = false;
 			}
 			this.oleDbConnection1.Close();
 		}
@@ -1596,7 +1595,7 @@ namespace PostIt
 
 		private void menuItemFontBg_Click(object sender, System.EventArgs e)
 		{
-			this.colorDialog1.ShowDialog();
+			if(this.colorDialog1.ShowDialog() != DialogResult.OK) { return; }
 			this.richTextBox1.BackColor = this.colorDialog1.Color;
 			ib_saveChk = true;
 		}

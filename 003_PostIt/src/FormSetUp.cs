@@ -234,6 +234,12 @@ namespace PostIt
 		}
 		#endregion
 
+		private void FormSetUp_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			ipt_formLocation = this.DesktopLocation;
+			ipt_mousePoint = MousePosition;
+		}
+
 		private void FormSetUp_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			//창 이동
