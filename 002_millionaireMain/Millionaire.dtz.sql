@@ -477,7 +477,7 @@ CREATE TABLE stockInTable (
 	st_input_date	TEXT,
 	st_money	INTEGER,
 	noteNo	INTEGER,
-	st_status	TEXT NOT NULL DEFAULT ' '
+	st_status	TEXT NOT NULL DEFAULT 'I'
 );
 CREATE TABLE stockOutTable (
 	sto_no	INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -529,11 +529,11 @@ CREATE TABLE wareHouseTable (
 -- The one settings row: every column takes the value given as its DEFAULT above (the code only reads and updates it, with no WHERE).
 INSERT INTO setUpTable DEFAULT VALUES;
 -- The one company row. The name shows in the main window and on every printout; the other fields start blank.
--- cm_register stays empty: the program counts a 10-character number as a registered copy, and a new install is not
+-- cm_register stays NULL: the program counts a 10-character number as a registered copy, and a new install is not
 -- registered. cm_tax_type 0 = VAT by half-years.
 INSERT INTO companyInformation (cm_name, cm_register, cm_owner, cm_uptae, cm_jongmok, cm_address, cm_tel, cm_fax,
 	cm_bankname, cm_bankbranchname, cm_bankaccount, cm_type, cm_tax_type, cm_password)
-	VALUES ('회사명', '', ' ', ' ', ' ', ' ', ' ', ' ', ' ', ' ', ' ', ' ', 0, '');
+	VALUES ('회사명', NULL, ' ', ' ', ' ', ' ', ' ', ' ', ' ', ' ', ' ', ' ', 0, '');
 -- The chart of accounts: codeType '1' income (매출), '2' expense (매입), '3' business assets (매매); codeid numeric text
 -- (new codes take the largest + 1). '광고비' is looked up by name by the advertising statistics.
 INSERT INTO codeManager (codeid, codename, codeType) VALUES

@@ -496,14 +496,6 @@ namespace selnoVik
 				{ 
 					linksData.Append(sr.ReadLine()); 
 				} 
-			}
-			catch(Exception) 
-			{ 
-				System.Windows.Forms.MessageBox.Show("유리트 업데이트 서버 연결이 원활하지않습니다.\r\n\r\n고객센터로 문의주십시오.", "알림",
-					System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
-				this.Close();
-				return;
-			}
 
 			string linksVal = linksData.ToString().Trim();
 
@@ -583,6 +575,14 @@ namespace selnoVik
 				oleDbConnection1.Close();
 				
 			}//end of while
+			}
+			catch(Exception) 
+			{ 
+				System.Windows.Forms.MessageBox.Show("유리트 업데이트 서버 연결이 원활하지않습니다.\r\n\r\n고객센터로 문의주십시오.", "알림",
+					System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+				this.Close();
+				return;
+			}
 
 			processDownload();
 		}
@@ -729,10 +729,9 @@ namespace selnoVik
 					bDL.Download(di.URLs, di.Destination, (ManualResetEvent)cancelEvent);
 
 				}   
+				Invoke(this.activeStateChanger, new object[2]{false, false});
 			} 
 			catch(Exception ex) { ShowErrorMessage(ex); }
-
-			Invoke(this.activeStateChanger, new object[2]{false, false});
 		}
 
 		#endregion
@@ -971,7 +970,7 @@ namespace selnoVik
 		{
 			if(ib_updateOK){
 				try{
-					System.Diagnostics.Process.Start(System.Windows.Forms.Application.StartupPath+"\\millionaireMain.exe");
+					System.Diagnostics.Process.Start(Path.Combine(System.Windows.Forms.Application.StartupPath, "millionaireMain.exe"));
                     
 				}catch(Exception ex){
 					MessageBox.Show(ex.Message);
@@ -989,7 +988,7 @@ namespace selnoVik
 
 		private void buttonReload_Click(object sender, System.EventArgs e)
 		{
-            System.Diagnostics.Process.Start(System.Windows.Forms.Application.StartupPath + "\\selnoVik.exe");
+            System.Diagnostics.Process.Start(Path.Combine(System.Windows.Forms.Application.StartupPath, "selnoVik.exe"));
             this.Close();
 		}
 

@@ -411,6 +411,10 @@ namespace millionaireMain
 
 			if(textBoxSearch.Text.Trim() != "" && comboBoxSearch.SelectedIndex > 0) 
 				oleDbCommand1.Parameters.Add("@dataValue", "%" + textBoxSearch.Text.Trim() + "%");
+
+			// 전화 검색은 @dataValue 가 두 번 쓰인다 (tel1, tel2)
+			if(textBoxSearch.Text.Trim() != "" && comboBoxSearch.SelectedIndex == 6) 
+				oleDbCommand1.Parameters.Add("@dataValue", "%" + textBoxSearch.Text.Trim() + "%");
 				
 			OleDbDataReader oleDbDataReader1 = oleDbCommand1.ExecuteReader();
 			
@@ -431,6 +435,9 @@ namespace millionaireMain
 				// InsertRow(0) appends at the end. The final order comes from sortList, not from
 				// the SQL order by.
 				li_row = dw_list.InsertRow(0);
+				// 데이터윈도우 객체의 초기값 : 선택 안 됨, 변경 없음
+				dw_list.SetItemString(li_row, "chk", "N");
+				dw_list.SetItemString(li_row, "row_status", "N");
 
 				// Every column is read with GetString or GetInt32, which throw on DBNull. Save
 				// writes a single space for blank optional fields, never null.
@@ -483,6 +490,7 @@ namespace millionaireMain
 			// "I" makes labelSave_Click insert this row and makes labelDelete_Click drop it
 			// without touching the database.
 			dw_list.SetItemString(1, "row_status", "I");
+			dw_list.SetItemString(1, "chk", "N");
 			dw_list.SetRow(1);
 
 			if(comboBoxClientType.SelectedItem.ToString() == "매출처")

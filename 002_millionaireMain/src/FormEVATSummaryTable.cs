@@ -48,16 +48,16 @@ namespace millionaireMain
 			InitializeComponent();
 
 			string ls_currentpath;
-			ls_currentpath = Application.StartupPath;
+			ls_currentpath = millionaireMain.is_dbFolder == "기본 폴더" ? Application.StartupPath : millionaireMain.is_dbFolder;
 
-			// Invoice data comes from taxAccount.mdb through oleDbConnection1, and the company row
-			// comes from Millionaire.mdb through oleDbConnection2. Both files are looked up next
-			// to the executable.
+			// Invoice data comes from taxAccount.dtz through oleDbConnection1, and the company row
+			// comes from Millionaire.dtz through oleDbConnection2. Both files are looked up in the
+			// data folder (is_dbFolder), as the other screens do.
 			oleDbConnection1.ConnectionString = 
-				"Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Registry Path=;Jet OLEDB:Database Locking Mode=1;Data Source=\"" + ls_currentpath + "\\taxAccount.mdb\";Mode=Share Deny None;Jet OLEDB:Engine Type=5;Provider=\"Microsoft.Jet.OLEDB.4.0\";Jet OLEDB:System database=;Jet OLEDB:SFP=False;persist security info=False;Extended Properties=;Jet OLEDB:Compact Without Replica Repair=False;Jet OLEDB:Encrypt Database=False;Jet OLEDB:Create System Database=False;Jet OLEDB:Don't Copy Locale on Compact=False;User ID=Admin;Jet OLEDB:DataBase Password=YOUR_DB_PASSWORD; Jet OLEDB:Global Bulk Transactions=1";
+				"Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Registry Path=;Jet OLEDB:Database Locking Mode=1;Data Source=\"" + ls_currentpath + "\\taxAccount.dtz\";Mode=Share Deny None;Jet OLEDB:Engine Type=5;Provider=\"Microsoft.Jet.OLEDB.4.0\";Jet OLEDB:System database=;Jet OLEDB:SFP=False;persist security info=False;Extended Properties=;Jet OLEDB:Compact Without Replica Repair=False;Jet OLEDB:Encrypt Database=False;Jet OLEDB:Create System Database=False;Jet OLEDB:Don't Copy Locale on Compact=False;User ID=Admin;Jet OLEDB:DataBase Password=YOUR_DB_PASSWORD; Jet OLEDB:Global Bulk Transactions=1";
 
 			oleDbConnection2.ConnectionString = 
-				"Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Registry Path=;Jet OLEDB:Database Locking Mode=1;Data Source=\"" + ls_currentpath + "\\Millionaire.mdb\";Mode=Share Deny None;Jet OLEDB:Engine Type=5;Provider=\"Microsoft.Jet.OLEDB.4.0\";Jet OLEDB:System database=;Jet OLEDB:SFP=False;persist security info=False;Extended Properties=;Jet OLEDB:Compact Without Replica Repair=False;Jet OLEDB:Encrypt Database=False;Jet OLEDB:Create System Database=False;Jet OLEDB:Don't Copy Locale on Compact=False;User ID=Admin;Jet OLEDB:DataBase Password=YOUR_DB_PASSWORD; Jet OLEDB:Global Bulk Transactions=1";
+				"Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Registry Path=;Jet OLEDB:Database Locking Mode=1;Data Source=\"" + ls_currentpath + "\\Millionaire.dtz\";Mode=Share Deny None;Jet OLEDB:Engine Type=5;Provider=\"Microsoft.Jet.OLEDB.4.0\";Jet OLEDB:System database=;Jet OLEDB:SFP=False;persist security info=False;Extended Properties=;Jet OLEDB:Compact Without Replica Repair=False;Jet OLEDB:Encrypt Database=False;Jet OLEDB:Create System Database=False;Jet OLEDB:Don't Copy Locale on Compact=False;User ID=Admin;Jet OLEDB:DataBase Password=YOUR_DB_PASSWORD; Jet OLEDB:Global Bulk Transactions=1";
 		}
 
 		/// <summary>
@@ -252,7 +252,7 @@ namespace millionaireMain
 		private void FormEVATSummaryTable_Load(object sender, System.EventArgs e)
 		{
 			int li_year = 2009;
-			int li_loop_count = 10;
+			int li_loop_count = System.DateTime.Now.Year - li_year + 1;
 			OleDbDataReader oleDbDataReader1;
 
 			// 년도
@@ -260,8 +260,8 @@ namespace millionaireMain
 			{
 				i_comboBoxYear.Items.Add((li_year + i).ToString());
 			}
-			// The list holds 2009 through 2018, so the index is the current year minus 2009, e.g.
-			// 2012 gives index 3. This relies on the current year being one of the ten listed.
+			// The list holds 2009 through the current year, so the index is the current year minus
+			// 2009, e.g. 2012 gives index 3.
 			i_comboBoxYear.SelectedIndex = ( System.DateTime.Now.Year - 2009);
 
 			// January to July preselect term 1; August to December preselect term 2.

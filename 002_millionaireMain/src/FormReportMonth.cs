@@ -548,6 +548,7 @@ namespace millionaireMain
 			while(oleDbDataReader1.Read())
 			{
 				li_insertItem = dw_list.InsertRow(0);
+				dw_list.SetItemString(li_insertItem, "row_status", "I");
 
 				dw_list.SetItemString(li_insertItem, "codename", oleDbDataReader1.GetString(0));
 				dw_list.SetItemString(li_insertItem, "codetype", oleDbDataReader1.GetString(1));
@@ -579,8 +580,8 @@ namespace millionaireMain
 			}
 
 			// Row numbers here follow the sorted order. A stored memo sets row_status to "N". Rows
-			// without one keep the status the DataWindow object gives them, and that status
-			// decides insert or update on save.
+			// without one keep the "I" set on insert, and that status decides insert or update on
+			// save.
 			for(int li_index=1; li_index < dw_list.RowCount + 1; li_index++)
 			{
 				// 비고 데이터베이스 연동

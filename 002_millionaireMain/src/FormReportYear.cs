@@ -365,6 +365,7 @@ namespace millionaireMain
 				// Row 0 appends after the last row. The codeid order from SQL is then regrouped by
 				// type in the sort below.
 				rowIdx = dw_list.InsertRow(0);
+				dw_list.SetItemString(rowIdx, "row_status", "I");
 				dw_list.SetItemString(rowIdx, "codename", oleDbDataReader.GetString(0));
 				dw_list.SetItemString(rowIdx, "codetype", oleDbDataReader.GetString(1));
 				dw_list.SetItemString(rowIdx, "codeid", oleDbDataReader.GetString(2));

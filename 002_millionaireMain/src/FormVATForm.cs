@@ -946,6 +946,7 @@ namespace millionaireMain
 
 			nwindReader.Close();
 			this.oleDbCommand1.Dispose();			
+			this.oleDbConnection2.Close();
 
 			dw_VF.SetItemDouble(1, "report_18", ld_amount);
 		}

@@ -156,8 +156,10 @@ namespace millionaireMain
 		{
 			addScreen(menuItemNote, "현금 출납부", delegate { return new FormCashNote(); });
 			addScreen(menuItemNote, "매입매출장", delegate { return new FormMainNoteIO(); });
+			addScreen(menuItemNote, "거래 입력", delegate { return new FormInputNote(); });
 			addScreen(menuItemNote, "통장 관리", delegate { return new FormBankManager(); });
 
+			addScreen(menuItemAutoNote, "엑셀 파일로 장부 생성", delegate { return new FormFromExcel(); });
 			addScreen(menuItemAutoNote, "가져온 엑셀 파일의 자료 현황", delegate { return new FormFromExcelStatus(); });
 
 			addScreen(menuItemProof, "매입 세금계산서", delegate { return new FormTaxAccount2(); });
@@ -168,6 +170,7 @@ namespace millionaireMain
 
 			addScreen(menuItemTax, "부가세 계산", delegate { return new FormVat(); });
 			addScreen(menuItemTax, "매입처별 세금계산서 합계표", delegate { return new FormInTaxList(); });
+			addScreen(menuItemTax, "매출처별 세금계산서 합계표", delegate { return new FormOutTaxList(); });
 			addScreen(menuItemTax, "부가가치세 신고서", delegate
 			{
 				FormVATForm lfrm_vat = new FormVATForm();
@@ -180,6 +183,9 @@ namespace millionaireMain
 			addScreen(menuItemWork, "거래처 관리", delegate { return new FormClient(); });
 			addScreen(menuItemWork, "고객 관리", delegate { return new FormCustomer(); });
 			addScreen(menuItemWork, "프로젝트 관리", delegate { return new FormProjectManager(); });
+			addScreen(menuItemWork, "프로젝트별 상세 내역", delegate { return new FormProjectDetail(); });
+			addScreen(menuItemWork, "프로젝트 현황", delegate { return new FormProjectStatus(); });
+			addScreen(menuItemWork, "광고/홍보/판촉/이벤트 관리", delegate { return new FormPRManager(); });
 			addDialog(menuItemWork, "프로젝트 안내", delegate { return new FormAboutProject(); });
 			addScreen(menuItemWork, "시장 조사", delegate { return new FormMarketResearch(); });
 			addScreen(menuItemWork, "회의 일지", delegate { return new FormMeetingReport(); });
@@ -188,6 +194,8 @@ namespace millionaireMain
 			addDialog(menuItemWork, "휴대 전화 목록", delegate { return new FormMobileList(); });
 
 			menuItemStockRegister = addScreen(menuItemStock, "재고 등록", delegate { return new FormStockRegister(); });
+			addScreen(menuItemStock, "재고 입고", delegate { return new FormStockInput(); });
+			addScreen(menuItemStock, "재고 출고", delegate { return new FormStockSell(); });
 			addScreen(menuItemStock, "반품 관리", delegate { return new FormStockAS(); });
 			addScreen(menuItemStock, "전체 재고 현황", delegate { return new FormStock(); });
 			addScreen(menuItemStock, "분류별 재고 현황", delegate { return new FormStockByType(); });
@@ -214,7 +222,12 @@ namespace millionaireMain
 
 			addScreen(menuItemStat, "거래처별 미수/미결금 통계", delegate { return new FormClientNotPaidStat(); });
 			addScreen(menuItemStat, "거래처별 거래 현황", delegate { return new FormClientTradeDetail(); });
+			addScreen(menuItemStat, "거래처별 매입/매출 통계", delegate { return new FormClientStat(); });
+			addScreen(menuItemStat, "계정별 주요 매입/매출 통계", delegate { return new FormCodeReport(); });
+			addScreen(menuItemStat, "계정별 상세 매입/매출 현황", delegate { return new FormCodeDetail(); });
+			addScreen(menuItemStat, "월별 계정 비교 통계", delegate { return new FormCompareMonth(); });
 			addScreen(menuItemStat, "년도별 매입/매출 통계", delegate { return new FormInoutStatics(); });
+			addScreen(menuItemStat, "분기별 매입/매출 통계", delegate { return new FormInoutStatics2(); });
 			addScreen(menuItemStat, "월별 매입/매출 통계", delegate { return new FormInoutStatics3(); });
 			addScreen(menuItemStat, "년간 매입/매출/순이익 통계", delegate { return new FormYearStastics(); });
 			addScreen(menuItemStat, "년간 매입/매출/예산 통계", delegate { return new FormSalesStat(); });
@@ -225,6 +238,8 @@ namespace millionaireMain
 			addScreen(menuItemStat, "매출 대비 광고비 통계 그래프", delegate { return new FormPROutputStat(); });
 			addScreen(menuItemStat, "재고별 순이익 통계", delegate { return new FormStockIncome(); });
 			addScreen(menuItemStat, "재고별 일일/월별 판매 통계", delegate { return new FormStockStasByDay(); });
+			addScreen(menuItemStat, "재고별 입고 · 출고 통계", delegate { return new FormGoodsInOut(); });
+			addScreen(menuItemStat, "재고별 매입 · 매출 통계", delegate { return new FormGoodsStat(); });
 
 			addScreen(menuItemData, "네트웍 파일 공유 관리", delegate { return new FormSetUpNetWork(); });
 			addScreen(menuItemData, "자료 최적화 안내", delegate { return new FormOptimizeGuide(); });
@@ -471,17 +486,25 @@ namespace millionaireMain
 		}
 
 		/// <summary>
-		/// 열린 재고 입고 다시 읽기 (FormStockInput 은 아직 빌드에 없음)
+		/// 열린 재고 입고 다시 읽기
 		/// </summary>
 		public void readStockInAgain()
 		{
+			foreach(FormStockInput lfrm_in in openScreens<FormStockInput>())
+			{
+				lfrm_in.loadData();
+			}
 		}
 
 		/// <summary>
-		/// 열린 재고 출고 다시 읽기 (FormStockSell 은 아직 빌드에 없음)
+		/// 열린 재고 출고 다시 읽기
 		/// </summary>
 		public void readStockOutAgain()
 		{
+			foreach(FormStockSell lfrm_out in openScreens<FormStockSell>())
+			{
+				lfrm_out.loadData();
+			}
 		}
 
 		/// <summary>

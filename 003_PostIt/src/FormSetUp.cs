@@ -328,9 +328,9 @@ namespace PostIt
 
 			// 레지스트리에 값 설정
 			Microsoft.Win32.RegistryKey pKey_HKLM = Microsoft.Win32.Registry.LocalMachine;
-			// Opened writable so the value below can be set or removed. The value name
-			// lanrerelPostIt must match the one deleted in the else branch.
-			Microsoft.Win32.RegistryKey pKey = pKey_HKLM.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+			// Opened writable (made where it is missing, as in Mono's registry) so the value below
+			// can be set or removed. The value name lanrerelPostIt must match the one deleted in the else branch.
+			Microsoft.Win32.RegistryKey pKey = pKey_HKLM.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
 
 			// 자동실행 설정 - 윈도우
 			if(radioButton1.Checked)

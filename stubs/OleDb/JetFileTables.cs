@@ -81,7 +81,7 @@ namespace System.Data.OleDb
 				string ls_name = lt.Kind == JetSql.Kind.Ident ? lt.Text.Substring(1, lt.Text.Length - 2) : lt.Text;
 				string ls_file = Path.Combine(is_path, ls_name.Replace('#', '.'));
 				if (ls_name.IndexOfAny(new char[] { '/', '\\' }) >= 0 || !File.Exists(ls_file) || Exists(ls_name)) continue;
-				Store(ls_name, ReadDelimited(ls_file), 25);
+				Store(ls_name, ReadDelimited(ls_file), 25, false);
 			}
 		}
 
@@ -126,7 +126,7 @@ namespace System.Data.OleDb
 				string ls_name = lkv_sheet.Key + "$";
 				foreach (char c in lkv_sheet.Key)
 					if (!char.IsLetterOrDigit(c) && c != '_') { ls_name = "'" + ls_name + "'"; break; }
-				Store(ls_name, lkv_sheet.Value, 8);
+				Store(ls_name, lkv_sheet.Value, 8, true);
 			}
 			return true;
 		}
@@ -165,7 +165,7 @@ namespace System.Data.OleDb
 				string ls_name = lcaption != null && Clean(lcaption.InnerText) != "" ? Clean(lcaption.InnerText) : "Table" + li_table;
 				while (ll_names.Contains(ls_name.ToLowerInvariant())) ls_name += "_";
 				ll_names.Add(ls_name.ToLowerInvariant());
-				Store(ls_name, ll_rows, 8);
+				Store(ls_name, ll_rows, 8, false);
 			}
 		}
 
@@ -234,23 +234,32 @@ namespace System.Data.OleDb
 				}
 				else if (c != '\r') lsb.Append(c);
 			}
+			// the first line sets the columns
+			for (int i = 1; i < ll_rows.Count; i++)
+			{
+				object[] lo_row = ll_rows[i];
+				Array.Resize(ref lo_row, ll_rows[0].Length);
+				ll_rows[i] = lo_row;
+			}
 			return ll_rows;
 		}
 
-		// the rows as one table: the used range, the header row (HDR=YES) or F1, F2, ..., a type per column guessed from
-		// the first guessRows rows (IMEX=1: mixed columns are text), each value converted to its column's type
-		void Store(string table, List<object[]> rows, int guessRows)
+		// the rows as one table: a sheet's used range (usedRange) or all the rows and columns, the header row (HDR=YES) or
+		// F1, F2, ..., a type per column guessed from the first guessRows rows (IMEX=1: mixed columns are text), each value
+		// converted to its column's type
+		void Store(string table, List<object[]> rows, int guessRows, bool usedRange)
 		{
 			for (int i = 0; i < rows.Count; i++)
 				for (int j = 0; j < rows[i].Length; j++)
 					if (rows[i][j] is string && ((string)rows[i][j]).Trim() == "") rows[i][j] = null;
 			while (rows.Count > 0 && Array.TrueForAll(rows[rows.Count - 1], v => v == null || v is DBNull)) rows.RemoveAt(rows.Count - 1);
-			while (rows.Count > 0 && Array.TrueForAll(rows[0], v => v == null || v is DBNull)) rows.RemoveAt(0);
+			while (usedRange && rows.Count > 0 && Array.TrueForAll(rows[0], v => v == null || v is DBNull)) rows.RemoveAt(0);
 			int li_first = int.MaxValue, li_end = 0;
 			foreach (object[] lo_row in rows)
 				for (int j = 0; j < lo_row.Length; j++)
-					if (lo_row[j] != null && !(lo_row[j] is DBNull)) { li_first = Math.Min(li_first, j); li_end = Math.Max(li_end, j + 1); }
-			if (li_end == 0) { li_first = 0; li_end = 1; }
+					if (!usedRange || (lo_row[j] != null && !(lo_row[j] is DBNull))) { li_first = Math.Min(li_first, j); li_end = Math.Max(li_end, j + 1); }
+			if (li_end == 0) li_end = 1;
+			if (li_end == 1 || !usedRange) li_first = 0;
 			int li_columns = li_end - li_first;
 			Func<object[], int, object> cell = (lo_row, j) => li_first + j < lo_row.Length && !(lo_row[li_first + j] is DBNull) ? lo_row[li_first + j] : null;
 

@@ -10,7 +10,7 @@ namespace System.Data.OleDb
 {
 	static class JetSql
 	{
-		internal enum Kind { Space, Word, Number, Text, Ident, Marker, Date, Symbol }
+		internal enum Kind { Space, Word, Number, Text, Ident, Marker, Symbol }
 
 		internal sealed class Token
 		{
@@ -18,7 +18,6 @@ namespace System.Data.OleDb
 			internal string Text;
 			internal Token(Kind kind, string text) { Kind = kind; Text = text; }
 			internal bool Is(string text) { return string.Equals(Text, text, StringComparison.OrdinalIgnoreCase); }
-			public override string ToString() { return Text; }
 		}
 
 		// the SQLite text of a Jet statement and the number of parameter markers in it

@@ -121,14 +121,11 @@ namespace System.Data.OleDb
 				while (dr.Read()) ll_names.Add(dr.GetString(0));
 			if (Files != null && Files.IsText) ll_names = Files.TextFiles();
 			ll_names.Sort(StringComparer.OrdinalIgnoreCase);
+			// restriction 3 is the table type: all of these are of type TABLE
 			object lo_type = restrictions != null && restrictions.Length > 3 ? restrictions[3] : null;
-			object lo_name = restrictions != null && restrictions.Length > 2 ? restrictions[2] : null;
-			foreach (string ls_name in ll_names)
-			{
-				if (lo_type != null && !"TABLE".Equals(Convert.ToString(lo_type), StringComparison.OrdinalIgnoreCase)) continue;
-				if (lo_name != null && !ls_name.Equals(Convert.ToString(lo_name), StringComparison.OrdinalIgnoreCase)) continue;
-				ldt_tables.Rows.Add(null, null, ls_name, "TABLE", null);
-			}
+			if (lo_type == null || "TABLE".Equals(Convert.ToString(lo_type), StringComparison.OrdinalIgnoreCase))
+				foreach (string ls_name in ll_names)
+					ldt_tables.Rows.Add(null, null, ls_name, "TABLE", null);
 			return ldt_tables;
 		}
 

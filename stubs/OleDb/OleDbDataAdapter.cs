@@ -1,5 +1,5 @@
-// Stand-in for System.Data.OleDb (Jet) over SQLite: OleDbDataAdapter fills a DataSet/DataTable with the rows its
-// SelectCommand reads, opening and closing the connection around it as the framework's adapter does.
+// Stand-in for System.Data.OleDb (Jet) over SQLite: OleDbDataAdapter fills a DataSet with the rows its select command
+// reads, opening and closing the connection around it as the framework's adapter does; OleDbSchemaGuid names the schema.
 using System.Collections.Generic;
 using System.ComponentModel;
 
@@ -14,10 +14,9 @@ namespace System.Data.OleDb
 			i_selectCommand = new OleDbCommand(selectCommandText, selectConnection);
 		}
 
-		// fills the table "Table" of the data set
+		// fills the table "Table" of the data set (made once the rows are read)
 		public int Fill(DataSet dataSet)
 		{
-			DataTable dataTable = dataSet.Tables.Contains("Table") ? dataSet.Tables["Table"] : dataSet.Tables.Add("Table");
 			OleDbConnection lconn = i_selectCommand.Connection;
 			bool lb_opened = false;
 			if (lconn != null && lconn.State == ConnectionState.Closed)
@@ -36,6 +35,7 @@ namespace System.Data.OleDb
 						for (int i = 0; i < lo_row.Length; i++) lo_row[i] = dr.GetValue(i);
 						ll_rows.Add(lo_row);
 					}
+					DataTable dataTable = dataSet.Tables.Contains("Table") ? dataSet.Tables["Table"] : dataSet.Tables.Add("Table");
 					int[] li_ordinal = new int[dr.FieldCount];
 					List<string> ll_names = new List<string>();
 					for (int i = 0; i < dr.FieldCount; i++)

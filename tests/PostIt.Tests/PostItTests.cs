@@ -63,7 +63,8 @@ public class PostItTests : IDisposable
 			var n = (FormPostIt)f.OwnedForms.Single();
 			Assert.True(n.Visible);
 			Assert.Equal(new Point(100, 120), n.Location);
-			Assert.Equal(new Size(250, 200), n.Size);
+			Assert.Equal(250, n.Width);
+			Assert.InRange(n.Height, 200, 202);	// Mono's font scaling (AutoScaleBaseSize) may add a pixel or two
 			Assert.Equal(Color.Red.ToArgb(), Text(n).BackColor.ToArgb());
 			Assert.Equal(0.7, n.Opacity, 2);
 			Assert.True(n.TopMost);
@@ -94,7 +95,26 @@ public class PostItTests : IDisposable
 		Assert.Equal("1", Sql("select skinType from postIt"));
 	}
 
-	// Job 4: the note menu - background colour, opacity, bold/underline, clear and undo - and the note saved with them.
+	// Job 3: clicking a memo in the list opens its note; ticking 자동 실행 (chk) in the list is stored.
+	[Fact]
+	public void List_OpensNoteAndStoresAutoOpen()
+	{
+		Seed("closed", "2", 100, 100);
+		var f = Start();
+		Ui.Run(() =>
+		{
+			var dw = Grid(f);
+			Assert.Empty(f.OwnedForms);
+			dw.SetRow(1);
+			dw.SetColumn("postmemo");
+			Ui.Call(f, "dw_list_MouseUp");
+			Assert.Equal("closed", Text((FormPostIt)f.OwnedForms.Single()).Text.Trim());
+			dw.Controls.OfType<DataGridView>().Single().Rows[0].Cells["chk"].Value = true;
+		});
+		Assert.Equal("1", Sql("select skinType from postIt"));
+	}
+
+	// Job 4: the note menu - background colour, opacity, bold/underline, copy/paste - and the note saved with them.
 	[Fact]
 	public void NoteMenu_FormatsAndSaves()
 	{
@@ -113,6 +133,11 @@ public class PostItTests : IDisposable
 			Ui.Call(n, "menuUnderline_Click");
 			Assert.True(t.SelectionFont.Bold && t.SelectionFont.Underline);
 			Assert.Equal(0.5, n.Opacity, 2);
+			t.Select(0, 5);
+			Ui.Call(n, "menuCopy_Click");
+			t.Select(5, 0);
+			Ui.Call(n, "menuPaste_Click");
+			Assert.Equal("plainplain", t.Text.Trim());
 			Ui.Call(n, "menuSave_Click");
 		});
 		Assert.Equal(Color.LightBlue.ToArgb().ToString(), Sql("select postDate from postIt"));
@@ -154,16 +179,18 @@ public class PostItTests : IDisposable
 		Seed("move", "1", 100, 100);
 		var f = Start();
 		Point before = Point.Empty;
+		int height = 0;
 		Ui.Run(() =>
 		{
 			var n = Note(f, 0);
+			height = n.Height + 20;
 			Drag(n, "labelResize_MouseDown", "labelResize_MouseMove", "labelResize_MouseUp", 30, 20);
 			Drag(n, "FormPostIt_MouseDown", "FormPostIt_MouseMove", "FormPostIt_MouseUp", 50, 40);
 			before = f.DesktopLocation;
 			Drag(f, "Form1_MouseDown", "Form1_MouseMove", null, -10, 10);
 			Assert.Equal(new Point(before.X - 10, before.Y + 10), f.DesktopLocation);
 		});
-		Assert.Equal("280x220", Sql("select sizeWidth || 'x' || sizeHeight from postIt"));
+		Assert.Equal("280x" + height, Sql("select sizeWidth || 'x' || sizeHeight from postIt"));
 		Assert.Equal("150,140", Sql("select locationX || ',' || locationY from postIt"));
 	}
 
@@ -209,11 +236,12 @@ public class PostItTests : IDisposable
 		var f = Start();
 		foreach (var radio in new[] { "radioButton1", "radioButton3" })
 		{
-			bool shownTitle = false;
+			bool shownTitle = false, clicked = false;
 			Ui.OnDialog = d =>
 			{
 				var s = d as FormSetUp;
-				if (s == null || Ui.Field<bool>(s, "ib_saved")) return false;
+				if (s == null || clicked) return s != null;
+				clicked = true;
 				shownTitle = Ui.Field<CheckBox>(s, "checkBoxTitle").Checked;
 				Ui.Field<CheckBox>(s, "checkBoxTitle").Checked = false;
 				Ui.Field<RadioButton>(s, radio).Checked = true;

@@ -1,0 +1,1 @@
+namespace millionaireMain { public class FormQuickInput : System.Windows.Forms.Form { } }
