@@ -158,6 +158,7 @@ namespace millionaireMain
 			addScreen(menuItemNote, "장부 검색", delegate { return new FormMainNoteSearch(); });
 			addScreen(menuItemNote, "현금 출납부", delegate { return new FormCashNote(); });
 			addScreen(menuItemNote, "매입매출장", delegate { return new FormMainNoteIO(); });
+			addScreen(menuItemNote, "전표 입력", delegate { return new FormInputNote(); });
 			addScreen(menuItemNote, "통장 관리", delegate { return new FormBankManager(); });
 
 			addScreen(menuItemAutoNote, "엑셀 파일로 장부 생성", delegate { return new FormFromExcel(); });
@@ -168,6 +169,7 @@ namespace millionaireMain
 			addScreen(menuItemProof, "매입 간이영수증", delegate { return new FormReceiptInput(); });
 			addScreen(menuItemProof, "발주서", delegate { return new FormOrderOutput(); });
 			addScreen(menuItemProof, "입금표", delegate { return new FormPaymentOutput(); });
+			addScreen(menuItemProof, "거래명세서", delegate { return new FormTradeSpecificationOutput(); });
 
 			addScreen(menuItemTax, "부가세 계산", delegate { return new FormVat(); });
 			addScreen(menuItemTax, "매입처별 세금계산서 합계표", delegate { return new FormInTaxList(); });
@@ -224,7 +226,11 @@ namespace millionaireMain
 			addScreen(menuItemStat, "거래처별 미수/미결금 통계", delegate { return new FormClientNotPaidStat(); });
 			addScreen(menuItemStat, "거래처별 거래 현황", delegate { return new FormClientTradeDetail(); });
 			addScreen(menuItemStat, "거래처별 매입/매출 통계", delegate { return new FormClientStat(); });
+			addScreen(menuItemStat, "계정별 주요 매입/매출 통계", delegate { return new FormCodeReport(); });
+			addScreen(menuItemStat, "계정별 상세 매입/매출 현황", delegate { return new FormCodeDetail(); });
+			addScreen(menuItemStat, "월별 계정 비교 통계", delegate { return new FormCompareMonth(); });
 			addScreen(menuItemStat, "년도별 매입/매출 통계", delegate { return new FormInoutStatics(); });
+			addScreen(menuItemStat, "분기별 매입/매출 통계", delegate { return new FormInoutStatics2(); });
 			addScreen(menuItemStat, "월별 매입/매출 통계", delegate { return new FormInoutStatics3(); });
 			addScreen(menuItemStat, "년간 매입/매출/순이익 통계", delegate { return new FormYearStastics(); });
 			addScreen(menuItemStat, "년간 매입/매출/예산 통계", delegate { return new FormSalesStat(); });

@@ -543,6 +543,8 @@ INSERT INTO codeManager (codeid, codename, codeType) VALUES
 	('211', '보험료', '2'), ('212', '차량유지비', '2'), ('213', '운반비', '2'), ('214', '도서인쇄비', '2'), ('215', '소모품비', '2'),
 	('216', '지급수수료', '2'), ('217', '광고비', '2'), ('218', '이자비용', '2'), ('219', '기타 비용', '2'),
 	('301', '비품', '3'), ('302', '차량운반구', '3'), ('303', '기계장치', '3');
+-- Note states: '미수' (unpaid sale) and '미결' (unpaid purchase) must exist (FormStatusManager refuses to save without them).
+INSERT INTO statusTable (s_name, s_memo) VALUES ('미수', ' '), ('미결', ' ');
 -- Job positions (listed by p_code).
 INSERT INTO positionTable (p_code, p_name) VALUES
 	('01', '대표'), ('02', '이사'), ('03', '부장'), ('04', '차장'), ('05', '과장'), ('06', '대리'), ('07', '주임'), ('08', '사원');

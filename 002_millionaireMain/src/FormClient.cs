@@ -71,6 +71,9 @@ namespace millionaireMain
 			// InitializeComponent.
 			dw_list.LibraryList = ls_path + "\\millionaire.pbl";
 			dw_list.DataWindowObject		= "dw_client";
+			// 목록의 양식 (millionaire.pbl 의 dw_client) : 새 행의 초기값, 숨김 컬럼, 제목
+			dw_list.Modify("chk.initial='N' clientname.initial='' clientsn.initial='' type1.initial='' type2.initial='' crepresent.initial='' ccare.initial='' tel1.initial='' tel2.initial='' fax.initial='' address.initial='' clientmemo.initial='' email.initial='' clienttype.initial=' ' row_status.visible=0 clientno.visible=0 "
+				+ "chk_tt1.text='선택' clientname_tt1.text='업체명' clientsn_tt1.text='사업자번호' type1_tt1.text='업태' type2_tt1.text='종목' crepresent_tt1.text='대표' ccare_tt1.text='담당' tel1_tt1.text='전화' tel2_tt1.text='휴대전화' fax_tt1.text='팩스' address_tt1.text='주소' clientmemo_tt1.text='비고' email_tt1.text='이메일' clienttype_tt1.text='구분'");
 			// dw_excel and dw_print are never added to the form. They exist only to build the
 			// Excel export and the printout from dw_list's rows.
 			dw_excel = new DataWindowControl();
@@ -435,9 +438,6 @@ namespace millionaireMain
 				// InsertRow(0) appends at the end. The final order comes from sortList, not from
 				// the SQL order by.
 				li_row = dw_list.InsertRow(0);
-				// 데이터윈도우 객체의 초기값 : 선택 안 됨, 변경 없음
-				dw_list.SetItemString(li_row, "chk", "N");
-				dw_list.SetItemString(li_row, "row_status", "N");
 
 				// Every column is read with GetString or GetInt32, which throw on DBNull. Save
 				// writes a single space for blank optional fields, never null.
@@ -490,7 +490,6 @@ namespace millionaireMain
 			// "I" makes labelSave_Click insert this row and makes labelDelete_Click drop it
 			// without touching the database.
 			dw_list.SetItemString(1, "row_status", "I");
-			dw_list.SetItemString(1, "chk", "N");
 			dw_list.SetRow(1);
 
 			if(comboBoxClientType.SelectedItem.ToString() == "매출처")

@@ -65,6 +65,9 @@ namespace millionaireMain
             // fixed path set in InitializeComponent.
             dw_list.LibraryList = startupPath + @"\millionaire.pbl";
             dw_list.DataWindowObject = "dw_customer";
+            // 목록의 양식 (millionaire.pbl 의 dw_customer) : 새 행의 초기값, 숨김 컬럼, 제목
+            dw_list.Modify("customerdate.initial='' customername.initial='' ctel1.initial='' ctel2.initial='' hp.initial='' cemail.initial='' caddress.initial='' c_zip.initial='' customermemo.initial='' row_status.visible=0 customerid.visible=0 "
+                + "customerdate_tt1.text='등록일자' customername_tt1.text='고객명' ctel1_tt1.text='생년월일' ctel2_tt1.text='연락처' hp_tt1.text='휴대전화' cemail_tt1.text='이메일' caddress_tt1.text='주소' c_zip_tt1.text='우편번호' customermemo_tt1.text='비고'");
 
             // dw_excel and dw_print are never added to the form's controls. They act only as
             // off-screen buffers for export and printing.

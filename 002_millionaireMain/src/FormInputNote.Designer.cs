@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace millionaireMain
 {
 	/// <summary>
-	/// 거래 입력 : 좌측에서 한 건씩 입력 (일자, 계정, 거래처, 금액, 증빙서, 프로젝트, 재고), 우측은 선택한 년/월의 거래 목록.
+	/// 전표 입력 : 좌측에서 한 건씩 입력 (일자, 계정, 거래처, 금액, 증빙서, 프로젝트, 재고), 우측은 선택한 년/월의 거래 목록.
 	/// 증빙서 세부 내역을 펼치면 입력란 옆에 세부 내역 (dw_detail) 이 보인다.
 	/// </summary>
 	public partial class FormInputNote : System.Windows.Forms.Form
@@ -139,6 +139,17 @@ namespace millionaireMain
 			dw_notememo_mini.DataWindowObject = "dw_notememo_mini";
 			dw_stock_mini.LibraryList = ls_path + "\\millionaire.pbl";
 			dw_stock_mini.DataWindowObject = "dw_stock_mini";
+
+			// 목록의 양식 : 선택 (chk) 은 'N' 으로 시작, 내부용 컬럼은 숨김, 제목
+			dw_list.Modify("chk.initial='N' noteno.visible=0 o_notedate.visible=0 yearsum.visible=0 yearmonthsum.visible=0 li_month.visible=0 quatersum.visible=0 li_quater.visible=0 codetype.visible=0 p_no.visible=0 protectnote.visible=0 row_status.visible=0 "
+				+ "chk_t.text='선택' notedate_t.text='일자' noteamount_t.text='수량' noteeach_t.text='단가' codeid_t.text='계정' notecompany_t.text='거래처' notedetail_t.text='거래 내용' clientmemo_t.text='거래처 메모' "
+				+ "a_money_t.text='매출' a_tax_t.text='매출 부가세' b_money_t.text='매입' b_tax_t.text='매입 부가세' c_money_t.text='매매' c_tax_t.text='매매 부가세' not_accept_money_t.text='미수/미결금' noterecipt_t.text='증빙' notememo_t.text='비고' last_input_date_t.text='최종 입금일'");
+			dw_detail.Modify("dstock.initial='' dsize.initial='' damount.initial='0' deach.initial='0' dpay.initial='0' dvat.initial='0' row_status.visible=0 noteno.visible=0 dtn_no.visible=0 "
+				+ "dstock_t.text='품명' dsize_t.text='규격' damount_t.text='수량' deach_t.text='단가' dpay_t.text='공급가액' dvat_t.text='부가세액'");
+			dw_code.Modify("codeno.visible=0 o_codeid.visible=0 iochk.visible=0 codetype.visible=0 codeid_t.text='코드' codename_t.text='계정명'");
+			dw_client.Modify("clientno.visible=0 clientname_t.text='거래처' clientsn_t.text='사업자 번호' type1_t.text='업태' type2_t.text='종목' crepresent_t.text='대표자' ccare_t.text='담당자' tel1_t.text='전화' tel2_t.text='휴대 전화' fax_t.text='팩스' address_t.text='주소' clientmemo_t.text='메모'");
+			dw_notememo_mini.Modify("p_no.visible=0 notememo_t.text='이전 거래 내용'");
+			dw_stock_mini.Modify("st_name_t.text='품명'");
 
 			// 오늘 날짜로 시작 : 입력 일자와 목록의 년/월
 			ib_retrieve = true;
@@ -1193,7 +1204,7 @@ namespace millionaireMain
 			this.KeyPreview = true;
 			this.Name = "FormInputNote";
 			this.ShowInTaskbar = false;
-			this.Text = "거래 입력";
+			this.Text = "전표 입력";
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
 			this.Load += new System.EventHandler(this.FormInputNote_Load);
 			this.Activated += new System.EventHandler(this.FormInputNote_Activated);

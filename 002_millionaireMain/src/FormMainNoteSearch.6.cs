@@ -201,15 +201,15 @@ namespace millionaireMain
             // label12
             // 
             this.label12.BackColor = System.Drawing.Color.Transparent;
-            this.label12.Location = new System.Drawing.Point(740, 11);
+            this.label12.Location = new System.Drawing.Point(310, 36);
             this.label12.Name = "label12";
-            this.label12.Size = new System.Drawing.Size(38, 15);
+            this.label12.Size = new System.Drawing.Size(36, 15);
             this.label12.TabIndex = 151;
             this.label12.Text = "상태 :";
             // 
             // textBoxStatus
             // 
-            this.textBoxStatus.Location = new System.Drawing.Point(778, 8);
+            this.textBoxStatus.Location = new System.Drawing.Point(348, 33);
             this.textBoxStatus.Name = "textBoxStatus";
             this.textBoxStatus.Size = new System.Drawing.Size(60, 21);
             this.textBoxStatus.TabIndex = 152;
@@ -217,7 +217,7 @@ namespace millionaireMain
             // label13
             // 
             this.label13.BackColor = System.Drawing.Color.Transparent;
-            this.label13.Location = new System.Drawing.Point(844, 11);
+            this.label13.Location = new System.Drawing.Point(414, 36);
             this.label13.Name = "label13";
             this.label13.Size = new System.Drawing.Size(38, 15);
             this.label13.TabIndex = 153;
@@ -226,7 +226,7 @@ namespace millionaireMain
             // comboBoxReceipt
             // 
             this.comboBoxReceipt.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxReceipt.Location = new System.Drawing.Point(882, 8);
+            this.comboBoxReceipt.Location = new System.Drawing.Point(452, 33);
             this.comboBoxReceipt.Name = "comboBoxReceipt";
             this.comboBoxReceipt.Size = new System.Drawing.Size(80, 20);
             this.comboBoxReceipt.TabIndex = 154;
@@ -237,7 +237,7 @@ namespace millionaireMain
             this.labelSearch.ForeColor = System.Drawing.Color.DarkRed;
             this.labelSearch.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.labelSearch.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.labelSearch.Location = new System.Drawing.Point(968, 8);
+            this.labelSearch.Location = new System.Drawing.Point(540, 33);
             this.labelSearch.Name = "labelSearch";
             this.labelSearch.Size = new System.Drawing.Size(51, 20);
             this.labelSearch.TabIndex = 155;

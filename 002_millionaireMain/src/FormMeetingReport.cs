@@ -464,7 +464,7 @@ namespace millionaireMain
 					this.readDetail();
 				}
 
-				System.Windows.Forms.MessageBox.Show("작성중인 작업 지시서를 삭제하였습니다.", "obsatec 간편장부", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+				System.Windows.Forms.MessageBox.Show("작성중인 회의 일지를 삭제하였습니다.", "obsatec 간편장부", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 				return;
 			}
 			
@@ -941,28 +941,21 @@ namespace millionaireMain
 			{
 				this.dw_excel.InsertRow(i);
 				
-				this.dw_excel.SetItemString(i, "worktitle", this.dw_list.GetItemString(i, "worktitle"));
-				this.dw_excel.SetItemString(i, "date1", this.dw_list.GetItemString(i, "date1"));
-				this.dw_excel.SetItemString(i, "date2", this.dw_list.GetItemString(i, "date2"));
-				this.dw_excel.SetItemString(i, "date3", this.dw_list.GetItemString(i, "date3"));
-				this.dw_excel.SetItemString(i, "worker", this.dw_list.GetItemString(i, "worker"));
-				this.dw_excel.SetItemString(i, "workmemo", this.dw_list.GetItemString(i, "workmemo"));
-				
-				if(this.dw_list.GetItemDouble(i, "workstatus") == 0) this.dw_excel.SetItemString(i, "workstatus", "작업 지시전");
-				else if(this.dw_list.GetItemDouble(i, "workstatus") == 1) this.dw_excel.SetItemString(i, "workstatus", "작업 진행중");
-				else if(this.dw_list.GetItemDouble(i, "workstatus") == 2) this.dw_excel.SetItemString(i, "workstatus", "작업 취소");
-				else if(this.dw_list.GetItemDouble(i, "workstatus") == 3) this.dw_excel.SetItemString(i, "workstatus", "작업 미완료");
-				else if(this.dw_list.GetItemDouble(i, "workstatus") == 4) this.dw_excel.SetItemString(i, "workstatus", "작업 완료");
+				this.dw_excel.SetItemString(i, "m_date", this.dw_list.GetItemString(i, "m_date"));
+				this.dw_excel.SetItemString(i, "m_location", this.dw_list.GetItemString(i, "m_location"));
+				this.dw_excel.SetItemString(i, "m_title", this.dw_list.GetItemString(i, "m_title"));
+				this.dw_excel.SetItemString(i, "m_subject", this.dw_list.GetItemString(i, "m_subject"));
+				this.dw_excel.SetItemString(i, "m_decisions", this.dw_list.GetItemString(i, "m_decisions"));
+				this.dw_excel.SetItemString(i, "m_late", this.dw_list.GetItemString(i, "m_late"));
 			}
 			
 			this.dw_excel.InsertRow(1);
-			this.dw_excel.SetItemString(1, "worktitle", "작업명");
-			this.dw_excel.SetItemString(1, "date1", "지시일자");
-			this.dw_excel.SetItemString(1, "date2", "작업시작일");
-			this.dw_excel.SetItemString(1, "date3", "작업완료일");
-			this.dw_excel.SetItemString(1, "worker", "담당자");
-			this.dw_excel.SetItemString(1, "workmemo", "비고");
-			this.dw_excel.SetItemString(1, "workstatus", "현재상태");
+			this.dw_excel.SetItemString(1, "m_date", "회의일자");
+			this.dw_excel.SetItemString(1, "m_location", "장소");
+			this.dw_excel.SetItemString(1, "m_title", "제목");
+			this.dw_excel.SetItemString(1, "m_subject", "안건");
+			this.dw_excel.SetItemString(1, "m_decisions", "결정 사항");
+			this.dw_excel.SetItemString(1, "m_late", "미결 사항");
 	
 			// 엑셀파일 메시지박스를 보이지 않게 하고 바로 엑셀파일 저장됨
 			try

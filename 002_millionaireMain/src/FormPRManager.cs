@@ -60,6 +60,9 @@ namespace millionaireMain
 			// from beside the executable.
 			this.dw_list.LibraryList = ls_path + "\\millionaire.pbl";
 			this.dw_list.DataWindowObject = "dw_pr_manager";
+			// 목록의 양식 (millionaire.pbl 의 dw_pr_manager) : 새 행의 초기값 (진행예정), 숨김 컬럼, 제목
+			this.dw_list.Modify("prtype.initial='' prname.initial='' prproduction.initial='' prdatetype.initial='' prfrom.initial='' prto.initial='' prmoney.initial='0' prmemo.initial='' preval.initial='' prstatus.initial='-' row_status.visible=0 prid.visible=0 "
+				+ "prtype_tt1.text='유형' prname_tt1.text='명칭' prproduction_tt1.text='진행기관' prdatetype_tt1.text='진행유형' prfrom_tt1.text='시작일자' prto_tt1.text='완료일자' prmoney_tt1.text='비용' prmemo_tt1.text='비고' preval_tt1.text='평가' prstatus_tt1.text='상태(-/Y/N)'");
 
 			// dw_excel and dw_print are never added to Controls. They serve only as off-screen
 			// buffers for export and print.
@@ -570,7 +573,7 @@ namespace millionaireMain
 					ls_sql = " insert into prmanager ";
 					ls_sql += "		(prtype, prname, prproduction, prdatetype, prfrom, prto, preval, prmoney, prmemo, prstatus) ";
 					ls_sql += "	values ";
-					ls_sql += "		(@prtype, @prname, @prproduction, @prdatetype, @prfrom, @prto, @preval, @prmoney, @prmemo, prstatus) ";
+					ls_sql += "		(@prtype, @prname, @prproduction, @prdatetype, @prfrom, @prto, @preval, @prmoney, @prmemo, @prstatus) ";
 
 					this.oleDbCommand1 = new OleDbCommand(ls_sql, this.oleDbConnection1);
 					// A blank field is stored as a single space rather than an empty string.

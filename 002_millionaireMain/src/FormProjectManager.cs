@@ -80,6 +80,9 @@ namespace millionaireMain
             // from the executable's folder.
             this.dw_list.LibraryList = exeDirectory + @"\millionaire.pbl";
             this.dw_list.DataWindowObject = "dw_project_manager";
+            // 목록의 양식 (millionaire.pbl 의 dw_project_manager) : 새 행의 초기값 (진행중), 숨김 컬럼, 제목
+            this.dw_list.Modify("p_name.initial='' p_person.initial='' p_memo.initial='' p_status.initial='Y' row_status.visible=0 p_no.visible=0 "
+                + "p_name_tt1.text='프로젝트명' p_person_tt1.text='거래처' p_memo_tt1.text='적요' p_status_tt1.text='진행(Y/N)'");
 
             // dw_print is created here and never added to Controls. It exists only to lay out the
             // printout.

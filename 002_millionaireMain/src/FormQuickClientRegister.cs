@@ -6,7 +6,7 @@ namespace millionaireMain
 	using System.Data.OleDb;
 
 	/// <summary>
-	/// 거래처 추가 : 거래 입력/간편 입력 화면에서 새 거래처를 바로 등록한다.
+	/// 거래처 추가 : 전표 입력/간편 입력 화면에서 새 거래처를 바로 등록한다.
 	/// 저장하면 checkSaved() 가 true 가 되어, 부른 화면이 거래처 목록을 새로 읽는다.
 	/// </summary>
 	public class FormQuickClientRegister : System.Windows.Forms.Form

@@ -6,7 +6,7 @@ namespace millionaireMain
 	using System.Data.OleDb;
 
 	/// <summary>
-	/// 계정 추가 : 거래 입력/간편 입력 화면에서 새 계정 (계정 코드, 계정명, 구분) 을 바로 등록한다.
+	/// 계정 추가 : 전표 입력/간편 입력 화면에서 새 계정 (계정 코드, 계정명, 구분) 을 바로 등록한다.
 	/// 저장하면 checkSaved() 가 true 가 되어, 부른 화면이 계정 목록을 새로 읽는다.
 	/// </summary>
 	public class FormQuickCodeManager : System.Windows.Forms.Form

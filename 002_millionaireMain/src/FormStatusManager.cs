@@ -74,6 +74,8 @@ namespace millionaireMain
          // folder.
          this.dw_list.LibraryList = ls_fileName + "\\millionaire.pbl";
          this.dw_list.DataWindowObject = "dw_status_manager";
+         // 목록의 양식 (millionaire.pbl 의 dw_status_manager) : 새 행의 초기값, 숨김 컬럼, 제목
+         this.dw_list.Modify("s_name.initial='' s_memo.initial='' row_status.visible=0 s_no.visible=0 s_name_tt1.text='상태명' s_memo_tt1.text='설명'");
          this.dw_list.SetRedrawOn();
       }
       #endregion

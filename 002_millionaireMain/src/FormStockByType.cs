@@ -523,6 +523,11 @@ namespace millionaireMain
                     dw_list.SetItemString(ll_row, "st_registerdate", oleDbDataReader1.GetString(4));
                     
                     dw_list.SetItemDouble(ll_row, "st_safe_amount", oleDbDataReader1.GetInt32(6));
+                    if (checkBoxShowWide.Checked)
+                    {
+                        dw_list.SetItemString(ll_row, "st_size", oleDbDataReader1.GetString(7));
+                        dw_list.SetItemString(ll_row, "st_each", oleDbDataReader1.GetString(8));
+                    }
 
                 }
                 oleDbDataReader1.Close();

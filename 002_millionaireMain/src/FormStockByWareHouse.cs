@@ -612,6 +612,10 @@ namespace millionaireMain
 					// st_now_amount from the table is not copied. It is recomputed from the
 					// intake, sales and opening sums below.
 					dw_list.SetItemDouble(nRow, "st_safe_amount", sqlReader.GetInt32(6));
+					if(checkBoxShowWide.Checked == true){
+						dw_list.SetItemString(nRow, "st_size", sqlReader.GetString(7));
+						dw_list.SetItemString(nRow, "st_each", sqlReader.GetString(8));
+					}
 				}
 				sqlReader.Close();
 			}
@@ -856,6 +860,10 @@ namespace millionaireMain
 					dw_list.SetItemDouble(nRow, "st_price", sqlReader.GetInt32(3));
 					dw_list.SetItemString(nRow, "st_registerdate", sqlReader.GetString(4));
 					dw_list.SetItemDouble(nRow, "st_safe_amount", sqlReader.GetInt32(6));
+					if(checkBoxShowWide.Checked == true){
+						dw_list.SetItemString(nRow, "st_size", sqlReader.GetString(7));
+						dw_list.SetItemString(nRow, "st_each", sqlReader.GetString(8));
+					}
 				}
 				sqlReader.Close();
 			}

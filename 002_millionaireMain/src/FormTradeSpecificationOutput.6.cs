@@ -108,7 +108,7 @@ namespace millionaireMain
 				}
 				else
 				{
-					ld_each = 0;
+					double ld_each = 0;
 					dw_detail2.SetItemDouble(e.RowNumber, "ac_each1", ld_each);
 					dw_detail2.SetItemDouble(e.RowNumber, "ac_pay1", ld_each);
 					dw_detail2.SetItemDouble(e.RowNumber, "ac_vat1", ld_each);

@@ -26,7 +26,7 @@ namespace millionaireMain
 		/// <summary>
 		/// Holds the filing sections that BtnEFile_Click fills and then writes.
 		/// </summary>
-		private EVATWriter eVat;
+		private EVATWriter eVat = new EVATWriter();
 		private System.Data.OleDb.OleDbConnection oleDbConnection1;
 		private System.Data.OleDb.OleDbCommand oleDbCommand1;
 		private System.Windows.Forms.Panel panel1;
@@ -946,7 +946,6 @@ namespace millionaireMain
 
 			nwindReader.Close();
 			this.oleDbCommand1.Dispose();			
-			this.oleDbConnection2.Close();
 
 			dw_VF.SetItemDouble(1, "report_18", ld_amount);
 		}

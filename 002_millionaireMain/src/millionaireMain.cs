@@ -154,9 +154,11 @@ namespace millionaireMain
 		/// </summary>
 		private void makeMenu()
 		{
+			addScreen(menuItemNote, "간편 장부", delegate { return new FormMainNote(); });
+			addScreen(menuItemNote, "장부 검색", delegate { return new FormMainNoteSearch(); });
 			addScreen(menuItemNote, "현금 출납부", delegate { return new FormCashNote(); });
 			addScreen(menuItemNote, "매입매출장", delegate { return new FormMainNoteIO(); });
-			addScreen(menuItemNote, "거래 입력", delegate { return new FormInputNote(); });
+			addScreen(menuItemNote, "전표 입력", delegate { return new FormInputNote(); });
 			addScreen(menuItemNote, "통장 관리", delegate { return new FormBankManager(); });
 
 			addScreen(menuItemAutoNote, "엑셀 파일로 장부 생성", delegate { return new FormFromExcel(); });
@@ -167,6 +169,7 @@ namespace millionaireMain
 			addScreen(menuItemProof, "매입 간이영수증", delegate { return new FormReceiptInput(); });
 			addScreen(menuItemProof, "발주서", delegate { return new FormOrderOutput(); });
 			addScreen(menuItemProof, "입금표", delegate { return new FormPaymentOutput(); });
+			addScreen(menuItemProof, "거래명세서", delegate { return new FormTradeSpecificationOutput(); });
 
 			addScreen(menuItemTax, "부가세 계산", delegate { return new FormVat(); });
 			addScreen(menuItemTax, "매입처별 세금계산서 합계표", delegate { return new FormInTaxList(); });
@@ -519,10 +522,14 @@ namespace millionaireMain
 		}
 
 		/// <summary>
-		/// 열린 간편 장부 다시 읽기 (FormMainNote 는 아직 빌드에 없음)
+		/// 열린 간편 장부 다시 읽기
 		/// </summary>
 		public void reloadMainNote()
 		{
+			foreach(FormMainNote lfrm_note in openScreens<FormMainNote>())
+			{
+				lfrm_note.readAgain();
+			}
 		}
 
 		/// <summary>

@@ -200,8 +200,9 @@ namespace System.Data.OleDb
 				else if (c == '[')
 				{
 					while (i < n && sql[i] != ']') i++;
+					// Jet ignores the spaces a bracketed name starts with ("[\t\tSheet1$]")
+					ll_tokens.Add(new Token(Kind.Ident, "[" + sql.Substring(start + 1, i - start - 1).TrimStart() + "]"));
 					i = Math.Min(i + 1, n);
-					ll_tokens.Add(new Token(Kind.Ident, sql.Substring(start, i - start)));
 				}
 				else if (c == '?')
 				{

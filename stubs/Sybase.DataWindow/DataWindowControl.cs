@@ -185,7 +185,13 @@ namespace Sybase.DataWindow
 
 		// ---- rows --------------------------------------------------------------------------------
 
-		public int InsertRow(int beforeRow) { return data.InsertRow(beforeRow); }
+		public int InsertRow(int beforeRow)
+		{
+			int row = data.InsertRow(beforeRow);
+			// A new row holds each column's Initial value (Modify("chk.initial='N'")), as the layout gives it.
+			foreach (string key in propOrder.Where(k => k.EndsWith(".initial")).ToList()) data.SetItem(row, key.Substring(0, key.Length - 8), props[key], typeof(string));
+			return row;
+		}
 
 		public void DeleteRow(int row)
 		{
@@ -197,9 +203,14 @@ namespace Sybase.DataWindow
 
 		public void Reset() { selected.Clear(); currentRow = 0; data.Reset(); }
 
+		// An AcceptText from the ItemChanged that this one raised has nothing more to take in.
+		bool accepting;
 		public void AcceptText()
 		{
-			if (Grid.IsCurrentCellInEditMode) Grid.EndEdit();
+			if (accepting || !Grid.IsCurrentCellInEditMode) return;
+			accepting = true;
+			try { Grid.EndEdit(); }
+			finally { accepting = false; }
 		}
 
 		public void SelectRow(int row, bool select)
@@ -726,7 +737,20 @@ namespace Sybase.DataWindow
 					EditChanged?.Invoke(this, new EditChangedEventArgs(currentColumn, c.Text));
 			};
 			c.KeyPress += (s, a) => OnKeyPress(a);
-			c.KeyUp += (s, a) => OnKeyUp(a);
+			c.KeyUp += (s, a) =>
+			{
+				var cell = Grid.CurrentCell;
+				OnKeyUp(a);
+				// A program's AcceptText in KeyUp takes the text into the row, but the DataWindow keeps the edit
+				// open under the caret: so does this one, for the same cell, after a character key.
+				if (!Grid.IsCurrentCellInEditMode && cell != null && Grid.CurrentCell == cell && !a.Control && !a.Alt
+					&& (a.KeyCode >= Keys.A && a.KeyCode <= Keys.Z || a.KeyCode >= Keys.D0 && a.KeyCode <= Keys.D9 || a.KeyCode == Keys.Space || a.KeyCode == Keys.Back || a.KeyCode >= Keys.NumPad0 && a.KeyCode <= Keys.Divide || a.KeyCode >= Keys.OemSemicolon && a.KeyCode <= Keys.OemBackslash)
+					&& Grid.BeginEdit(false))
+				{
+					var box = Grid.EditingControl as TextBox;
+					if (box != null) box.SelectionStart = box.Text.Length;
+				}
+			};
 		}
 
 		// Every key pressed in the grid or its edit box: DataWindowKeyDown (and KeyDown); Enter takes the

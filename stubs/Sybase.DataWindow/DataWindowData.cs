@@ -80,8 +80,8 @@ namespace Sybase.DataWindow
 			Touch();
 		}
 
-		// Initial values the program's DataWindow objects give these columns: a row starts unchanged ('N') and unticked ('N').
-		static readonly Dictionary<string, object> initial = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { { "row_status", "N" }, { "chk", "N" } };
+		// Initial values the program's DataWindow objects give these columns: a row starts unchanged ('N'), unticked ('N'), not an added stock line ('N').
+		static readonly Dictionary<string, object> initial = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { { "row_status", "N" }, { "chk", "N" }, { "addstock", "N" } };
 
 		public object GetItem(int row, string column, DataBuffer buffer = DataBuffer.Primary)
 		{

@@ -9,7 +9,7 @@ using Tests.Common;
 using Xunit;
 using Main = millionaireMain.millionaireMain;
 
-public partial class LedgerTests : IDisposable
+public class LedgerTests : IDisposable
 {
 	Main main;
 
@@ -44,10 +44,10 @@ public partial class LedgerTests : IDisposable
 	{
 		string file = Path.Combine(Path.GetTempPath(), "ledger-" + Guid.NewGuid().ToString("N") + ".xls");
 		Ui.Run(() => Ui.Field<FileDialog>(f, "saveFileDialog1").FileName = file);
-		Ui.OnDialog = d => { d.DialogResult = DialogResult.OK; return true; };
+		Ui.OnDialog = d => { d.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick(); return true; };
 		Click(f, "labelExcel_Click");
 		Ui.OnDialog = null;
-		Assert.True(File.Exists(file) && new FileInfo(file).Length > 0, "no file written: " + Ui.Run(() => Ui.Field<FileDialog>(f, "saveFileDialog1").FileName) + string.Join(" | ", Ui.Messages));
+		Assert.True(File.Exists(file) && new FileInfo(file).Length > 0, "no file written: " + string.Join(" | ", Ui.Messages));
 		return file;
 	}
 
@@ -57,6 +57,220 @@ public partial class LedgerTests : IDisposable
 		if (Directory.Exists(dir)) Directory.Delete(dir, true);
 		Click(f, "labelPrint_Click");
 		return File.ReadAllText(Directory.GetFiles(dir).Single());
+	}
+
+	static string Today { get { return DateTime.Now.ToString("yyyyMMdd"); } }
+
+	// 간편 장부 : a new row, typed as a user does, saved.
+	FormMainNote NoteWithRow(string company, double money)
+	{
+		var f = Open<FormMainNote>("간편 장부");
+		Click(f, "labelAdd_Click");
+		Type(f, "codeid", "101", "notecompany", company, "notedetail", "납품");
+		Ui.Run(() => Dw(f).SetItemDouble(Dw(f).CurrentRow, "a_money", money));
+		Click(f, "labelSave_Click");
+		return f;
+	}
+
+	int RowOf(Form f, string company)
+	{
+		return Ui.Run(() => { var dw = Dw(f); for (int i = 1; i <= dw.RowCount; i++) if (dw.GetItemString(i, "notecompany") == company) return i; return 0; });
+	}
+
+	// 간편 장부: add, save, list the month, edit in the grid, select all, delete.
+	[Fact]
+	public void MainNote_AddSaveEditDelete()
+	{
+		var f = NoteWithRow("가나상사", 10000);
+		Assert.Equal("저장하였습니다.", Last());
+		Assert.Equal(10000L, Db("select a_money from noteData where notecompany = '가나상사'"));
+		int row = RowOf(f, "가나상사");
+		Assert.True(row > 0);
+		Ui.Run(() => { Dw(f).SetItemString(row, "notedetail", "반품"); Dw(f).SetItemString(row, "row_status", "U"); });
+		Click(f, "labelSave_Click");
+		Assert.Equal("반품", Db("select notedetail from noteData where notecompany = '가나상사'"));
+		Click(f, "labelDelete_Click");
+		Assert.StartsWith("삭제할 자료를 우선 선택해주십시오.", Last());
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxSelectAll").Checked = true);
+		Click(f, "labelDelete_Click");
+		Assert.Equal(0L, Db("select count(*) from noteData"));
+	}
+
+	// 간편 장부 검색: the month's notes by client, by account; another month.
+	[Fact]
+	public void MainNote_SearchByTypeAndMonth()
+	{
+		NoteWithRow("가나상사", 10000);
+		var f = NoteWithRow("다라상사", 20000);
+		Click(f, "FormMainNote_Activated");	// the account list loads on Activated, which Mono skips at the first showing
+		Ui.Run(() => { Ui.Field<ComboBox>(f, "comboBoxType").SelectedIndex = 1; Ui.Field<TextBox>(f, "textBoxData").Text = "가나"; });
+		Click(f, "labelSearchSort_Click");
+		Assert.True(RowOf(f, "가나상사") > 0 && RowOf(f, "다라상사") == 0);
+		Ui.Run(() => { Ui.Field<ComboBox>(f, "comboBoxType").SelectedIndex = 0; var c = Ui.Field<ComboBox>(f, "comboBoxCode"); c.SelectedIndex = c.Items.IndexOf("매출:매출"); });
+		Click(f, "labelSearchSort_Click");
+		Assert.True(RowOf(f, "가나상사") > 0 && RowOf(f, "다라상사") > 0);
+		Ui.Run(() => { var c = Ui.Field<ComboBox>(f, "comboBoxCode"); c.SelectedIndex = c.Items.IndexOf("매입:매입"); });
+		Click(f, "labelSearchSort_Click");
+		Assert.Equal(0, RowOf(f, "가나상사") + RowOf(f, "다라상사"));
+		Ui.Run(() => { Ui.Field<ComboBox>(f, "comboBoxType").SelectedIndex = 1; Ui.Field<TextBox>(f, "textBoxData").Text = ""; });
+		Click(f, "labelSearchSort_Click");
+		Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxYear").SelectedIndex -= 1);
+		Assert.Equal(0, RowOf(f, "가나상사") + RowOf(f, "다라상사"));
+	}
+
+	// 간편 장부 복사: the checked note is copied to the date picked in FormSetCopyDate, then saved.
+	[Fact]
+	public void MainNote_CopyToDate()
+	{
+		var f = NoteWithRow("가나상사", 10000);
+		var day = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+		int row = RowOf(f, "가나상사");
+		Ui.Run(() => Dw(f).SetItemString(row, "chk", "Y"));
+		Ui.OnDialog = d => { if (!(d is FormSetCopyDate)) return false; Ui.Field<MonthCalendar>(d, "monthCalendar1").SetDate(day); Ui.Call(d, "button1_Click"); return true; };
+		Click(f, "labelCopy_Click");
+		Assert.StartsWith("화면상으로만 복사를 하였습니다.", Last());
+		Click(f, "labelSave_Click");
+		Assert.Equal(1L, Db("select count(*) from noteData where notecompany = '가나상사' and notedate = '" + day.ToString("yyyyMMdd") + "'"));
+	}
+
+	// 정렬: by date by default; "기본 정렬없이 입력 순서로 정렬" in the sort panel lists in entry order.
+	[Fact]
+	public void MainNote_SortAndNoSort()
+	{
+		string month = DateTime.Now.ToString("yyyyMM");
+		var f = NoteWithRow("나중", 1000);
+		int row = RowOf(f, "나중");
+		Ui.Run(() => { Dw(f).SetItemString(row, "notedate", month + "02"); Dw(f).SetItemString(row, "row_status", "U"); });
+		Click(f, "labelAdd_Click");
+		Type(f, "codeid", "101", "notecompany", "먼저", "notedetail", "납품", "notedate", month + "01");
+		Click(f, "labelSave_Click");
+		Assert.True(RowOf(f, "먼저") < RowOf(f, "나중"));
+		Click(f, "labelSort_Click");
+		Assert.True(Ui.Run(() => Ui.Field<Panel>(f, "panelSort").Visible));
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxNoSort").Checked = true);
+		Click(f, "labelHidePanelSort_Click");
+		Assert.True(RowOf(f, "나중") < RowOf(f, "먼저"));
+	}
+
+	// 보기 설정: VAT and total columns, quarter sums (whole year), dropdowns setting, include paid.
+	[Fact]
+	public void MainNote_ViewOptions()
+	{
+		var f = Open<FormMainNote>("간편 장부");
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxShowVAT").Checked = false);
+		Assert.Equal("0", Ui.Run(() => Dw(f).Describe("a_tax.width")));
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxShowTotal").Checked = true);
+		Assert.Equal("70", Ui.Run(() => Dw(f).Describe("compute_income.width")));
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxQuaterSum").Checked = true);
+		Assert.Equal(0, Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxMonth").SelectedIndex));
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxShowDDDW").Checked = true);
+		Assert.Equal("Y", Db("select showDDDW from setUpTable"));
+	}
+
+	// 장부 양식 설정 (FormSetNote): the titles and options are stored, and the screen takes "include paid" back.
+	[Fact]
+	public void MainNote_SetNoteDialog()
+	{
+		var f = Open<FormMainNote>("간편 장부");
+		Ui.OnDialog = d =>
+		{
+			if (!(d is FormSetNote)) return false;
+			Ui.Field<TextBox>(d, "textBoxITitle").Text = "매출";
+			Ui.Field<CheckBox>(d, "checkBoxIncludePaid").Checked = false;
+			Ui.Call(d, "button1_Click");
+			return true;
+		};
+		Click(f, "labelSetNote_Click");
+		Assert.Equal("매출", Db("select i_title from setUpTable"));
+		Assert.False(Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxIncludePaid").Checked));
+		Assert.Equal("매출", Ui.Run(() => Dw(f).Describe("t_a_total.text")));
+	}
+
+	// 엑셀 저장, 프린트.
+	[Fact]
+	public void MainNote_ExcelAndPrint()
+	{
+		var f = NoteWithRow("가나상사", 10000);
+		SaveExcel(f);
+		Assert.Contains("가나상사", Print(f));
+	}
+
+	// 금액란 더블 클릭: the tax calculator splits a total into supply value and tax (floor, 10-won units) and applies it to the row.
+	[Fact]
+	public void MainNote_TaxCalculator()
+	{
+		var f = NoteWithRow("가나상사", 0);
+		int row = RowOf(f, "가나상사");
+		Ui.Run(() => { Dw(f).SetRow(row); Dw(f).SetColumn("a_money"); });
+		Ui.OnDialog = d =>
+		{
+			if (!(d is FormMainNoteMoneyTaxCalcul)) return false;
+			Ui.Field<RadioButton>(d, "radioButtonFloor").Checked = true;
+			Ui.Field<RadioButton>(d, "radioButtonTen").Checked = true;
+			Ui.Field<TextBox>(d, "textBoxOriginal").Text = "12345";
+			Ui.Call(d, "textBoxOriginal_KeyUp", d, new KeyEventArgs(Keys.D5));
+			Ui.Call(d, "buttonApply_Click");
+			return true;
+		};
+		Click(f, "dw_list_DoubleClick");
+		Assert.Equal(1120.0, Ui.Run(() => Dw(f).GetItemDouble(row, "a_tax")));
+		Assert.Equal(11225.0, Ui.Run(() => Dw(f).GetItemDouble(row, "a_money")));
+	}
+
+	// 단축키 안내.
+	[Fact]
+	public void MainNote_HotKeyHelp()
+	{
+		var f = Open<FormMainNote>("간편 장부");
+		string shown = null;
+		Ui.OnDialog = d => { if (!(d is FormAboutHotKey)) return false; shown = Ui.Field<Label>(d, "label1").Text; d.Close(); return true; };
+		Click(f, "label1_Click");
+		Assert.Contains("F2", shown);
+	}
+
+	// 장부 검색: notes found by date range, client, account and receipt type.
+	[Fact]
+	public void NoteSearch_Find()
+	{
+		NoteWithRow("가나상사", 10000);
+		NoteWithRow("다라상사", 20000);
+		var f = Open<FormMainNoteSearch>("장부 검색");
+		// Windows raises Activated (which loads the account list) when the screen first shows; Mono does so only when
+		// the user comes back to it from another screen.
+		Click(f, "FormMainNoteSearch_Activated");
+		Assert.Equal(2, Rows(f));
+		Ui.Run(() => Ui.Field<TextBox>(f, "textBoxClient").Text = "가나");
+		Click(f, "labelSearch_Click");
+		Assert.Equal(1, Rows(f));
+		Assert.Equal("가나상사", Cell(f, 1, "notecompany"));
+		Ui.Run(() => { Ui.Field<TextBox>(f, "textBoxClient").Text = ""; var c = Ui.Field<ComboBox>(f, "comboBoxCode"); c.SelectedIndex = c.Items.IndexOf("매입:매입"); });
+		Click(f, "labelSearch_Click");
+		Assert.Equal(0, Rows(f));
+		Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxCode").SelectedIndex = 0);
+		Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxReceipt").SelectedIndex = 1 + Convert.ToInt32(Db("select noterecipt from noteData where notecompany = '다라상사'")));
+		Click(f, "labelSearch_Click");
+		Assert.Equal(2, Rows(f));
+		Ui.Run(() => Ui.Field<DateTimePicker>(f, "dateTimePickerTo").Value = DateTime.Now.AddDays(-1));
+		Assert.Equal(0, Rows(f));
+	}
+
+	// 장부 검색: edit a found note and save, the type-3 layout, Excel, print, select all and delete.
+	[Fact]
+	public void NoteSearch_EditSaveExcelPrintDelete()
+	{
+		NoteWithRow("가나상사", 10000);
+		var f = Open<FormMainNoteSearch>("장부 검색");
+		Ui.Run(() => { Dw(f).SetItemString(1, "notedetail", "반품"); Dw(f).SetItemString(1, "row_status", "U"); });
+		Click(f, "labelSave_Click");
+		Assert.Equal("반품", Db("select notedetail from noteData"));
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxShowType3").Checked = true);
+		Assert.Equal("dw_main_note_search2", Ui.Run(() => Dw(f).DataWindowObject));
+		Assert.Equal(1, Rows(f));
+		SaveExcel(f);
+		Assert.Contains("가나상사", Print(f));
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxSelectAll").Checked = true);
+		Click(f, "labelDelete_Click");
+		Assert.Equal(0L, Db("select count(*) from noteData"));
 	}
 
 	// 현금 출납부: add a row, save, copy, Excel, print, delete.
@@ -81,5 +295,43 @@ public partial class LedgerTests : IDisposable
 		Ui.Run(() => { for (int i = 1; i <= Dw(f).RowCount; i++) Dw(f).SetItemString(i, "chk", "Y"); });
 		Click(f, "labelDelete_Click");
 		Assert.Equal(0L, Db("select count(*) from noteData"));
+	}
+
+	// 현금 출납부 보기: ledger notes show while linked, only the book's own rows when "not synchronised"; by client; quarter sums.
+	[Fact]
+	public void CashNote_Filters()
+	{
+		Db("insert into noteData (notedate, codeid, notecompany, notedetail, a_money, a_tax, noterecipt, notememo, p_no) values ('" + Today + "', '101', '가나상사', '납품', 50000, 5000, 3, ' ', 0)");
+		Db("insert into clientTable (clientName) values ('다라상사')");
+		var f = Open<FormCashNote>("현금 출납부");
+		Click(f, "FormCashNote_Activated");	// the client list loads on Activated, which Mono skips at the first showing
+
+		Click(f, "labelAdd_Click");
+		Type(f, "codeid", "101", "notecompany", "다라상사", "notedetail", "현금 매출");
+		Click(f, "labelSave_Click");
+		Assert.Equal("True True", (RowOf(f, "가나상사") > 0) + " " + (RowOf(f, "다라상사") > 0));
+		Ui.Run(() => { var c = Ui.Field<ComboBox>(f, "comboBoxClient"); c.SelectedIndex = c.Items.IndexOf("다라상사"); });
+		Assert.Equal("False True", (RowOf(f, "가나상사") > 0) + " " + (RowOf(f, "다라상사") > 0));
+		Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxClient").SelectedIndex = 0);
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxNotSyncro").Checked = true);
+		Assert.Equal("Y", Db("select notSyncro from setUpTable"));
+		Assert.Equal("False True", (RowOf(f, "가나상사") > 0) + " " + (RowOf(f, "다라상사") > 0));
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxQuaterSum").Checked = true);
+		Assert.Equal(0, Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxMonth").SelectedIndex));
+	}
+
+	// 매입매출장: the period's notes; an open sale (미수) counts only what was paid while "include paid" is on; Excel, print.
+	[Fact]
+	public void NoteIO_ListIncludePaidExcelPrint()
+	{
+		string today = DateTime.Now.ToString("yyyyMMdd");
+		Db("insert into noteData (notedate, codeid, notecompany, notedetail, a_money, a_tax, noterecipt, notememo, p_no, paidMoney) values ('" + today + "', '101', '가나상사', '납품', 50000, 5000, 3, '미수', 0, 20000)");
+		var f = Open<FormMainNoteIO>("매입매출장");
+		Assert.Equal(1, Rows(f));
+		Assert.Equal(20000.0, Ui.Run(() => Dw(f).GetItemDouble(1, "a_money")));
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxIncludePaid").Checked = false);
+		Assert.Equal(50000.0, Ui.Run(() => Dw(f).GetItemDouble(1, "a_money")));
+		SaveExcel(f);
+		Assert.Contains("가나상사", Print(f));
 	}
 }

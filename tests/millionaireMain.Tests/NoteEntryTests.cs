@@ -1,4 +1,4 @@
-// Note entry screens (issue 7): 거래 입력 (FormInputNote) and the dialogs it opens, 간편 입력 (FormQuickInput).
+// Note entry screens (issue 7): 전표 입력 (FormInputNote, 거래 입력 in the issue) and the dialogs it opens, 간편 입력 (FormQuickInput).
 using System;
 using System.IO;
 using System.Linq;
@@ -12,14 +12,15 @@ using Main = millionaireMain.millionaireMain;
 public class NoteEntryTests : IDisposable
 {
 	Main main;
-	FormInputNote f;
+	FormInputNote input;
 
 	public NoteEntryTests()
 	{
 		Screens.Reset();
 		main = Screens.Start();
-		f = Screens.Open<FormInputNote>(main, "거래 입력");
 	}
+
+	FormInputNote f { get { return input ?? (input = Screens.Open<FormInputNote>(main, "전표 입력")); } }
 
 	public void Dispose() { Screens.Close(main); }
 
@@ -30,6 +31,18 @@ public class NoteEntryTests : IDisposable
 	T C<T>(string name) { return Ui.Field<T>(f, name); }
 
 	void Click(object form, string handler) { Ui.Run(() => { Ui.Call(form, handler); Ui.Pump(50); }); }
+
+	// Works a dialog of type T once its modal loop runs (so its own messages get answered); other dialogs (file) get OK.
+	static void OnDialog<T>(Action<T> work) where T : Form
+	{
+		var done = new System.Collections.Generic.HashSet<Form>();
+		Ui.OnDialog = d =>
+		{
+			if (!(d is T)) { d.DialogResult = DialogResult.OK; return true; }
+			if (done.Add(d)) d.BeginInvoke(new Action(() => { work((T)d); d.Close(); }));
+			return true;
+		};
+	}
 
 	// Types an entry as a user does: account, client, memo, total; the VAT split follows the total.
 	void Enter(string code, string client, string memo, string total)
@@ -44,11 +57,12 @@ public class NoteEntryTests : IDisposable
 		});
 	}
 
-	// 거래 입력: a sale with a receipt line, a tax invoice and a stock-out, on a date picked in the calendar.
+	// 전표 입력: a sale with a receipt line, a tax invoice and a stock-out, on a date picked in the calendar.
 	[Fact]
 	public void InputNote_SaveWithDetailTaxAndStock()
 	{
 		DateTime day = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+		Db("insert into clientTable (clientName, clientSn, cRepresent) values ('가나상사', '1234567890', '김가나')");
 		Ui.Run(() =>
 		{
 			C<MonthCalendar>("monthCalendarDate").SetDate(day);
@@ -75,21 +89,28 @@ public class NoteEntryTests : IDisposable
 			dw.SetItemDouble(1, "deach", 10000);
 			dw.SetItemDouble(1, "dpay", 100000);
 			dw.SetItemDouble(1, "dvat", 10000);
+			Ui.Call(f, "labelAddDetail_Click");
+			dw.SetItemString(2, "dstock", "지우개");
+			dw.SetItemDouble(2, "dpay", 5000);
+			dw.SetItemDouble(2, "dvat", 500);
+			dw.SetRow(2);
+			Ui.Call(f, "labelDeleteDetail_Click");
 		});
+		Assert.Equal("110,000", Ui.Run(() => C<TextBox>("textBoxMoney").Text));
 		Click(f, "labelSave_Click");
 
 		Assert.Equal("저장하였습니다.", Ui.Messages.Last());
 		Assert.Equal(day.ToString("yyyyMMdd"), Db("select notedate from noteData where notecompany = '가나상사' and a_money = 100000 and a_tax = 10000"));
 		long noteNo = Convert.ToInt64(Db("select max(noteNo) from noteData"));
 		Assert.Equal(1, Count("select count(*) from stockOutTable where st_name = '볼펜' and noteNo = " + noteNo));
-		Assert.Equal(1, Count("select count(*) from taxAccountTable where noteNo = " + noteNo, "taxAccount.dtz"));
+		Assert.Equal(1, Count("select count(*) from taxAccountTable where cp_name = '가나상사' and ta_no = " + Db("select ta_no from noteData where noteNo = " + noteNo), "taxAccount.dtz"));
 		Assert.Equal(1, Count("select count(*) from detailReceiptInNoteTable where ac_stock = '볼펜' and noteNo = " + noteNo));
 		Assert.Equal(1, Count("select count(*) from detailTradeSpecificationTable d join tradeSpecificationTable t on d.ts_no = t.ts_no "
 			+ "where t.noteNo = " + noteNo + " and t.cp_name = '가나상사' and t.totalmoney = 110000 and d.ac_stock = '볼펜'", "tradeAndEstimate.dtz"));
 		Assert.Equal("가나상사", Ui.Run(() => C<DataWindowControl>("dw_list").GetItemString(1, "notecompany")));
 	}
 
-	// 거래 입력: saving without an account gets the code's own message and stores nothing.
+	// 전표 입력: saving without an account gets the code's own message and stores nothing.
 	[Fact]
 	public void InputNote_SaveWithoutAccountIsRefused()
 	{
@@ -99,7 +120,7 @@ public class NoteEntryTests : IDisposable
 		Assert.Equal(0, Count("select count(*) from noteData"));
 	}
 
-	// 거래 입력: search by client, sort, select all, copy to a date, delete the checked note.
+	// 전표 입력: search by client, sort, select all, copy to a date, delete the checked note.
 	[Fact]
 	public void InputNote_SearchSelectCopyDelete()
 	{
@@ -118,7 +139,7 @@ public class NoteEntryTests : IDisposable
 		Assert.Equal("다라상회", Ui.Run(() => dw.GetItemString(1, "notecompany")));
 
 		Ui.Run(() => C<CheckBox>("checkBoxSelectAll").Checked = true);
-		Ui.OnDialog = d => { if (!(d is FormSetCopyDate)) return false; Ui.Call(d, "button1_Click"); return true; };
+		OnDialog<FormSetCopyDate>(d => Ui.Call(d, "button1_Click"));
 		Click(f, "labelCopy_Click");
 		Assert.Equal(4, Ui.Run(() => dw.RowCount));
 		Assert.StartsWith("화면상으로만 복사를 하였습니다.", Ui.Messages.Last());
@@ -130,74 +151,65 @@ public class NoteEntryTests : IDisposable
 		Assert.Equal("다라상회", Db("select notecompany from noteData"));
 	}
 
-	// 거래 입력: add a client, an account and a project from the screen's own buttons.
+	// 전표 입력: add a client, an account, a project and a stock from the screen's own buttons.
 	[Fact]
 	public void InputNote_AddClientCodeProject()
 	{
-		Ui.OnDialog = d =>
+		OnDialog<FormQuickClientRegister>(d =>
 		{
-			if (d is FormQuickClientRegister)
-			{
-				Ui.Field<TextBox>(d, "textBoxClientName").Text = "새 거래처";
-				Ui.Field<ComboBox>(d, "comboBoxClientType").SelectedIndex = 1;
-			}
-			else if (d is FormQuickCodeManager)
-			{
-				Ui.Field<TextBox>(d, "textBoxCodeID").Text = "220";
-				Ui.Field<TextBox>(d, "textBoxCodeName").Text = "교육훈련비";
-			}
-			else return false;
+			Ui.Field<TextBox>(d, "textBoxClientName").Text = "새 거래처";
+			Ui.Field<ComboBox>(d, "comboBoxClientType").SelectedIndex = 1;
 			Ui.Call(d, "buttonSave_Click");
-			return true;
-		};
+		});
 		Click(f, "buttonAddClient_Click");
+		OnDialog<FormQuickCodeManager>(d =>
+		{
+			Ui.Field<TextBox>(d, "textBoxCodeID").Text = "220";
+			Ui.Field<TextBox>(d, "textBoxCodeName").Text = "교육훈련비";
+			Ui.Call(d, "buttonSave_Click");
+		});
 		Click(f, "buttonAddCode_Click");
 		Assert.Equal("매출", Db("select clientType from clientTable where clientName = '새 거래처'"));
 		Assert.Equal("2", Db("select codeType from codeManager where codeid = '220' and codename = '교육훈련비'"));
 		Assert.Contains("교육훈련비", Ui.Run(() => C<ComboBox>("comboBoxCode").Items.Cast<object>().Select(o => o.ToString()).ToList()));
 
 		// FormQuickProjectManager: add and save a project, then delete it.
-		Ui.OnDialog = d =>
+		OnDialog<FormQuickProjectManager>(d =>
 		{
-			if (!(d is FormQuickProjectManager)) return false;
 			var list = Ui.Field<DataWindowControl>(d, "dw_list");
 			Ui.Call(d, "labelAdd_Click");
 			list.SetItemString(list.RowCount, "p_name", "신규 매장");
 			list.SetItemString(list.RowCount, "p_status", "Y");
 			Ui.Call(d, "labelSave_Click");
-			d.Close();
-			return true;
-		};
+		});
 		Click(f, "buttonAddProject_Click");
 		Assert.Equal(1, Count("select count(*) from projectManager where p_name = '신규 매장' and p_visible = 'Y'"));
 		Assert.Contains("신규 매장", Ui.Run(() => C<ComboBox>("comboBoxProject").Items.Cast<object>().Select(o => o.ToString()).ToList()));
 
-		Ui.OnDialog = d =>
+		OnDialog<FormQuickProjectManager>(d =>
 		{
-			if (!(d is FormQuickProjectManager)) return false;
 			var list = Ui.Field<DataWindowControl>(d, "dw_list");
 			int row = Enumerable.Range(1, list.RowCount).First(r => list.GetItemString(r, "p_name") == "신규 매장");
 			list.SetRow(row);
 			Ui.Call(d, "labelDelete_Click");
-			d.Close();
-			return true;
-		};
+		});
 		Click(f, "buttonAddProject_Click");
 		Assert.Equal("N", Db("select p_visible from projectManager where p_name = '[신규 매장]'"));
+
+		Click(f, "buttonAddStock_Click");
+		Assert.Single(Ui.Run(() => main.MdiChildren.OfType<FormStockRegister>().ToList()));
 	}
 
-	// 거래 입력 -> 엑셀에서 가져오기 (FormNoteDataFromExcel): pick the file, read it, map the columns, save its rows as notes.
+	// 전표 입력 -> 엑셀에서 가져오기 (FormNoteDataFromExcel): pick the file, read it, map the columns, save its rows as notes.
 	[Fact]
 	public void InputNote_NotesFromExcel()
 	{
 		string file = Path.Combine(Path.GetTempPath(), "notes-" + Guid.NewGuid().ToString("N") + ".xls");
 		File.WriteAllText(file, "<table><tr><td>날짜</td><td>거래처</td><td>내용</td><td>수입</td><td>비고</td></tr>"
 			+ "<tr><td>" + DateTime.Now.ToString("yyyyMMdd") + "</td><td>엑셀상사</td><td>엑셀 매출</td><td>11,000</td><td>세금계산서</td></tr></table>");
-		Ui.OnDialog = d =>
+		OnDialog<FormNoteDataFromExcel>(d =>
 		{
-			if (!(d is FormNoteDataFromExcel)) return false;
 			Ui.Field<OpenFileDialog>(d, "openFileDialog1").FileName = file;
-			Ui.OnDialog = o => { o.DialogResult = DialogResult.OK; return true; };
 			Ui.Call(d, "buttonReadExcel_Click");
 			Ui.Field<ComboBox>(d, "comboBoxDate").SelectedIndex = 1;
 			Ui.Field<ComboBox>(d, "comboBoxClient").SelectedIndex = 2;
@@ -205,12 +217,56 @@ public class NoteEntryTests : IDisposable
 			Ui.Field<ComboBox>(d, "comboBoxIncome").SelectedIndex = 4;
 			Ui.Field<ComboBox>(d, "comboBoxReceipt").SelectedIndex = 5;
 			Ui.Call(d, "buttonExcel_Click");
-			d.Close();
-			return true;
-		};
+		});
 		Click(f, "labelFromExcel_Click");
 		Assert.Equal("저장하였습니다.", Ui.Messages.Last());
 		Assert.Equal(1, Count("select count(*) from noteData where notecompany = '엑셀상사' and a_money = 10000 and a_tax = 1000 and noterecipt = 3"));
 		Assert.Equal("엑셀상사", Ui.Run(() => C<DataWindowControl>("dw_list").GetItemString(1, "notecompany")));
+	}
+
+	// 간편 장부 -> 간편 입력 (FormQuickInput): add a client and an account, enter one sale with auto VAT and a receipt type,
+	// save (the saved notice shows, then hides), and take the memo back from the previous entries.
+	[Fact]
+	public void QuickInput_SaveWithNoticeAndPreviousMemo()
+	{
+		var note = Screens.Open<FormMainNote>(main, "간편 장부");
+		Click(note, "labelEasyInout_Click");
+		var q = Ui.Field<FormQuickInput>(note, "iform_qucikInput");
+		OnDialog<FormQuickClientRegister>(d => { Ui.Field<TextBox>(d, "textBoxClientName").Text = "간편상사"; Ui.Call(d, "buttonSave_Click"); });
+		Click(q, "button6_Click");
+		OnDialog<FormQuickCodeManager>(d =>
+		{
+			Ui.Field<TextBox>(d, "textBoxCodeID").Text = "103";
+			Ui.Field<TextBox>(d, "textBoxCodeName").Text = "용역 매출";
+			Ui.Field<ComboBox>(d, "comboBoxCodeType").SelectedIndex = 0;
+			Ui.Call(d, "buttonSave_Click");
+		});
+		Click(q, "buttonAddCode_Click");
+		Ui.Run(() =>
+		{
+			Ui.Field<RadioButton>(q, "radioButtonVatNo").Checked = true;
+			Ui.Field<ComboBox>(q, "comboBoxReceipt").SelectedIndex = 1;
+			Ui.Field<TextBox>(q, "textBoxCode").Text = "용역 매출";
+			Ui.Field<TextBox>(q, "textBoxClient").Text = "간편상사";
+			Ui.Field<TextBox>(q, "textBoxMemo").Text = "간편 매출";
+			Ui.Field<TextBox>(q, "textBoxMoney").Text = "22,000";
+			Ui.Call(q, "calculMoney");
+		});
+		Assert.Equal("2,000", Ui.Run(() => Ui.Field<TextBox>(q, "textBoxVat").Text));
+		Click(q, "buttonSave_Click");
+
+		Assert.Equal(1, Count("select count(*) from noteData where codeid = '103' and notecompany = '간편상사' and notedetail = '간편 매출' and a_money = 20000 and a_tax = 2000 and noterecipt = 1"));
+		var notice = Ui.Field<Form>(q, "iform_notice");
+		Assert.True(Ui.Run(() => notice.Visible));
+		Ui.Run(() => Ui.Pump(2000));
+		Assert.False(Ui.Run(() => notice.Visible));
+
+		Ui.Run(() =>
+		{
+			Ui.Call(q, "buttonPreviousMemo_Click");
+			Ui.Field<DataWindowControl>(q, "dw_notememo_mini").SetRow(1);
+			Ui.Call(q, "dw_notememo_mini_MouseUp");
+		});
+		Assert.Equal("간편 매출", Ui.Run(() => Ui.Field<TextBox>(q, "textBoxMemo").Text));
 	}
 }

@@ -292,6 +292,311 @@ public class StockTests : IDisposable
 		Click(f, "labelFromExcel_Click");
 		Ui.OnDialog = null;
 		Click(f, "labelSave_Click");
-		Assert.True(7L.Equals(Db("select st_input_amount from stockInTable where st_name = '볼펜' and st_price = 300 and st_money = 2100 and wh_no = 1")), string.Join(" | ", Ui.Messages));
+		Assert.Equal(7L, Db("select st_input_amount from stockInTable where st_name = '볼펜' and st_price = 300 and st_money = 2100 and wh_no = 1"));
+	}
+
+	// A sale as 재고 출고 stores it.
+	static void Sold(string name, int amount, int each, string date, string to = "가나상사")
+	{
+		Db(string.Format("insert into stockOutTable (st_name, st_sell_amount, st_sell_to, st_sell_memo, st_each_price, st_output_date, st_sell_money, noteNo)"
+			+ " values ('{0}', {1}, '{4}', '판매', {2}, '{3}', {5}, 0)", name, amount, each, date, to, amount * each));
+	}
+
+	// 재고 출고: add and save, search, copy, Excel, print, a sold line sent to 반품 관리 (FormSendStockSellToAS), delete.
+	[Fact]
+	public void StockSell_AddSaveCopyExcelPrintReturnDelete()
+	{
+		Seed();
+		Item("볼펜", 300, 500, 10);
+		var f = Open<FormStockSell>("재고 출고");
+		Click(f, "labelAdd_Click");
+		Type(f, "st_name", "볼펜", "st_sell_to", "다라상사", "st_sell_memo", "판매");
+		Ui.Run(() => { var dw = Dw(f); dw.SetItemDouble(1, "st_each_price", 500); dw.SetItemDouble(1, "st_sell_amount", 4); dw.SetItemDouble(1, "st_sell_money", 2000); });
+		Click(f, "labelSave_Click");
+		Assert.Equal("저장하였습니다.", Last());
+		Assert.Equal(4L, Db("select st_sell_amount from stockOutTable where st_name = '볼펜' and st_sell_to = '다라상사' and st_output_date = '" + Today + "'"));
+		Ui.Run(() => { Ui.Field<ComboBox>(f, "comboBoxSearch").SelectedIndex = 1; Ui.Field<TextBox>(f, "textBoxSearch").Text = "볼펜"; });
+		Click(f, "labelSearch_Click");
+		Assert.Equal(1, Rows(f));
+		TickAll(f);
+		Click(f, "labelCopy_Click");
+		Click(f, "labelSave_Click");
+		Assert.Equal(8L, Db("select sum(st_sell_amount) from stockOutTable"));
+		Assert.Contains("다라상사", XlsText(SaveExcel(f)));
+		Assert.Contains("볼펜", Print(f));
+
+		var returns = Open<FormStockAS>("반품 관리");
+		Ui.Run(() => f.Activate());
+		Answer<FormSendStockSellToAS>(d =>
+		{
+			Ui.Field<NumericUpDown>(d, "numericUpDownAmount").Value = 1;
+			Ui.Field<TextBox>(d, "textBoxReason").Text = "불량";
+			Ui.Call(d, "buttonOK_Click");
+		});
+		Click(f, "labelAddToAS_Click");
+		Ui.OnDialog = null;
+		Assert.Equal("반품으로 등록하였습니다.", Last());
+		Assert.Equal(1L, Db("select st_as_amount from stockASTable where st_name = '볼펜' and st_sell_to = '다라상사' and st_as_reason = '불량' and st_as_date = '" + Today + "'"));
+		Assert.Equal(1L, Db("select count(*) from stockOutTable where st_sell_memo = '[반품] 판매'"));
+		Assert.Equal("불량", Cell(returns, 1, "st_as_reason"));
+
+		TickAll(f);
+		Click(f, "labelDelete_Click");
+		Assert.Equal(0L, Db("select count(*) from stockOutTable"));
+	}
+
+	// 재고 출고 -> 엑셀에서 가져오기 (FormStockSellFromExcel).
+	[Fact]
+	public void StockSell_FromExcel()
+	{
+		Seed();
+		Item("볼펜", 300, 500, 10);
+		string xls = Xls(new object[] { "일자", "품명", "수량", "단가", "금액", "거래처", "메모" },
+			new object[] { Today, "볼펜", 3, 500, 1500, "다라상사", "온라인" });
+		var f = Open<FormStockSell>("재고 출고");
+		Answer<FormStockSellFromExcel>(d =>
+		{
+			Ui.Call(d, "labelLoadExcel_Click");
+			Pick(d, "comboBox_sell_price", "단가"); Pick(d, "comboBox_st_buy_from", "거래처"); Pick(d, "comboBox_st_each", "메모");
+			Pick(d, "comboBox_st_init_amount", "금액"); Pick(d, "comboBox_st_name", "품명"); Pick(d, "comboBox_st_price", "수량");
+			Pick(d, "comboBox_st_registerdate", "일자");
+			Ui.Call(d, "labelSave_Click");
+		}, FileAnswer(xls));
+		Click(f, "labelFromExcel_Click");
+		Ui.OnDialog = null;
+		Click(f, "labelSave_Click");
+		Assert.Equal(3L, Db("select st_sell_amount from stockOutTable where st_name = '볼펜' and st_each_price = 500 and st_sell_money = 1500 and st_sell_to = '다라상사' and st_sell_memo = '온라인'"));
+	}
+
+	// 반품 관리: add and save, search, Excel, print, delete.
+	[Fact]
+	public void StockAS_AddSaveSearchExcelPrintDelete()
+	{
+		Seed();
+		Item("볼펜", 300, 500, 10);
+		var f = Open<FormStockAS>("반품 관리");
+		Click(f, "labelAdd_Click");
+		Click(f, "labelSave_Click");
+		Assert.Contains("품명을 선택하지않은", Last());
+		Type(f, "st_name", "볼펜", "st_sell_to", "다라상사", "st_as_memo", "", "st_as_reason", "파손");
+		Ui.Run(() => Dw(f).SetItemDouble(1, "st_as_amount", 2));
+		Click(f, "labelSave_Click");
+		Assert.Equal("저장하였습니다.", Last());
+		Assert.Equal(2L, Db("select st_as_amount from stockASTable where st_name = '볼펜' and st_as_reason = '파손'"));
+		Ui.Run(() => { Ui.Field<ComboBox>(f, "comboBoxSearch").SelectedIndex = 1; Ui.Field<TextBox>(f, "textBoxSearch").Text = "볼"; });
+		Click(f, "labelSearch_Click");
+		Assert.Equal("파손", Cell(f, 1, "st_as_reason"));
+		Assert.Contains("다라상사", XlsText(SaveExcel(f)));
+		Assert.Contains("볼펜", Print(f));
+		Click(f, "labelDelete_Click");
+		Assert.Equal(0L, Db("select count(*) from stockASTable"));
+	}
+
+	// Two items of category 문구 in 본사 창고: 볼펜 (10 at the start, 6 in, 4 out, 1 returned) and 공책 (5 at the start).
+	static void Moves()
+	{
+		Seed();
+		Item("볼펜", 300, 500, 10);
+		Item("공책", 1000, 1500, 5);
+		Db("insert into stockInTable (st_name, st_code, st_size, st_each, wh_no, st_buy_from, st_price, st_input_amount, st_input_date, st_money, noteNo)"
+			+ " values ('볼펜', 'A01', '소', '개', 1, '가나상사', 300, 6, '" + Today + "', 1800, 0)");
+		Sold("볼펜", 4, 500, Today);
+		Db("insert into stockASTable (st_name, st_as_amount, st_sell_to, st_as_memo, st_as_date, st_as_reason) values ('볼펜', 1, '가나상사', ' ', '" + Today + "', '불량')");
+	}
+
+	// The value in column col of the row whose column key holds value.
+	static string Cell(Form f, string key, string value, string col)
+	{
+		return Ui.Run(() => { var dw = Dw(f); for (int i = 1; i <= dw.RowCount; i++) if (dw.GetItemString(i, key) == value) return dw.GetItemString(i, col); return null; });
+	}
+
+	// A stock view: amounts from the stock in and out, one category (or warehouse), sorted by name ascending, the wide view, Excel, print.
+	void StockView<T>(string caption, int type = 2, string value = "문구") where T : Form
+	{
+		Moves();
+		var f = Open<T>(caption);
+		Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxSearchType").SelectedIndex = type);
+		Ui.Run(() => Pick(f, "comboBoxSearchData", value));
+		Assert.Equal("12", Cell(f, "st_name", "볼펜", "st_now_amount"));
+		Assert.Equal("5", Cell(f, "st_name", "공책", "st_now_amount"));
+		Ui.Run(() => { Pick(f, "comboBoxSortCondition", "재고명"); Pick(f, "comboBoxSortType", "오름차순"); });
+		Assert.Equal("공책", Cell(f, 1, "st_name"));
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxShowWide").Checked = true);
+		Assert.Equal("소", Cell(f, "st_name", "볼펜", "st_size"));
+		Assert.Contains("볼펜", XlsText(SaveExcel(f)));
+		Assert.Contains("공책", Print(f));
+	}
+
+	// 전체 재고 현황
+	[Fact]
+	public void Stock_View() { StockView<FormStock>("전체 재고 현황"); }
+
+	// 분류별 재고 현황
+	[Fact]
+	public void StockByType_View() { StockView<FormStockByType>("분류별 재고 현황"); }
+
+	// 창고/위치별 재고 현황
+	[Fact]
+	public void StockByWareHouse_View() { StockView<FormStockByWareHouse>("창고/위치별 재고 현황", 3, "본사 창고"); }
+
+	// 재고별 순이익 통계: this month's stock-in and stock-out money per item, sort, print.
+	[Fact]
+	public void StockIncome_InOutMoneySortPrint()
+	{
+		Moves();
+		var f = Open<FormStockIncome>("재고별 순이익 통계");
+		Assert.Equal("1800", Cell(f, "stockname", "볼펜", "bmoney"));
+		Assert.Equal("2000", Cell(f, "stockname", "볼펜", "amoney"));
+		Ui.Run(() => Pick(f, "comboBoxStockName", "재고명 정렬"));
+		Assert.Equal("공책", Cell(f, 1, "stockname"));
+		Assert.Contains("볼펜", Print(f));
+	}
+
+	// 재고별 일일/월별 판매 통계: this month's sales per item, print, another day (only items sold are listed).
+	[Fact]
+	public void StockStasByDay_SalesPrint()
+	{
+		Moves();
+		var f = Open<FormStockStasByDay>("재고별 일일/월별 판매 통계");
+		Assert.Equal("2000", Cell(f, "stockname", "볼펜", "bmoney"));
+		Assert.Equal("4", Cell(f, "stockname", "볼펜", "bcount"));
+		Assert.Contains("볼펜", Print(f));
+		Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxDay").SelectedIndex = DateTime.Now.Day == 1 ? 2 : 1);
+		Assert.Null(Cell(f, "stockname", "볼펜", "bcount"));
+	}
+
+	// 재고별 입고 · 출고 통계: this month's amounts in and out per item, print.
+	[Fact]
+	public void GoodsInOut_AmountsPrint()
+	{
+		Moves();
+		var f = Open<FormGoodsInOut>("재고별 입고 · 출고 통계");
+		Assert.Equal("6", Cell(f, "stockname", "볼펜", "amoney"));
+		Assert.Equal("4", Cell(f, "stockname", "볼펜", "bmoney"));
+		Assert.Contains("볼펜", Print(f));
+	}
+
+	// 재고별 매입 · 매출 통계: this month's purchases and sales per item, print.
+	[Fact]
+	public void GoodsStat_MoneyPrint()
+	{
+		Moves();
+		var f = Open<FormGoodsStat>("재고별 매입 · 매출 통계");
+		Assert.Equal("1800", Cell(f, "stockname", "볼펜", "bmoney"));
+		Assert.Equal("2000", Cell(f, "stockname", "볼펜", "amoney"));
+		Assert.Contains("볼펜", Print(f));
+	}
+
+	// 재고 추가 입고 예상일: daily sales over the last sales, days left above the safe amount, the expected date, Excel, print.
+	[Fact]
+	public void ExpectStockAdd_ExpectedDateExcelPrint()
+	{
+		Seed();
+		Item("볼펜", 300, 500, 100);
+		Db("update stockRegisterTable set st_safe_amount = 10");
+		Sold("볼펜", 20, 500, DateTime.Now.AddDays(-10).ToString("yyyyMMdd"));
+		Sold("볼펜", 20, 500, Today);
+		var f = Open<FormExpectStockAdd>("재고 추가 입고 예상일");
+		Assert.Equal("4", Cell(f, "st_name", "볼펜", "st_day_sell_average"));
+		Assert.Equal("22", Cell(f, "st_name", "볼펜", "st_remained_day"));
+		Assert.Equal(DateTime.Now.AddDays(22).ToString("yyyyMMdd"), Cell(f, "st_name", "볼펜", "st_expect_day"));
+		Assert.Contains("볼펜", XlsText(SaveExcel(f)));
+		Assert.Contains("볼펜", Print(f));
+	}
+
+	// A control of the form by its name.
+	static T Named<T>(Form f, string name) where T : Control { return (T)f.Controls[name]; }
+
+	// 엑셀 파일로 장부 생성: the edit check, a layout added and edited (FormExcelType).
+	[Fact]
+	public void FromExcel_AddEditLayout()
+	{
+		var f = Open<FormFromExcel>("엑셀 파일로 장부 생성");
+		Click(f, "labelTypeEdit_Click");
+		Assert.Contains("[엑셀 파일 유형] 을 우선 선택", Last());
+		Answer<FormExcelType>(d =>
+		{
+			Named<TextBox>(d, "textBoxTypeName").Text = "스토어";
+			Named<TextBox>(d, "textBox_a_client").Text = "구매자";
+			Ui.Call(d, "labelSave_Click");
+		});
+		Click(f, "labelTypeAdd_Click");
+		Assert.Equal("구매자", Db("select a_client from autoNoteTable where a_typeName = '스토어' and a_codeid = '''101''' and a_check_note = 'Y'"));
+		Ui.Run(() => Pick(f, "comboBoxExcelType", "스토어"));
+		string shown = null;
+		Answer<FormExcelType>(d =>
+		{
+			shown = Named<TextBox>(d, "textBox_a_client").Text;
+			Named<TextBox>(d, "textBox_a_check_stock").Text = "Y";
+			Ui.Call(d, "labelSave_Click");
+		});
+		Click(f, "labelTypeEdit_Click");
+		Assert.Equal("구매자", shown);
+		Assert.Equal(1L, Db("select count(*) from autoNoteTable where a_typeName = '스토어' and a_check_stock = 'Y'"));
+		Assert.Equal(2, Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxExcelType").Items.Count));
+	}
+
+	// An order file in the starting layout (기본 엑셀 양식), recording stock-out as well.
+	void ReadOrders(FormFromExcel f)
+	{
+		Db("update autoNoteTable set a_check_stock = 'Y'");
+		string xls = Xls(new object[] { "주문번호", "날짜", "거래처", "적요", "품목", "수량", "단가", "금액" },
+			new object[] { "A-1", Today, "다라상사", "온라인 판매", "볼펜 0.5mm", 2, 500, 1000 });
+		Ui.Run(() => Pick(f, "comboBoxExcelType", "기본 엑셀 양식"));
+		Ui.OnDialog = FileAnswer(xls);
+		Click(f, "labelExcelLoad_Click");
+		Ui.OnDialog = null;
+	}
+
+	// 엑셀 파일로 장부 생성: read the file, the stock check, the stock picked (FormSelectStock), saved as a note and a stock-out;
+	// the import then listed and deleted in 가져온 엑셀 파일의 자료 현황.
+	[Fact]
+	public void FromExcel_ReadPickStockSaveViewDelete()
+	{
+		Seed();
+		Item("볼펜", 300, 500, 10);
+		var f = Open<FormFromExcel>("엑셀 파일로 장부 생성");
+		ReadOrders(f);
+		Assert.Equal("A-1", Cell(f, 1, "a_no"));
+		Click(f, "labelExcelSave_Click");
+		Assert.Contains("[재고명] 을 선택하지않은 자료", Last());
+		Answer<FormSelectStock>(d =>
+		{
+			Ui.Field<ListView>(d, "listViewStock").Items[0].Selected = true;
+			Ui.Call(d, "buttonApply_Click");
+		});
+		Ui.Run(() => { Dw(f).SetRow(1); Dw(f).SetColumn("st_no"); Ui.Call(f, "dw_list_MouseUp"); });
+		Ui.OnDialog = null;
+		Assert.Equal("1", Cell(f, 1, "st_no"));
+		Click(f, "labelExcelSave_Click");
+		Assert.Equal(1000L, Db("select a_money + a_tax from noteData where codeid = '101' and notecompany = '다라상사' and notedate = '" + Today + "'"));
+		Assert.Equal(2L, Db("select st_sell_amount from stockOutTable where st_name = '볼펜' and st_sell_to = '다라상사'"));
+		Assert.Equal(1L, Db("select count(*) from autoNoteHistory where a_no = 'A-1' and st_no = 1"));
+
+		var status = Open<FormFromExcelStatus>("가져온 엑셀 파일의 자료 현황");
+		Ui.Run(() => Pick(status, "comboBoxExcelType", "기본 엑셀 양식"));
+		Assert.Equal("A-1", Ui.Run(() => Dw(status, "dw_detail").GetItemString(1, "a_no")));
+		Ui.Run(() => Dw(status, "dw_detail").SetRow(1));
+		Click(status, "buttonDelete_Click");
+		Assert.Equal(0L, Db("select count(*) from autoNoteHistory"));
+	}
+
+	// 엑셀 히스토리만 저장: the orders are recorded as imported without notes or stock; read again, they are left out.
+	[Fact]
+	public void FromExcel_SaveHistoryOnly()
+	{
+		Seed();
+		Item("볼펜", 300, 500, 10);
+		Db("update stockRegisterTable set linkMemo = '볼펜'");
+		var f = Open<FormFromExcel>("엑셀 파일로 장부 생성");
+		ReadOrders(f);
+		Assert.Equal("1", Cell(f, 1, "st_no"));
+		Click(f, "labelSaveExcelHistoryOnly_Click");
+		Assert.Equal(1L, Db("select count(*) from autoNoteHistory where a_no = 'A-1'"));
+		Assert.Equal(0L, Db("select count(*) from noteData"));
+		Assert.Equal(0L, Db("select count(*) from stockOutTable"));
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxDuplicate").Checked = true);
+		ReadOrders(f);
+		Assert.Equal(0, Rows(f));
 	}
 }

@@ -12,14 +12,17 @@ using selnoVik;
 using Tests.Common;
 using Xunit;
 
-public class UpdateServer : IDisposable
+public class Server : IDisposable
 {
 	public static readonly string Folder = Path.Combine(Path.GetTempPath(), "selnoVik.www");
 	public readonly List<string> Log = new List<string>();
 	readonly Process server;
 
-	public UpdateServer()
+	public Server()
 	{
+		// Each program run here shares this process: the list and Version.htm responses the updater never closes would
+		// hold the two connections a host gets by default (one run is one process, so the program itself is not held up).
+		System.Net.ServicePointManager.DefaultConnectionLimit = 100;
 		if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
 		Directory.CreateDirectory(Path.Combine(Folder, "updateFile"));
 		server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateServer.exe") + "\" \"" + Folder + "\"")
@@ -44,12 +47,12 @@ public class UpdateServer : IDisposable
 	}
 }
 
-public class SelnoVikTests : IClassFixture<UpdateServer>
+public class SelnoVikTests : IClassFixture<Server>
 {
-	readonly UpdateServer server;
+	readonly Server server;
 	static readonly byte[] Program = File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateServer.exe"));
 
-	public SelnoVikTests(UpdateServer server)
+	public SelnoVikTests(Server server)
 	{
 		this.server = server;
 		Ui.InstallData("selnoVik.dll");
@@ -66,7 +69,7 @@ public class SelnoVikTests : IClassFixture<UpdateServer>
 
 	static void Serve(string name, byte[] data)
 	{
-		var path = Path.Combine(UpdateServer.Folder, name);
+		var path = Path.Combine(Server.Folder, name);
 		if (data == null) File.Delete(path); else File.WriteAllBytes(path, data);
 	}
 

@@ -1,0 +1,227 @@
+// Business document screens (issue 12): 발주서, 입금표, 거래명세서, 작업 지시서, 회의 일지, 시장 조사.
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using millionaireMain;
+using Sybase.DataWindow;
+using ItemChangedEventArgs = Sybase.DataWindow.ItemChangedEventArgs;
+using Tests.Common;
+using Xunit;
+using Main = millionaireMain.millionaireMain;
+
+public class DocumentTests : IDisposable
+{
+	Main main;
+
+	public DocumentTests() { Screens.Reset(); main = Screens.Start(); }
+
+	public void Dispose() { Screens.Close(main); }
+
+	static DataWindowControl Dw(Form f, string name) { return Ui.Field<DataWindowControl>(f, name); }
+
+	static void Click(Form f, string handler, params object[] args) { Ui.Run(() => { Ui.Call(f, handler, args); Ui.Pump(50); }); }
+
+	static string Last() { return Ui.Messages.LastOrDefault(); }
+
+	// A data file as the program keeps it (write-ahead log): readable while a screen still holds its connection open.
+	static object Db(string file, string sql)
+	{
+		using (var c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Path.Combine(Application.StartupPath, file) + ";Journal Mode=WAL"))
+		{
+			c.Open();
+			using (var cmd = new Mono.Data.Sqlite.SqliteCommand(sql, c)) return cmd.ExecuteScalar();
+		}
+	}
+
+	// Types a value into a grid cell as the user does: the value, then the grid's ItemChanged through the form's handler.
+	static void Type(Form f, string dw, string handler, int row, string col, string value)
+	{
+		Ui.Run(() =>
+		{
+			Dw(f, dw).SetItemString(row, col, value);
+			var args = (ItemChangedEventArgs)Activator.CreateInstance(typeof(ItemChangedEventArgs),
+				System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public, null,
+				new object[] { row, col, value }, null);
+			Ui.Call(f, handler, Dw(f, dw), args);
+		});
+	}
+
+	// The file the export wrote: the save dialog answered with its own Save button.
+	static string SaveExcel(Form f, string handler)
+	{
+		string file = Path.Combine(Path.GetTempPath(), "doc-" + Guid.NewGuid().ToString("N") + ".xls");
+		Ui.Run(() => Ui.Field<FileDialog>(f, "saveFileDialog1").FileName = file);
+		Ui.OnDialog = d => { d.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick(); return true; };
+		Click(f, handler);
+		Ui.OnDialog = null;
+		Assert.True(File.Exists(file) && new FileInfo(file).Length > 0, "no file written: " + string.Join(" | ", Ui.Messages));
+		return file;
+	}
+
+	// A real .xls keeps its text as UTF-16.
+	static bool XlsHolds(string file, string text)
+	{
+		string bytes = BitConverter.ToString(File.ReadAllBytes(file)), want = BitConverter.ToString(System.Text.Encoding.Unicode.GetBytes(text));
+		return bytes.Contains(want);
+	}
+
+	// What went to the printer stand-in.
+	static string Print(Form f, string handler)
+	{
+		string dir = Path.Combine(Application.StartupPath, "print");
+		if (Directory.Exists(dir)) Directory.Delete(dir, true);
+		Click(f, handler);
+		return string.Join("\n", Directory.GetFiles(dir).Select(File.ReadAllText));
+	}
+
+	// 거래명세서: a new statement with two lines, totals, save, copy, tax invoice, Excel, prints, bank account, delete.
+	[Fact]
+	public void TradeSpecification_SaveCopyTaxExcelPrintDelete()
+	{
+		Db("Millionaire.dtz", "update companyInformation set cm_owner = '홍길동', cm_bankaccount = '국민 123-45'");
+		var f = Screens.Open<FormTradeSpecificationOutput>(main, "거래명세서");
+		Assert.Empty(Ui.Messages);
+		Assert.Equal(4, Ui.Run(() => Dw(f, "dw_detail2").RowCount));
+		Assert.Equal("홍길동", Ui.Run(() => Dw(f, "dw_detail1").GetItemString(1, "cm_owner")));
+		Ui.Run(() => Ui.Field<RadioButton>(f, "radioButtonVAT2").Checked = true);	// 부가세 별도
+		Assert.Equal(1L, Db("Millionaire.dtz", "select taxAccountVAT from setUpTable"));
+		Type(f, "dw_detail1", "dw_detail_ItemChanged", 1, "cp_name", "가나상사");
+		Ui.Run(() => { Dw(f, "dw_detail1").SetItemString(1, "cp_register", "1234567890"); });
+		Ui.Run(() => Dw(f, "dw_detail2").SetRow(4));
+		Click(f, "labelDeleteLine_Click");
+		Ui.Run(() => Dw(f, "dw_detail2").SetRow(3));
+		Click(f, "labelDeleteLine_Click");
+		Type(f, "dw_detail2", "dw_detail2_ItemChanged", 1, "ac_stock1", "볼펜");
+		Type(f, "dw_detail2", "dw_detail2_ItemChanged", 1, "ac_each1", "1000");
+		Type(f, "dw_detail2", "dw_detail2_ItemChanged", 1, "ac_amount1", "3");
+		Type(f, "dw_detail2", "dw_detail2_ItemChanged", 2, "ac_stock1", "공책");
+		Type(f, "dw_detail2", "dw_detail2_ItemChanged", 2, "ac_each1", "500");
+		Type(f, "dw_detail2", "dw_detail2_ItemChanged", 2, "ac_amount1", "2");
+		Assert.Equal(4400, Ui.Run(() => Dw(f, "dw_detail1").GetItemDouble(1, "totalmoney")));
+		Click(f, "buttonSave_Click");
+		Assert.Equal("저장하였습니다.", Last());
+		Assert.Equal(4400L, Db("tradeAndEstimate.dtz", "select totalmoney from tradeSpecificationTable where cp_name = '가나상사'"));
+		Assert.Equal(2L, Db("tradeAndEstimate.dtz", "select count(*) from detailTradeSpecificationTable"));
+		Assert.Equal(1, Ui.Run(() => Dw(f, "dw_list").RowCount));
+		Click(f, "labelCopy_Click");
+		Assert.Equal("복사하였습니다.", Last());
+		Assert.Equal(2, Ui.Run(() => Dw(f, "dw_list").RowCount));
+		Click(f, "labelToTax_Click");
+		Assert.Equal(4400L, Db("taxAccount.dtz", "select totalmoney from taxAccountTable where cp_name = '가나상사'"));
+		Assert.True(XlsHolds(SaveExcel(f, "labelExcelDetail_Click"), "가나상사"));
+		Assert.Contains("공책", Print(f, "labelPrintDetail_Click"));
+		Ui.Run(() => Ui.Field<RadioButton>(f, "radioButtonPage1").Checked = true);
+		Assert.Contains("공책", Print(f, "labelPrintDetail_Click"));
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxShowBankAccount").Checked = true);
+		Assert.StartsWith("국민 123-45", Ui.Run(() => Dw(f, "dw_detail3").GetItemString(1, "t_memo")));
+		Click(f, "buttonDelete_Click");
+		Assert.Equal("선택된 거래 명세서를 삭제하였습니다.", Last());
+		Assert.Equal(1L, Db("tradeAndEstimate.dtz", "select count(*) from tradeSpecificationTable"));
+	}
+
+	// 발주서: new order with the company's details and a line, save, list, search, sort, VAT, Excel, prints, delete.
+	[Fact]
+	public void OrderOutput_SaveSearchVatExcelPrintDelete()
+	{
+		Db("Millionaire.dtz", "update companyInformation set cm_owner = '홍길동'");
+		var f = Screens.Open<FormOrderOutput>(main, "발주서");
+		Click(f, "buttonAdd_Click");
+		Assert.Equal("홍길동", Ui.Run(() => Dw(f, "dw_detail").GetItemString(1, "cm_owner")));
+		Type(f, "dw_detail", "dw_detail_ItemChanged", 1, "cp_name", "가나상사");
+		Type(f, "dw_detail", "dw_detail_ItemChanged", 1, "od_stock1", "볼펜");
+		Type(f, "dw_detail", "dw_detail_ItemChanged", 1, "od_each1", "1000");
+		Type(f, "dw_detail", "dw_detail_ItemChanged", 1, "od_amount1", "3");
+		Click(f, "buttonSave_Click");
+		Assert.Equal("저장하였습니다.", Last());
+		Assert.Equal("볼펜", Db("orderOutput.dtz", "select od_stock1 from orderOutputTable where cp_name = '가나상사'"));
+		Assert.Equal(1, Ui.Run(() => Dw(f, "dw_list").RowCount));
+		Ui.Run(() => { Ui.Field<ComboBox>(f, "comboBoxSearch").SelectedIndex = 1; Ui.Field<TextBox>(f, "textBoxSearch").Text = "없는상사"; });
+		Click(f, "labelSearch_Click");
+		Assert.Equal(0, Ui.Run(() => Dw(f, "dw_list").RowCount));
+		Ui.Run(() => Ui.Field<TextBox>(f, "textBoxSearch").Text = "");
+		Click(f, "labelSearch_Click");
+		Assert.Equal(1, Ui.Run(() => Dw(f, "dw_list").RowCount));
+		Ui.Run(() => Ui.Field<RadioButton>(f, "radioButtonVAT1").Checked = true);
+		Assert.True(XlsHolds(SaveExcel(f, "labelExcelDetail_Click"), "가나상사"));
+		Assert.Contains("가나상사", Print(f, "labelPrint_Click_1"));
+		Assert.Contains("볼펜", Print(f, "labelPrintDetail_Click"));
+		Click(f, "buttonDelete_Click");
+		Assert.Equal("선택된 발주서를 삭제하였습니다.", Last());
+		Assert.Equal(0L, Db("orderOutput.dtz", "select count(*) from orderOutputTable"));
+	}
+
+	// 입금표: new receipt with the company's details, lines and total, save, list, Excel, prints, delete.
+	[Fact]
+	public void PaymentOutput_SaveExcelPrintDelete()
+	{
+		Db("Millionaire.dtz", "update companyInformation set cm_owner = '홍길동'");
+		var f = Screens.Open<FormPaymentOutput>(main, "입금표");
+		Click(f, "buttonAdd_Click");
+		Assert.Equal("홍길동", Ui.Run(() => Dw(f, "dw_detail").GetItemString(1, "cm_owner")));
+		Type(f, "dw_detail", "dw_detail_ItemChanged", 1, "cp_name", "가나상사");
+		Ui.Run(() => Dw(f, "dw_detail").SetItemDouble(1, "ac_pay1", 5000));
+		Click(f, "buttonSave_Click");
+		Assert.Equal("저장하였습니다.", Last());
+		Assert.Equal(1L, Db("taxAccount.dtz", "select count(*) from paymentTable where cp_name = '가나상사'"));
+		Assert.Equal(1, Ui.Run(() => Dw(f, "dw_list").RowCount));
+		Assert.True(XlsHolds(SaveExcel(f, "labelExcelDetail_Click"), "가나상사"));
+		Assert.Contains("가나상사", Print(f, "labelPrint_Click_1"));
+		Assert.Contains("가나상사", Print(f, "labelPrintDetail_Click"));
+		Click(f, "buttonDelete_Click");
+		Assert.Equal("선택된 입금표를 삭제하였습니다.", Last());
+		Assert.Equal(0L, Db("taxAccount.dtz", "select count(*) from paymentTable"));
+	}
+
+	// The jobs the three work-document screens share: add, save (with the empty-field message), list, sort,
+	// Excel of the list, print of the list and of the document, delete.
+	void WorkDocument(Form f, string file, string table, string titleCol, string title, string saveHint, Action search = null)
+	{
+		Click(f, "buttonAdd_Click");
+		if (saveHint != null)
+		{
+			Click(f, "buttonSave_Click");
+			Assert.Equal(saveHint, Last());
+		}
+		Type(f, "dw_detail", "dw_detail_ItemChanged", 1, titleCol, title);
+		Click(f, "buttonSave_Click");
+		Assert.Equal("저장하였습니다.", Last());
+		Assert.Equal(title, Db(file, "select " + titleCol + " from " + table));
+		Assert.Equal(1, Ui.Run(() => Dw(f, "dw_list").RowCount));
+		if (search != null) search();
+		Assert.True(XlsHolds(SaveExcel(f, "labelExcel_Click"), title));
+		Assert.Contains(title, Print(f, "labelPrint_Click"));
+		Assert.Contains(title, Print(f, "labelPrintDetail_Click"));
+		Click(f, "buttonDelete_Click");
+		Assert.EndsWith("삭제하였습니다.", Last());
+		Assert.Equal(0L, Db(file, "select count(*) from " + table));
+	}
+
+	[Fact]
+	public void WorkIndication_SaveExcelPrintDelete()
+	{
+		WorkDocument(Screens.Open<FormWorkIndication>(main, "작업 지시서"), "conduct.dtz", "workIndication", "worktitle", "포장 작업", null);
+	}
+
+	[Fact]
+	public void MeetingReport_SaveExcelPrintDelete()
+	{
+		WorkDocument(Screens.Open<FormMeetingReport>(main, "회의 일지"), "conduct.dtz", "meetingReportTable", "m_title", "주간 회의", null);
+	}
+
+	// 시장 조사 also searches by product name.
+	[Fact]
+	public void MarketResearch_SaveSearchExcelPrintDelete()
+	{
+		var f = Screens.Open<FormMarketResearch>(main, "시장 조사");
+		WorkDocument(f, "conduct.dtz", "marketResearch", "mname", "볼펜", "제품명은 꼭 입력해야합니다.", () =>
+		{
+			Ui.Run(() => Ui.Field<TextBox>(f, "textBoxSearch").Text = "공책");
+			Click(f, "labelSearch_Click");
+			Assert.Equal(0, Ui.Run(() => Dw(f, "dw_list").RowCount));
+			Ui.Run(() => Ui.Field<TextBox>(f, "textBoxSearch").Text = "펜");
+			Click(f, "labelSearch_Click");
+			Assert.Equal(1, Ui.Run(() => Dw(f, "dw_list").RowCount));
+		});
+	}
+}
