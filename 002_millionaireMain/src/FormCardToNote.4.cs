@@ -472,9 +472,9 @@ namespace millionaireMain
             workbook.Close(true, null, null);
             excelApplication.Quit();
             // Both COM references are released and a collection is forced so the Excel process can
-            // exit after Quit.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(workbook);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApplication);
+            // exit after Quit. Objects that are not COM objects (no Excel installed) have nothing to release.
+            if (System.Runtime.InteropServices.Marshal.IsComObject(workbook)) System.Runtime.InteropServices.Marshal.ReleaseComObject(workbook);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(excelApplication)) System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApplication);
             workbook = null;
             excelApplication = null;
             GC.Collect();

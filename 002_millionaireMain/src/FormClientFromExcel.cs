@@ -632,14 +632,14 @@ namespace millionaireMain
 
 				int index = 0;
 
-				index = ls_filepath.LastIndexOf("\\");
+				index = ls_filepath.LastIndexOf(Path.DirectorySeparatorChar);
 
 				ls_csvName = ls_filepath.Substring( index + 1, ls_filepath.Length - index - 1 );	
 
 				ls_csvFile = ls_filepath.Substring( 0, index );
 
 				// The text driver takes the folder as Data Source and the file name as the table,
-				// so the path is split at the last backslash.
+				// so the path is split at the last path separator.
 				oleDbConnection2.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=\"" + ls_csvFile + "\";Extended Properties=\"text;HDR=YES;FMT=Delimited;\"";
 
 				try
@@ -1025,7 +1025,7 @@ namespace millionaireMain
 
 				int index = 0;
 
-				index = ls_filepath.LastIndexOf("\\");
+				index = ls_filepath.LastIndexOf(Path.DirectorySeparatorChar);
 
 				ls_csvName = ls_filepath.Substring( index + 1, ls_filepath.Length-index-1);	
 

@@ -532,7 +532,7 @@ namespace millionaireMain {
 				streamWrite.Close();
 
 				// 파일 경로 , 파일명 추출
-				int i = inputFile.LastIndexOf( "\\" );
+				int i = inputFile.LastIndexOf( Path.DirectorySeparatorChar );
 				fName = inputFile.Substring( i + 1, inputFile.Length - i -1 );
 				dir = inputFile.Substring( 0, i );
 
@@ -806,7 +806,7 @@ namespace millionaireMain {
 				streamWrite.Close();
 
 				// 파일 경로 , 파일명 추출
-				int i = inputFile.LastIndexOf( "\\" );
+				int i = inputFile.LastIndexOf( Path.DirectorySeparatorChar );
 				fName = inputFile.Substring( i + 1, inputFile.Length - i -1 );
 				dir = inputFile.Substring( 0, i );
 

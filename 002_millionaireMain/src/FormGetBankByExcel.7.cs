@@ -10,19 +10,8 @@ namespace millionaireMain
 	/// Form that reads a bank statement spreadsheet into dw_list, one grid row per transaction,
 	/// with a separate layout reader for each bank format.
 	/// </summary>
-	public class FormGetBankByExcel : System.Windows.Forms.Form
+	public partial class FormGetBankByExcel : System.Windows.Forms.Form
 	{
-		private Sybase.DataWindow.DataWindowControl dw_list;
-		private System.Data.OleDb.OleDbCommand oleDbCommand1;
-		private System.Data.OleDb.OleDbConnection oleDbConnection2;
-		private System.Windows.Forms.OpenFileDialog openFileDialog1;
-
-		/// <summary>
-		/// Bank name shown in the error messages so the user can check they picked that bank's
-		/// export.
-		/// </summary>
-		string is_bank;
-
 		/// <summary>
 		/// Reads the first sheet of an .xls export. Data rows start at the 8th sheet row after the
 		/// header. Returns false on cancel or on any failure.

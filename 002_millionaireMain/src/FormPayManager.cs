@@ -74,6 +74,11 @@ namespace millionaireMain
 		/// "a" or "d", flipped on each header double-click.
 		/// </summary>
 		private string is_sortType = "a";
+		/// <summary>
+		/// The layout's compute_1 (지급합계): p_base, both tax-free amounts and p_plus1 to p_plus5, as
+		/// labelExcelDetail_Click totals them. The layout is not here, so Evaluate is given the sum itself.
+		/// </summary>
+		private string is_computePay = "if(isnull(p_base),0,p_base) + if(isnull(p_taxfree1),0,p_taxfree1) + if(isnull(p_taxfree2),0,p_taxfree2) + if(isnull(p_plus1),0,p_plus1) + if(isnull(p_plus2),0,p_plus2) + if(isnull(p_plus3),0,p_plus3) + if(isnull(p_plus4),0,p_plus4) + if(isnull(p_plus5),0,p_plus5)";
 		#endregion
 
 		public FormPayManager()
@@ -979,7 +984,7 @@ namespace millionaireMain
 				if(!this.checkBoxAuto.Visible) return;
 
 				// 급여계산.
-				l_intComputePay = Convert.ToInt32(this.dw_list.Describe("Evaluate('compute_1.Expresstion'," + e.RowNumber + ")"));
+				l_intComputePay = Convert.ToInt32(this.dw_list.Describe("Evaluate('" + is_computePay + "'," + e.RowNumber + ")"));
 
 				// 소득세 비과세 한도 체크.
 				int l_intTaxfree1 = Convert.ToInt32(this.dw_list.GetItemDouble(e.RowNumber, "p_taxfree1"));
@@ -1199,7 +1204,7 @@ namespace millionaireMain
 				// A tax-free change refreshes only p_minus3. It is taken from the full computed
 				// pay without removing tax-free amounts, rounded, then cut to tens. 1,234,567
 				// gives 8,025 and then 8,020.
-				l_intComputePay = Convert.ToInt32(this.dw_list.Describe("Evaluate('compute_1.Expresstion'," + e.RowNumber + ")"));
+				l_intComputePay = Convert.ToInt32(this.dw_list.Describe("Evaluate('" + is_computePay + "'," + e.RowNumber + ")"));
 
 				if(this.oleDbConnection2.State == ConnectionState.Closed)
 				{
@@ -2687,7 +2692,7 @@ namespace millionaireMain
 			if(!this.checkBoxAuto.Visible) return;
 
 			// 급여계산.
-			l_intComputePay = Convert.ToInt32(this.dw_list.Describe("Evaluate('compute_1.Expresstion'," + this.dw_list.CurrentRow + ")"));
+			l_intComputePay = Convert.ToInt32(this.dw_list.Describe("Evaluate('" + is_computePay + "'," + this.dw_list.CurrentRow + ")"));
 			int l_intGrossPay = l_intComputePay;
 
 			// 소득세 비과세 한도 체크.

@@ -163,6 +163,8 @@ namespace millionaireMain
 
 			addScreen(menuItemAutoNote, "엑셀 파일로 장부 생성", delegate { return new FormFromExcel(); });
 			addScreen(menuItemAutoNote, "가져온 엑셀 파일의 자료 현황", delegate { return new FormFromExcelStatus(); });
+			addScreen(menuItemAutoNote, "은행 엑셀 파일로 가져오기", delegate { return new FormGetBankByExcel(); });
+			addScreen(menuItemAutoNote, "신용/체크 카드 매입 거래 가져오기", delegate { return new FormCardToNote(); });
 
 			addScreen(menuItemProof, "매입 세금계산서", delegate { return new FormTaxAccount2(); });
 			addScreen(menuItemProof, "매입 계산서", delegate { return new FormCheckInput(); });
@@ -213,6 +215,7 @@ namespace millionaireMain
 			addScreen(menuItemPay, "근태 관리", delegate { return new FormAttendance(); });
 			addScreen(menuItemPay, "년간 근태 현황", delegate { return new FormAttendanceStatus(); });
 			addScreen(menuItemPay, "급여 대장 양식 관리", delegate { return new FormPayForm(); });
+			addScreen(menuItemPay, "급여 대장", delegate { return new FormPayManager(); });
 			addScreen(menuItemPay, "일용직 급여 대장", delegate { return new FormDayPayManager(); });
 
 			addScreen(menuItemReport, "일일 결산서", delegate { return new FormReportDay(); });
@@ -533,10 +536,14 @@ namespace millionaireMain
 		}
 
 		/// <summary>
-		/// 열린 급여 대장의 급여 대장 목록 다시 읽기 (FormPayManager 는 아직 빌드에 없음)
+		/// 열린 급여 대장의 급여 대장 목록 다시 읽기
 		/// </summary>
 		public void reloadPayTitle()
 		{
+			foreach(FormPayManager lfrm_pay in openScreens<FormPayManager>())
+			{
+				lfrm_pay.loadTypeNames();
+			}
 		}
 
 		/// <summary>

@@ -18,6 +18,7 @@ namespace System.Data.OleDb
 		readonly SqliteConnection i_db;
 		readonly string is_format, is_path;
 		readonly bool ib_header, ib_imex;
+		bool ib_cellTypes;	// a workbook's cells carry their own types: a text cell is text, whatever it reads like
 
 		// properties: the connection's Extended Properties, e.g. "Excel 8.0;HDR=YES;IMEX=1"
 		internal static bool IsFileSource(string properties)
@@ -121,6 +122,7 @@ namespace System.Data.OleDb
 				if (LooksLikeHtml()) return false;
 				throw new OleDbException("External table is not in the expected format.", ex);
 			}
+			ib_cellTypes = true;
 			foreach (KeyValuePair<string, List<object[]>> lkv_sheet in ll_sheets)
 			{
 				string ls_name = lkv_sheet.Key + "$";
@@ -283,7 +285,7 @@ namespace System.Data.OleDb
 				for (int i = li_start; i < rows.Count && i < li_start + guessRows; i++)
 				{
 					object lo_value = cell(rows[i], j);
-					if (lo_value != null) li_count[(int)KindOf(lo_value)]++;
+					if (lo_value != null) li_count[(int)(ib_cellTypes && lo_value is string ? Kind.Text : KindOf(lo_value))]++;
 				}
 				int li_kinds = (li_count[0] > 0 ? 1 : 0) + (li_count[1] > 0 ? 1 : 0) + (li_count[2] > 0 ? 1 : 0);
 				if (li_kinds == 0 || (ib_imex && li_kinds > 1)) lk_kinds[j] = Kind.Text;

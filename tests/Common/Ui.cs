@@ -130,7 +130,12 @@ namespace Tests.Common
 		public static void InstallData(params string[] fileNames)
 		{
 			foreach (var name in fileNames)
-				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), Path.Combine(Application.StartupPath, name), true);
+			{
+				// A new file, not one rewritten in place: connections an earlier form left open keep the old one.
+				var target = Path.Combine(Application.StartupPath, name);
+				foreach (var old in new[] { target, target + "-wal", target + "-shm" }) File.Delete(old);
+				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), target);
+			}
 		}
 	}
 }

@@ -6,15 +6,13 @@ using System.Windows.Forms;
 using millionaireMain;
 using Tests.Common;
 using Xunit;
-using Xunit.Abstractions;
 using Main = millionaireMain.millionaireMain;
 
 public class ClientTests : IDisposable
 {
 	Main main;
-	ITestOutputHelper output;
 
-	public ClientTests(ITestOutputHelper o) { output = o; Screens.Reset(); }
+	public ClientTests() { Screens.Reset(); }
 
 	public void Dispose() { if (main != null) Screens.Close(main); }
 
@@ -34,8 +32,7 @@ public class ClientTests : IDisposable
 		return File.ReadAllText(new DirectoryInfo(Path.Combine(Application.StartupPath, "print")).GetFiles().OrderBy(x => x.LastWriteTimeUtc).Last().FullName);
 	}
 
-	static Sybase.DataWindow.DataWindowControl Dw(Form f, string name = "dw_list") { return Ui.Field<Sybase.DataWindow.DataWindowControl>(f, name); }
-
+	static Sybase.DataWindow.DataWindowControl Dw(Form f) { return Ui.Field<Sybase.DataWindow.DataWindowControl>(f, "dw_list"); }
 
 	// Adds and saves clients on the client screen: each name in turn in a new row 1 (the type as the list is filtered).
 	static void AddClients(FormClient f, params string[] names)
@@ -59,7 +56,7 @@ public class ClientTests : IDisposable
 			Ui.Field<ComboBox>(f, "comboBoxClientType").SelectedIndex = 2;	// 매출처
 			AddClients(f, "가나상사", "다라상사");
 			dw.SetItemString(1, "tel1", "02-111-2222");
-			dw.SetItemString(1, "row_status", "U");
+			dw.SetItemString(1, "row_status", "U");	// as ItemChanged marks an edited row
 			Ui.Call(f, "labelSave_Click");
 			Ui.Field<ComboBox>(f, "comboBoxClientType").SelectedIndex = 1;	// 매입처
 			Assert.Equal(0, dw.RowCount);
@@ -98,7 +95,7 @@ public class ClientTests : IDisposable
 			Ui.Call(f, "labelExcel_Click");
 			Ui.Call(f, "labelPrint_Click");
 		});
-		output.WriteLine(string.Join(" | ", Ui.Messages));
+		Assert.Equal(new[] { "저장하였습니다." }, Ui.Messages);
 		Assert.Equal(new byte[] { 0xD0, 0xCF, 0x11, 0xE0 }, File.ReadAllBytes(xls).Take(4));
 		Assert.Contains("가나상사", Printed());
 	}
@@ -149,7 +146,7 @@ public class ClientTests : IDisposable
 		Ui.OnDialog = Import<FormClientFromExcel>(xls, "comboBoxClientName=1", "comboBoxClientSN=2", "comboBoxTel1=3", "comboBoxAddress=0",
 			"comboBoxCCare=0", "comboBoxClientMemo=0", "comboBoxCRepresent=0", "comboBoxFax=0", "comboBoxTel2=0", "comboBoxType1=0", "comboBoxType2=0", "comboBoxEmail=0");
 		Ui.Run(() => Ui.Call(f, "labelReadExcel_Click"));
-		output.WriteLine(string.Join(" | ", Ui.Messages));
+		Assert.Equal("저장하였습니다.", Ui.Messages.Last());
 		Assert.Equal("1234567890", Ui.Run(() => Dw(f).GetItemString(1, "clientSn")));
 		Assert.Equal("마바상사|  023334444", Screens.Scalar("Millionaire.dtz", "select clientName || '|' || tel1 from clientTable"));
 	}
@@ -194,16 +191,16 @@ public class ClientTests : IDisposable
 		Ui.OnDialog = Import<FormCustomerFromExcel>(xls, "comboBoxcustomername=1", "comboBoxHP=2", "comboBoxcaddress=0", "comboBoxcemail=0",
 			"comboBoxctel1=0", "comboBoxctel2=0", "comboBoxcustomerdate=0", "comboBoxcustomermemo=0", "comboBoxZIP=0");
 		Ui.Run(() => Ui.Call(f, "labelReadExcel_Click"));
-		output.WriteLine(string.Join(" | ", Ui.Messages));
+		Assert.Equal("저장하였습니다.", Ui.Messages.Last());
 		Assert.Equal(1, Ui.Run(() => Dw(f).RowCount));
 		Assert.Equal("이영희|01012345678", Screens.Scalar("Millionaire.dtz", "select customername || '|' || hp from customerTable"));
 	}
 
-	// A note as the ledger screens store it (today, in won).
-	static void Note(string company, string memo, int a_money, int a_tax, int paid, int b_money = 0, int b_tax = 0, string codeid = "", int p_no = 0)
+	// A note as the ledger screens store it (today unless given, in won).
+	static void Note(string company, string memo, int a_money, int a_tax, int paid, int b_money = 0, int b_tax = 0, string codeid = "", int p_no = 0, DateTime? date = null)
 	{
 		Screens.Scalar("Millionaire.dtz", string.Format("insert into noteData (notedate, codeid, notecompany, notedetail, a_money, a_tax, b_money, b_tax, noterecipt, noteMemo, paidMoney, p_no) "
-			+ "values ('{0:yyyyMMdd}', '{1}', '{2}', '내역', {3}, {4}, {5}, {6}, 1, '{7}', {8}, {9})", DateTime.Today, codeid, company, a_money, a_tax, b_money, b_tax, memo, paid, p_no));
+			+ "values ('{0:yyyyMMdd}', '{1}', '{2}', '내역', {3}, {4}, {5}, {6}, 1, '{7}', {8}, {9})", date ?? DateTime.Today, codeid, company, a_money, a_tax, b_money, b_tax, memo, paid, p_no));
 	}
 
 	[Fact]
@@ -227,8 +224,7 @@ public class ClientTests : IDisposable
 			Assert.Equal(5500, dw.GetItemDouble(1, "a_money"));
 			Ui.Call(f, "labelPrint_Click");
 		});
-		output.WriteLine(string.Join(" | ", Ui.Messages));
-		output.WriteLine(Printed());
+		Assert.Empty(Ui.Messages);
 		Assert.Contains("가나상사", Printed());
 	}
 
@@ -255,8 +251,7 @@ public class ClientTests : IDisposable
 			Assert.Equal(new[] { 15400.0, 5500 }, new[] { dw.GetItemDouble(1, "amoney"), dw.GetItemDouble(1, "bmoney") });
 			Ui.Call(f, "labelPrint_Click");
 		});
-		output.WriteLine(string.Join(" | ", Ui.Messages));
-		output.WriteLine(Printed());
+		Assert.Empty(Ui.Messages);
 		Assert.Contains("15400", Printed());
 	}
 
@@ -281,8 +276,7 @@ public class ClientTests : IDisposable
 			Assert.Equal(2, dw.RowCount);
 			Ui.Call(f, "labelPrint_Click");
 		});
-		output.WriteLine(string.Join(" | ", Ui.Messages));
-		output.WriteLine(Printed());
+		Assert.Empty(Ui.Messages);
 		Assert.Contains("거래처 : 가나상사", Printed());
 	}
 
@@ -301,7 +295,7 @@ public class ClientTests : IDisposable
 			Ui.Call(f, "labelSave_Click");
 			int r = dw.FindRow("p_name = '간판 교체'", 1, 2);
 			dw.SetItemString(r, "p_status", "N");	// 완료
-			dw.SetItemString(r, "row_status", "U");
+			dw.SetItemString(r, "row_status", "U");	// as ItemChanged marks an edited row
 			Ui.Call(f, "labelSave_Click");
 			Assert.Equal(1, dw.RowCount);
 			Ui.Field<RadioButton>(f, "radioButton2").Checked = true;	// 완료 프로젝트
@@ -321,7 +315,7 @@ public class ClientTests : IDisposable
 		Screens.Scalar("Millionaire.dtz", "insert into projectManager (p_no, p_person, p_memo, p_status, p_name) values (7, ' ', ' ', 'Y', '홈페이지 제작')");
 		string code = (string)Screens.Scalar("Millionaire.dtz", "select codeid from codeManager where codeVisible = 'Y' order by codeid limit 1");
 		Note("가나상사", "현금", 10000, 1000, 0, codeid: code, p_no: 7);
-		Note("다라상사", "현금", 0, 0, 0, 3000, 300, codeid: "-1", p_no: 7);
+		Note("다라상사", "현금", 0, 0, 0, 3000, 300, codeid: "-1", p_no: 7, date: DateTime.Today.AddDays(1 - DateTime.Today.Day));
 		Note("다라상사", "현금", 500, 50, 0, p_no: 0);
 		main = Screens.Start();
 		var f = Screens.Open<FormProjectDetail>(main, "프로젝트별 상세 내역");
@@ -330,6 +324,10 @@ public class ClientTests : IDisposable
 		Ui.Run(() =>
 		{
 			Assert.Equal(2, dw.RowCount);
+			Ui.Field<ComboBox>(f, "comboBoxSort").SelectedIndex = 1;	// 일자 내림차순
+			Assert.True(string.CompareOrdinal(dw.GetItemString(1, "notedate"), dw.GetItemString(2, "notedate")) >= 0);
+			Ui.Field<ComboBox>(f, "comboBoxSort").SelectedIndex = 0;
+			Assert.True(string.CompareOrdinal(dw.GetItemString(1, "notedate"), dw.GetItemString(2, "notedate")) <= 0);
 			Ui.Field<ComboBox>(f, "comboBoxClient").SelectedIndex = 2;	// 다라상사
 			Ui.Call(f, "labelSearchSort_Click");
 			Assert.Equal(1, dw.RowCount);
@@ -344,8 +342,7 @@ public class ClientTests : IDisposable
 			Ui.Call(f, "labelExcel_Click");
 			Ui.Call(f, "labelPrint_Click");
 		});
-		output.WriteLine(string.Join(" | ", Ui.Messages));
-		output.WriteLine(Printed());
+		Assert.Empty(Ui.Messages);
 		Assert.Equal(new byte[] { 0xD0, 0xCF, 0x11, 0xE0 }, File.ReadAllBytes(xls).Take(4));
 		Assert.Contains("홈페이지 제작 프로젝트", Printed());
 	}
@@ -362,6 +359,7 @@ public class ClientTests : IDisposable
 		string xls = Path.Combine(Path.GetTempPath(), "status-" + Guid.NewGuid() + ".xls");
 		Ui.Run(() =>
 		{
+			Ui.Field<DateTimePicker>(f, "dateTimePickerFrom").Value = DateTime.Today.AddDays(1 - DateTime.Today.Day);	// (on a month's last day the screen starts at the next month)
 			// of the 미수 note only the 4000 paid counts, as the screen starts
 			Assert.Equal(new[] { 6200.0, 3300 }, new[] { dw.GetItemDouble(1, "a_money"), dw.GetItemDouble(1, "b_money") });
 			Ui.Field<CheckBox>(f, "checkBoxIncludePaid").Checked = false;
@@ -380,8 +378,7 @@ public class ClientTests : IDisposable
 			Ui.Call(f, "labelExcel_Click");
 			Ui.Call(f, "labelPrint_Click");
 		});
-		output.WriteLine(string.Join(" | ", Ui.Messages));
-		output.WriteLine(Printed());
+		Assert.Empty(Ui.Messages);
 		Assert.Equal(new byte[] { 0xD0, 0xCF, 0x11, 0xE0 }, File.ReadAllBytes(xls).Take(4));
 		Assert.Contains("홈페이지 제작", Printed());
 	}
@@ -486,17 +483,18 @@ public class ClientTests : IDisposable
 		Assert.Equal("미결,미수", Screens.Scalar("Millionaire.dtz", "select group_concat(s_name) from (select s_name from statusTable order by s_name)"));
 	}
 
+	// A tab-separated text file saved as .xls (as many sites export): not a workbook, so the window converts it to .csv beside it.
 	[Fact]
-	public void ExpTab()
+	public void ClientFromExcel_TabTextFile()
 	{
 		main = Screens.Start();
 		var f = Screens.Open<FormClient>(main, "거래처 관리");
 		string xls = Path.Combine(Path.GetTempPath(), "tab-" + Guid.NewGuid() + ".xls");
-		File.WriteAllText(xls, "상호\t전화\r\n마바상사\t02-333-4444\r\n", System.Text.Encoding.GetEncoding(949));
+		File.WriteAllText(xls, "상호\t전화\r\n마바상사\t02-333-4444\r\n");
 		Ui.OnDialog = Import<FormClientFromExcel>(xls, "comboBoxClientName=1", "comboBoxClientSN=0", "comboBoxTel1=2", "comboBoxAddress=0",
 			"comboBoxCCare=0", "comboBoxClientMemo=0", "comboBoxCRepresent=0", "comboBoxFax=0", "comboBoxTel2=0", "comboBoxType1=0", "comboBoxType2=0", "comboBoxEmail=0");
 		Ui.Run(() => Ui.Call(f, "labelReadExcel_Click"));
-		output.WriteLine(string.Join(" | ", Ui.Messages));
-		output.WriteLine("" + Screens.Scalar("Millionaire.dtz", "select clientName || '|' || tel1 from clientTable"));
+		Assert.Equal("마바상사|  023334444", Screens.Scalar("Millionaire.dtz", "select clientName || '|' || tel1 from clientTable"));
+		Assert.True(File.Exists(Path.ChangeExtension(xls, ".csv")));
 	}
 }

@@ -118,6 +118,7 @@ public class DocumentTests : IDisposable
 		Click(f, "buttonDelete_Click");
 		Assert.Equal("선택된 거래 명세서를 삭제하였습니다.", Last());
 		Assert.Equal(1L, Db("tradeAndEstimate.dtz", "select count(*) from tradeSpecificationTable"));
+		Ui.Run(() => Ui.Call(Ui.Field<object>(f, "oleDbConnection3"), "Close"));	// the screen keeps it open until the program ends
 	}
 
 	// 발주서: new order with the company's details and a line, save, list, search, sort, VAT, Excel, prints, delete.
@@ -200,13 +201,27 @@ public class DocumentTests : IDisposable
 	[Fact]
 	public void WorkIndication_SaveExcelPrintDelete()
 	{
-		WorkDocument(Screens.Open<FormWorkIndication>(main, "작업 지시서"), "conduct.dtz", "workIndication", "worktitle", "포장 작업", null);
+		var f = Screens.Open<FormWorkIndication>(main, "작업 지시서");
+		WorkDocument(f, "conduct.dtz", "workIndication", "worktitle", "포장 작업", null, () =>
+		{
+			Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxWorkType").SelectedIndex = 1);	// 작업 지시전
+			Assert.Equal(0, Ui.Run(() => Dw(f, "dw_list").RowCount));
+			Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxWorkType").SelectedIndex = 2);	// 작업 진행중, as a new one starts
+			Assert.Equal(1, Ui.Run(() => Dw(f, "dw_list").RowCount));
+		});
 	}
 
 	[Fact]
 	public void MeetingReport_SaveExcelPrintDelete()
 	{
-		WorkDocument(Screens.Open<FormMeetingReport>(main, "회의 일지"), "conduct.dtz", "meetingReportTable", "m_title", "주간 회의", null);
+		var f = Screens.Open<FormMeetingReport>(main, "회의 일지");
+		WorkDocument(f, "conduct.dtz", "meetingReportTable", "m_title", "주간 회의", null, () =>
+		{
+			Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxMonth").SelectedIndex = DateTime.Now.Month % 12 + 1);	// another month
+			Assert.Equal(0, Ui.Run(() => Dw(f, "dw_list").RowCount));
+			Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxMonth").SelectedIndex = 0);	// 전체
+			Assert.Equal(1, Ui.Run(() => Dw(f, "dw_list").RowCount));
+		});
 	}
 
 	// 시장 조사 also searches by product name.

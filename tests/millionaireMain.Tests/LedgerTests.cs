@@ -36,7 +36,7 @@ public class LedgerTests : IDisposable
 		Ui.Run(() => { var dw = Dw(f); for (int i = 0; i < colValues.Length; i += 2) dw.SetItemString(dw.CurrentRow, colValues[i], colValues[i + 1]); });
 	}
 
-	static void Click(Form f, string handler, params object[] args) { Ui.Run(() => { Ui.Call(f, handler, args); Ui.Pump(50); }); }
+	static void Click(Form f, string handler) { Ui.Run(() => { Ui.Call(f, handler); Ui.Pump(50); }); }
 
 	static string Last() { return Ui.Messages.LastOrDefault(); }
 
@@ -77,7 +77,7 @@ public class LedgerTests : IDisposable
 		return Ui.Run(() => { var dw = Dw(f); for (int i = 1; i <= dw.RowCount; i++) if (dw.GetItemString(i, "notecompany") == company) return i; return 0; });
 	}
 
-	// 간편 장부: add, save, list the month, edit in the grid, select all, delete.
+	// 간편 장부: add, save, list the month, edit in the grid, Excel, print, select all, delete.
 	[Fact]
 	public void MainNote_AddSaveEditDelete()
 	{
@@ -89,6 +89,8 @@ public class LedgerTests : IDisposable
 		Ui.Run(() => { Dw(f).SetItemString(row, "notedetail", "반품"); Dw(f).SetItemString(row, "row_status", "U"); });
 		Click(f, "labelSave_Click");
 		Assert.Equal("반품", Db("select notedetail from noteData where notecompany = '가나상사'"));
+		SaveExcel(f);
+		Assert.Contains("가나상사", Print(f));
 		Click(f, "labelDelete_Click");
 		Assert.StartsWith("삭제할 자료를 우선 선택해주십시오.", Last());
 		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxSelectAll").Checked = true);
@@ -184,15 +186,6 @@ public class LedgerTests : IDisposable
 		Assert.Equal("매출", Db("select i_title from setUpTable"));
 		Assert.False(Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxIncludePaid").Checked));
 		Assert.Equal("매출", Ui.Run(() => Dw(f).Describe("t_a_total.text")));
-	}
-
-	// 엑셀 저장, 프린트.
-	[Fact]
-	public void MainNote_ExcelAndPrint()
-	{
-		var f = NoteWithRow("가나상사", 10000);
-		SaveExcel(f);
-		Assert.Contains("가나상사", Print(f));
 	}
 
 	// 금액란 더블 클릭: the tax calculator splits a total into supply value and tax (floor, 10-won units) and applies it to the row.
@@ -291,7 +284,8 @@ public class LedgerTests : IDisposable
 		Click(f, "labelCopy_Click");
 		Click(f, "labelSave_Click");
 		Assert.Equal(2L, Db("select count(*) from noteData where notecompany = '가나상사'"));
-		Assert.Contains("가나상사", File.ReadAllText(SaveExcel(f), System.Text.Encoding.GetEncoding(949)) + Print(f));
+		SaveExcel(f);
+		Assert.Contains("가나상사", Print(f));
 		Ui.Run(() => { for (int i = 1; i <= Dw(f).RowCount; i++) Dw(f).SetItemString(i, "chk", "Y"); });
 		Click(f, "labelDelete_Click");
 		Assert.Equal(0L, Db("select count(*) from noteData"));
@@ -305,7 +299,6 @@ public class LedgerTests : IDisposable
 		Db("insert into clientTable (clientName) values ('다라상사')");
 		var f = Open<FormCashNote>("현금 출납부");
 		Click(f, "FormCashNote_Activated");	// the client list loads on Activated, which Mono skips at the first showing
-
 		Click(f, "labelAdd_Click");
 		Type(f, "codeid", "101", "notecompany", "다라상사", "notedetail", "현금 매출");
 		Click(f, "labelSave_Click");
@@ -324,8 +317,7 @@ public class LedgerTests : IDisposable
 	[Fact]
 	public void NoteIO_ListIncludePaidExcelPrint()
 	{
-		string today = DateTime.Now.ToString("yyyyMMdd");
-		Db("insert into noteData (notedate, codeid, notecompany, notedetail, a_money, a_tax, noterecipt, notememo, p_no, paidMoney) values ('" + today + "', '101', '가나상사', '납품', 50000, 5000, 3, '미수', 0, 20000)");
+		Db("insert into noteData (notedate, codeid, notecompany, notedetail, a_money, a_tax, noterecipt, notememo, p_no, paidMoney) values ('" + Today + "', '101', '가나상사', '납품', 50000, 5000, 3, '미수', 0, 20000)");
 		var f = Open<FormMainNoteIO>("매입매출장");
 		Assert.Equal(1, Rows(f));
 		Assert.Equal(20000.0, Ui.Run(() => Dw(f).GetItemDouble(1, "a_money")));

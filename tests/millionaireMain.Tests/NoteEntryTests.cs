@@ -20,6 +20,7 @@ public class NoteEntryTests : IDisposable
 		main = Screens.Start();
 	}
 
+	// 전표 입력 as the menu opens it (opened before any Ui.Run that reads it)
 	FormInputNote f { get { return input ?? (input = Screens.Open<FormInputNote>(main, "전표 입력")); } }
 
 	public void Dispose() { Screens.Close(main); }
@@ -61,6 +62,7 @@ public class NoteEntryTests : IDisposable
 	[Fact]
 	public void InputNote_SaveWithDetailTaxAndStock()
 	{
+		Assert.NotNull(f);
 		DateTime day = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
 		Db("insert into clientTable (clientName, clientSn, cRepresent) values ('가나상사', '1234567890', '김가나')");
 		Ui.Run(() =>
@@ -114,6 +116,7 @@ public class NoteEntryTests : IDisposable
 	[Fact]
 	public void InputNote_SaveWithoutAccountIsRefused()
 	{
+		Assert.NotNull(f);
 		Enter("", "가나상사", "계정 없음", "5,000");
 		Click(f, "labelSave_Click");
 		Assert.StartsWith("계정이 올바르게 선택되지 않았습니다.", Ui.Messages.Last());
@@ -124,6 +127,7 @@ public class NoteEntryTests : IDisposable
 	[Fact]
 	public void InputNote_SearchSelectCopyDelete()
 	{
+		Assert.NotNull(f);
 		Enter("101", "가나상사", "첫 거래", "11,000");
 		Click(f, "labelSave_Click");
 		Enter("201", "다라상회", "둘째 거래", "22,000");
@@ -155,6 +159,7 @@ public class NoteEntryTests : IDisposable
 	[Fact]
 	public void InputNote_AddClientCodeProject()
 	{
+		Assert.NotNull(f);
 		OnDialog<FormQuickClientRegister>(d =>
 		{
 			Ui.Field<TextBox>(d, "textBoxClientName").Text = "새 거래처";
@@ -204,6 +209,7 @@ public class NoteEntryTests : IDisposable
 	[Fact]
 	public void InputNote_NotesFromExcel()
 	{
+		Assert.NotNull(f);
 		string file = Path.Combine(Path.GetTempPath(), "notes-" + Guid.NewGuid().ToString("N") + ".xls");
 		File.WriteAllText(file, "<table><tr><td>날짜</td><td>거래처</td><td>내용</td><td>수입</td><td>비고</td></tr>"
 			+ "<tr><td>" + DateTime.Now.ToString("yyyyMMdd") + "</td><td>엑셀상사</td><td>엑셀 매출</td><td>11,000</td><td>세금계산서</td></tr></table>");

@@ -1,0 +1,182 @@
+// Bank accounts and statement imports (issue 14): 통장 관리, bank statement files, card statement files.
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using millionaireMain;
+using Tests.Common;
+using Xunit;
+using Xunit.Abstractions;
+using Main = millionaireMain.millionaireMain;
+
+public class BankFileTests : IDisposable
+{
+	Main main;
+	ITestOutputHelper output;
+
+	public BankFileTests(ITestOutputHelper o) { output = o; Screens.Reset(); }
+
+	public void Dispose() { output.WriteLine(string.Join(" | ", Ui.Messages)); if (main != null) Screens.Close(main); }
+
+	static System.Collections.Generic.IEnumerable<Control> All(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x))); }
+
+	// The file dialog as a user ends it: the name the code set in it, then its Save/Open button.
+	static bool FileDialogOk(Form d)
+	{
+		var ok = All(d).OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
+		if (ok != null) ok.PerformClick();
+		return ok != null;
+	}
+
+	static Sybase.DataWindow.DataWindowControl Dw(Form f, string name = "dw_list") { return Ui.Field<Sybase.DataWindow.DataWindowControl>(f, name); }
+
+	static string Temp(string ext) { return Path.Combine(Path.GetTempPath(), "bank-" + Guid.NewGuid() + ext); }
+
+	// A statement workbook (.xls) as the bank's site gives it: the rows as they stand, numbers as numbers.
+	static string Workbook(params object[][] rows)
+	{
+		string path = Temp(".xls");
+		var book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+		var sheet = book.CreateSheet("Sheet1");
+		for (int y = 0; y < rows.Length; y++)
+		{
+			var row = sheet.CreateRow(y);
+			for (int x = 0; x < rows[y].Length; x++)
+				if (rows[y][x] is double) row.CreateCell(x).SetCellValue((double)rows[y][x]); else row.CreateCell(x).SetCellValue((string)rows[y][x]);
+		}
+		using (var s = File.Create(path)) book.Write(s);
+		return path;
+	}
+
+	// Picks the bank (or card company) in the combo, answers the file dialog with the file, presses the read button.
+	static void Read(Form f, string combo, string item, string file, string button)
+	{
+		Ui.Run(() =>
+		{
+			var c = Ui.Field<ComboBox>(f, combo);
+			c.SelectedIndex = c.Items.IndexOf(item);
+			Ui.Field<OpenFileDialog>(f, "openFileDialog1").FileName = file;
+			Ui.OnDialog = FileDialogOk;
+			Ui.Call(f, button, f, EventArgs.Empty);
+		});
+	}
+
+	[Fact]
+	public void BankManager_AddSaveHistoryExcelPrintDelete()
+	{
+		main = Screens.Start();
+		var f = Screens.Open<FormBankManager>(main, "통장 관리");
+		var dw = Dw(f);
+		Ui.Run(() =>
+		{
+			Ui.Call(f, "buttonAdd_Click", f, EventArgs.Empty);
+			Ui.Call(f, "buttonSave_Click", f, EventArgs.Empty);
+			foreach (var c in new[] { "banktype=전북은행", "bankname=운영 통장", "bankaccount=123-45-6789", "bankaccountpass=1234", "banksn=8001011234567", "bankuserid=", "bankuserpass=", "bankAuto=Y" })
+				dw.SetItemString(1, c.Split('=')[0], c.Split('=')[1]);
+			Ui.Call(f, "buttonSave_Click", f, EventArgs.Empty);
+		});
+		Assert.StartsWith("목록에서 [은행] 을 선택하지않은", Ui.Messages[0]);
+		Assert.Equal("운영 통장|123-45-6789", Screens.Scalar("Millionaire.dtz", "select bankname || '|' || bankaccount from bankTable"));
+		string day = DateTime.Now.ToString("yyyyMM") + "01";
+		Screens.Scalar("Millionaire.dtz", "insert into bankHistory (bankDate, bankMemo, bankMoney, bankid, bankType, bankRemain) values ('" + day + "', '홍길동', 11000, 1, '1', 11000)");
+		string xls = Temp(".xls"), detailXls = Temp(".xls");
+		Ui.Run(() =>
+		{
+			Ui.Field<DateTimePicker>(f, "dateTimePickerTo").Value = DateTime.Now.AddDays(1);
+			Assert.Equal("홍길동", Dw(f, "dw_detail").GetItemString(1, "bankmemo"));
+			Assert.Equal(11000, Dw(f, "dw_detail").GetItemDouble(1, "money_in"));
+			Ui.OnDialog = FileDialogOk;
+			Ui.Field<SaveFileDialog>(f, "saveFileDialog1").FileName = xls;
+			Ui.Call(f, "labelExcel_Click", f, EventArgs.Empty);
+			Ui.Field<SaveFileDialog>(f, "saveFileDialog1").FileName = detailXls;
+			Ui.Call(f, "labelDetailExcel_Click", f, EventArgs.Empty);
+			Ui.Call(f, "labelPrint_Click", f, EventArgs.Empty);
+			Ui.Call(f, "labelDetailPrint_Click", f, EventArgs.Empty);
+		});
+		Assert.True(File.Exists(xls) && File.Exists(detailXls));
+		var printed = new DirectoryInfo(Path.Combine(Application.StartupPath, "print")).GetFiles().OrderBy(x => x.LastWriteTimeUtc).Select(x => File.ReadAllText(x.FullName)).ToArray();
+		Assert.Contains("운영 통장", printed[printed.Length - 2]);
+		Assert.Contains("홍길동", printed[printed.Length - 1]);
+		Ui.Run(() => Ui.Call(f, "buttonDelete_Click", f, EventArgs.Empty));
+		Assert.Equal(0L, Screens.Scalar("Millionaire.dtz", "select count(*) from bankTable"));
+	}
+
+	// 전북은행 (a real .xls read through Jet's Excel 8.0 ISAM): rows into the grid with the VAT split, client and memo from the
+	// bank's text, the money radios, a row deleted, the account applied to the checked rows, saved as ledger notes with the new client.
+	[Fact]
+	public void BankExcel_ReadApplySave()
+	{
+		main = Screens.Start();
+		var f = Screens.Open<FormGetBankByExcel>(main, "은행 엑셀 파일로 가져오기");
+		var dw = Dw(f);
+		string xls = Workbook(new object[] { "번호", "거래일자", "", "", "출금", "입금", "", "잔액", "적요" },
+			new object[] { "전북은행 거래내역" }, new object[] { "" }, new object[] { "" }, new object[] { "" },
+			new object[] { "1", "2026-12-01 10:20", "", "", 0d, 11000d, "", 11000d, "가나상사" },
+			new object[] { "2", "2026-12-02 11:00", "", "", 0d, 5000d, "", 16000d, "다라상사" });
+		Read(f, "comboBoxBank", "전북은행", xls, "label2_Click");
+		Ui.Run(() =>
+		{
+			Assert.Equal(2, dw.RowCount);
+			Assert.Equal(new object[] { "20261201", 11000d, 1000d, 10000d, "가나상사" }, new object[] { dw.GetItemString(2, "notedate"),
+				dw.GetItemDouble(2, "notemoney"), dw.GetItemDouble(2, "a_tax"), dw.GetItemDouble(2, "a_money"), dw.GetItemString(2, "notecompany") });
+			Ui.Field<RadioButton>(f, "radioButtonMoney1").Checked = true;
+			Assert.Equal(0d, dw.GetItemDouble(2, "a_tax"));
+			Ui.Field<RadioButton>(f, "radioButtonMoney2").Checked = true;
+			Ui.Field<CheckBox>(f, "checkBoxSetBankMemo").Checked = true;
+			Assert.Equal("가나상사", dw.GetItemString(2, "notedetail"));
+			dw.SetRow(1);
+			Ui.Call(f, "labelDelete_Click", f, EventArgs.Empty);
+			Ui.Field<CheckBox>(f, "checkBoxCheckAll").Checked = true;
+			Ui.Field<ComboBox>(f, "comboBoxType").SelectedIndex = 0;
+			Ui.Field<ComboBox>(f, "comboBoxCode").SelectedIndex = Ui.Field<ComboBox>(f, "comboBoxCode").Items.IndexOf("매출");
+			Ui.Call(f, "labelApply_Click", f, EventArgs.Empty);
+			Ui.Call(f, "labelSave_Click_1", f, EventArgs.Empty);
+		});
+		Assert.Equal("20261201|101|가나상사|가나상사|10000|1000|11000", Screens.Scalar("Millionaire.dtz",
+			"select notedate || '|' || codeid || '|' || notecompany || '|' || notedetail || '|' || a_money || '|' || a_tax || '|' || a_cashNoteMoney from noteData"));
+		Assert.Equal(1L, Screens.Scalar("Millionaire.dtz", "select count(*) from clientTable where clientName = '가나상사'"));
+	}
+
+	// 기업은행 (its site's statement, an HTML page saved as .xls, read through the HTML Import ISAM), and a bank with no reader.
+	[Fact]
+	public void BankHtml_ReadAndBankWithoutReader()
+	{
+		main = Screens.Start();
+		var f = Screens.Open<FormGetBankByExcel>(main, "은행 엑셀 파일로 가져오기");
+		string xls = Temp(".xls");
+		File.WriteAllText(xls, "<html><head><title>거래내역조회</title></head><body>\r\n<p>기업은행 거래내역</p>\r\n"
+			+ "<th>거래일시</th><th>출금</th><th>입금</th><th>잔액</th><th>적요</th></tr>\r\n"
+			+ "<tr><td>1</td><td>2026-12-03 09:10</td><td>22,000</td><td>0</td><td>78,000</td><td>통신요금</td></tr>\r\n"
+			+ "</table></body></html>\r\n", Encoding.Default);
+		Read(f, "comboBoxBank", "기업은행", xls, "label2_Click");
+		Assert.Equal("20261203|22000|2|통신요금", Ui.Run(() => string.Join("|", Dw(f).GetItemString(1, "notedate"), Dw(f).GetItemDouble(1, "notemoney"),
+			Dw(f).GetItemString(1, "notetype"), Dw(f).GetItemString(1, "notecompany"))));
+		Read(f, "comboBoxBank", "산업은행", xls, "label2_Click");
+		Assert.Equal("고객센터 1500-0000 로 문의주십시오.", Ui.Messages.Last());
+	}
+
+	// 롯데 카드 (its statement is opened in Excel and saved again before Jet reads it): read, memos set, the account applied, saved as notes.
+	[Fact]
+	public void Card_ReadApplySave()
+	{
+		main = Screens.Start();
+		var f = Screens.Open<FormCardToNote>(main, "신용/체크 카드 매입 거래 가져오기");
+		var dw = Dw(f);
+		string xls = Workbook(new object[] { "롯데카드 이용내역" }, new object[] { "이용일자", "", "가맹점", "이용금액", "할부", "", "승인번호" },
+			new object[] { "2026.12.05", "", "문구나라", "33,000", "일시불", "", "1234" });
+		Read(f, "comboBoxCard", "롯데 카드", xls, "label2_Click");
+		Ui.Run(() =>
+		{
+			Assert.Equal(new object[] { "20261205", 33000d, 3000d, "문구나라", "Y" }, new object[] { dw.GetItemString(1, "notedate"),
+				dw.GetItemDouble(1, "notemoney"), dw.GetItemDouble(1, "a_tax"), dw.GetItemString(1, "notecompany"), dw.GetItemString(1, "savechk") });
+			Ui.Field<ComboBox>(f, "comboBoxType").SelectedIndex = 0;
+			Ui.Field<ComboBox>(f, "comboBoxCode").SelectedIndex = Ui.Field<ComboBox>(f, "comboBoxCode").Items.IndexOf("소모품비");
+			Ui.Call(f, "labelApply_Click", f, EventArgs.Empty);
+			Ui.Call(f, "labelSave_Click_1", f, EventArgs.Empty);
+		});
+		Assert.False(File.Exists(xls + "_t"));
+		Assert.Equal("20261205|215|문구나라|30000|3000|33000", Screens.Scalar("Millionaire.dtz",
+			"select group_concat(notedate || '|' || codeid || '|' || notecompany || '|' || b_money || '|' || b_tax || '|' || b_cashNoteMoney) from noteData"));
+	}
+}
