@@ -37,15 +37,10 @@ namespace millionaireMain
 		}
 
 		/// <summary>
-		/// 읽기를 마친 뒤 전체 목록에 : 금액 나누기(부가세), 거래처/거래내용 설정, [등록] 체크.
+		/// 읽기를 마친 뒤 전체 목록에 : 금액 나누기(부가세), 거래처/거래내용 설정.
 		/// </summary>
 		private void checkCardMemo()
 		{
-			for(int i = 1; i < dw_list.RowCount + 1; i++)
-			{
-				dw_list.SetItemString(i, "savechk", "Y");
-			}
-
 			this.calculCardToNoteMoney();
 			this.checkBoxSetBankClient_CheckedChanged(this, null);
 			this.checkBoxSetBankMemo_CheckedChanged(this, null);

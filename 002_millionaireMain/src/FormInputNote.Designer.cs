@@ -1368,7 +1368,5 @@ namespace millionaireMain
 	}
 }
 
-// FormInputNote.cs 가 using 으로 이름만 부르는 (형식은 쓰지 않는) 이름 공간들
+// FormInputNote.cs 가 using 으로 이름만 부르는 (형식은 쓰지 않는) 이름 공간
 namespace HTTPCApp { }
-namespace JRO { }
-namespace Microsoft.Office.Interop.Excel { }

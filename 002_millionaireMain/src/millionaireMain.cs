@@ -249,8 +249,11 @@ namespace millionaireMain
 
 			addScreen(menuItemData, "네트웍 파일 공유 관리", delegate { return new FormSetUpNetWork(); });
 			addScreen(menuItemData, "자료 최적화 안내", delegate { return new FormOptimizeGuide(); });
+			addDialog(menuItemData, "서버로 자료 전송", delegate { return new FormSendToServer(is_register); });
+			addDialog(menuItemData, "서버에서 자료받기", delegate { FormGetFromServer lfrm_get = new FormGetFromServer(is_register); lfrm_get.Closed += delegate { if(lfrm_get.downloadOK()) restart(lfrm_get, null); }; return lfrm_get; });
 
 			addScreen(menuItemSetUp, "거래내역관리 환경설정", delegate { return new FormTaxSetUp(); });
+			addScreen(menuItemSetUp, "자료 파일 환경 설정", delegate { return new FormFileSetUp(); });
 		}
 
 		/// <summary>
@@ -275,11 +278,17 @@ namespace millionaireMain
 				Form lfrm_new = afn_new();
 				lt_screen = lfrm_new.GetType();
 				if(lfrm_new is FormSetUpNetWork) ((FormSetUpNetWork)lfrm_new).restartEvent += new EventHandler(this.restart);
+				if(lfrm_new is FormFileSetUp) ((FormFileSetUp)lfrm_new).restartEvent += new EventHandler(this.restart);
 				// Mono raises an MDI child's Activated before its Load unless the child has its
 				// handle before it joins the parent; the screens expect Load first.
+				// Then Mono raises no Activated for the first child at all, where Windows raises it after
+				// Load; several screens read their lists in Activated, so it is raised here.
 				IntPtr lp_handle = lfrm_new.Handle;
+				bool lb_activated = false;
+				lfrm_new.Activated += delegate { lb_activated = true; };
 				lfrm_new.MdiParent = this;
 				lfrm_new.Show();
+				if(!lb_activated) typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(lfrm_new, new object[] { EventArgs.Empty });
 			};
 			amenu_area.MenuItems.Add(lmenu_item);
 			return lmenu_item;
@@ -399,6 +408,7 @@ namespace millionaireMain
 				return;
 			}
 
+			if(lfrm_backUp.getType() == "server") new FormSendToServer(is_register).ShowDialog(this);
 			if(lfrm_backUp.getType() == "usb")
 			{
 				copyToUSB();

@@ -1,7 +1,7 @@
 // Stand-in for Sybase DataWindow .NET (Sybase.DataWindow.dll): DataWindowControl and DataWindowChild.
-// There is no PowerBuilder library (.pbl) here, so the control shows its rows in a DataGridView:
-// columns appear as the code sets them, Modify/Describe keep the object properties, GetChild gives a
-// dropdown's rows, ShareData shares the buffers. Rows are numbered from 1.
+// The control shows its rows in a DataGridView: columns come from the plain-text library LibraryList
+// names (DataWindowLibrary.cs), else appear as the code sets them; Modify/Describe keep the object
+// properties, GetChild gives a dropdown's rows, ShareData shares the buffers. Rows are numbered from 1.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -90,16 +90,17 @@ namespace Sybase.DataWindow
 				if (value == dataWindowObject) return;
 				bool had = dataWindowObject != "";
 				dataWindowObject = value;
-				if (!had) return;
+				if (!had) { ApplyLibrary(); return; }
 				// Another object: a new, empty layout.
 				props.Clear(); propOrder.Clear(); children.Clear(); selected.Clear();
 				Grid.Columns.Clear();
 				currentRow = 0; currentColumn = ""; sortSpec = "";
 				Attach(new DwData());
+				ApplyLibrary();
 			}
 		}
 
-		public string LibraryList { get; set; }
+		public string LibraryList { get { return libraryList; } set { libraryList = value; ApplyLibrary(); } }
 
 		public System.Drawing.Icon Icon { get; set; }
 
@@ -564,7 +565,7 @@ namespace Sybase.DataWindow
 					if (data.ColumnType(name) != typeof(string)) col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 					Grid.Columns.Insert(Math.Min(index, Grid.Columns.Count), col);
 					// Without the layout's widths a column is as wide as its heading or first item.
-					col.Width = data.Rows.Take(20).Select(r => TextWidth(DisplayText(name, Value(r, name)))).DefaultIfEmpty(0).Max();
+					col.Width = data.Rows.Take(20).Select(r => TextWidth(DisplayText(name, Value(r, name)))).DefaultIfEmpty(40).Max();
 					col.Width = Math.Max(col.Width, TextWidth(HeaderText(name)));
 				}
 				if (child != null)

@@ -72,8 +72,11 @@ public class BankFileTests : IDisposable
 		{
 			Ui.Call(f, "buttonAdd_Click", f, EventArgs.Empty);
 			Ui.Call(f, "buttonSave_Click", f, EventArgs.Empty);
-			foreach (var c in new[] { "banktype=전북은행", "bankname=운영 통장", "bankaccount=123-45-6789", "bankaccountpass=1234", "banksn=8001011234567", "bankuserid=", "bankuserpass=", "bankAuto=Y" })
+			foreach (var c in new[] { "banktype=전북은행", "bankname=통장", "bankaccount=123-45-6789", "bankaccountpass=1234", "banksn=8001011234567", "bankAuto=Y" })
 				dw.SetItemString(1, c.Split('=')[0], c.Split('=')[1]);
+			Ui.Call(f, "buttonSave_Click", f, EventArgs.Empty);
+			dw.SetItemString(1, "bankname", "운영 통장");
+			dw.SetItemString(1, "row_status", "U");
 			Ui.Call(f, "buttonSave_Click", f, EventArgs.Empty);
 		});
 		Assert.StartsWith("목록에서 [은행] 을 선택하지않은", Ui.Messages[0]);
@@ -102,30 +105,30 @@ public class BankFileTests : IDisposable
 		Assert.Equal(0L, Screens.Scalar("Millionaire.dtz", "select count(*) from bankTable"));
 	}
 
-	// 전북은행 (a real .xls read through Jet's Excel 8.0 ISAM): rows into the grid with the VAT split, client and memo from the
-	// bank's text, the money radios, a row deleted, the account applied to the checked rows, saved as ledger notes with the new client.
+	// 경남은행 (a real .xls read through Jet's Excel 8.0 ISAM; its dates are text cells): rows into the grid with the VAT split, client
+	// and memo from the bank's text, the money radios, a row deleted, the account applied to the checked rows, saved as ledger notes
+	// with the new client.
 	[Fact]
 	public void BankExcel_ReadApplySave()
 	{
 		main = Screens.Start();
 		var f = Screens.Open<FormGetBankByExcel>(main, "은행 엑셀 파일로 가져오기");
 		var dw = Dw(f);
-		string xls = Workbook(new object[] { "번호", "거래일자", "", "", "출금", "입금", "", "잔액", "적요" },
-			new object[] { "전북은행 거래내역" }, new object[] { "" }, new object[] { "" }, new object[] { "" },
-			new object[] { "1", "2026-12-01 10:20", "", "", 0d, 11000d, "", 11000d, "가나상사" },
-			new object[] { "2", "2026-12-02 11:00", "", "", 0d, 5000d, "", 16000d, "다라상사" });
-		Read(f, "comboBoxBank", "전북은행", xls, "label2_Click");
+		string xls = Workbook(new object[] { "번호", "거래일시", "", "출금", "입금", "잔액", "적요" }, new object[] { "", "", "", "(원)", "(원)", "(원)" },
+			new object[] { "1", "2026.12.01 10:20:11", "", 0d, 11000d, 11000d, "가나상사" },
+			new object[] { "2", "2026.12.02 11:00:00", "", 0d, 5000d, 16000d, "다라상사" }, new object[] { "합계", "", "", 0d, 16000d });
+		Read(f, "comboBoxBank", "경남은행", xls, "label2_Click");
 		Ui.Run(() =>
 		{
 			Assert.Equal(2, dw.RowCount);
-			Assert.Equal(new object[] { "20261201", 11000d, 1000d, 10000d, "가나상사" }, new object[] { dw.GetItemString(2, "notedate"),
-				dw.GetItemDouble(2, "notemoney"), dw.GetItemDouble(2, "a_tax"), dw.GetItemDouble(2, "a_money"), dw.GetItemString(2, "notecompany") });
+			Assert.Equal(new object[] { "20261201", 11000d, 1000d, 10000d, "가나상사" }, new object[] { dw.GetItemString(1, "notedate"),
+				dw.GetItemDouble(1, "notemoney"), dw.GetItemDouble(1, "a_tax"), dw.GetItemDouble(1, "a_money"), dw.GetItemString(1, "notecompany") });
 			Ui.Field<RadioButton>(f, "radioButtonMoney1").Checked = true;
-			Assert.Equal(0d, dw.GetItemDouble(2, "a_tax"));
+			Assert.Equal(0d, dw.GetItemDouble(1, "a_tax"));
 			Ui.Field<RadioButton>(f, "radioButtonMoney2").Checked = true;
 			Ui.Field<CheckBox>(f, "checkBoxSetBankMemo").Checked = true;
-			Assert.Equal("가나상사", dw.GetItemString(2, "notedetail"));
-			dw.SetRow(1);
+			Assert.Equal("가나상사", dw.GetItemString(1, "notedetail"));
+			dw.SetRow(2);
 			Ui.Call(f, "labelDelete_Click", f, EventArgs.Empty);
 			Ui.Field<CheckBox>(f, "checkBoxCheckAll").Checked = true;
 			Ui.Field<ComboBox>(f, "comboBoxType").SelectedIndex = 0;
@@ -168,8 +171,9 @@ public class BankFileTests : IDisposable
 		Read(f, "comboBoxCard", "롯데 카드", xls, "label2_Click");
 		Ui.Run(() =>
 		{
-			Assert.Equal(new object[] { "20261205", 33000d, 3000d, "문구나라", "Y" }, new object[] { dw.GetItemString(1, "notedate"),
-				dw.GetItemDouble(1, "notemoney"), dw.GetItemDouble(1, "a_tax"), dw.GetItemString(1, "notecompany"), dw.GetItemString(1, "savechk") });
+			Assert.Equal(new object[] { "20261205", 33000d, 3000d, "문구나라" }, new object[] { dw.GetItemString(1, "notedate"),
+				dw.GetItemDouble(1, "notemoney"), dw.GetItemDouble(1, "a_tax"), dw.GetItemString(1, "notecompany") });
+			Ui.Field<CheckBox>(f, "checkBoxCheckAll").Checked = true;
 			Ui.Field<ComboBox>(f, "comboBoxType").SelectedIndex = 0;
 			Ui.Field<ComboBox>(f, "comboBoxCode").SelectedIndex = Ui.Field<ComboBox>(f, "comboBoxCode").Items.IndexOf("소모품비");
 			Ui.Call(f, "labelApply_Click", f, EventArgs.Empty);

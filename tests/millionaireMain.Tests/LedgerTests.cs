@@ -90,7 +90,10 @@ public class LedgerTests : IDisposable
 		Click(f, "labelSave_Click");
 		Assert.Equal("반품", Db("select notedetail from noteData where notecompany = '가나상사'"));
 		SaveExcel(f);
-		Assert.Contains("가나상사", Print(f));
+		Ui.Answers.Enqueue(DialogResult.No);	// [전체 출력]: the account and project columns print with their names
+		string printed = Print(f);
+		Assert.Contains("가나상사", printed);
+		Assert.Contains("\t매출\t", printed);
 		Click(f, "labelDelete_Click");
 		Assert.StartsWith("삭제할 자료를 우선 선택해주십시오.", Last());
 		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxSelectAll").Checked = true);

@@ -58,7 +58,7 @@ public class NoteEntryTests : IDisposable
 		});
 	}
 
-	// 전표 입력: a sale with a receipt line, a tax invoice and a stock-out, on a date picked in the calendar.
+	// 전표 입력: a sale with a receipt line, a tax invoice and a stock-out, on a date picked in the calendar; it shows in 간편 장부.
 	[Fact]
 	public void InputNote_SaveWithDetailTaxAndStock()
 	{
@@ -110,6 +110,9 @@ public class NoteEntryTests : IDisposable
 		Assert.Equal(1, Count("select count(*) from detailTradeSpecificationTable d join tradeSpecificationTable t on d.ts_no = t.ts_no "
 			+ "where t.noteNo = " + noteNo + " and t.cp_name = '가나상사' and t.totalmoney = 110000 and d.ac_stock = '볼펜'", "tradeAndEstimate.dtz"));
 		Assert.Equal("가나상사", Ui.Run(() => C<DataWindowControl>("dw_list").GetItemString(1, "notecompany")));
+
+		var ledger = Ui.Field<DataWindowControl>(Screens.Open<FormMainNote>(main, "간편 장부"), "dw_list");
+		Assert.Contains("가나상사", Ui.Run(() => Enumerable.Range(1, ledger.RowCount).Select(r => ledger.GetItemString(r, "notecompany")).ToList()));
 	}
 
 	// 전표 입력: saving without an account gets the code's own message and stores nothing.

@@ -268,7 +268,6 @@ public class ReportTests : IDisposable
 	[Fact]
 	public void InoutStatics_FourViewsMemoExcelPrint()
 	{
-		Screens.Scalar("Millionaire.dtz", "insert into statusTable (s_name, s_memo) values ('미수', ' ')");
 		var f = Open<FormInoutStatics>("년도별 매입/매출 통계");
 		Assert.Equal("2180", Cell(f, "iodate", "2025 년", "amoney"));
 		Assert.Equal("770", Cell(f, "iodate", "2025 년", "bmoney"));
@@ -281,7 +280,7 @@ public class ReportTests : IDisposable
 		Set<RadioButton>(f, "radioButton4", r => r.Checked = true);
 		Assert.Equal("1300", Cell(f, "iodate", "05 일", "amoney"));
 
-		Set<ComboBox>(f, "comboBoxMemo", c => c.SelectedIndex = 1);
+		Set<ComboBox>(f, "comboBoxMemo", c => c.SelectedItem = "미수");
 		Assert.Equal("550", Cell(f, "iodate", "05 일", "amoney"));
 		Assert.Equal("0", Cell(f, "iodate", "05 일", "bmoney"));
 		Set<CheckBox>(f, "checkBoxIncludePaid", c => c.Checked = true);
