@@ -545,6 +545,8 @@ INSERT INTO codeManager (codeid, codename, codeType) VALUES
 	('301', '비품', '3'), ('302', '차량운반구', '3'), ('303', '기계장치', '3');
 -- Note states: '미수' (unpaid sale) and '미결' (unpaid purchase) must exist (FormStatusManager refuses to save without them).
 INSERT INTO statusTable (s_name, s_memo) VALUES ('미수', ' '), ('미결', ' ');
+-- One warehouse: 창고/위치별 재고 현황 opens on the warehouse list and selects its first entry.
+INSERT INTO wareHouseTable (wh_name, wh_location, wh_memo) VALUES ('기본 창고', ' ', ' ');
 -- Job positions (listed by p_code).
 INSERT INTO positionTable (p_code, p_name) VALUES
 	('01', '대표'), ('02', '이사'), ('03', '부장'), ('04', '차장'), ('05', '과장'), ('06', '대리'), ('07', '주임'), ('08', '사원');

@@ -240,7 +240,7 @@ namespace millionaireMain
                     is_bankType = read.GetString(4);
 
                     // Type "no" marks an account that is registered but not fetched automatically.
-                    if (is_bankType == "no") { continue; }
+                    if (is_bankType == "no") { ib_ready = true; continue; }
 
                     if (is_bankType == "국민은행") { startKB(); continue; }
                     if (is_bankType == "우체국") { startEPost(); continue; }
@@ -260,6 +260,7 @@ namespace millionaireMain
                     if (is_bankType == "제주은행") { startJeju(); continue; }
                     if (is_bankType == "신한은행") { startShinHan(); continue; }
                     if (is_bankType == "산업은행") { startKDB(); continue; }
+                    ib_ready = true;
                 }
 
                 read.Close();

@@ -509,6 +509,7 @@ namespace millionaireMain
         /// </summary>
         public int GatherIBK(string strbankno, string strpwd, string strreg, int ninq, int ndat)
         {
+            ib_ready = true;
             return -1;
         }
 

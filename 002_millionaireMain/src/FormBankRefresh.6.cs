@@ -9,34 +9,13 @@ namespace millionaireMain
 	public partial class FormBankRefresh : System.Windows.Forms.Form
 	{
 
-		private Sybase.DataWindow.DataWindowControl dw_list;
-		bool ib_retrieve = false;
-		private System.Windows.Forms.ListBox listBoxStatus;
-		bool ib_ieLoaded = false;
-		int ii_bankID;
-
-		bool  ib_ready = false;
-
-		private AxSHDocVw.AxWebBrowser axWebBrowser1;
-		private System.Windows.Forms.TextBox textBoxValue;
-		private System.Windows.Forms.ComboBox comboBoxType;
-		private System.Windows.Forms.ComboBox comboBoxCode;
-
-		private System.Windows.Forms.ComboBox comboBoxCodeID;
-		private System.Windows.Forms.MonthCalendar monthCalendar1;
-		private Sybase.DataWindow.DataWindowControl dw_client_mini;
-		private Sybase.DataWindow.DataWindowControl dw_notememo_mini;
-		private Sybase.DataWindow.DataWindowControl dw_code_mini ;
-		private System.Windows.Forms.ComboBox comboBoxReceipt;
 
 
-		lanrerelAutoNote.WBHlpr.WBHlpr Htmlhandle = new lanrerelAutoNote.WBHlpr.WBHlpr();
+
+
+
 
 		//bank members
-		string is_bankAccount ; //계좌번호
-		string is_sn;     //s/n 주민번호
-		string is_bankPassword ;
-		string is_bankName = ""  ;
 
 
 		public int GatherCity(string strbankno, string strpwd, string strreg, string strwebid, string strwebpwd, int ninq, int ndat)
@@ -337,6 +316,7 @@ namespace millionaireMain
 
 		public int GatherKDB(string strbankno, string strpwd, string strreg, int ninq, int ndat)
 		{
+			ib_ready = true;
 			return -1 ;
 		}
 
@@ -618,7 +598,7 @@ namespace millionaireMain
 			Htmlhandle.WaitFor(   500 );
 			Htmlhandle.WaitTillLoaded(   Htmlhandle.IEDoc, 1000 );
 			
-			
+			doc = Htmlhandle.IEDoc ;
 			string str = doc.body.innerText  ;
 			str = str.Replace( "-", "" );
 			if ( str.IndexOf( strbankno ) == -1 )

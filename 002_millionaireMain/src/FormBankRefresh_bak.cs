@@ -285,7 +285,7 @@ namespace millionaireMain
 		/// </summary>
 		public int GatherPS(string strbankno, string strpwd, string strreg, int ninq, int ndat)
 		{
-
+			ib_ready = true;
 			return -1;
 		}
 

@@ -1339,7 +1339,7 @@ namespace millionaireMain
 
 				// 파일명 추출
 
-				int li_pathIndex = ls_fullPathName.LastIndexOf("\\");
+				int li_pathIndex = ls_fullPathName.LastIndexOf(Path.DirectorySeparatorChar);
 				ls_filename = ls_fullPathName.Substring(li_pathIndex+1, ls_fullPathName.Length - li_pathIndex - 1);
 				ls_path = ls_fullPathName.Substring(0, li_pathIndex);
 

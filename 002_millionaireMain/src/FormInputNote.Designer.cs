@@ -1367,6 +1367,3 @@ namespace millionaireMain
 		}
 	}
 }
-
-// FormInputNote.cs 가 using 으로 이름만 부르는 (형식은 쓰지 않는) 이름 공간
-namespace HTTPCApp { }

@@ -351,7 +351,7 @@ namespace millionaireMain
             {
                 // This keeps only the folder, e.g. "C:\Data\Millionaire.dtz" becomes "C:\Data";
                 // the match is case-sensitive.
-                this.textBoxFolder.Text = this.openFileDialog1.FileName.Replace(@"\Millionaire.dtz", "");
+                this.textBoxFolder.Text = this.openFileDialog1.FileName.Replace(System.IO.Path.DirectorySeparatorChar + "Millionaire.dtz", "");
                 this.checkBoxNoShare.Checked = false;
                 this.checkBoxNoShare.Enabled = true;
             }

@@ -641,7 +641,7 @@ namespace millionaireMain
 							// The text driver takes the folder as Data Source and the file name as
 							// the table, so "C:\data\stock.csv" gives the folder "C:\data" and the
 							// table "stock.csv".
-							int		li_fileLength	= ls_filePath.LastIndexOf("\\");
+							int		li_fileLength	= ls_filePath.LastIndexOf(Path.DirectorySeparatorChar);
 							ls_fileName				= ls_filePath.Substring(li_fileLength + 1, ls_filePath.Length - li_fileLength - 1);
 							ls_path					= ls_filePath.Substring(0, li_fileLength);
 

@@ -2381,7 +2381,7 @@ namespace millionaireMain
 				aWriter.Close();
 				aFileStream.Close();
 				aFileStream2.Close();
-				int li_pos = ls_fileName.LastIndexOf("\\");
+				int li_pos = ls_fileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 				ls_file = ls_fileName.Substring(li_pos + 1 , ls_fileName.Length - li_pos - 1);
 				ls_folder = ls_fileName.Substring(0 , li_pos);
 				oleDbConnection2.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=\"" + ls_folder + "\";Extended Properties=\"text;HDR=YES;FMT=Delimited;\"";	

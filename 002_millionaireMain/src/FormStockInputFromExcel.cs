@@ -582,7 +582,7 @@ namespace millionaireMain
 
                 // The text provider takes the folder as Data Source and the file name as the
                 // table, so the path is split at the last backslash.
-                int pos = sFileName.LastIndexOf("\\");
+                int pos = sFileName.LastIndexOf(Path.DirectorySeparatorChar);
                 sCSVFile = sFileName.Substring(pos + 1, sFileName.Length - pos - 1 );
                 sCSVFolder = sFileName.Substring(0, pos);
 

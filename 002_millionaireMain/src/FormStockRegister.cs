@@ -1886,7 +1886,7 @@ namespace millionaireMain
 
 				// The text driver takes the folder as its data source, and the file name is used
 				// as the table name.
-				int befPos = fileName.LastIndexOf("\\");
+				int befPos = fileName.LastIndexOf(Path.DirectorySeparatorChar);
 				firstLine = fileName.Substring(befPos+1, fileName.Length - befPos - 1);
 				fileFolder = fileName.Substring(0, befPos);
 				oleDbConnection2.ConnectionString =

@@ -2560,7 +2560,7 @@ namespace millionaireMain
 				fs2.Close();
 
 			
-				int li_len = ls_filename.LastIndexOf("\\");
+				int li_len = ls_filename.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 				ls_fileName = ls_filename.Substring(li_len + 1,ls_filename.Length - li_len-1);
 				ls_filePath = ls_filename.Substring(0,li_len);
 				

@@ -443,7 +443,7 @@ namespace millionaireMain {
 				ofs.Close();
 				ofs1.Close();
 				//파일이름과 경로이름 분리
-				int	li_index =(int)strConnLocal.LastIndexOf("\\");
+				int	li_index =(int)strConnLocal.LastIndexOf(Path.DirectorySeparatorChar);
 				ls_file =strConnLocal.Substring(li_index+1,strConnLocal.Length -li_index -1);
 				ls_path =strConnLocal.Substring(0,li_index);
 				oleDbConnection2.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;" +

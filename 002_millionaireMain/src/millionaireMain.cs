@@ -163,6 +163,7 @@ namespace millionaireMain
 
 			addScreen(menuItemAutoNote, "엑셀 파일로 장부 생성", delegate { return new FormFromExcel(); });
 			addScreen(menuItemAutoNote, "가져온 엑셀 파일의 자료 현황", delegate { return new FormFromExcelStatus(); });
+			addScreen(menuItemAutoNote, "온라인으로 은행 거래 가져오기", delegate { return new FormBankRefresh(); });
 			addScreen(menuItemAutoNote, "은행 엑셀 파일로 가져오기", delegate { return new FormGetBankByExcel(); });
 			addScreen(menuItemAutoNote, "신용/체크 카드 매입 거래 가져오기", delegate { return new FormCardToNote(); });
 

@@ -490,7 +490,7 @@ public class ClientTests : IDisposable
 		main = Screens.Start();
 		var f = Screens.Open<FormClient>(main, "거래처 관리");
 		string xls = Path.Combine(Path.GetTempPath(), "tab-" + Guid.NewGuid() + ".xls");
-		File.WriteAllText(xls, "상호\t전화\r\n마바상사\t02-333-4444\r\n");
+		File.WriteAllText(xls, "상호\t전화\r\n마바상사\t02-333-4444\r\n", System.Text.Encoding.Default);
 		Ui.OnDialog = Import<FormClientFromExcel>(xls, "comboBoxClientName=1", "comboBoxClientSN=0", "comboBoxTel1=2", "comboBoxAddress=0",
 			"comboBoxCCare=0", "comboBoxClientMemo=0", "comboBoxCRepresent=0", "comboBoxFax=0", "comboBoxTel2=0", "comboBoxType1=0", "comboBoxType2=0", "comboBoxEmail=0");
 		Ui.Run(() => Ui.Call(f, "labelReadExcel_Click"));

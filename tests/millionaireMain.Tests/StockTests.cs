@@ -75,11 +75,11 @@ public class StockTests : IDisposable
 		return File.ReadAllText(Directory.GetFiles(dir).Single());
 	}
 
-	// A stock category and a warehouse, as 재고 분류 관리 and 창고/위치 관리 store them.
+	// A stock category, and the one warehouse a new install has, named as 창고/위치 관리 would store it.
 	static void Seed()
 	{
 		Db("insert into stockTypeCodeTable (st_code, st_codename, st_codeMemo) values ('A01', '문구', ' ')");
-		Db("insert into wareHouseTable (wh_name, wh_location, wh_memo) values ('본사 창고', '1층', ' ')");
+		Db("update wareHouseTable set wh_name = '본사 창고', wh_location = '1층' where wh_no = 1");
 	}
 
 	// A stock item as 재고 등록 stores it, with its current amount.
@@ -133,7 +133,7 @@ public class StockTests : IDisposable
 
 	static void Pick(Form f, string combo, string item) { var c = Ui.Field<ComboBox>(f, combo); c.SelectedIndex = c.Items.IndexOf(item); }
 
-	// 규격(단위) 관리: add, save, the blank and duplicate checks, delete.
+	// 규격(단위) 관리: the blank check, add and save, delete.
 	[Fact]
 	public void Unit_AddSaveDelete()
 	{
@@ -160,8 +160,9 @@ public class StockTests : IDisposable
 		Assert.Equal("저장하였습니다.", Last());
 		Assert.Equal("1층", Db("select wh_location from wareHouseTable where wh_name = '본사 창고'"));
 		Assert.Contains("본사 창고", Print(f));
+		Ui.Run(() => Dw(f).SetRow(Dw(f).FindRow("wh_name = '본사 창고'", 1, Dw(f).RowCount)));
 		Click(f, "labelDelete_Click");
-		Assert.Equal(0L, Db("select count(*) from wareHouseTable where wh_visible = 'Y'"));
+		Assert.Equal(0L, Db("select count(*) from wareHouseTable where wh_name = '본사 창고' and wh_visible = 'Y'"));
 	}
 
 	// 재고 분류 관리: add, save, search, Excel, print, delete.
@@ -214,14 +215,9 @@ public class StockTests : IDisposable
 		Assert.Equal(0L, Db("select count(*) from stockRegisterTable where st_visible = 'Y'"));
 	}
 
-	// 재고 등록 -> 엑셀에서 가져오기 (FormStockFromExcel): the columns mapped by header, rows shown, then saved.
-	[Fact]
-	public void StockRegister_FromExcel()
+	// 재고 등록 -> 엑셀에서 가져오기 (FormStockFromExcel): the file read, its columns mapped by header, the rows shown, then saved.
+	static void RegisterFromFile(FormStockRegister f, string file)
 	{
-		Seed();
-		string xls = Xls(new object[] { "품명", "규격", "단위", "매입가", "판매가", "분류", "창고" },
-			new object[] { "지우개", "소", "개", 100, 200, "문구", "본사 창고" });
-		var f = Open<FormStockRegister>("재고 등록");
 		Answer<FormStockFromExcel>(d =>
 		{
 			Ui.Call(d, "labelLoadExcel_Click");
@@ -230,12 +226,33 @@ public class StockTests : IDisposable
 			Pick(d, "comboBox_st_name", "품명"); Pick(d, "comboBox_st_size", "규격"); Pick(d, "comboBox_st_each", "단위");
 			Pick(d, "comboBox_st_price", "매입가"); Pick(d, "comboBox_sell_price", "판매가"); Pick(d, "comboBoxStockCode", "분류"); Pick(d, "comboBoxWareHouse", "창고");
 			Ui.Call(d, "labelSave_Click");
-		}, FileAnswer(xls));
+		}, FileAnswer(file));
 		Click(f, "labelFromExcel_Click");
 		Ui.OnDialog = null;
 		Assert.Contains("화면상으로 엑셀 가져오기가 완료", Last());
 		Click(f, "labelSave_Click");
+	}
+
+	[Fact]
+	public void StockRegister_FromExcel()
+	{
+		Seed();
+		var f = Open<FormStockRegister>("재고 등록");
+		RegisterFromFile(f, Xls(new object[] { "품명", "규격", "단위", "매입가", "판매가", "분류", "창고" },
+			new object[] { "지우개", "소", "개", 100, 200, "문구", "본사 창고" }));
 		Assert.Equal(200L, Db("select sell_price from stockRegisterTable where st_name = '지우개' and st_code = 'A01' and st_size = '소'"));
+	}
+
+	// A tab-separated text file named .xls is read through the text driver from the file's folder.
+	[Fact]
+	public void StockRegister_FromTabSeparatedFile()
+	{
+		Seed();
+		string txt = Path.Combine(Path.GetTempPath(), "stock-" + Guid.NewGuid().ToString("N") + ".xls");
+		File.WriteAllText(txt, "품명\t규격\t단위\t매입가\t판매가\t분류\t창고\n자\t30cm\t개\t400\t700\t문구\t본사 창고\n", System.Text.Encoding.Default);
+		var f = Open<FormStockRegister>("재고 등록");
+		RegisterFromFile(f, txt);
+		Assert.Equal(700L, Db("select sell_price from stockRegisterTable where st_name = '자' and st_size = '30cm'"));
 	}
 
 	static string Today { get { return DateTime.Now.ToString("yyyyMMdd"); } }
@@ -598,5 +615,21 @@ public class StockTests : IDisposable
 		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxDuplicate").Checked = true);
 		ReadOrders(f);
 		Assert.Equal(0, Rows(f));
+	}
+
+	// An order page saved as .xls (an HTML table) is read through HTML Import.
+	[Fact]
+	public void FromExcel_HtmlFile()
+	{
+		var f = Open<FormFromExcel>("엑셀 파일로 장부 생성");
+		string html = Path.Combine(Path.GetTempPath(), "stock-" + Guid.NewGuid().ToString("N") + ".xls");
+		File.WriteAllText(html, "<html><body><table>\n<tr><td>주문번호</td><td>날짜</td><td>거래처</td><td>적요</td><td>품목</td><td>수량</td><td>단가</td><td>금액</td></tr>\n"
+			+ "<tr><td>B-1</td><td>" + Today + "</td><td>마바상사</td><td>웹 판매</td><td>볼펜</td><td>3</td><td>500</td><td>1,500</td></tr>\n</table></body></html>\n");
+		Ui.Run(() => Pick(f, "comboBoxExcelType", "기본 엑셀 양식"));
+		Ui.OnDialog = FileAnswer(html);
+		Click(f, "labelExcelLoad_Click");
+		Ui.OnDialog = null;
+		Assert.Equal("마바상사", Cell(f, 1, "a_client"));
+		Assert.Equal("1500", Cell(f, 1, "a_money"));
 	}
 }
