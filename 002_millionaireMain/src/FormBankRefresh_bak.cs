@@ -189,8 +189,8 @@ namespace millionaireMain
 					nCount = nCount + 1;
 					// Dots are stripped so a date such as 2024.01.05 becomes 20240105. The script
 					// text that some cells carry is removed as well.
-					strDate =  row[0].ToString().Trim().Replace(".","");
-					strDate = strDate.Replace("#javascript:dt(document.frm.setVal0.value);#","");
+					strDate =  row[0].ToString().Trim().Replace("#javascript:dt(document.frm.setVal0.value);#","");
+					strDate = strDate.Replace(".","");
 					dw_list.SetItemString(n, "noteDate", strDate); 
 					dw_list.SetItemString(n, "o_bankdate", strDate); 
 					// Amounts lose commas, spaces and the won sign before conversion. Anything

@@ -70,6 +70,10 @@ namespace BankServer
 
 		static void Listen(IPAddress addr, int port, bool tls)
 		{
+			// (the address is reused so that a restart need not wait for closed connections; Mono's reuse lets two
+			// servers share it, so a second one refuses to start)
+			try { using(new TcpClient(addr.ToString(), port)) throw new InvalidOperationException(addr + ":" + port + " is in use"); }
+			catch(SocketException) { }
 			var l = new TcpListener(addr, port);
 			l.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
 			l.Start();
@@ -240,6 +244,10 @@ namespace BankServer
 			{
 				case "ibs.jbbank.co.kr": return Jb(req);
 				case "ebank.keb.co.kr": return Keb(req);
+				case "epostbank.co.kr": return EPost(req);
+				case "kibs.knbank.co.kr": return Kn(req);
+				case "www.kjbank.com": return Kj(req);
+				case "210.105.69.54": return Jeju(req);
 			}
 			return new Response { Status = 404, Body = Page("404", "페이지를 찾을 수 없습니다.") };
 		}
@@ -296,7 +304,7 @@ namespace BankServer
 				sb.Append("<table><tr><td>계좌번호</td><td>" + (a == null ? "" : a.No) + "</td></tr></table>\n");
 				sb.Append("<table><tr><td>거래일시</td><td>구분</td><td>적요</td><td>찾으신금액</td><td>맡기신금액</td><td>거래후잔액</td></tr>\n");
 				foreach(Tx t in txs)
-					sb.Append("<tr><td>" + Dotted(t.Date) + "</td><td>" + (t.In > 0 ? "입금" : "출금") + "</td><td>" + HttpUtility.HtmlEncode(t.Memo) + "</td><td>"
+					sb.Append("<tr><td><a href=\"javascript:dt(document.frm.setVal0.value);\">" + Dotted(t.Date) + "</a></td><td>" + (t.In > 0 ? "입금" : "출금") + "</td><td>" + HttpUtility.HtmlEncode(t.Memo) + "</td><td>"
 						+ Money(t.Out) + "</td><td>" + Money(t.In) + "</td><td>" + Money(t.Balance) + "</td></tr>\n");
 				sb.Append("</table>");
 				return new Response { Body = Page("우리은행 빠른조회", sb.ToString()) };
@@ -384,6 +392,99 @@ namespace BankServer
 					return new Response { Body = Page("외환은행 거래내역조회", sb.Append("</table>").ToString()) };
 			}
 			return new Response { Status = 404 };
+		}
+		// the last script call of this function in the field "script", e.g. jsSetDate('4') -> "4"
+		static string ScriptArg(Request req, string fn)
+		{
+			MatchCollection ms = Regex.Matches(req.Arg("script"), fn + @"\(\s*['""]?([^'"",)]*)");
+			return ms.Count == 0 ? null : ms[ms.Count - 1].Groups[1].Value;
+		}
+
+		static string Frameset(string title, string src)
+		{
+			return "<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=euc-kr\"><title>" + title
+				+ "</title></head><frameset rows=\"0,*\"><frame name=\"topframe\" src=\"about:blank\"><frame name=\"contentframe\" src=\"" + src + "\"></frameset></html>";
+		}
+
+		// 우체국 빠른조회: the inquiry form (jsSetDate sets the period) and the result of /IGateWeb
+		static Response EPost(Request req)
+		{
+			if(req.Path == "/ib/ss/ibss0110oj.jsp")
+				return new Response { Body = Page("우체국 빠른조회", "<form name=\"frm\" method=\"post\" action=\"/IGateWeb/ib/ss/ibss0111oj.jsp\" data-script=\"jsSetDate\">"
+					+ "계좌번호 <input name=\"sAcctNo\"> 비밀번호 <input type=\"password\" name=\"sPswd\"> 주민번호 뒷자리 <input type=\"password\" name=\"sJuminNo2\">"
+					+ "<img src=\"/img/btn_gs_ty305.gif\"></form>") };
+			if(req.Path != "/IGateWeb/ib/ss/ibss0111oj.jsp") return new Response { Status = 404 };
+			Account a = Find("우체국", req.Arg("sAcctNo"), req.Arg("sPswd"), req.Arg("sJuminNo2"));
+			if(a == null) return new Response { Body = Page("우체국", "계좌번호 또는 비밀번호가 올바르지 않습니다.") };
+			string p = ScriptArg(req, "jsSetDate") ?? "1";
+			DateTime today = DateTime.Today;
+			DateTime from = p == "0" ? today : p == "1" ? today.AddDays(-7) : p == "3" ? today.AddMonths(-1) : today.AddMonths(-3);
+			var sb = new StringBuilder("<table><tr><th>거래일자</th><th>구분</th><th>입금액</th><th>출금액</th><th>잔액</th><th>적요</th><th>취급점</th></tr>\n");
+			foreach(Tx t in Transactions(a.No, Day(from), Day(today)).AsEnumerable().Reverse())
+				sb.Append("<tr><td>" + Dotted(t.Date) + " 12:00</td><td>" + (t.In > 0 ? "입금" : "출금") + "</td><td>" + Money(t.In) + "</td><td>" + Money(t.Out) + "</td><td>"
+					+ Money(t.Balance) + "</td><td>" + HttpUtility.HtmlEncode(t.Memo) + "</td><td>본점</td></tr>\n");
+			return new Response { Body = Page("우체국 거래내역", sb.Append("</table>").ToString()) };
+		}
+
+		// 경남은행 빠른조회: index.jsp holds the page in contentframe; the period images and fnSubmit are its scripts
+		static Response Kn(Request req)
+		{
+			if(req.Path == "/ibs/index.jsp") return new Response { Body = Frameset("경남은행", req.Arg("ibs_link")) };
+			if(req.Path == "/ibs/private/deposit/P_DPDA0020U.jsp")
+				return new Response { Body = Page("경남은행 빠른조회", "<form name=\"frm\" method=\"post\" action=\"/ibs/BasicActionEntry.jsp\" data-script=\"setTerm fnSubmit\" data-submit=\"fnSubmit\">"
+					+ "계좌번호 <input name=\"ACCT_NO\"> 비밀번호 <input type=\"password\" name=\"ACCT_PSWD\">"
+					+ "<img src=\"/img/pe_in3day_btn.gif\" onclick=\"setTerm('3d');\"><img src=\"/img/pe_in1week_btn.gif\" onclick=\"setTerm('1w');\">"
+					+ "<img src=\"/img/pe_in1month_btn.gif\" onclick=\"setTerm('1m');\"><img src=\"/img/pe_in3month_btn.gif\" onclick=\"setTerm('3m');\"></form>") };
+			if(req.Path != "/ibs/BasicActionEntry.jsp") return new Response { Status = 404 };
+			Account a = Find("경남은행", req.Arg("ACCT_NO"), req.Arg("ACCT_PSWD"), null);
+			if(a == null) return new Response { Body = Page("경남은행", "계좌번호 또는 비밀번호가 올바르지 않습니다.") };
+			string today = Day(DateTime.Today);
+			var sb = new StringBuilder("<table><tr><th>거래일시</th><th>적요</th><th>구분</th><th>거래금액</th><th>거래후잔액</th><th>내용</th></tr>\n");
+			foreach(Tx t in Transactions(a.No, From(req.Arg("script"), today), today).AsEnumerable().Reverse())
+				sb.Append("<tr><td>" + t.Date.Substring(0, 4) + "-" + t.Date.Substring(4, 2) + "-" + t.Date.Substring(6, 2) + " 12:00:00</td><td>대체</td><td>" + (t.In > 0 ? "입금" : "출금") + "</td><td>"
+					+ Money(t.In > 0 ? t.In : t.Out) + "</td><td>" + Money(t.Balance) + "</td><td>" + HttpUtility.HtmlEncode(t.Memo) + "</td></tr>\n");
+			return new Response { Body = Page("경남은행 거래내역", sb.Append("</table>").ToString()) };
+		}
+
+		// 광주은행 빠른조회: quick_start.jsp holds the page in contentframe; before_day sets the period
+		static Response Kj(Request req)
+		{
+			if(req.Path == "/banking/quick_start.jsp") return new Response { Body = Frameset("광주은행", "/banking/" + req.Arg("next_open_page") + ".jsp") };
+			if(req.Path == "/banking/qck2_110_01.jsp")
+				return new Response { Body = Page("광주은행 빠른조회", "<form name=\"frm\" method=\"post\" action=\"/banking/BusinessReply.do\" data-script=\"before_day\">"
+					+ "주민번호 <input name=\"jumin1\"> - <input type=\"password\" name=\"jumin2\"> 계좌번호 <input id=\"geja1\" name=\"geja1\"> - <input id=\"geja2\" name=\"geja2\"> - <input id=\"geja3\" name=\"geja3\">"
+					+ " 비밀번호 <input type=\"password\" id=\"pw_tong\" name=\"pw_tong\"><input type=\"submit\" name=\"rtn_btn\" value=\"조회\"></form>") };
+			if(req.Path != "/banking/BusinessReply.do") return new Response { Status = 404 };
+			Account a = Find("광주은행", req.Arg("geja1") + req.Arg("geja2") + req.Arg("geja3"), req.Arg("pw_tong"), req.Arg("jumin1") + req.Arg("jumin2"));
+			if(a == null) return new Response { Body = Page("광주은행", "입력하신 정보가 올바르지 않습니다.") };
+			DateTime today = DateTime.Today;
+			string days = ScriptArg(req, "before_day") ?? "7";
+			var sb = new StringBuilder("<table><tr><td>거래일시</td><td>구분</td><td>적요</td><td>내용</td><td>입출구분</td><td>거래금액</td><td>거래후잔액</td></tr>\n");
+			foreach(Tx t in Transactions(a.No, Day(today.AddDays(-int.Parse(days))), Day(today)).AsEnumerable().Reverse())
+				sb.Append("<tr><td>" + Dotted(t.Date) + "</td><td>대체</td><td>" + HttpUtility.HtmlEncode(t.Memo) + "</td><td></td><td>" + (t.In > 0 ? "입금" : "출금") + "</td><td>"
+					+ Money(t.In > 0 ? t.In : t.Out) + "</td><td>" + Money(t.Balance) + "</td></tr>\n");
+			return new Response { Body = Page("광주은행 거래내역", sb.Append("</table>").ToString()) };
+		}
+
+		// 제주은행 스피드조회 (the bank's own address): index.jsp holds the page in contentframe; calc sets the period,
+		// check_submit sends the form
+		static Response Jeju(Request req)
+		{
+			if(req.Path == "/speed/index.jsp") return new Response { Body = Frameset("제주은행", req.Arg("url")) };
+			if(req.Path == "/speed/deposit/CJBH112Q.jsp")
+				return new Response { Body = Page("제주은행 스피드조회", "<form name=\"frmTrans\" method=\"post\" action=\"/speed/NTACS/CJBH112R.jsp\" data-script=\"calc check_submit\" data-submit=\"check_submit\">"
+					+ "주민번호 <input type=\"password\" name=\"REGNO\"> 계좌번호 <input name=\"ACCTNO1\">-<input name=\"ACCTNO2\">-<input name=\"ACCTNO3\"> 비밀번호 <input type=\"password\" name=\"ACCTPWD\"></form>") };
+			if(req.Path != "/speed/NTACS/CJBH112R.jsp") return new Response { Status = 404 };
+			Account a = Find("제주은행", req.Arg("ACCTNO1") + req.Arg("ACCTNO2") + req.Arg("ACCTNO3"), req.Arg("ACCTPWD"), req.Arg("REGNO"));
+			if(a == null) return new Response { Body = Page("제주은행", "입력하신 정보가 올바르지 않습니다.") };
+			DateTime today = DateTime.Today;
+			string p = ScriptArg(req, "calc");
+			DateTime from = p == "1" ? today.AddDays(-7) : p == "2" ? today.AddMonths(-1) : p == "3" ? today.AddMonths(-3) : today;
+			var sb = new StringBuilder("<table><tr><td>거래일시</td><td>거래점</td><td>찾으신금액</td><td>맡기신금액</td><td>거래후잔액</td></tr>\n");
+			foreach(Tx t in Transactions(a.No, Day(from), Day(today)).AsEnumerable().Reverse())
+				sb.Append("<tr><td>" + Dotted(t.Date) + "</td><td>" + HttpUtility.HtmlEncode(t.Memo) + "</td><td>" + Money(t.Out) + "</td><td>" + Money(t.In) + "</td><td>"
+					+ Money(t.Balance) + "</td></tr>\n");
+			return new Response { Body = Page("제주은행 거래내역", sb.Append("</table>").ToString()) };
 		}
 	}
 }

@@ -158,6 +158,9 @@ namespace System.Data.OleDb
 					{
 						if (ltd.Name != "td" && ltd.Name != "th") continue;
 						string ls_text = Clean(ltd.InnerText);
+						// a cell holding a link reads as Jet gives a hyperlink: "text#address#"
+						HtmlNode la = ltd.Element("a");
+						if (ls_text != "" && la != null && la.GetAttributeValue("href", "") != "") ls_text += "#" + HtmlEntity.DeEntitize(la.GetAttributeValue("href", "")) + "#";
 						ll_cells.Add(ls_text == "" ? null : ls_text);
 						for (int k = ltd.GetAttributeValue("colspan", 1); k > 1; k--) ll_cells.Add(null);
 					}

@@ -38,8 +38,8 @@ public class BankRefreshTests : IDisposable
 
 	public void Dispose()
 	{
-		if (main != null) Screens.Close(main);
 		if (!server.HasExited) { server.Kill(); server.WaitForExit(); }
+		if (main != null) Screens.Close(main);
 	}
 
 	static void Account(string type, string name, string acct, string pw, string webId, string webPw)

@@ -11,11 +11,11 @@ using Main = millionaireMain.millionaireMain;
 public class zzBankProbe
 {
 	[Theory]
-	[InlineData("하나은행", "123-456789-01234", "5678")]
-	[InlineData("새마을금고", "9003-1234-5678", "1111")]
 	[InlineData("우리은행", "1002-123-456789", "2222")]
-	[InlineData("농협", "302-1234-5678-91", "3333")]
-	[InlineData("전북은행", "501-01-1234567", "1111")]
+	[InlineData("우체국", "012345-01-234567", "1234")]
+	[InlineData("경남은행", "207-21-0123456", "1234")]
+	[InlineData("광주은행", "100-200-300400", "1234")]
+	[InlineData("제주은행", "0102123456", "1234")]
 	public void Probe(string type, string acct, string pw)
 	{
 		Screens.Reset();
@@ -23,7 +23,7 @@ public class zzBankProbe
 		string day(int back) { return DateTime.Today.AddDays(-back).ToString("yyyyMMdd"); }
 		File.WriteAllLines(data, new[] { "A|" + type + "|" + acct + "|" + pw + "|8001011234567|id|pw",
 			"T|" + acct + "|" + day(5) + "|급여|2500000|0|3500000", "T|" + acct + "|" + day(3) + "|전기요금|0|55000|3445000" }, Encoding.UTF8);
-		var server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BankServer.exe") + "\" \"" + data + "\"")
+		var server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BankServer.exe") + "\" \"" + data + "\" --cert /tmp/bk/cert/bank.pfx")
 			{ UseShellExecute = false, RedirectStandardOutput = true });
 		server.StandardOutput.ReadLine();
 		Main main = null;
