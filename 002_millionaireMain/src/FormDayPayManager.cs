@@ -95,7 +95,7 @@ namespace millionaireMain
 
             dw_excel = new Sybase.DataWindow.DataWindowControl();
             dw_excel.LibraryList = startPath + "\\millionaire.pbl";
-            dw_excel.DataWindowObject = "dw_pay_manager_excel";
+            dw_excel.DataWindowObject = "dw_day_paymanager_excel";
 
             // 데이터 윈도우 리드로우 - 다시 그리기 활성화
             dw_list.SetRedrawOn();
@@ -747,8 +747,6 @@ namespace millionaireMain
         // 라벨 클릭 - 엑셀 저장
         private void labelExcelDetail_Click(object sender, System.EventArgs e)
         {
-            string ls_select = "";
-            string ls_s_code = "";
             string ls_file = "";
 
             int li_cnt = 0;
@@ -787,74 +785,34 @@ namespace millionaireMain
             {
                 dw_excel.InsertRow(li_i);
 
-                ls_select = " select ";
-                ls_select = ls_select + "		e_name ";
-                ls_select = ls_select + "	from ";
-                ls_select = ls_select + "		employeeTable ";
-                ls_select = ls_select + "	where ";
-                // One scalar lookup per row; its result goes into the e_no column of the export.
-                ls_select = ls_select + "		e_no = " + dw_list.GetItemDouble(li_i, "e_no");
-                this.oleDbCommand1 = new OleDbCommand(ls_select, this.oleDbConnection1);
-                ls_s_code = this.oleDbCommand1.ExecuteScalar().ToString();
-                this.oleDbCommand1.Dispose();
-
-                dw_excel.SetItemString(li_i, "e_no", ls_s_code);
-                dw_excel.SetItemString(li_i, "p_name", dw_list.GetItemString(li_i, "p_name"));
-                dw_excel.SetItemString(li_i, "p_base", dw_list.GetItemDouble(li_i, "p_base") + "");
-                dw_excel.SetItemString(li_i, "p_plus1", dw_list.GetItemDouble(li_i, "p_plus1") + "");
-                dw_excel.SetItemString(li_i, "p_plus2", dw_list.GetItemDouble(li_i, "p_plus2") + "");
-                dw_excel.SetItemString(li_i, "p_plus3", dw_list.GetItemDouble(li_i, "p_plus3") + "");
-                dw_excel.SetItemString(li_i, "p_plus4", dw_list.GetItemDouble(li_i, "p_plus4") + "");
-                dw_excel.SetItemString(li_i, "p_plus5", dw_list.GetItemDouble(li_i, "p_plus5") + "");
-                dw_excel.SetItemString(li_i, "p_taxfree1", dw_list.GetItemDouble(li_i, "p_taxfree1") + "");
-                dw_excel.SetItemString(li_i, "p_taxfree2", dw_list.GetItemDouble(li_i, "p_taxfree2") + "");
-                dw_excel.SetItemString(li_i, "p_minus1", dw_list.GetItemDouble(li_i, "p_minus1") + "");
-                dw_excel.SetItemString(li_i, "p_minus2", dw_list.GetItemDouble(li_i, "p_minus2") + "");
-                dw_excel.SetItemString(li_i, "p_minus3", dw_list.GetItemDouble(li_i, "p_minus3") + "");
-                dw_excel.SetItemString(li_i, "p_minus4", dw_list.GetItemDouble(li_i, "p_minus4") + "");
-                dw_excel.SetItemString(li_i, "p_minus5", dw_list.GetItemDouble(li_i, "p_minus5") + "");
-                dw_excel.SetItemString(li_i, "p_minus6", dw_list.GetItemDouble(li_i, "p_minus6") + "");
-                dw_excel.SetItemString(li_i, "p_minus7", dw_list.GetItemDouble(li_i, "p_minus7") + "");
-                dw_excel.SetItemString(li_i, "p_minus8", dw_list.GetItemDouble(li_i, "p_minus8") + "");
-                dw_excel.SetItemString(li_i, "d_name", dw_list.GetItemString(li_i, "d_name"));
-                dw_excel.SetItemString(li_i, "p_paydate", dw_list.GetItemString(li_i, "p_paydate"));
-                dw_excel.SetItemString(li_i, "p_date", dw_list.GetItemString(li_i, "p_date"));
-                dw_excel.SetItemString(li_i, "p_memo", dw_list.GetItemString(li_i, "p_memo"));
-                dw_excel.SetItemString(li_i, "p_name", dw_list.GetItemString(li_i, "p_name"));
-                dw_excel.SetItemString(li_i, "e_child", dw_list.GetItemDouble(li_i, "e_child") + "");
-                dw_excel.SetItemString(li_i, "e_family", dw_list.GetItemDouble(li_i, "e_family") + "");
+                dw_excel.SetItemString(li_i, "ename", dw_list.GetItemString(li_i, "ename"));
+                dw_excel.SetItemString(li_i, "esn", dw_list.GetItemString(li_i, "esn"));
+                dw_excel.SetItemString(li_i, "edaystext", dw_list.GetItemString(li_i, "edaystext"));
+                dw_excel.SetItemString(li_i, "eyearmonth", dw_list.GetItemString(li_i, "eyearmonth"));
+                dw_excel.SetItemString(li_i, "edate", dw_list.GetItemString(li_i, "edate"));
+                dw_excel.SetItemString(li_i, "edaypay", dw_list.GetItemDouble(li_i, "edaypay") + "");
+                dw_excel.SetItemString(li_i, "edays", dw_list.GetItemDouble(li_i, "edays") + "");
+                dw_excel.SetItemString(li_i, "epaytotal", dw_list.GetItemDouble(li_i, "epaytotal") + "");
+                dw_excel.SetItemString(li_i, "esodk", dw_list.GetItemDouble(li_i, "esodk") + "");
+                dw_excel.SetItemString(li_i, "ejumin", dw_list.GetItemDouble(li_i, "ejumin") + "");
+                dw_excel.SetItemString(li_i, "ememo", dw_list.GetItemString(li_i, "ememo"));
             }
             oleDbConnection1.Close();
 
             // The header row is inserted last at position 1, which pushes every data row down by
             // one.
             dw_excel.InsertRow(1);
-            dw_excel.SetItemString(1, "e_no", "사원명");
-            dw_excel.SetItemString(1, "p_name", "직책");
-            dw_excel.SetItemString(1, "d_name", "부서");
-            dw_excel.SetItemString(1, "p_paydate", "지급일자");
-            dw_excel.SetItemString(1, "p_date", "급여년월");
-            dw_excel.SetItemString(1, "p_memo", "비고");
-            dw_excel.SetItemString(1, "e_child", "자녀수");
-            dw_excel.SetItemString(1, "e_family", "가족수");
-            // Header captions are read from the list's header text objects, so the export follows
-            // their wording.
-            dw_excel.SetItemString(1, "p_base", dw_list.Describe("p_base_tt1.text") + "");
-            dw_excel.SetItemString(1, "p_plus1", dw_list.Describe("p_plus1_tt1.text") + "");
-            dw_excel.SetItemString(1, "p_plus2", dw_list.Describe("p_plus2_tt1.text") + "");
-            dw_excel.SetItemString(1, "p_plus3", dw_list.Describe("p_plus3_tt1.text") + "");
-            dw_excel.SetItemString(1, "p_plus4", dw_list.Describe("p_plus4_tt1.text") + "");
-            dw_excel.SetItemString(1, "p_plus5", dw_list.Describe("p_plus5_tt1.text") + "");
-            dw_excel.SetItemString(1, "p_taxfree1", dw_list.Describe("p_taxfree1_tt1.text") + "");
-            dw_excel.SetItemString(1, "p_taxfree2", dw_list.Describe("p_taxfree2_tt1.text") + "");
-            dw_excel.SetItemString(1, "p_minus1", dw_list.Describe("p_minus1_tt1.text") + "");
-            dw_excel.SetItemString(1, "p_minus2", dw_list.Describe("p_minus2_tt1.text") + "");
-            dw_excel.SetItemString(1, "p_minus3", dw_list.Describe("p_minus3_tt1.text") + "");
-            dw_excel.SetItemString(1, "p_minus4", dw_list.Describe("p_minus4_tt1.text") + "");
-            dw_excel.SetItemString(1, "p_minus5", dw_list.Describe("p_minus5_tt1.text") + "");
-            dw_excel.SetItemString(1, "p_minus6", dw_list.Describe("p_minus6_tt1.text") + "");
-            dw_excel.SetItemString(1, "p_minus7", dw_list.Describe("p_minus7_tt1.text") + "");
-            dw_excel.SetItemString(1, "p_minus8", dw_list.Describe("p_minus8_tt1.text") + "");
+            dw_excel.SetItemString(1, "ename", "성명");
+            dw_excel.SetItemString(1, "esn", "주민등록번호");
+            dw_excel.SetItemString(1, "edaystext", "근무일");
+            dw_excel.SetItemString(1, "eyearmonth", "급여년월");
+            dw_excel.SetItemString(1, "edate", "지급일자");
+            dw_excel.SetItemString(1, "edaypay", "일급여액");
+            dw_excel.SetItemString(1, "edays", "근무일수");
+            dw_excel.SetItemString(1, "epaytotal", "지급합계");
+            dw_excel.SetItemString(1, "esodk", "소득세");
+            dw_excel.SetItemString(1, "ejumin", "주민세");
+            dw_excel.SetItemString(1, "ememo", "비고");
 
             // 저장
             try

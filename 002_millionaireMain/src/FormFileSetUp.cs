@@ -750,6 +750,9 @@ namespace millionaireMain
 			string		ls_path;
 
 			// 자료 파일 압축 시작
+			FormOptimizeGuide lfrm_guide = new FormOptimizeGuide();
+			lfrm_guide.Show();
+			lfrm_guide.Refresh();
 			ls_path = System.Windows.Forms.Application.StartupPath;
 
 			// All five files are compacted inside one try. A failure stops the files after it, but
@@ -769,6 +772,7 @@ namespace millionaireMain
 				ls_title = ee.Message;
 			}
 			// 자료 파일 압축 끝
+			lfrm_guide.Close();
 
 			MessageBox.Show("모든 자료를 초기화하였습니다.\r\n\r\nobsatec 간편장부를 새로 실행합니다." ,"obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 

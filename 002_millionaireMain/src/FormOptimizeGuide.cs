@@ -22,7 +22,8 @@ namespace millionaireMain
 		public FormOptimizeGuide()
 		{
 			// A 250 by 100 borderless, topmost window that is centred on screen and has no taskbar
-			// entry. It has no title bar to close it with, so it is closed from code.
+			// entry. It has no title bar to close it with: FormFileSetUp shows it while it compacts
+			// the data files and closes it afterwards.
 			InitializeComponent();
 		}
         /// <summary>

@@ -249,7 +249,6 @@ namespace millionaireMain
 			addScreen(menuItemStat, "재고별 매입 · 매출 통계", delegate { return new FormGoodsStat(); });
 
 			addScreen(menuItemData, "네트웍 파일 공유 관리", delegate { return new FormSetUpNetWork(); });
-			addScreen(menuItemData, "자료 최적화 안내", delegate { return new FormOptimizeGuide(); });
 			addDialog(menuItemData, "서버로 자료 전송", delegate { return new FormSendToServer(is_register); });
 			addDialog(menuItemData, "서버에서 자료받기", delegate { FormGetFromServer lfrm_get = new FormGetFromServer(is_register); lfrm_get.Closed += delegate { if(lfrm_get.downloadOK()) restart(lfrm_get, null); }; return lfrm_get; });
 

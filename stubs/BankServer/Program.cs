@@ -4,7 +4,7 @@
 // host, the pages the program's Gather methods read (login form, frames, inquiry form, result table) and the statement
 // download the HTTPCApp component asks for, with the transactions of the data file it is given (read anew on each request):
 //   A|<bank type as in 통장 관리>|<account>|<account password>|<주민번호 13 digits>|<web id>|<web password>
-//   T|<account>|<yyyyMMdd>|<memo>|<deposit>|<withdrawal>|<balance after>
+//   T|<account>|<yyyyMMdd, or -n for n days ago>|<memo>|<deposit>|<withdrawal>|<balance after>
 //   mono BankServer.exe <data file> [--cert cert.pfx] [address...]
 // A page's scripts are the site's: a form's data-script attribute names the script calls the browser hands over as the
 // field "script" (data-submit: calls that submit the form); the server does what those scripts did (date ranges).
@@ -194,7 +194,7 @@ namespace BankServer
 		static List<Tx> Transactions(string acct, string from, string to)
 		{
 			return File.ReadAllLines(dataFile, Encoding.UTF8).Select(l => l.Split('|')).Where(f => f[0] == "T" && f.Length >= 7)
-				.Select(f => new Tx { No = f[1], Date = f[2], Memo = f[3], In = long.Parse(f[4]), Out = long.Parse(f[5]), Balance = long.Parse(f[6]) })
+				.Select(f => new Tx { No = f[1], Date = f[2].StartsWith("-") ? Day(DateTime.Today.AddDays(int.Parse(f[2]))) : f[2], Memo = f[3], In = long.Parse(f[4]), Out = long.Parse(f[5]), Balance = long.Parse(f[6]) })
 				.Where(t => Digits(t.No) == Digits(acct) && string.CompareOrdinal(t.Date, from) >= 0 && string.CompareOrdinal(t.Date, to) <= 0)
 				.OrderBy(t => t.Date).ToList();
 		}

@@ -1,6 +1,6 @@
 // Stand-in for the PowerBuilder library (.pbl) that DataWindowControl.LibraryList names: the programs
 // ship a plain-text file under that name, one DataWindow object a line,
-//   dw_object: column column(number) column(hidden) column=initial column='initial value'
+//   dw_object: column column(number) column(hidden) column(number,hidden) column=initial column='initial value'
 // When the control has both a readable file of this form and its DataWindowObject, the object's
 // columns come first, in that order, hidden or with their initial values as the file gives them.
 // A file not of this form (a real .pbl) is passed over: columns then appear as the code sets them.

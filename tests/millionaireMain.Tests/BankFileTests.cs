@@ -183,4 +183,37 @@ public class BankFileTests : IDisposable
 		Assert.Equal("20261205|215|문구나라|30000|3000|33000", Screens.Scalar("Millionaire.dtz",
 			"select group_concat(notedate || '|' || codeid || '|' || notecompany || '|' || b_money || '|' || b_tax || '|' || b_cashNoteMoney) from noteData"));
 	}
+
+	// 비씨 카드 (its site's statement, an HTML page saved as .xls, read through the HTML Import ISAM): a row paid in instalments shows
+	// one month's share.
+	[Fact]
+	public void CardHtml_Read()
+	{
+		main = Screens.Start();
+		var f = Screens.Open<FormCardToNote>(main, "신용/체크 카드 매입 거래 가져오기");
+		string xls = Temp(".xls");
+		File.WriteAllText(xls, "<HTML><BODY>\r\n<TABLE class=tbl>\r\n<COL width=80>\r\n"
+			+ "<TR><TH>이용일자</TH><TH>카드번호</TH><TH>구분</TH><TH>승인번호</TH><TH>가맹점</TH><TH>업종</TH><TH>할부</TH><TH>청구금액</TH></TR>\r\n"
+			+ "<TR><TD>2026.12.06</TD><TD>1234</TD><TD>국내</TD><TD>5678</TD><TD>꽃가게</TD><TD>소매</TD><TD>3</TD><TD>33,000원</TD></TR>\r\n"
+			+ "</table>\r\n</BODY></HTML>\r\n", Encoding.Default);
+		Read(f, "comboBoxCard", "비씨 카드", xls, "label2_Click");
+		Assert.Equal("20261206|11000|1000|꽃가게", Ui.Run(() => string.Join("|", Dw(f).GetItemString(1, "notedate"), Dw(f).GetItemDouble(1, "notemoney"),
+			Dw(f).GetItemDouble(1, "a_tax"), Dw(f).GetItemString(1, "notecompany"))));
+		Assert.False(File.Exists(xls.Replace("xls", "htm")));
+	}
+
+	// 국민 카드, company card (a CSV text file, each line turned into a table row for the HTML Import ISAM). Jet types the date column
+	// as a date; this reader keeps its time text (saving cuts the date to 8).
+	[Fact]
+	public void CardCsv_Read()
+	{
+		main = Screens.Start();
+		var f = Screens.Open<FormCardToNote>(main, "신용/체크 카드 매입 거래 가져오기");
+		string csv = Temp(".csv");
+		File.WriteAllText(csv, "\"카드번호\",\"이용자\",\"이용일자\",\"할부\",\"승인번호\",\"구분\",\"공급가액\",\"부가세\",\"이용금액\",\"봉사료\",\"업종\",\"가맹점명\",\r\n"
+			+ "\"1234\",\"홍길동\",\"2026-12-07\",\"일시불\",\"5678\",\"승인\",\"20,000\",\"2,000\",\"22,000\",\"0\",\"음식\",\"한식당\",\r\n", Encoding.Default);
+		Read(f, "comboBoxCard", "국민 카드", csv, "label2_Click");
+		Assert.Equal("20261207|일시불|22000|한식당", Ui.Run(() => string.Join("|", Dw(f).GetItemString(1, "notedate").Substring(0, 8), Dw(f).GetItemString(1, "paymonthtext"),
+			Dw(f).GetItemDouble(1, "notemoney"), Dw(f).GetItemString(1, "notecompany"))));
+	}
 }

@@ -78,6 +78,7 @@ public class DataTests : IDisposable
 		var restarted = TakeRestart(f, "restartEvent");
 		Ui.Run(() => Ui.Call(f, "labelReset_Click"));
 		Assert.StartsWith("모든 자료를 초기화하였습니다.", Ui.Messages.Last());
+		Assert.DoesNotContain(Ui.Run(() => Application.OpenForms.Cast<Form>().ToList()), x => x is FormOptimizeGuide);
 		Assert.Equal(0L, Db("select count(*) from customerTable"));
 		Assert.True(new FileInfo(Path.Combine(Application.StartupPath, "Millionaire.dtz")).Length < ll_before);
 		Assert.True(restarted());
@@ -223,16 +224,12 @@ public class DataTests : IDisposable
 	}
 
 	[Fact]
-	public void AboutProjectAndOptimizeGuide_OpenAndClose()
+	public void AboutProject_OpenAndClose()
 	{
 		Start();
 		var shown = 0;
 		Ui.OnDialog = d => { if (!(d is FormAboutProject)) return false; if (shown++ == 0) Later(d, () => Ui.Call(d, "labelClose_Click")); return true; };
 		Menu("프로젝트 안내");
 		Assert.True(shown > 0);
-
-		var g = Screens.Open<FormOptimizeGuide>(main, "자료 최적화 안내");
-		Ui.Run(() => g.Close());
-		Assert.Empty(Ui.Run(() => main.MdiChildren));
 	}
 }
