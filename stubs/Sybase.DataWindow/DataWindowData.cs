@@ -80,13 +80,10 @@ namespace Sybase.DataWindow
 			Touch();
 		}
 
-		// Initial values the program's DataWindow objects give these columns: a row starts unchanged ('N'), unticked ('N'), not an added stock line ('N').
-		static readonly Dictionary<string, object> initial = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { { "row_status", "N" }, { "chk", "N" }, { "addstock", "N" } };
-
 		public object GetItem(int row, string column, DataBuffer buffer = DataBuffer.Primary)
 		{
 			object v;
-			return Row(row, buffer).Values.TryGetValue(column, out v) || initial.TryGetValue(column, out v) ? v : null;
+			return Row(row, buffer).Values.TryGetValue(column, out v) ? v : null;
 		}
 
 		public static string AsString(object v)

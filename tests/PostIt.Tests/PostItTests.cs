@@ -16,7 +16,7 @@ public class PostItTests : IDisposable
 
 	public PostItTests()
 	{
-		Ui.InstallData("lanrerelPostIt.dll");
+		Ui.InstallData("lanrerelPostIt.dll", "yuritdw.pbl");
 		Ui.Messages.Clear();
 		Ui.Answers.Clear();
 		Ui.OnDialog = null;

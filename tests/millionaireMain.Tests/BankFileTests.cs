@@ -8,28 +8,14 @@ using millionaireMain;
 using Tests.Common;
 using Xunit;
 using Xunit.Abstractions;
-using Main = millionaireMain.millionaireMain;
 
-public class BankFileTests : IDisposable
+public class BankFileTests : ScreenTests
 {
-	Main main;
 	ITestOutputHelper output;
 
-	public BankFileTests(ITestOutputHelper o) { output = o; Screens.Reset(); }
+	public BankFileTests(ITestOutputHelper o) { output = o; }
 
-	public void Dispose() { output.WriteLine(string.Join(" | ", Ui.Messages)); if (main != null) Screens.Close(main); }
-
-	static System.Collections.Generic.IEnumerable<Control> All(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x))); }
-
-	// The file dialog as a user ends it: the name the code set in it, then its Save/Open button.
-	static bool FileDialogOk(Form d)
-	{
-		var ok = All(d).OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
-		if (ok != null) ok.PerformClick();
-		return ok != null;
-	}
-
-	static Sybase.DataWindow.DataWindowControl Dw(Form f, string name = "dw_list") { return Ui.Field<Sybase.DataWindow.DataWindowControl>(f, name); }
+	public override void Dispose() { output.WriteLine(string.Join(" | ", Ui.Messages)); base.Dispose(); }
 
 	static string Temp(string ext) { return Path.Combine(Path.GetTempPath(), "bank-" + Guid.NewGuid() + ext); }
 

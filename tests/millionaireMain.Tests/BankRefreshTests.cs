@@ -8,17 +8,14 @@ using System.Text;
 using millionaireMain;
 using Tests.Common;
 using Xunit;
-using Main = millionaireMain.millionaireMain;
 
-public class BankRefreshTests : IDisposable
+public class BankRefreshTests : ScreenTests
 {
-	Main main;
 	readonly Process server;
 	readonly string data = Path.Combine(Path.GetTempPath(), "bank-sites.txt");
 
 	public BankRefreshTests()
 	{
-		Screens.Reset();
 		string day(int back) { return DateTime.Today.AddDays(-back).ToString("yyyyMMdd"); }
 		File.WriteAllLines(data, new[]
 		{
@@ -36,10 +33,10 @@ public class BankRefreshTests : IDisposable
 		server.StandardOutput.ReadToEndAsync();
 	}
 
-	public void Dispose()
+	public override void Dispose()
 	{
 		if (!server.HasExited) { server.Kill(); server.WaitForExit(); }
-		if (main != null) Screens.Close(main);
+		base.Dispose();
 	}
 
 	static void Account(string type, string name, string acct, string pw, string webId, string webPw)
@@ -52,7 +49,7 @@ public class BankRefreshTests : IDisposable
 	{
 		main = Screens.Start();
 		var f = Screens.Open<FormBankRefresh>(main, "온라인으로 은행 거래 가져오기");
-		Ui.Call(f, "label2_Click");
+		Ui.Run(() => Ui.Call(f, "label2_Click"));
 		return f;
 	}
 
@@ -68,7 +65,7 @@ public class BankRefreshTests : IDisposable
 
 		string code = (string)Screens.Scalar("Millionaire.dtz", "select codeid from codeManager order by codeid limit 1");
 		Ui.Run(() => { for (int i = 1; i <= dw.RowCount; i++) { dw.SetItemString(i, "codeid", code); dw.SetItemString(i, "notecompany", "한국전력"); } });
-		Ui.Call(f, "labelSave_Click_1");
+		Ui.Run(() => Ui.Call(f, "labelSave_Click_1"));
 		Assert.Equal(2L, Screens.Scalar("Millionaire.dtz", "select count(*) from noteData where notecompany = '한국전력' and codeid = '" + code + "'"));
 	}
 

@@ -6,33 +6,14 @@ using System.Windows.Forms;
 using millionaireMain;
 using Tests.Common;
 using Xunit;
-using Main = millionaireMain.millionaireMain;
 
-public class ClientTests : IDisposable
+public class ClientTests : ScreenTests
 {
-	Main main;
-
-	public ClientTests() { Screens.Reset(); }
-
-	public void Dispose() { if (main != null) Screens.Close(main); }
-
-	static System.Collections.Generic.IEnumerable<Control> All(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x))); }
-
-	// The file dialog as a user ends it: the name the code set in it, then its Save/Open button.
-	static bool FileDialogOk(Form d)
-	{
-		var ok = All(d).OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
-		if (ok != null) ok.PerformClick();
-		return ok != null;
-	}
-
 	// What the last print wrote (the print stand-in's file beside the program).
 	static string Printed()
 	{
 		return File.ReadAllText(new DirectoryInfo(Path.Combine(Application.StartupPath, "print")).GetFiles().OrderBy(x => x.LastWriteTimeUtc).Last().FullName);
 	}
-
-	static Sybase.DataWindow.DataWindowControl Dw(Form f) { return Ui.Field<Sybase.DataWindow.DataWindowControl>(f, "dw_list"); }
 
 	// Adds and saves clients on the client screen: each name in turn in a new row 1 (the type as the list is filtered).
 	static void AddClients(FormClient f, params string[] names)

@@ -11,20 +11,9 @@ using millionaireMain;
 using Sybase.DataWindow;
 using Tests.Common;
 using Xunit;
-using Main = millionaireMain.millionaireMain;
 
-public class DataTests : IDisposable
+public class DataTests : ScreenTests
 {
-	Main main;
-
-	public DataTests() { Screens.Reset(); }
-
-	public void Dispose() { if (main != null) Screens.Close(main); }
-
-	static object Db(string sql) { return Screens.Scalar("Millionaire.dtz", sql); }
-
-	Main Start() { return main = Screens.Start(); }
-
 	// The main window runs its menu item; a dialog it opens is played by OnDialog.
 	void Menu(string caption)
 	{

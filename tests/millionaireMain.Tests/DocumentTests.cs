@@ -4,28 +4,16 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using millionaireMain;
-using Sybase.DataWindow;
 using ItemChangedEventArgs = Sybase.DataWindow.ItemChangedEventArgs;
 using Tests.Common;
 using Xunit;
-using Main = millionaireMain.millionaireMain;
 
-public class DocumentTests : IDisposable
+public class DocumentTests : ScreenTests
 {
-	Main main;
-
-	public DocumentTests() { Screens.Reset(); main = Screens.Start(); }
-
-	public void Dispose() { Screens.Close(main); }
-
-	static DataWindowControl Dw(Form f, string name) { return Ui.Field<DataWindowControl>(f, name); }
-
-	static void Click(Form f, string handler, params object[] args) { Ui.Run(() => { Ui.Call(f, handler, args); Ui.Pump(50); }); }
-
-	static string Last() { return Ui.Messages.LastOrDefault(); }
+	public DocumentTests() { Start(); }
 
 	// A data file as the program keeps it (write-ahead log): readable while a screen still holds its connection open.
-	static object Db(string file, string sql)
+	static new object Db(string file, string sql)
 	{
 		using (var c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Path.Combine(Application.StartupPath, file) + ";Journal Mode=WAL"))
 		{
@@ -47,18 +35,6 @@ public class DocumentTests : IDisposable
 		});
 	}
 
-	// The file the export wrote: the save dialog answered with its own Save button.
-	static string SaveExcel(Form f, string handler)
-	{
-		string file = Path.Combine(Path.GetTempPath(), "doc-" + Guid.NewGuid().ToString("N") + ".xls");
-		Ui.Run(() => Ui.Field<FileDialog>(f, "saveFileDialog1").FileName = file);
-		Ui.OnDialog = d => { d.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick(); return true; };
-		Click(f, handler);
-		Ui.OnDialog = null;
-		Assert.True(File.Exists(file) && new FileInfo(file).Length > 0, "no file written: " + string.Join(" | ", Ui.Messages));
-		return file;
-	}
-
 	// A real .xls keeps its text as UTF-16.
 	static bool XlsHolds(string file, string text)
 	{
@@ -67,7 +43,7 @@ public class DocumentTests : IDisposable
 	}
 
 	// What went to the printer stand-in.
-	static string Print(Form f, string handler)
+	static new string Print(Form f, string handler)
 	{
 		string dir = Path.Combine(Application.StartupPath, "print");
 		if (Directory.Exists(dir)) Directory.Delete(dir, true);

@@ -4,63 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using millionaireMain;
-using Sybase.DataWindow;
 using Tests.Common;
 using Xunit;
-using Main = millionaireMain.millionaireMain;
 
-public class LedgerTests : IDisposable
+public class LedgerTests : ScreenTests
 {
-	Main main;
-
-	public LedgerTests() { Screens.Reset(); }
-
-	public void Dispose() { if (main != null) Screens.Close(main); }
-
-	T Open<T>(string caption) where T : Form
-	{
-		if (main == null) main = Screens.Start();
-		return Screens.Open<T>(main, caption);
-	}
-
-	static object Db(string sql) { return Screens.Scalar("Millionaire.dtz", sql); }
-
-	static DataWindowControl Dw(Form f, string name = "dw_list") { return Ui.Field<DataWindowControl>(f, name); }
-
-	static string Cell(Form f, int row, string col) { return Ui.Run(() => Dw(f).GetItemString(row, col)); }
-
-	static int Rows(Form f) { return Ui.Run(() => Dw(f).RowCount); }
-
-	static void Type(Form f, params string[] colValues)
-	{
-		Ui.Run(() => { var dw = Dw(f); for (int i = 0; i < colValues.Length; i += 2) dw.SetItemString(dw.CurrentRow, colValues[i], colValues[i + 1]); });
-	}
-
-	static void Click(Form f, string handler) { Ui.Run(() => { Ui.Call(f, handler); Ui.Pump(50); }); }
-
-	static string Last() { return Ui.Messages.LastOrDefault(); }
-
-	static string SaveExcel(Form f)
-	{
-		string file = Path.Combine(Path.GetTempPath(), "ledger-" + Guid.NewGuid().ToString("N") + ".xls");
-		Ui.Run(() => Ui.Field<FileDialog>(f, "saveFileDialog1").FileName = file);
-		Ui.OnDialog = d => { d.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick(); return true; };
-		Click(f, "labelExcel_Click");
-		Ui.OnDialog = null;
-		Assert.True(File.Exists(file) && new FileInfo(file).Length > 0, "no file written: " + string.Join(" | ", Ui.Messages));
-		return file;
-	}
-
-	static string Print(Form f)
-	{
-		string dir = Path.Combine(Application.StartupPath, "print");
-		if (Directory.Exists(dir)) Directory.Delete(dir, true);
-		Click(f, "labelPrint_Click");
-		return File.ReadAllText(Directory.GetFiles(dir).Single());
-	}
-
-	static string Today { get { return DateTime.Now.ToString("yyyyMMdd"); } }
-
 	// 간편 장부 : a new row, typed as a user does, saved.
 	FormMainNote NoteWithRow(string company, double money)
 	{

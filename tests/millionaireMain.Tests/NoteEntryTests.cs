@@ -7,31 +7,19 @@ using millionaireMain;
 using Sybase.DataWindow;
 using Tests.Common;
 using Xunit;
-using Main = millionaireMain.millionaireMain;
 
-public class NoteEntryTests : IDisposable
+public class NoteEntryTests : ScreenTests
 {
-	Main main;
 	FormInputNote input;
 
-	public NoteEntryTests()
-	{
-		Screens.Reset();
-		main = Screens.Start();
-	}
+	public NoteEntryTests() { Start(); }
 
 	// 전표 입력 as the menu opens it (opened before any Ui.Run that reads it)
 	FormInputNote f { get { return input ?? (input = Screens.Open<FormInputNote>(main, "전표 입력")); } }
 
-	public void Dispose() { Screens.Close(main); }
-
-	static object Db(string sql, string file = "Millionaire.dtz") { return Screens.Scalar(file, sql); }
-
 	static long Count(string sql, string file = "Millionaire.dtz") { return Convert.ToInt64(Db(sql, file)); }
 
 	T C<T>(string name) { return Ui.Field<T>(f, name); }
-
-	void Click(object form, string handler) { Ui.Run(() => { Ui.Call(form, handler); Ui.Pump(50); }); }
 
 	// Works a dialog of type T once its modal loop runs (so its own messages get answered); other dialogs (file) get OK.
 	static void OnDialog<T>(Action<T> work) where T : Form

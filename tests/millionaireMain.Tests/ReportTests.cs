@@ -4,20 +4,15 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using millionaireMain;
-using Sybase.DataWindow;
 using Tests.Common;
 using Xunit;
-using Main = millionaireMain.millionaireMain;
 
-public class ReportTests : IDisposable
+public class ReportTests : ScreenTests
 {
-	Main main;
-
 	// Notes of 2025 entered through the data file: March sales (one on credit, 200 of 550 received), a March
 	// purchase, a February sale (the carried-over balance) and a July purchase.
 	public ReportTests()
 	{
-		Screens.Reset();
 		Note("20250210", "101", "가나상사", "2월 판매", 800, 80, 0, 0);
 		Note("20250305", "101", "가나상사", "상품 판매", 1000, 100, 0, 0);
 		Note("20250305", "101", "다라상사", "외상 판매", 500, 50, 0, 0, "미수", 200);
@@ -25,28 +20,10 @@ public class ReportTests : IDisposable
 		Note("20250715", "205", "사아식당", "접대", 0, 0, 400, 40);
 	}
 
-	public void Dispose() { if (main != null) Screens.Close(main); }
-
 	static void Note(string date, string code, string company, string detail, int a, int at, int b, int bt, string memo = " ", int paid = 0)
 	{
 		Screens.Scalar("Millionaire.dtz", "insert into noteData (notedate, codeid, notecompany, notedetail, a_money, a_tax, b_money, b_tax, noterecipt, noteMemo, p_no, paidMoney)"
 			+ string.Format(" values ('{0}', '{1}', '{2}', '{3}', {4}, {5}, {6}, {7}, 1, '{8}', 0, {9})", date, code, company, detail, a, at, b, bt, memo, paid));
-	}
-
-	T Open<T>(string caption) where T : Form
-	{
-		if (main == null) main = Screens.Start();
-		return Screens.Open<T>(main, caption);
-	}
-
-	static DataWindowControl Dw(Form f) { return Ui.Field<DataWindowControl>(f, "dw_list"); }
-
-	static string Cell(Form f, int row, string col) { return Ui.Run(() => Dw(f).GetItemString(row, col)); }
-
-	// The value in column col of the first row whose column key holds value.
-	static string Cell(Form f, string key, string value, string col)
-	{
-		return Ui.Run(() => { var dw = Dw(f); for (int i = 1; i <= dw.RowCount; i++) if (dw.GetItemString(i, key) == value) return dw.GetItemString(i, col); return null; });
 	}
 
 	static void Set<T>(Form f, string name, Action<T> set) where T : Control { Ui.Run(() => { set(Ui.Field<T>(f, name)); Ui.Pump(50); }); }
@@ -65,27 +42,6 @@ public class ReportTests : IDisposable
 		};
 		Ui.Run(() => Ui.Call(f, "labelSearchSort_Click"));
 		Ui.OnDialog = null;
-	}
-
-	// 엑셀로 저장: the save dialog answered with a file name; returns the file written.
-	static string SaveExcel(Form f, string handler)
-	{
-		string file = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N") + ".xls");
-		Ui.Run(() => Ui.Field<FileDialog>(f, "saveFileDialog1").FileName = file);
-		Ui.OnDialog = d => { d.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick(); return true; };
-		Ui.Run(() => Ui.Call(f, handler));
-		Ui.OnDialog = null;
-		Assert.True(File.Exists(file) && new FileInfo(file).Length > 0, "no file written: " + string.Join(" | ", Ui.Messages));
-		return file;
-	}
-
-	// 프린트: what went to the printer stand-in (print/<object>-<time>.txt).
-	static string Print(Form f)
-	{
-		string dir = Path.Combine(Application.StartupPath, "print");
-		if (Directory.Exists(dir)) Directory.Delete(dir, true);
-		Ui.Run(() => Ui.Call(f, "labelPrint_Click"));
-		return File.ReadAllText(Directory.GetFiles(dir).Single());
 	}
 
 	// Double-click on a column's heading, as the user sorts a list.

@@ -1,10 +1,13 @@
 // Opens the accounting program's screens as a user does: the main window as Main makes it, then its menu item.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
+using Sybase.DataWindow;
 using Tests.Common;
+using Xunit;
 using Main = millionaireMain.millionaireMain;
 
 public static class Screens
@@ -13,7 +16,7 @@ public static class Screens
 	public static void Reset()
 	{
 		Ui.InstallData(Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory).Select(Path.GetFileName)
-			.Where(n => n.EndsWith(".dtz") || n.EndsWith(".ht") || n == "folderLocation.dll").ToArray());
+			.Where(n => n.EndsWith(".dtz") || n.EndsWith(".ht") || n == "folderLocation.dll" || n == "millionaire.pbl").ToArray());
 		Ui.Messages.Clear();
 		Ui.Answers.Clear();
 		Ui.OnDialog = null;
@@ -49,5 +52,82 @@ public static class Screens
 			c.Open();
 			using (var cmd = new SqliteCommand(sql, c)) return cmd.ExecuteScalar();
 		}
+	}
+}
+
+// What the screen test classes share: fresh data files for each test, the main window opened on first use and closed after,
+// and the user's moves on a screen.
+public abstract class ScreenTests : IDisposable
+{
+	protected Main main;
+
+	// first: what must happen before the data files are installed
+	protected ScreenTests(Action first = null) { first?.Invoke(); Screens.Reset(); }
+
+	public virtual void Dispose() { if (main != null) Screens.Close(main); }
+
+	protected Main Start() { return main = Screens.Start(); }
+
+	protected T Open<T>(string caption) where T : Form
+	{
+		if (main == null) Start();
+		return Screens.Open<T>(main, caption);
+	}
+
+	protected static object Db(string sql, string file = "Millionaire.dtz") { return Screens.Scalar(file, sql); }
+
+	protected static DataWindowControl Dw(Form f, string name = "dw_list") { return Ui.Field<DataWindowControl>(f, name); }
+
+	protected static string Cell(Form f, int row, string col) { return Ui.Run(() => Dw(f).GetItemString(row, col)); }
+
+	// The value in column col of the first row whose column key holds value.
+	protected static string Cell(Form f, string key, string value, string col)
+	{
+		return Ui.Run(() => { var dw = Dw(f); for (int i = 1; i <= dw.RowCount; i++) if (dw.GetItemString(i, key) == value) return dw.GetItemString(i, col); return null; });
+	}
+
+	protected static int Rows(Form f) { return Ui.Run(() => Dw(f).RowCount); }
+
+	// Types into the grid's current (new) row as a user does.
+	protected static void Type(Form f, params string[] colValues)
+	{
+		Ui.Run(() => { var dw = Dw(f); for (int i = 0; i < colValues.Length; i += 2) dw.SetItemString(dw.CurrentRow, colValues[i], colValues[i + 1]); });
+	}
+
+	protected static void Click(object f, string handler, params object[] args) { Ui.Run(() => { Ui.Call(f, handler, args); Ui.Pump(50); }); }
+
+	protected static string Last() { return Ui.Messages.LastOrDefault(); }
+
+	protected static string Today { get { return DateTime.Now.ToString("yyyyMMdd"); } }
+
+	static IEnumerable<Control> All(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x))); }
+
+	// The file dialog as a user ends it: the name the code set in it, then its Save/Open button.
+	protected static bool FileDialogOk(Form d)
+	{
+		var ok = All(d).OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
+		if (ok != null) ok.PerformClick();
+		return ok != null;
+	}
+
+	// 엑셀로 저장: the save dialog answered with a file name and its own Save button; returns the file written.
+	protected static string SaveExcel(Form f, string handler = "labelExcel_Click")
+	{
+		string file = Path.Combine(Path.GetTempPath(), "screen-" + Guid.NewGuid().ToString("N") + ".xls");
+		Ui.Run(() => Ui.Field<FileDialog>(f, "saveFileDialog1").FileName = file);
+		Ui.OnDialog = d => { d.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick(); return true; };
+		Click(f, handler);
+		Ui.OnDialog = null;
+		Assert.True(File.Exists(file) && new FileInfo(file).Length > 0, "no file written: " + string.Join(" | ", Ui.Messages));
+		return file;
+	}
+
+	// 프린트: what went to the printer stand-in (print/ beside the program, emptied first).
+	protected static string Print(Form f, string handler = "labelPrint_Click")
+	{
+		string dir = Path.Combine(Application.StartupPath, "print");
+		if (Directory.Exists(dir)) Directory.Delete(dir, true);
+		Click(f, handler);
+		return File.ReadAllText(Directory.GetFiles(dir).Single());
 	}
 }

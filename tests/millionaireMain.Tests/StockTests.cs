@@ -4,43 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using millionaireMain;
-using Sybase.DataWindow;
 using Tests.Common;
 using Xunit;
-using Main = millionaireMain.millionaireMain;
 
-public class StockTests : IDisposable
+public class StockTests : ScreenTests
 {
-	Main main;
-
-	public StockTests() { Screens.Reset(); }
-
-	public void Dispose() { if (main != null) Screens.Close(main); }
-
-	T Open<T>(string caption) where T : Form
-	{
-		if (main == null) main = Screens.Start();
-		return Screens.Open<T>(main, caption);
-	}
-
-	static object Db(string sql) { return Screens.Scalar("Millionaire.dtz", sql); }
-
-	static DataWindowControl Dw(Form f, string name = "dw_list") { return Ui.Field<DataWindowControl>(f, name); }
-
-	static string Cell(Form f, int row, string col) { return Ui.Run(() => Dw(f).GetItemString(row, col)); }
-
-	static int Rows(Form f) { return Ui.Run(() => Dw(f).RowCount); }
-
-	// Types into the grid's current (new) row as a user does.
-	static void Type(Form f, params string[] colValues)
-	{
-		Ui.Run(() => { var dw = Dw(f); for (int i = 0; i < colValues.Length; i += 2) dw.SetItemString(dw.CurrentRow, colValues[i], colValues[i + 1]); });
-	}
-
-	static void Click(Form f, string handler) { Ui.Run(() => { Ui.Call(f, handler); Ui.Pump(50); }); }
-
-	static string Last() { return Ui.Messages.LastOrDefault(); }
-
 	// The file dialog (Mono's form for it) answered with this file name, as a user types it and presses Save/Open.
 	static Func<Form, bool> FileAnswer(string path)
 	{
@@ -56,7 +24,7 @@ public class StockTests : IDisposable
 	}
 
 	// 엑셀로 저장: returns the file written.
-	static string SaveExcel(Form f, string handler = "labelExcel_Click")
+	static new string SaveExcel(Form f, string handler = "labelExcel_Click")
 	{
 		string file = Path.Combine(Path.GetTempPath(), "stock-" + Guid.NewGuid().ToString("N") + ".xls");
 		Ui.OnDialog = FileAnswer(file);
@@ -64,15 +32,6 @@ public class StockTests : IDisposable
 		Ui.OnDialog = null;
 		Assert.True(File.Exists(file) && new FileInfo(file).Length > 0, "no file written: " + string.Join(" | ", Ui.Messages));
 		return file;
-	}
-
-	// 프린트: what went to the printer stand-in.
-	static string Print(Form f, string handler = "labelPrint_Click")
-	{
-		string dir = Path.Combine(Application.StartupPath, "print");
-		if (Directory.Exists(dir)) Directory.Delete(dir, true);
-		Click(f, handler);
-		return File.ReadAllText(Directory.GetFiles(dir).Single());
 	}
 
 	// A stock category, and the one warehouse a new install has, named as 창고/위치 관리 would store it.
@@ -255,8 +214,6 @@ public class StockTests : IDisposable
 		Assert.Equal(700L, Db("select sell_price from stockRegisterTable where st_name = '자' and st_size = '30cm'"));
 	}
 
-	static string Today { get { return DateTime.Now.ToString("yyyyMMdd"); } }
-
 	// Ticks every row (선택) as the 전체 선택 label does, when not all are ticked already.
 	static void TickAll(Form f) { Click(f, "labelSelectAll_Click"); }
 
@@ -419,12 +376,6 @@ public class StockTests : IDisposable
 			+ " values ('볼펜', 'A01', '소', '개', 1, '가나상사', 300, 6, '" + Today + "', 1800, 0)");
 		Sold("볼펜", 4, 500, Today);
 		Db("insert into stockASTable (st_name, st_as_amount, st_sell_to, st_as_memo, st_as_date, st_as_reason) values ('볼펜', 1, '가나상사', ' ', '" + Today + "', '불량')");
-	}
-
-	// The value in column col of the row whose column key holds value.
-	static string Cell(Form f, string key, string value, string col)
-	{
-		return Ui.Run(() => { var dw = Dw(f); for (int i = 1; i <= dw.RowCount; i++) if (dw.GetItemString(i, key) == value) return dw.GetItemString(i, col); return null; });
 	}
 
 	// A stock view: amounts from the stock in and out, one category (or warehouse), sorted by name ascending, the wide view, Excel, print.

@@ -3,42 +3,16 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Mono.Data.Sqlite;
 using Tests.Common;
 using Xunit;
 using Main = millionaireMain.millionaireMain;
 
-public class millionaireMainTests : IDisposable
+public class millionaireMainTests : ScreenTests
 {
-	Main main;
-
+	// The old (Access) data files too, beside the ones every screen test gets.
 	public millionaireMainTests()
 	{
-		// The data files the build makes from the program's scripts, fresh for each test.
-		Ui.InstallData(Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory).Select(Path.GetFileName)
-			.Where(n => n.EndsWith(".dtz") || n.EndsWith(".mdb") || n.EndsWith(".ht") || n == "folderLocation.dll").ToArray());
-		Ui.Messages.Clear();
-		Ui.Answers.Clear();
-		Ui.OnDialog = null;
-	}
-
-	public void Dispose()
-	{
-		if (main != null) Ui.Run(() => { main.setBackUpExit(); main.Dispose(); });
-	}
-
-	static void Sql(string sql)
-	{
-		using (var c = new SqliteConnection("Data Source=" + Path.Combine(Application.StartupPath, "Millionaire.dtz")))
-		{
-			c.Open();
-			using (var cmd = new SqliteCommand(sql, c)) cmd.ExecuteNonQuery();
-		}
-	}
-
-	Main Start()
-	{
-		return main = Ui.Run(() => { var f = new Main(); f.Show(); Ui.Pump(200); return f; });
+		Ui.InstallData(Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.mdb").Select(Path.GetFileName).ToArray());
 	}
 
 	static bool NoticeShown()
@@ -50,14 +24,14 @@ public class millionaireMainTests : IDisposable
 	[Fact]
 	public void Start_ShowsCompanyNameAndNoticeAsSet()
 	{
-		Sql("update companyInformation set cm_name = '가나상사'");
+		Db("update companyInformation set cm_name = '가나상사'");
 		var f = Start();
 		Assert.Contains("가나상사", Ui.Run(() => f.Text));
 		Assert.Equal("가나상사", Main.is_name);
 		Assert.True(NoticeShown());
 		Ui.Run(() => { foreach (var n in Application.OpenForms.OfType<millionaireMain.FormNotice>().ToList()) n.Dispose(); f.setBackUpExit(); f.Dispose(); });
 
-		Sql("update setUpTable set checkNotice = 'N'");
+		Db("update setUpTable set checkNotice = 'N'");
 		Start();
 		Assert.False(NoticeShown());
 	}
