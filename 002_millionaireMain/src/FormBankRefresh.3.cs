@@ -285,8 +285,9 @@ namespace millionaireMain
         }
 
         /// <summary>
-        /// Fetches, records and prepares the rows in a fixed order: fetch, record in bankHistory,
-        /// apply client and memo settings, then split the amounts.
+        /// Fetches, records and prepares the rows in a fixed order: fetch, drop or flag the rows
+        /// bankHistory already holds, record in bankHistory, apply client and memo settings, then
+        /// split the amounts.
         /// </summary>
         private void label2_Click(object sender, System.EventArgs e)
         {
@@ -310,6 +311,7 @@ namespace millionaireMain
             dw_list.SetRedrawOff();
 
             startAutoBank();
+            deletePreviousBankData();
             saveBankHistory();
 
             checkBoxSetBankClient_CheckedChanged(this, null);

@@ -351,6 +351,7 @@ namespace millionaireMain
 				return -1;
 			}
 			
+			htmlDoc =this.Htmlhandle.GetFrame("contentframe" ,(mshtml.IHTMLDocument2)axWebBrowser1.Document);
 			this.Htmlhandle.SetInputbox(htmlDoc , "INOGYEJI" , strbankno);
 			this.Htmlhandle.SetInputbox(htmlDoc , "INOPWDGY" , strpwd);
 			mshtml.HTMLImgClass ele2;

@@ -331,14 +331,15 @@ namespace millionaireMain
 			this.axWebBrowser1.Navigate( "about:blank",  ref oo, ref oo, ref oo, ref oo) ;
 			this.Htmlhandle.WaitTillLoaded(   (mshtml.IHTMLDocument2) this.axWebBrowser1.Document, 300 );
 
-			//거래내역
-			this.axWebBrowser1.Navigate( "http://210.105.69.54/speed/index.jsp?url=/speed/deposit/CJBH112Q.jsp", 
+			//거래내역 (스피드조회의 주소: 설정 jejuBankAddress, 없으면 은행의 주소)
+			string ls_address = System.Configuration.ConfigurationManager.AppSettings["jejuBankAddress"] ?? "210.105.69.54";
+			this.axWebBrowser1.Navigate( "http://" + ls_address + "/speed/index.jsp?url=/speed/deposit/CJBH112Q.jsp", 
 				ref oo, ref oo, ref oo, ref oo );
 
 			bool bRtn = false ;
 			this.Htmlhandle.WaitFor(   300 );
 			
-			bRtn = this.Htmlhandle.WaitTillLoaded(   (mshtml.IHTMLDocument2) this.axWebBrowser1.Document, "contentframe" , "210.105.69.54/speed/deposit/CJBH112Q.jsp", 2000 );
+			bRtn = this.Htmlhandle.WaitTillLoaded(   (mshtml.IHTMLDocument2) this.axWebBrowser1.Document, "contentframe" , ls_address + "/speed/deposit/CJBH112Q.jsp", 2000 );
 
 			if (bRtn == false )
 			{

@@ -516,7 +516,6 @@ namespace millionaireMain
 			
 			//DataWindow Update
 			//For DW
-			dw_list.Reset();
 			int n, nCount;
 			n = 0;
 			nYear = DateTime.Now.Year;

@@ -240,6 +240,7 @@ namespace BankServer
 		{
 			Console.WriteLine("BankServer: " + req.Method + " " + req.Host + req.Path);
 			if(req.Path == "/HTTPCApp/GetTradeList") return TradeList(req);
+			if(req.Path.StartsWith("/speed/")) return Jeju(req);	// 제주은행: at the address its setting gives (jejuBankAddress)
 			switch(req.Host)
 			{
 				case "ibs.jbbank.co.kr": return Jb(req);
@@ -247,7 +248,7 @@ namespace BankServer
 				case "epostbank.co.kr": return EPost(req);
 				case "kibs.knbank.co.kr": return Kn(req);
 				case "www.kjbank.com": return Kj(req);
-				case "210.105.69.54": return Jeju(req);
+				case "banking.dgb.co.kr": return Dgb(req);
 			}
 			return new Response { Status = 404, Body = Page("404", "페이지를 찾을 수 없습니다.") };
 		}
@@ -466,7 +467,50 @@ namespace BankServer
 			return new Response { Body = Page("광주은행 거래내역", sb.Append("</table>").ToString()) };
 		}
 
-		// 제주은행 스피드조회 (the bank's own address): index.jsp holds the page in contentframe; calc sets the period,
+		// 대구은행 빠른조회: inGate.jsp holds the pages in contentframe; login_check sends the web login, then dateSetting sets
+		// the period and uf_gosubmit sends the inquiry; the result page's grid control (XGridObj) holds the records in its
+		// <object> element. A wrong login or account gives the error page.
+		static Response Dgb(Request req)
+		{
+			string user;
+			req.Cookies.TryGetValue("DGBSESSION", out user);
+			switch(req.Path)
+			{
+				case "/common/control/inGate.jsp": return new Response { Body = Frameset("대구은행", req.Arg("returnUrl")) };
+				case "/common/control/error.jsp": return new Response { Body = Page("대구은행", HttpUtility.HtmlEncode(req.Arg("msg"))) };
+				case "/100/quickLogin.jsp":
+					return new Response { Body = Page("대구은행 빠른조회", "<form name=\"frmLogin\" method=\"post\" action=\"/100/quickLoginCheck.jsp\" data-script=\"login_check\" data-submit=\"login_check\">"
+						+ "아이디 <input name=\"INONAB\"> 비밀번호 <input type=\"password\" name=\"INOPWDIC\"></form>") };
+				case "/100/quickLoginCheck.jsp":
+					Account u = Accounts().FirstOrDefault(a => a.Bank == "대구은행" && a.WebId != "" && a.WebId == req.Arg("INONAB") && a.WebPw == req.Arg("INOPWDIC"));
+					if(u == null) return DgbError("아이디 또는 비밀번호가 올바르지 않습니다.");
+					return new Response { Status = 302, Location = "/100/bn1020_i01_600.jsp", SetCookie = "DGBSESSION=" + u.WebId };
+				case "/100/bn1020_i01_600.jsp":
+					if(string.IsNullOrEmpty(user)) return DgbError("로그인 후 이용하십시오.");
+					return new Response { Body = Page("대구은행 거래내역조회", "<form name=\"frm\" method=\"post\" action=\"/100/bn1020_r01_600.jsp\" data-script=\"dateSetting uf_gosubmit\" data-submit=\"uf_gosubmit\">"
+						+ "계좌번호 <input name=\"INOGYEJI\"> 비밀번호 <input type=\"password\" name=\"INOPWDGY\"></form>") };
+				case "/100/bn1020_r01_600.jsp":
+					Account a = Find("대구은행", req.Arg("INOGYEJI"), req.Arg("INOPWDGY"), null);
+					if(a == null || a.WebId != user) return DgbError("계좌번호 또는 비밀번호가 올바르지 않습니다.");
+					DateTime today = DateTime.Today;
+					string p = ScriptArg(req, "dateSetting");
+					DateTime from = p == "1" ? today : p == "4" ? today.AddMonths(-1) : p == "5" ? today.AddMonths(-3) : today.AddDays(-7);
+					var sb = new StringBuilder("<object id=\"XGridObj\" width=\"100%\" height=\"300\"><table>\n");
+					int i = 0;
+					foreach(Tx t in Transactions(a.No, Day(from), Day(today)).AsEnumerable().Reverse())
+						sb.Append("<tr><td>" + (++i) + "</td><td>" + (t.In > 0 ? "입금" : "출금") + "</td><td>" + t.Date.Substring(0, 4) + "-" + t.Date.Substring(4, 2) + "-" + t.Date.Substring(6, 2)
+							+ "</td><td>12:00:00</td><td>" + Money(t.Out) + "</td><td>" + Money(t.In) + "</td><td>" + Money(t.Balance) + "</td><td>본점</td><td>" + HttpUtility.HtmlEncode(t.Memo) + "</td></tr>\n");
+					return new Response { Body = Page("대구은행 거래내역", sb.Append("</table></object>").ToString()) };
+			}
+			return new Response { Status = 404 };
+		}
+
+		static Response DgbError(string msg)
+		{
+			return new Response { Status = 302, Location = "/common/control/error.jsp?msg=" + HttpUtility.UrlEncode(msg, Euc) };
+		}
+
+		// 제주은행 스피드조회 (named by its address in the program): index.jsp holds the page in contentframe; calc sets the period,
 		// check_submit sends the form
 		static Response Jeju(Request req)
 		{

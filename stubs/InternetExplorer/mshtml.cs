@@ -1,8 +1,9 @@
 // Stand-in for Internet Explorer's document object model (mshtml: document, window, table, cell, image and input types),
 // which only a Windows host with IE can give. A document here is a page fetched over HTTP (Browser.cs) and parsed by
 // HtmlAgilityPack; inputs keep the values set on them, an image click follows its link, runs its onclick or submits its
-// form, and execScript runs the script call the way the page asks for it (see HTMLDocumentClass.execScript).
-// Only the members the program calls.
+// form, and execScript runs the script call the way the page asks for it, or else runs it with the Jint JavaScript
+// engine (see HTMLDocumentClass.execScript). Only the members the program calls.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using HtmlAgilityPack;
@@ -82,9 +83,10 @@ namespace mshtml
 		public IHTMLWindow2 parentWindow { get { return this; } }
 		public IHTMLElement body { get { return new HTMLElement(html.DocumentNode.SelectSingleNode("//body") ?? html.DocumentNode, this); } }
 
-		// The stand-in runs no JavaScript. A call "f(args)" is handed to the site the way its page says: the form whose
-		// attribute data-script names f (data-script="f g ...") gets the call added to its field "script" (the site does
-		// there what the page's script would do), and if its attribute data-submit names f, the call submits the form.
+		// The site's own scripts are not run here: a call "f(args)" is handed to the site the way its page says: the form
+		// whose attribute data-script names f (data-script="f g ...") gets the call added to its field "script" (the site
+		// does there what the page's script would do), and if its attribute data-submit names f, the call submits the form.
+		// Code no form claims (the program's own scripts) runs with Jint in this document (see Run).
 		public object execScript(string code, string language)
 		{
 			string call = code.Trim();
@@ -109,7 +111,31 @@ namespace mshtml
 				if(form.GetAttributeValue("data-submit", "").Split(' ').Contains(fn)) d.Submit(form);
 				return null;
 			}
+			Run(call);
 			return null;
+		}
+
+		string written;
+
+		// as IE: document.write and the page's <object> controls by their id (the grid stand-in, XGrid.cs); a script error
+		// ends the script only (IE shows it and goes on)
+		void Run(string code)
+		{
+			var engine = new Jint.Engine();
+			engine.SetValue("document", this);
+			foreach(HtmlNode o in html.DocumentNode.Descendants("object").Where(x => x.Id != "").ToList())
+				engine.SetValue(o.Id, new XGrid(o));
+			written = null;
+			try { engine.Execute(code); }
+			catch(Exception) { }
+		}
+
+		// written after the page has loaded, as IE: the first write of a script opens the document anew, the next ones add to it
+		public void write(string text)
+		{
+			written += text;
+			html.LoadHtml(written);
+			frames.Clear();
 		}
 
 		internal void Click(HtmlNode n)

@@ -1,5 +1,7 @@
-// Online bank fetching (issue 15): 온라인으로 은행 거래 가져오기 against the banks' stand-in sites (stubs/BankServer, started
-// here on 127.0.0.2:80 with transactions of the last days; the /etc/hosts lines point the banks' host names there).
+// Online bank fetching (issue 15): 온라인으로 은행 거래 가져오기 against the banks' stand-in sites (stubs/BankServer with its sample
+// accounts, started here on 127.0.0.2, port 80 and 443; the /etc/hosts lines point the banks' host names there, and the
+// program's setting jejuBankAddress points 제주은행's page there too). The https sites' certificate is made here and trusted
+// as a user installs a site's certificate (Mono's store for this user).
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -12,20 +14,37 @@ using Xunit;
 public class BankRefreshTests : ScreenTests
 {
 	readonly Process server;
-	readonly string data = Path.Combine(Path.GetTempPath(), "bank-sites.txt");
+	static readonly string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bank-sites.txt");
+	static readonly string[][] sample = File.ReadAllLines(data, Encoding.UTF8).Select(l => l.Split('|')).ToArray();
+	static readonly string cert = Certificate();
+
+	static string Run(string file, string args, string dir)
+	{
+		var p = Process.Start(new ProcessStartInfo(file, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+		p.StandardError.ReadToEndAsync(); string output = p.StandardOutput.ReadToEnd(); p.WaitForExit();
+		if (p.ExitCode != 0) throw new Exception(file + " " + args + " failed");
+		return output.Trim();
+	}
+
+	static string Certificate()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "bank-sites-cert");
+		Directory.CreateDirectory(dir);
+		if (!File.Exists(Path.Combine(dir, "cert.pfx")))
+		{
+			Run("openssl", "req -x509 -newkey rsa:2048 -nodes -keyout key.pem -out cert.pem -days 3650 -subj /CN=bank-sites -addext subjectAltName="
+				+ "DNS:ibs.jbbank.co.kr,DNS:epostbank.co.kr,DNS:banking.dgb.co.kr,DNS:kibs.knbank.co.kr,DNS:www.kjbank.com", dir);
+			Run("openssl", "pkcs12 -export -inkey key.pem -in cert.pem -out cert.pfx -passout pass: -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1", dir);
+		}
+		string trust = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "new-certs", "Trust");
+		Directory.CreateDirectory(trust);
+		File.Copy(Path.Combine(dir, "cert.pem"), Path.Combine(trust, Run("openssl", "x509 -subject_hash -noout -in cert.pem", dir) + ".0"), true);
+		return Path.Combine(dir, "cert.pfx");
+	}
 
 	public BankRefreshTests()
 	{
-		string day(int back) { return DateTime.Today.AddDays(-back).ToString("yyyyMMdd"); }
-		File.WriteAllLines(data, new[]
-		{
-			"A|제일은행|110-20-123456|1234|8001011234567||",
-			"A|외환은행|620-111111-222|4321|8001011234567|kebid|kebpw",
-			"T|110-20-123456|" + day(5) + "|급여|2500000|0|3500000",
-			"T|110-20-123456|" + day(3) + "|전기요금|0|55000|3445000",
-			"T|620-111111-222|" + day(4) + "|물품대금|330000|0|900000",
-		}, Encoding.UTF8);
-		server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BankServer.exe") + "\" \"" + data + "\"")
+		server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BankServer.exe") + "\" \"" + data + "\" --cert \"" + cert + "\"")
 			{ UseShellExecute = false, RedirectStandardOutput = true });
 		string first = server.StandardOutput.ReadLine();
 		if (first == null || !first.Contains("listening"))
@@ -39,16 +58,17 @@ public class BankRefreshTests : ScreenTests
 		base.Dispose();
 	}
 
-	static void Account(string type, string name, string acct, string pw, string webId, string webPw)
+	// 통장 관리's row for a sample account of this bank, fetched automatically
+	static void Account(string type)
 	{
+		string[] a = sample.First(f => f[0] == "A" && f[1] == type);
 		Screens.Scalar("Millionaire.dtz", "insert into bankTable (banktype, bankname, bankaccount, bankaccountpass, banksn, bankuserid, bankuserpass, bankAuto) values ('"
-			+ type + "', '" + name + "', '" + acct + "', '" + pw + "', '8001011234567', '" + webId + "', '" + webPw + "', 'Y')");
+			+ type + "', '" + type + " 통장', '" + a[2] + "', '" + a[3] + "', '" + a[4] + "', '" + a[5] + "', '" + a[6] + "', 'Y')");
 	}
 
 	FormBankRefresh Fetch()
 	{
-		main = Screens.Start();
-		var f = Screens.Open<FormBankRefresh>(main, "온라인으로 은행 거래 가져오기");
+		var f = Open<FormBankRefresh>("온라인으로 은행 거래 가져오기");
 		Ui.Run(() => Ui.Call(f, "label2_Click"));
 		return f;
 	}
@@ -56,38 +76,75 @@ public class BankRefreshTests : ScreenTests
 	[Fact]
 	public void FetchesAnAutomaticAccountAndSavesItsRowsAsLedgerNotes()
 	{
-		Account("제일은행", "운영 통장", "110-20-123456", "1234", "", "");
+		Account("제일은행");
 		var f = Fetch();
-		var dw = Ui.Field<Sybase.DataWindow.DataWindowControl>(f, "dw_list");
-		Assert.Equal(2, Ui.Run(() => dw.RowCount));
+		Assert.Equal(2, Rows(f));
 		Assert.Equal(2L, Screens.Scalar("Millionaire.dtz", "select count(*) from bankHistory where bankMemo in ('급여', '전기요금')"));
 		Assert.Equal(3445000L, Screens.Scalar("Millionaire.dtz", "select bankRemain from bankHistory where bankMemo = '전기요금'"));
 
-		string code = (string)Screens.Scalar("Millionaire.dtz", "select codeid from codeManager order by codeid limit 1");
-		Ui.Run(() => { for (int i = 1; i <= dw.RowCount; i++) { dw.SetItemString(i, "codeid", code); dw.SetItemString(i, "notecompany", "한국전력"); } });
-		Ui.Run(() => Ui.Call(f, "labelSave_Click_1"));
-		Assert.Equal(2L, Screens.Scalar("Millionaire.dtz", "select count(*) from noteData where notecompany = '한국전력' and codeid = '" + code + "'"));
+		string code = (string)Db("select codeid from codeManager order by codeid limit 1");
+		Ui.Run(() => { var dw = Dw(f); for (int i = 1; i <= dw.RowCount; i++) { dw.SetItemString(i, "codeid", code); dw.SetItemString(i, "notecompany", "한국전력"); } });
+		Click(f, "labelSave_Click_1");
+		Assert.Equal(2L, Db("select count(*) from noteData where notecompany = '한국전력' and codeid = '" + code + "'"));
 	}
 
+	// 새로 생성된 거래만 (the default): a second fetch drops what the first one recorded; 오늘 기준 한달 자료 shows it again.
 	[Fact]
-	public void FetchesThroughTheBanksWebSiteInTheBrowser()
+	public void ASecondFetchShowsOnlyNewTransactionsUnlessTheMonthIsAsked()
 	{
-		Account("외환은행", "외환 통장", "620111111222", "4321", "kebid", "kebpw");
+		Account("제일은행");
 		var f = Fetch();
-		var dw = Ui.Field<Sybase.DataWindow.DataWindowControl>(f, "dw_list");
-		Assert.Equal(1, Ui.Run(() => dw.RowCount));
-		Assert.Equal("물품대금", Ui.Run(() => dw.GetItemString(1, "bankmemo")));
-		Assert.Equal(330000.0, Ui.Run(() => dw.GetItemDouble(1, "notemoney")));
+		Assert.Equal(2, Rows(f));
+		Ui.Run(() => Ui.Call(f, "label2_Click"));
+		Assert.Equal(0, Rows(f));
+		Assert.Equal("등록된 통장에 새로 생성된 거래가 없습니다.", Last());
+		Ui.Run(() => { Ui.Field<System.Windows.Forms.RadioButton>(f, "radioButtonBank1").Checked = true; Ui.Call(f, "label2_Click"); });
+		Assert.Equal(2, Rows(f));
+	}
+
+	// Each bank's site or download is read by its own code: every sample account's transactions land in the list.
+	[Fact]
+	public void FetchesFromEveryBanksSite()
+	{
+		var banks = sample.Where(a => a[0] == "A").Select(a => a[1]).ToList();
+		foreach (string b in banks) Account(b);
+		var f = Fetch();
+		var got = Ui.Run(() => Enumerable.Range(1, Dw(f).RowCount).Select(i => Dw(f).GetItemString(i, "bankname") + "|" + Dw(f).GetItemString(i, "bankmemo") + "|" + Dw(f).GetItemDouble(i, "notemoney")).ToList());
+		foreach (string b in banks)
+			foreach (var t in sample.Where(x => x[0] == "T" && x[1] == sample.First(a => a[0] == "A" && a[1] == b)[2]))
+				Assert.True(got.Any(g => g.StartsWith(b + " 통장|") && g.Contains(t[3]) && g.EndsWith("|" + Math.Max(long.Parse(t[4]), long.Parse(t[5])))),
+					b + ": " + t[3] + " not in " + string.Join(", ", got) + " / " + string.Join(" / ", Ui.Run(() => Ui.Field<System.Windows.Forms.ListBox>(f, "listBoxStatus").Items.Cast<object>())));
 	}
 
 	[Fact]
 	public void AnAccountOfABankWithoutFetchDoesNotHoldUpTheOthers()
 	{
-		Account("국민은행", "국민 통장", "999-99-999", "1", "", "");
-		Account("제일은행", "운영 통장", "110-20-123456", "1234", "", "");
+		Screens.Scalar("Millionaire.dtz", "insert into bankTable (banktype, bankname, bankaccount, bankaccountpass, banksn, bankuserid, bankuserpass, bankAuto) values ('국민은행', '국민 통장', '999-99-999', '1', '8001011234567', '', '', 'Y')");
+		Account("제일은행");
 		var f = Fetch();
-		Assert.Equal(2, Ui.Run(() => Ui.Field<Sybase.DataWindow.DataWindowControl>(f, "dw_list").RowCount));
+		Assert.Equal(2, Rows(f));
 		Assert.Contains(Ui.Run(() => Ui.Field<System.Windows.Forms.ListBox>(f, "listBoxStatus").Items.Cast<object>().Select(o => o.ToString()).ToList()),
 			s => s.Contains("[국민 통장] 통장 가져오기 중단"));
+	}
+
+	// 일괄 적용: nothing fetched yet gets the code's message; then the value goes to the rows checked [등록].
+	[Fact]
+	public void AppliesAValueToTheCheckedRows()
+	{
+		var f = Open<FormBankRefresh>("온라인으로 은행 거래 가져오기");
+		Click(f, "labelApply_Click");
+		Assert.StartsWith("일괄 지정할 자료가 없습니다.", Last());
+
+		Account("제일은행");
+		Ui.Run(() => Ui.Call(f, "label2_Click"));
+		Ui.Run(() =>
+		{
+			Ui.Field<System.Windows.Forms.CheckBox>(f, "checkBoxCheckAll").Checked = true;
+			Ui.Field<System.Windows.Forms.ComboBox>(f, "comboBoxType").SelectedIndex = 1;
+			Ui.Field<System.Windows.Forms.TextBox>(f, "textBoxValue").Text = "한국전력";
+		});
+		Click(f, "labelApply_Click");
+		Assert.Equal("2 개의 자료가 일괄 처리되었습니다.", Last());
+		Assert.Equal("한국전력", Cell(f, 2, "notecompany"));
 	}
 }
