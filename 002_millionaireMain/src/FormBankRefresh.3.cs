@@ -112,7 +112,7 @@ namespace millionaireMain
                     {
                         // A fetched row counts as already recorded only when date, amount and memo
                         // all match a stored bankHistory row.
-                        li_FoundRow = dw_list.FindRow("o_bankdate = '" + read.GetString(0) + "' and o_bankmoney = " + read.GetInt32(1).ToString() + " and o_bankmemo = '" + read.GetString(2) + "'", 1, dw_list.RowCount);
+                        li_FoundRow = dw_list.FindRow("left(o_bankdate, 8) = '" + read.GetString(0) + "' and o_bankmoney = " + read.GetInt32(1).ToString() + " and o_bankmemo = '" + read.GetString(2) + "'", 1, dw_list.RowCount);
                         if (li_FoundRow > 0)
                         {
                             // With radioButtonBank2 checked, matching rows are removed from the

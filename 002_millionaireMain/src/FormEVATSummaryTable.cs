@@ -370,15 +370,15 @@ namespace millionaireMain
 
 			if(i_comboBoxTerm.Text.Equals("1"))
 			{
-				month01 = "1";
-				day01 = "1";
-				month02 = "6";
+				month01 = "01";
+				day01 = "01";
+				month02 = "06";
 				day02 = "30";
 			}
 			else
 			{
-				month01 = "7";
-				day01 = "1";
+				month01 = "07";
+				day01 = "01";
 				month02 = "12";
 				day02 = "31";
 			}
@@ -402,12 +402,12 @@ namespace millionaireMain
 			tax_summary.SetHeaderValue(5, ls_temp);	// 전화번호
 			ls_temp = MakeSpaceStr("", 25);
 			tax_summary.SetHeaderValue(6, ls_temp);	// 담당자
-			// The period is the two-digit year plus the unpadded start month and day, then the
-			// same for the end. Year 2012, term 1 gives "12"+"1"+"1"+"12"+"6"+"30" = "121112630";
-			// term 2 gives "12711121231". The year text must have at least four characters.
+			// The period is the two-digit year plus the start month and day, then the same for the
+			// end. Year 2012, term 1 gives "12"+"01"+"01"+"12"+"06"+"30" = "120101120630";
+			// term 2 gives "120701121231". The year text must have at least four characters.
 			ls_temp = year.Substring(2,2) + month01 + day01 + year.Substring(2,2) + month02 + day02;
 			tax_summary.SetHeaderValue(7, ls_temp);	// 자료기간
-			// The end date alone, e.g. "12630" for 2012 term 1.
+			// The end date alone, e.g. "120630" for 2012 term 1.
 			ls_temp = year.Substring(2,2) + month02 + day02;
 			tax_summary.SetHeaderValue(8, ls_temp);	// 기준년월
 			ls_temp = MakeSpaceStr("", 9);
@@ -594,7 +594,7 @@ namespace millionaireMain
 				tax_summary.SetIncomeDataValue(i, 9, ls_temp);		// 매출처별 : 합계 금액
 
 				ls_temp = MakeMultiKeyStyleNumber(li_totaltaxSum4allC, 13);
-				tax_summary.SetIncomeDataValue(i, 10, li_totaltaxSum4allC.ToString());		// 매출처별 : 합계 세액
+				tax_summary.SetIncomeDataValue(i, 10, ls_temp);		// 매출처별 : 합계 세액
 
 				tax_summary.SetIncomeDataValue(i, 11, "0");		// 매출처별 : 봉사료
 
@@ -832,7 +832,7 @@ namespace millionaireMain
 				tax_summary.SetOutDataValue(i, 9, ls_temp);		// 매입처별 : 합계 금액
 
 				ls_temp = MakeMultiKeyStyleNumber(li_totaltaxSum4allC, 13);
-				tax_summary.SetOutDataValue(i, 10, li_totaltaxSum4allC.ToString());		// 매입처별 : 합계 세액
+				tax_summary.SetOutDataValue(i, 10, ls_temp);		// 매입처별 : 합계 세액
 
 				tax_summary.SetOutDataValue(i, 11, "0");		// 봉사료
 
@@ -893,15 +893,15 @@ namespace millionaireMain
 
 			if(i_comboBoxTerm.Text.Equals("1"))
 			{
-				month01 = "1";
-				day01 = "1";
-				month02 = "6";
+				month01 = "01";
+				day01 = "01";
+				month02 = "06";
 				day02 = "30";
 			}
 			else
 			{
-				month01 = "7";
-				day01 = "1";
+				month01 = "07";
+				day01 = "01";
 				month02 = "12";
 				day02 = "31";
 			}

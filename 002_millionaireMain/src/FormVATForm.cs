@@ -3053,11 +3053,9 @@ namespace millionaireMain
 			nwindReader.Close();
 			this.oleDbCommand1.Dispose();
 
-			// The record array is sized once to the partner count. With no partners it is not
-			// created, and no sales records are written.
-			if (arrCode.Count > 0) {
-				this.eVat.evTaxSummaryTable.MakeIncomeDataArray(arrCode.Count);
-			}
+			// The record array is sized once to the partner count. With no partners it is empty,
+			// and no sales records are written.
+			this.eVat.evTaxSummaryTable.MakeIncomeDataArray(arrCode.Count);
 			
 			// li_total_count is bumped at the top of each pass, so li_total_count-1 is the
 			// zero-based record index and li_total_count the 1-based serial. For example, the
@@ -3254,9 +3252,7 @@ namespace millionaireMain
 			nwindReader.Close();
 			this.oleDbCommand1.Dispose();
 			
-			if (arrCode.Count > 0) {
-				this.eVat.evTaxSummaryTable.MakeOutDataArray(arrCode.Count);
-			}
+			this.eVat.evTaxSummaryTable.MakeOutDataArray(arrCode.Count);
 
 			for (int i = 0; i < arrCode.Count; i++) {
 				ls_query.Remove(0, ls_query.Length);

@@ -88,18 +88,20 @@ public class BankRefreshTests : ScreenTests
 		Assert.Equal(2L, Db("select count(*) from noteData where notecompany = '한국전력' and codeid = '" + code + "'"));
 	}
 
-	// 새로 생성된 거래만 (the default): a second fetch drops what the first one recorded; 오늘 기준 한달 자료 shows it again.
+	// 새로 생성된 거래만 (the default): a second fetch drops what the first one recorded (경남은행's dates come with a time);
+	// 오늘 기준 한달 자료 shows it again.
 	[Fact]
 	public void ASecondFetchShowsOnlyNewTransactionsUnlessTheMonthIsAsked()
 	{
 		Account("제일은행");
+		Account("경남은행");
 		var f = Fetch();
-		Assert.Equal(2, Rows(f));
+		Assert.Equal(3, Rows(f));
 		Ui.Run(() => Ui.Call(f, "label2_Click"));
 		Assert.Equal(0, Rows(f));
 		Assert.Equal("등록된 통장에 새로 생성된 거래가 없습니다.", Last());
 		Ui.Run(() => { Ui.Field<System.Windows.Forms.RadioButton>(f, "radioButtonBank1").Checked = true; Ui.Call(f, "label2_Click"); });
-		Assert.Equal(2, Rows(f));
+		Assert.Equal(3, Rows(f));
 	}
 
 	// Each bank's site or download is read by its own code: every sample account's transactions land in the list.
