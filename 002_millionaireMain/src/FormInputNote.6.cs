@@ -358,13 +358,18 @@ namespace millionaireMain
 
             #endregion
 
+            // Inside ItemChanged the edited column still holds its value from before the edit: its new
+            // value is e.Data (blank: 0), the other columns are read from the row.
+            double ld_data;
+            double.TryParse(e.Data.Replace(",", ""), out ld_data);
+
             #region 보조 로직
             // Changing quantity or unit price recomputes that row's dpay and dvat and then the
             // form totals. Editing dpay or dvat directly only recomputes the totals.
             if (e.ColumnName == "damount" || e.ColumnName == "deach")
             {
-                int iLine = System.Convert.ToInt32(dw_detail.GetItemDouble(e.RowNumber, "damount"));
-                int iEach = System.Convert.ToInt32(dw_detail.GetItemDouble(e.RowNumber, "deach"));
+                int iLine = System.Convert.ToInt32(e.ColumnName == "damount" ? ld_data : dw_detail.GetItemDouble(e.RowNumber, "damount"));
+                int iEach = System.Convert.ToInt32(e.ColumnName == "deach" ? ld_data : dw_detail.GetItemDouble(e.RowNumber, "deach"));
                 int iPure = iLine * iEach;
                 int iVat = (int)(iPure * 0.1);
                 if (checkBoxCalculVat.Checked)
@@ -394,6 +399,7 @@ namespace millionaireMain
             #region 보조 로직
             if (e.ColumnName == "dpay" || e.ColumnName == "dvat")
             {
+                dw_detail.SetItemDouble(e.RowNumber, e.ColumnName, ld_data);    // the totals count the new value
                 calculData();
             }
             #endregion

@@ -7,6 +7,8 @@ namespace millionaireMain
 {
     public partial class FormMainNoteSearch : System.Windows.Forms.Form
     {
+        private System.Windows.Forms.Label labelSearchSort;
+
         /// <summary>
         /// 디자이너 코드 : FormMainNote 와 같은 배치 (위 panel2 에 검색 조건과 버튼, 아래 panel1 에 목록).
         /// panel1 이 panel2 아래를 채우도록 panel2 를 나중에 추가한다.
@@ -31,6 +33,7 @@ namespace millionaireMain
             this.label13 = new System.Windows.Forms.Label();
             this.comboBoxReceipt = new System.Windows.Forms.ComboBox();
             this.labelSearch = new System.Windows.Forms.Label();
+            this.labelSearchSort = new System.Windows.Forms.Label();
             this.checkBoxSelectAll = new System.Windows.Forms.CheckBox();
             this.checkBoxShowType3 = new System.Windows.Forms.CheckBox();
             this.labelExcel = new System.Windows.Forms.Label();
@@ -88,6 +91,7 @@ namespace millionaireMain
             this.panel2.Controls.Add(this.label13);
             this.panel2.Controls.Add(this.comboBoxReceipt);
             this.panel2.Controls.Add(this.labelSearch);
+            this.panel2.Controls.Add(this.labelSearchSort);
             this.panel2.Controls.Add(this.checkBoxSelectAll);
             this.panel2.Controls.Add(this.checkBoxShowType3);
             this.panel2.Controls.Add(this.labelExcel);
@@ -243,6 +247,19 @@ namespace millionaireMain
             this.labelSearch.TabIndex = 155;
             this.labelSearch.Text = "검색";
             this.labelSearch.Click += new System.EventHandler(this.labelSearch_Click);
+            // 
+            // labelSearchSort
+            // 
+            this.labelSearchSort.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.labelSearchSort.ForeColor = System.Drawing.Color.DarkRed;
+            this.labelSearchSort.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.labelSearchSort.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.labelSearchSort.Location = new System.Drawing.Point(740, 8);
+            this.labelSearchSort.Name = "labelSearchSort";
+            this.labelSearchSort.Size = new System.Drawing.Size(51, 20);
+            this.labelSearchSort.TabIndex = 164;
+            this.labelSearchSort.Text = "검색";
+            this.labelSearchSort.Click += new System.EventHandler(this.labelSearchSort_Click);
             // 
             // checkBoxSelectAll
             // 

@@ -8,7 +8,7 @@ using System.Data.OleDb;
 namespace millionaireMain
 {
     /// <summary>
-    /// 장부 양식 설정 : setUpTable 의 간편 장부 보기 설정 (제목, 출력 항목, 새 줄 수).
+    /// 장부 양식 설정 : setUpTable 의 간편 장부 보기 설정 (제목, 출력 항목, 새 줄 수, 장부 보기 방식).
     /// 호출한 화면은 isSaved() 이면 설정을 새로 읽고 checkIncludePaid() 를 적용한다.
     /// </summary>
     public class FormSetNote : System.Windows.Forms.Form
@@ -26,6 +26,8 @@ namespace millionaireMain
         private CheckBox checkBoxShowTotal;
         private CheckBox checkBoxIncludePaid;
         private NumericUpDown numericReadyNewLine;
+        private Label label5;
+        private ComboBox comboBoxNoteListType;
         private Button button1;
         private Button button2;
         private System.Data.OleDb.OleDbConnection oleDbConnection1;
@@ -75,6 +77,8 @@ namespace millionaireMain
             this.checkBoxShowTotal = new System.Windows.Forms.CheckBox();
             this.checkBoxIncludePaid = new System.Windows.Forms.CheckBox();
             this.numericReadyNewLine = new System.Windows.Forms.NumericUpDown();
+            this.label5 = new System.Windows.Forms.Label();
+            this.comboBoxNoteListType = new System.Windows.Forms.ComboBox();
             this.button1 = new System.Windows.Forms.Button();
             this.button2 = new System.Windows.Forms.Button();
             this.oleDbConnection1 = new System.Data.OleDb.OleDbConnection();
@@ -152,32 +156,47 @@ namespace millionaireMain
             this.numericReadyNewLine.Size = new System.Drawing.Size(80, 21);
             this.numericReadyNewLine.TabIndex = 8;
             // 
+            // label5, comboBoxNoteListType : noteListType 0, 1, 2 (간편 장부의 dw_main_note, dw_main_note2, dw_main_note3)
+            // 
+            this.label5.Location = new System.Drawing.Point(13, 256);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(100, 20);
+            this.label5.Text = "장부 보기 방식 :";
+            this.comboBoxNoteListType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxNoteListType.Items.AddRange(new object[] { "수입 / 비용 / 자산 증감", "수입 / 비용 / 자산 증감 / 잔액", "수입 / 비용 / 잔액" });
+            this.comboBoxNoteListType.Location = new System.Drawing.Point(120, 253);
+            this.comboBoxNoteListType.Name = "comboBoxNoteListType";
+            this.comboBoxNoteListType.Size = new System.Drawing.Size(180, 20);
+            this.comboBoxNoteListType.TabIndex = 9;
+            // 
             // button1
             // 
             this.button1.BackColor = System.Drawing.Color.LightSteelBlue;
             this.button1.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.button1.Location = new System.Drawing.Point(84, 258);
+            this.button1.Location = new System.Drawing.Point(84, 288);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(64, 32);
-            this.button1.TabIndex = 9;
+            this.button1.TabIndex = 10;
             this.button1.Text = "저장";
             this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
             // button2
             // 
             this.button2.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.button2.Location = new System.Drawing.Point(164, 258);
+            this.button2.Location = new System.Drawing.Point(164, 288);
             this.button2.Name = "button2";
             this.button2.Size = new System.Drawing.Size(64, 32);
-            this.button2.TabIndex = 10;
+            this.button2.TabIndex = 11;
             this.button2.Text = "취소";
             this.button2.Click += new System.EventHandler(this.button2_Click);
             // 
             // FormSetNote
             // 
-            this.ClientSize = new System.Drawing.Size(320, 302);
+            this.ClientSize = new System.Drawing.Size(320, 332);
             this.Controls.Add(this.button2);
             this.Controls.Add(this.button1);
+            this.Controls.Add(this.comboBoxNoteListType);
+            this.Controls.Add(this.label5);
             this.Controls.Add(this.numericReadyNewLine);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.checkBoxIncludePaid);
@@ -207,7 +226,7 @@ namespace millionaireMain
 
             oleDbConnection1.Open();
             ls_sql = " select ";
-            ls_sql += "		i_title, o_title, s_title, setNote_WithRMoney, setNote_QuaterSum, setNote_ShowVAT, setNote_ShowTotal, readyNewLine ";
+            ls_sql += "		i_title, o_title, s_title, setNote_WithRMoney, setNote_QuaterSum, setNote_ShowVAT, setNote_ShowTotal, readyNewLine, noteListType ";
             ls_sql += "	from ";
             ls_sql += "		setUpTable ";
             oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection1);
@@ -222,6 +241,7 @@ namespace millionaireMain
                 checkBoxShowVAT.Checked = loo_data.GetString(5) == "Y";
                 checkBoxShowTotal.Checked = loo_data.GetString(6) == "Y";
                 numericReadyNewLine.Value = loo_data.GetInt32(7);
+                comboBoxNoteListType.SelectedIndex = loo_data.GetInt32(8);
             }
             loo_data.Close();
             oleDbCommand1.Dispose();
@@ -235,7 +255,7 @@ namespace millionaireMain
             ls_sql = " update ";
             ls_sql += "		setUpTable ";
             ls_sql += "	set ";
-            ls_sql += "		i_title = ?, o_title = ?, s_title = ?, setNote_WithRMoney = ?, setNote_QuaterSum = ?, setNote_ShowVAT = ?, setNote_ShowTotal = ?, readyNewLine = ? ";
+            ls_sql += "		i_title = ?, o_title = ?, s_title = ?, setNote_WithRMoney = ?, setNote_QuaterSum = ?, setNote_ShowVAT = ?, setNote_ShowTotal = ?, readyNewLine = ?, noteListType = ? ";
             oleDbConnection1.Open();
             oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection1);
             oleDbCommand1.Parameters.AddWithValue("@i_title", textBoxITitle.Text.Trim());
@@ -246,6 +266,7 @@ namespace millionaireMain
             oleDbCommand1.Parameters.AddWithValue("@setNote_ShowVAT", checkBoxShowVAT.Checked ? "Y" : "N");
             oleDbCommand1.Parameters.AddWithValue("@setNote_ShowTotal", checkBoxShowTotal.Checked ? "Y" : "N");
             oleDbCommand1.Parameters.AddWithValue("@readyNewLine", Convert.ToInt32(numericReadyNewLine.Value));
+            oleDbCommand1.Parameters.AddWithValue("@noteListType", comboBoxNoteListType.SelectedIndex);
             oleDbCommand1.ExecuteNonQuery();
             oleDbCommand1.Dispose();
             oleDbConnection1.Close();

@@ -120,7 +120,7 @@ public class LedgerTests : ScreenTests
 		Assert.Equal("Y", Db("select showDDDW from setUpTable"));
 	}
 
-	// 장부 양식 설정 (FormSetNote): the titles and options are stored, and the screen takes "include paid" back.
+	// 장부 양식 설정 (FormSetNote): the titles, options and view type are stored; the screen takes "include paid" and the layout back.
 	[Fact]
 	public void MainNote_SetNoteDialog()
 	{
@@ -130,6 +130,7 @@ public class LedgerTests : ScreenTests
 			if (!(d is FormSetNote)) return false;
 			Ui.Field<TextBox>(d, "textBoxITitle").Text = "매출";
 			Ui.Field<CheckBox>(d, "checkBoxIncludePaid").Checked = false;
+			Ui.Field<ComboBox>(d, "comboBoxNoteListType").SelectedIndex = 2;
 			Ui.Call(d, "button1_Click");
 			return true;
 		};
@@ -137,6 +138,8 @@ public class LedgerTests : ScreenTests
 		Assert.Equal("매출", Db("select i_title from setUpTable"));
 		Assert.False(Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxIncludePaid").Checked));
 		Assert.Equal("매출", Ui.Run(() => Dw(f).Describe("t_a_total.text")));
+		Assert.Equal(2L, Db("select noteListType from setUpTable"));
+		Assert.Equal("dw_main_note3", Ui.Run(() => Dw(f).DataWindowObject));
 	}
 
 	// 금액란 더블 클릭: the tax calculator splits a total into supply value and tax (floor, 10-won units) and applies it to the row.
@@ -196,6 +199,24 @@ public class LedgerTests : ScreenTests
 		Assert.Equal(2, Rows(f));
 		Ui.Run(() => Ui.Field<DateTimePicker>(f, "dateTimePickerTo").Value = DateTime.Now.AddDays(-1));
 		Assert.Equal(0, Rows(f));
+	}
+
+	// 장부 검색 ▸ 검색 (labelSearchSort): the label opens FormSearchSort, and its 검색 reads the list again.
+	[Fact]
+	public void NoteSearch_SearchSortLabel()
+	{
+		var f = Open<FormMainNoteSearch>("장부 검색");
+		Db("insert into noteData (notedate, codeid, notecompany, notedetail, a_money, a_tax, noterecipt, notememo, p_no) values ('" + Today + "', '101', '가나상사', '납품', 50000, 5000, 3, ' ', 0)");
+		Ui.OnDialog = d =>
+		{
+			if (!(d is FormSearchSort)) return false;
+			Ui.Field<ComboBox>(d, "comboBoxType").SelectedIndex = 1;
+			Ui.Field<TextBox>(d, "textBoxData").Text = "가나";
+			d.BeginInvoke((MethodInvoker)(() => Ui.Call(d, "buttonSearch_Click")));
+			return true;
+		};
+		Click(Ui.Field<Label>(f, "labelSearchSort"), "OnClick", EventArgs.Empty);
+		Assert.Equal("가나상사", Cell(f, 1, "notecompany"));
 	}
 
 	// 장부 검색: edit a found note and save, the type-3 layout, Excel, print, select all and delete.

@@ -103,6 +103,35 @@ public class NoteEntryTests : ScreenTests
 		Assert.Contains("가나상사", Ui.Run(() => Enumerable.Range(1, ledger.RowCount).Select(r => ledger.GetItemString(r, "notecompany")).ToList()));
 	}
 
+	// Types into a grid cell as a user does: the cell's editor, then the grid takes the text (ItemChanged, then the row).
+	static void Edit(DataWindowControl dw, int row, string col, string text)
+	{
+		Ui.Run(() =>
+		{
+			var grid = Ui.Field<DataGridView>(dw, "Grid");
+			grid.CurrentCell = grid[col, row - 1];
+			grid.BeginEdit(true);
+			grid.EditingControl.Text = text;
+			grid.EndEdit();
+		});
+	}
+
+	// 전표 입력 세부 내역: a line typed as 2 x 150,000 gets 300,000 and 30,000 VAT; changing the quantity to 3 recomputes it.
+	[Fact]
+	public void InputNote_DetailLineAmounts()
+	{
+		var dw = C<DataWindowControl>("dw_detail");
+		Func<string> totals = () => Ui.Run(() => C<TextBox>("textBoxPureMoney").Text + " " + C<TextBox>("textBoxVat").Text);
+		Ui.Run(() => { C<CheckBox>("checkBoxCalculVat").Checked = true; C<CheckBox>("checkBoxExpandReceiptMenu").Checked = true; Ui.Call(f, "labelAddDetail_Click"); });
+		Edit(dw, 1, "damount", "2");
+		Edit(dw, 1, "deach", "150,000");
+		Assert.Equal("300,000 30,000", totals());
+		Edit(dw, 1, "damount", "3");
+		Assert.Equal("450,000 45,000", totals());
+		Edit(dw, 1, "dvat", "0");	// an amount typed over: the totals take it
+		Assert.Equal("450,000 0", totals());
+	}
+
 	// 전표 입력: saving without an account gets the code's own message and stores nothing.
 	[Fact]
 	public void InputNote_SaveWithoutAccountIsRefused()
