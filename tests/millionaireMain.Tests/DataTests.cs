@@ -20,8 +20,9 @@ public class DataTests : ScreenTests
 		Ui.Run(() => main.Menu.MenuItems.Cast<MenuItem>().SelectMany(a => a.MenuItems.Cast<MenuItem>()).First(m => m.Text == caption).PerformClick());
 	}
 
-	// A click the user makes on a dialog, once, after the dialog's own loop runs.
-	static void Later(Form d, Action click) { d.BeginInvoke((MethodInvoker)delegate { click(); }); }
+	// A click the user makes on a dialog, once, after the dialog's own loop runs. Mono keeps an exception of a BeginInvoke
+	// for an EndInvoke (no ThreadException): it is recorded, else a failed click shows only as the dialog left open.
+	static void Later(Form d, Action click) { d.BeginInvoke((MethodInvoker)delegate { try { click(); } catch (Exception e) { Ui.Messages.Add("exception: " + e.Message); } }); }
 
 	// The main window's restart (Application.Restart) would restart the test host: the test notes it instead.
 	static Func<bool> TakeRestart(Form f, string field)

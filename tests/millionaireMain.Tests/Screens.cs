@@ -12,11 +12,11 @@ using Main = millionaireMain.millionaireMain;
 
 public static class Screens
 {
-	// Fresh data files (made by the build from the program's scripts) and a clean record of what was shown.
+	// Fresh data files (made by the build from the program's scripts, and PostIt's, which the server backup sends) and a clean record of what was shown.
 	public static void Reset()
 	{
 		Ui.InstallData(Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory).Select(Path.GetFileName)
-			.Where(n => n.EndsWith(".dtz") || n.EndsWith(".ht") || n == "folderLocation.dll" || n == "millionaire.pbl").ToArray());
+			.Where(n => n.EndsWith(".dtz") || n.EndsWith(".ht") || n == "folderLocation.dll" || n == "millionaire.pbl" || n == "lanrerelPostIt.dll").ToArray());
 		Ui.Messages.Clear();
 		Ui.Answers.Clear();
 		Ui.OnDialog = null;
