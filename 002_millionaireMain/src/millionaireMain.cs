@@ -36,6 +36,7 @@ namespace millionaireMain
 		private System.Windows.Forms.MenuItem menuItemSetUp;
 		private System.Windows.Forms.MenuItem menuItemWindow;
 		private System.Windows.Forms.MenuItem menuItemStockRegister;
+		private System.Windows.Forms.MenuItem menuItemCompanyInfo;
 		private System.Windows.Forms.ToolBar toolBar1;
 		private System.Data.OleDb.OleDbConnection oleDbConnection1;
 		private System.Data.OleDb.OleDbCommand oleDbCommand1;
@@ -252,6 +253,7 @@ namespace millionaireMain
 			addDialog(menuItemData, "서버로 자료 전송", delegate { return new FormSendToServer(is_register); });
 			addDialog(menuItemData, "서버에서 자료받기", delegate { FormGetFromServer lfrm_get = new FormGetFromServer(is_register); lfrm_get.Closed += delegate { if(lfrm_get.downloadOK()) restart(lfrm_get, null); }; return lfrm_get; });
 
+			menuItemCompanyInfo = addScreen(menuItemSetUp, "회사 정보", delegate { return new FormCompanyInfo(); });
 			addScreen(menuItemSetUp, "거래내역관리 환경설정", delegate { return new FormTaxSetUp(); });
 			addScreen(menuItemSetUp, "자료 파일 환경 설정", delegate { return new FormFileSetUp(); });
 		}
@@ -557,10 +559,20 @@ namespace millionaireMain
 		}
 
 		/// <summary>
-		/// 회사 정보 : 이 소스에는 회사 정보 화면이 없다.
+		/// 회사 정보 저장 후 : 회사명, 사업자 번호와 제목을 다시 읽는다.
+		/// </summary>
+		public void readCompanyAgain()
+		{
+			loadCompany();
+			this.Text = "obsatec 간편장부 - " + is_name;
+		}
+
+		/// <summary>
+		/// 회사 정보 화면 열기 (입금표, 거래명세서의 사업자 정보/도장)
 		/// </summary>
 		public void menuItemCompanyInfo_Click(object sender, System.EventArgs e)
 		{
+			menuItemCompanyInfo.PerformClick();
 		}
 
 		/// <summary>

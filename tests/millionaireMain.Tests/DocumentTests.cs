@@ -150,6 +150,37 @@ public class DocumentTests : ScreenTests
 		Assert.Equal(0L, Db("taxAccount.dtz", "select count(*) from paymentTable"));
 	}
 
+	// 회사 정보 (issue 22) from 거래명세서's 사업자 정보/도장: the details saved there show on a new statement and in the title.
+	// (The stamp's file dialog is left to a run by hand: Mono's dialog deadlocks when Open is pressed while it still makes
+	// the thumbnails of the .jpg files it lists, as a test's immediate answer does.)
+	[Fact]
+	public void CompanyInfo_FromTradeSpecification_SavedDetailsShowOnStatement()
+	{
+		var f = Screens.Open<FormTradeSpecificationOutput>(main, "거래명세서");
+		Click(f, "label1_Click");
+		var c = Ui.Run(() => main.MdiChildren.OfType<FormCompanyInfo>().Single());
+		var fields = Ui.Field<TextBox[]>(c, "itb_fields");
+		Ui.Run(() => { fields[1].Text = "가나상사"; fields[2].Text = "홍길동"; fields[6].Text = "서울시 중구"; });
+		Click(c, "buttonSave_Click");
+		Assert.Equal("저장하였습니다.", Last());
+		Click(f, "buttonAdd_Click");
+		Assert.Equal(new[] { "가나상사", "홍길동", "서울시 중구" }, Ui.Run(() => new[] { "cm_name", "cm_owner", "cm_address" }.Select(col => Dw(f, "dw_detail1").GetItemString(1, col)).ToArray()));
+		Assert.StartsWith("obsatec 간편장부 - 가나상사", Ui.Run(() => main.Text));
+	}
+
+	// 회사 정보 shows the registration number read-only and a save leaves it as registration set it.
+	[Fact]
+	public void CompanyInfo_SaveKeepsRegisterNumber()
+	{
+		Db("Millionaire.dtz", "update companyInformation set cm_register = '1234567890'");
+		var c = Screens.Open<FormCompanyInfo>(main, "회사 정보");
+		var register = Ui.Field<TextBox[]>(c, "itb_fields")[0];
+		Assert.True(Ui.Run(() => register.ReadOnly && register.Text == "1234567890"));
+		Ui.Run(() => register.Text = "9999999999");
+		Click(c, "buttonSave_Click");
+		Assert.Equal("1234567890", Db("Millionaire.dtz", "select cm_register from companyInformation"));
+	}
+
 	// The jobs the three work-document screens share: add, save (with the empty-field message), list, sort,
 	// Excel of the list, print of the list and of the document, delete.
 	void WorkDocument(Form f, string file, string table, string titleCol, string title, string saveHint, Action search = null)
