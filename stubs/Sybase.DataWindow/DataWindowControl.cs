@@ -181,8 +181,17 @@ namespace Sybase.DataWindow
 		public decimal GetItemDecimal(int row, string column) { return (decimal)DwData.AsDouble(data.GetItem(row, column)); }
 		public bool IsItemNull(int row, string column) { return data.GetItem(row, column) == null; }
 
-		public void SetItemString(int row, string column, string value) { data.SetItem(row, column, value, typeof(string)); }
-		public void SetItemDouble(int row, string column, double value) { data.SetItem(row, column, value, typeof(double)); }
+		public void SetItemString(int row, string column, string value) { data.SetItem(row, column, value, typeof(string)); EndEditOf(row, column); }
+		public void SetItemDouble(int row, string column, double value) { data.SetItem(row, column, value, typeof(double)); EndEditOf(row, column); }
+
+		// An item the code sets while the user edits it replaces the edit's text (the edit ends: no AcceptText puts the
+		// typed text over it), except from the ItemChanged that the edit's own end raised.
+		bool pushing;
+		void EndEditOf(int row, string column)
+		{
+			var cell = Grid.CurrentCell;
+			if (!pushing && Grid.IsCurrentCellInEditMode && cell.RowIndex == row - 1 && string.Equals(Grid.Columns[cell.ColumnIndex].Name, column, StringComparison.OrdinalIgnoreCase)) Grid.CancelEdit();
+		}
 
 		// ---- rows --------------------------------------------------------------------------------
 
@@ -312,6 +321,9 @@ namespace Sybase.DataWindow
 		public void SetRedrawOff() { redrawOff = true; }
 
 		public void SetRedrawOn() { redrawOff = false; SyncGrid(); }
+
+		// Redraw off is Windows' visible style taken off a shown window: showing the control sets it again.
+		protected override void SetVisibleCore(bool value) { base.SetVisibleCore(value); if (value && redrawOff) SetRedrawOn(); }
 
 		public DataWindowChild GetChild(string column)
 		{
@@ -462,7 +474,7 @@ namespace Sybase.DataWindow
 			try
 			{
 				DwRow r = row >= 1 && row <= data.Rows.Count ? data.Rows[row - 1] : null;
-				var v = DwExpression.Parse(expression).Eval(r);
+				var v = DwExpression.Parse(expression, data).Eval(r);
 				if (v is bool) return (bool)v ? "true" : "false";
 				return DwData.AsString(v);
 			}
@@ -568,7 +580,8 @@ namespace Sybase.DataWindow
 					col.Width = data.Rows.Take(20).Select(r => TextWidth(DisplayText(name, Value(r, name)))).DefaultIfEmpty(40).Max();
 					col.Width = Math.Max(col.Width, TextWidth(HeaderText(name)));
 				}
-				if (child != null)
+				if (child != null && ComboEditing) layoutDirty = true;	// its list is brought up to date after the edit
+				else if (child != null)
 				{
 					var items = ((DataGridViewComboBoxColumn)col).Items;
 					var wanted = child.DisplayValues().ToArray();
@@ -590,6 +603,10 @@ namespace Sybase.DataWindow
 			}
 		}
 
+		// Mono's combo cell re-selects its edit box's item whenever the list changes and throws when none is
+		// selected (a typed value): the lists change while no drop-down is being edited.
+		bool ComboEditing { get { return Grid.EditingControl is ComboBox; } }
+
 		int TextWidth(string text) { return Math.Max(40, Math.Min(250, TextRenderer.MeasureText(text ?? "", Grid.Font).Width + 14)); }
 
 		bool TryClearCurrent() { try { Grid.CurrentCell = null; return true; } catch (InvalidOperationException) { return false; } }
@@ -602,6 +619,7 @@ namespace Sybase.DataWindow
 			var col = FindGridColumn(currentColumn);
 			if (col == null || !col.Visible) col = Grid.CurrentCell != null && Grid.Columns[Grid.CurrentCell.ColumnIndex].Visible ? Grid.Columns[Grid.CurrentCell.ColumnIndex] : Grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
 			if (col == null) return;
+			if (currentColumn == "") currentColumn = col.Name;	// the first placement of the caret is no move
 			if (Grid.CurrentCell != null && Grid.CurrentCell.RowIndex == currentRow - 1 && Grid.CurrentCell.ColumnIndex == col.Index) return;
 			syncing = true;
 			try { Grid.CurrentCell = Grid[col.Index, currentRow - 1]; }
@@ -617,12 +635,11 @@ namespace Sybase.DataWindow
 		{
 			if (e.RowIndex >= data.Rows.Count || e.ColumnIndex < 0) return;
 			string name = Grid.Columns[e.ColumnIndex].Name;
-			object v;
-			data.Rows[e.RowIndex].Values.TryGetValue(name, out v);
+			object v = data.GetItem(e.RowIndex + 1, name);
 			if (Grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) { e.Value = DwData.AsString(v) == CheckOnValue(name); return; }
 			string shown = DisplayText(name, v);
 			var combo = Grid.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
-			if (combo != null && shown.Length > 0 && !combo.Items.Contains(shown)) combo.Items.Add(shown);
+			if (combo != null && shown.Length > 0 && !combo.Items.Contains(shown) && !ComboEditing) combo.Items.Add(shown);
 			e.Value = shown;
 		}
 
@@ -653,7 +670,9 @@ namespace Sybase.DataWindow
 				DataWindowChild child;
 				if (children.TryGetValue(name, out child)) text = child.ValueOf(text);
 			}
-			CommitItem(e.RowIndex + 1, name, text);
+			pushing = true;
+			try { CommitItem(e.RowIndex + 1, name, text); }
+			finally { pushing = false; }
 		}
 
 		// What happens when the user changes an item: ItemChanged, then the new value goes into the row
@@ -731,10 +750,20 @@ namespace Sybase.DataWindow
 		void Grid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
 		{
 			var c = e.Control;
+			// A drop-down cell takes typed text too (the DataWindow's editable drop-down), or a pick from its list.
+			var combo = c as ComboBox;
+			if (combo != null)
+			{
+				combo.DropDownStyle = ComboBoxStyle.DropDown;
+				combo.Text = Convert.ToString(Grid.CurrentCell.FormattedValue);
+				// The keys go to its text box (the grid hands it only characters), the caret after the text.
+				BeginInvoke((Action)(() => { combo.Focus(); combo.SelectionStart = combo.Text.Length; }));
+			}
 			if (c == null || !hookedEditors.Add(c)) return;
 			c.TextChanged += (s, a) =>
 			{
-				if (Grid.IsCurrentCellInEditMode && Grid.EditingControl == c)
+				// The edit box is filled, still hidden, as an edit starts: that is no change by the user.
+				if (Grid.IsCurrentCellInEditMode && Grid.EditingControl == c && c.Visible)
 					EditChanged?.Invoke(this, new EditChangedEventArgs(currentColumn, c.Text));
 			};
 			c.KeyPress += (s, a) => OnKeyPress(a);

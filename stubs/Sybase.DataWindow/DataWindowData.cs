@@ -30,6 +30,9 @@ namespace Sybase.DataWindow
 		readonly Dictionary<string, Type> types = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
 		public event EventHandler Changed;
 		public int Version;
+		// The layout's computed fields (worked out from the row for each read) and the columns its group 1 breaks on.
+		public readonly Dictionary<string, DwExpression> Computed = new Dictionary<string, DwExpression>(StringComparer.OrdinalIgnoreCase);
+		public readonly List<string> GroupBy = new List<string>();
 
 		public void Touch() { Version++; Changed?.Invoke(this, EventArgs.Empty); }
 
@@ -83,7 +86,9 @@ namespace Sybase.DataWindow
 		public object GetItem(int row, string column, DataBuffer buffer = DataBuffer.Primary)
 		{
 			object v;
-			return Row(row, buffer).Values.TryGetValue(column, out v) ? v : null;
+			DwExpression e;
+			var r = Row(row, buffer);
+			return r.Values.TryGetValue(column, out v) ? v : Computed.TryGetValue(column, out e) ? e.Eval(r) : null;
 		}
 
 		public static string AsString(object v)
@@ -188,7 +193,7 @@ namespace Sybase.DataWindow
 
 		public int FindRow(string expression, int start, int end)
 		{
-			var expr = DwExpression.Parse(expression);
+			var expr = DwExpression.Parse(expression, this);
 			int last = Math.Min(Math.Max(start, end), Rows.Count), first = Math.Max(1, Math.Min(start, end));
 			if (start <= end) { for (int i = first; i <= last; i++) if (DwExpression.Truth(expr.Eval(Rows[i - 1]))) return i; }
 			else { for (int i = last; i >= first; i--) if (DwExpression.Truth(expr.Eval(Rows[i - 1]))) return i; }
@@ -196,8 +201,9 @@ namespace Sybase.DataWindow
 		}
 	}
 
-	// The small expression language of FindRow/Evaluate: column names, 'strings' (~ escapes), numbers,
-	// = <> != < > <= >=, + - * /, and/or/not, parentheses and a few functions.
+	// The small expression language of FindRow/Evaluate and computed fields: column and computed field names,
+	// 'strings' (~ escapes), numbers, = <> != < > <= >=, + - * /, and/or/not, parentheses, a few functions and
+	// count(x for group 1).
 	internal sealed class DwExpression
 	{
 		readonly Func<DwRow, object> eval;
@@ -213,10 +219,11 @@ namespace Sybase.DataWindow
 		}
 
 		List<string> toks; int pos;
+		DwData data;
 
-		public static DwExpression Parse(string text)
+		public static DwExpression Parse(string text, DwData data = null)
 		{
-			var p = new DwExpression(null) { toks = Tokenize(text ?? ""), pos = 0 };
+			var p = new DwExpression(null) { toks = Tokenize(text ?? ""), pos = 0, data = data };
 			var f = p.Or();
 			if (p.pos < p.toks.Count) throw new FormatException("Unexpected '" + p.toks[p.pos] + "' in expression: " + text);
 			return new DwExpression(f);
@@ -377,13 +384,38 @@ namespace Sybase.DataWindow
 			{
 				pos++;
 				var args = new List<Func<DwRow, object>>();
-				if (!Take(")")) { do args.Add(Or()); while (Take(",")); Take(")"); }
+				if (!Take(")"))
+				{
+					do args.Add(Or()); while (Take(","));
+					if (Take("for") && Take("group")) { pos++; Take(")"); return GroupCount(args[0]); }
+					Take(")");
+				}
 				return Function(t.ToLowerInvariant(), args);
 			}
 			string lower = t.ToLowerInvariant();
 			if (lower == "true") return r => true;
 			if (lower == "false") return r => false;
-			return r => { object v; return r != null && r.Values.TryGetValue(t, out v) ? v : null; };
+			var owner = data;
+			return r =>
+			{
+				object v; DwExpression e;
+				return r == null ? null : r.Values.TryGetValue(t, out v) ? v : owner != null && owner.Computed.TryGetValue(t, out e) ? e.Eval(r) : null;
+			};
+		}
+
+		// count(x for group 1): the rows around this one with the same group columns whose x is not null.
+		Func<DwRow, object> GroupCount(Func<DwRow, object> x)
+		{
+			var d = data;
+			Func<DwRow, DwRow, bool> same = (a, b) => d.GroupBy.All(c => DwData.Compare(a.Values.ContainsKey(c) ? a.Values[c] : null, b.Values.ContainsKey(c) ? b.Values[c] : null) == 0);
+			return r =>
+			{
+				int first = d.Rows.IndexOf(r), last = first;
+				if (first < 0) return null;
+				while (first > 0 && same(d.Rows[first - 1], r)) first--;
+				while (last + 1 < d.Rows.Count && same(d.Rows[last + 1], r)) last++;
+				return (double)d.Rows.GetRange(first, last - first + 1).Count(g => x(g) != null);
+			};
 		}
 
 		static Func<DwRow, object> Function(string name, List<Func<DwRow, object>> a)

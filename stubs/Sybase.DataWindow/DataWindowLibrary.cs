@@ -1,8 +1,10 @@
 // Stand-in for the PowerBuilder library (.pbl) that DataWindowControl.LibraryList names: the programs
 // ship a plain-text file under that name, one DataWindow object a line,
 //   dw_object: column column(number) column(hidden) column(number,hidden) column=initial column='initial value'
+//              column(group) compute(compute)='expression'
 // When the control has both a readable file of this form and its DataWindowObject, the object's
-// columns come first, in that order, hidden or with their initial values as the file gives them.
+// columns come first, in that order, hidden or with their initial values as the file gives them;
+// a (group) column is one group 1 breaks on, a (compute) one a computed field of that expression.
 // A file not of this form (a real .pbl) is passed over: columns then appear as the code sets them.
 using System;
 using System.Collections.Generic;
@@ -26,7 +28,9 @@ namespace Sybase.DataWindow
 			{
 				data.EnsureColumn(c.Name, c.Number ? typeof(double) : typeof(string));
 				if (c.Hidden && Property(c.Name + ".visible") == null) SetProperty(c.Name + ".visible", "0");
-				if (c.Initial != null && Property(c.Name + ".initial") == null) SetProperty(c.Name + ".initial", c.Initial);
+				if (c.Group) data.GroupBy.Add(c.Name);
+				if (c.Compute) { SetProperty(c.Name + ".expression", c.Initial); data.Computed[c.Name] = DwExpression.Parse(c.Initial, data); }
+				else if (c.Initial != null && Property(c.Name + ".initial") == null) SetProperty(c.Name + ".initial", c.Initial);
 			}
 			SyncGrid();
 		}
@@ -35,7 +39,7 @@ namespace Sybase.DataWindow
 	internal sealed class DwLayoutColumn
 	{
 		public string Name, Initial;
-		public bool Number, Hidden;
+		public bool Number, Hidden, Group, Compute;
 	}
 
 	internal static class DwLibrary
@@ -89,7 +93,7 @@ namespace Sybase.DataWindow
 					var attrs = c.Groups[2].Value.Split(',');
 					string initial = c.Groups[3].Success ? c.Groups[3].Value : null;
 					if (initial != null && initial.StartsWith("'")) initial = initial.Substring(1, initial.Length - 2);
-					columns.Add(new DwLayoutColumn { Name = c.Groups[1].Value.ToLowerInvariant(), Initial = initial, Number = attrs.Contains("number"), Hidden = attrs.Contains("hidden") });
+					columns.Add(new DwLayoutColumn { Name = c.Groups[1].Value.ToLowerInvariant(), Initial = initial, Number = attrs.Contains("number"), Hidden = attrs.Contains("hidden"), Group = attrs.Contains("group"), Compute = attrs.Contains("compute") });
 				}
 				objects[m.Groups[1].Value] = columns;
 			}

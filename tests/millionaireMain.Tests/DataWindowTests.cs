@@ -1,0 +1,139 @@
+// What the screens rely on in their DataWindow layouts and the grid (issue 21): drop-down cells typed into, computed
+// fields, initial values, the Excel list's stock column.
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using millionaireMain;
+using Tests.Common;
+using Xunit;
+
+public class DataWindowTests : ScreenTests
+{
+	// A click on the cell, the text typed into its edit box (each change raises EditChanged), then the cell left.
+	static void TypeInCell(Form f, string dw, int row, string col, string text)
+	{
+		Ui.Run(() =>
+		{
+			var grid = Ui.Field<DataGridView>(Dw(f, dw), "Grid");
+			grid.CurrentCell = grid[grid.Columns[col].Index, row - 1];
+			Assert.True(grid.BeginEdit(true));
+			grid.EditingControl.Text = text;
+			Dw(f, dw).AcceptText();
+		});
+	}
+
+	// Works the modal dialog T once its own loop runs (so that its messages get answered); a file dialog gets its Open.
+	static void OnDialog<T>(Action<T> work) where T : Form
+	{
+		var done = new System.Collections.Generic.HashSet<Form>();
+		Ui.OnDialog = d =>
+		{
+			if (!(d is T)) return FileDialogOk(d);
+			if (done.Add(d)) d.BeginInvoke(new Action(() => work((T)d)));
+			return true;
+		};
+	}
+
+	// 발주서: a name typed into the 거래처 drop-down, then corrected to a client's, fills the client's person, address and phone.
+	[Fact]
+	public void OrderOutput_ClientTypedIntoItsCell()
+	{
+		Db("insert into clientTable (clientName, cCare, address, tel1, fax) values ('가나상사', '박담당', '서울시 중구', '02 111 2222', ' ')");
+		var f = Open<FormOrderOutput>("발주서");
+		Click(f, "buttonAdd_Click");
+		TypeInCell(f, "dw_detail", 1, "cp_name", "가나");
+		Assert.Equal("가나", Ui.Run(() => Dw(f, "dw_detail").GetItemString(1, "cp_name")));
+		TypeInCell(f, "dw_detail", 1, "cp_name", "가나상사");
+		Assert.Empty(Ui.Messages);
+		Assert.Equal("가나상사 박담당 서울시 중구 021112222", Ui.Run(() => string.Join(" ", new[] { "cp_name", "to_person", "order_place", "to_tel" }.Select(c => Dw(f, "dw_detail").GetItemString(1, c)))));
+	}
+
+	// 온라인으로 은행 거래 가져오기: digits typed into a row's account cell show the code list at the first code they begin;
+	// Enter puts that code in.
+	[Fact]
+	public void BankRefresh_AccountCodeTyped()
+	{
+		var f = Open<FormBankRefresh>("온라인으로 은행 거래 가져오기");
+		Ui.Run(() => Dw(f).InsertRow(1));
+		TypeInCell(f, "dw_list", 1, "codeid", "20");
+		Assert.True(Ui.Run(() => Dw(f, "dw_code_mini").Visible && Ui.Field<DataGridView>(Dw(f, "dw_code_mini"), "Grid").RowCount > 0));
+		Ui.Run(() => { Ui.Field<DataGridView>(Dw(f), "Grid").BeginEdit(false); Ui.Call(Dw(f), "HandleKey", Keys.Return); });	// the edit open again, as after a key
+		Assert.Equal("201", Cell(f, 1, "codeid"));
+	}
+
+	// 부가가치세 신고서 ▸ 전자신고: a sale of 100,000 and a purchase of 50,000 + 5,000 give the return's taxes, each line's
+	// tax worked out on the form: line 1's 10,000 (field 4), the sales tax 10,000 (field 29), the tax to pay 5,000 (field 50).
+	[Fact]
+	public void VatReturn_EFileTaxes()
+	{
+		Db("update companyInformation set cm_register = '1234567890', cm_owner = '홍길동', cm_tel = '02-123-4567'");
+		string ym = DateTime.Now.ToString("yyyyMM");
+		Db("insert into taxAccountTable (ac_year, ac_month, ac_day, cp_register, cp_name, ac_pay1, ac_pay2, ac_pay3, ac_pay4, ac_vat1, ac_vat2, ac_vat3, ac_vat4, totalpay, totaltax, ta_status)"
+			+ " values ('" + ym.Substring(0, 4) + "', '" + ym.Substring(4) + "', '01', '2208512345', '한빛상사', 100000, 0, 0, 0, 10000, 0, 0, 0, '100000', '10000', '세계')", "taxAccount.dtz");
+		Db("insert into taxAccountGetTable (buy_date, cp_name, businessCode, totalmoney, totaltax, ta_status) values ('" + ym + "01', '가람상회', '1198212345', 50000, 5000, '세계')", "taxAccount.dtz");
+		string dir = Directory.CreateDirectory(Path.Combine(Environment.CurrentDirectory, "c:", "ersdata")).FullName;
+		var f = Open<FormVATForm>("부가가치세 신고서");
+		Ui.Run(() => { Dw(f, "dw_VF").SetItemString(1, "reginum1", "800101"); Dw(f, "dw_VF").SetItemString(1, "reginum2", "1234567"); Ui.Call(f, "BtnEFile_Click"); });
+		string line = File.ReadAllLines(Path.Combine(dir, "20090414.101"), Encoding.GetEncoding("euc-kr")).First(l => l.StartsWith("17V101"));
+		Assert.Equal(new[] { "0000000010000", "0000000010000", "000000000005000" }, new[] { line.Substring(21, 13), line.Substring(350, 13), line.Substring(625, 15) });
+	}
+
+	// 거래처별 미수/미결금 통계: each outstanding note shows how many its client has.
+	[Fact]
+	public void ClientNotPaidStat_CountPerClient()
+	{
+		foreach (string client in new[] { "가나상사", "가나상사", "다라물산" })
+			Db("insert into noteData (notedate, codeid, notecompany, notedetail, a_money, a_tax, noterecipt, noteMemo, p_no) values ('" + Today + "', '101', '" + client + "', '판매', 1000, 100, 0, '미수', 0)");
+		var f = Open<FormClientNotPaidStat>("거래처별 미수/미결금 통계");
+		Assert.Equal(new[] { "2 건", "2 건", "1 건" }, Ui.Run(() => Enumerable.Range(1, Dw(f).RowCount).Select(i => Dw(f).GetItemString(i, "notpaidcount")).ToArray()));
+	}
+
+	// 사원 관리 ▸ 급여 대장: a new employee's income tax is the withholding table's, local tax a tenth of it.
+	[Fact]
+	public void NewEmployee_IncomeTaxInPayroll()
+	{
+		Db("insert into departmentTable (d_code, d_name, d_memo) values ('01', '관리부', ' ')");
+		var f = Open<FormEmployee>("사원 관리");
+		Click(f, "labelAdd_Click");
+		Type(f, "e_name", "홍길동", "d_no", "1", "p_no", "1", "e_sn", "850101", "e_salary", "3000000", "e_family", "3", "e_child", "1");
+		Click(f, "labelSave_Click");
+		var pay = Open<FormPayManager>("급여 대장");
+		Click(pay, "labelAdd_Click");
+		Ui.Run(() => Dw(pay, "dw_employee_list").SetRow(1));
+		Click(pay, "dw_employee_list_MouseDown");
+		long tax = (long)Db("select tax4 from taxTable where payFrom <= 3000 and payTo > 3000", "taxTable2015.ht");
+		Assert.Equal(new[] { tax, tax / 100 * 10 }, Ui.Run(() => new[] { "p_minus4", "p_minus5" }.Select(c => (long)Dw(pay).GetItemDouble(1, c)).ToArray()));
+	}
+
+	// 전표 입력 ▸ 프로젝트 추가: a project made in the quick dialog is offered in the entry's project list.
+	[Fact]
+	public void QuickProject_ListedInNoteEntry()
+	{
+		var f = Open<FormInputNote>("전표 입력");
+		OnDialog<FormQuickProjectManager>(d => { Ui.Call(d, "labelAdd_Click"); Dw(d).SetItemString(Dw(d).RowCount, "p_name", "신규 매장"); Ui.Call(d, "labelSave_Click"); d.Close(); });
+		Click(f, "buttonAddProject_Click");
+		Assert.Contains("신규 매장", Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxProject").Items.Cast<object>().Select(o => o.ToString()).ToList()));
+	}
+
+	// 엑셀 파일로 장부 생성 with a layout that records stock: an order whose item matches no stock gets one from a click on
+	// its stock cell (FormSelectStock).
+	[Fact]
+	public void FromExcel_StockPickedForAnUnmatchedRow()
+	{
+		Db("insert into stockRegisterTable (st_name, st_size, linkMemo) values ('볼펜', '소', ' ')");
+		Db("update autoNoteTable set a_check_stock = 'Y'");	// the layout records stock: its stock column shows
+		string html = Path.Combine(Path.GetTempPath(), "orders-" + Guid.NewGuid().ToString("N") + ".xls");
+		File.WriteAllText(html, "<html><body><table>\n<tr><td>주문번호</td><td>날짜</td><td>거래처</td><td>적요</td><td>품목</td><td>수량</td><td>단가</td><td>금액</td></tr>\n"
+			+ "<tr><td>B-1</td><td>" + Today + "</td><td>마바상사</td><td>웹 판매</td><td>볼펜 0.5mm</td><td>3</td><td>500</td><td>1,500</td></tr>\n</table></body></html>\n");
+		var f = Open<FormFromExcel>("엑셀 파일로 장부 생성");
+		Ui.Run(() => { var c = Ui.Field<ComboBox>(f, "comboBoxExcelType"); c.SelectedIndex = c.Items.IndexOf("기본 엑셀 양식"); Ui.Field<FileDialog>(f, "openFileDialog1").FileName = html; });
+		Ui.OnDialog = FileDialogOk;
+		Click(f, "labelExcelLoad_Click");
+		Assert.Equal("", Cell(f, 1, "st_no"));
+		OnDialog<FormSelectStock>(d => { Ui.Field<ListView>(d, "listViewStock").Items[0].Selected = true; Ui.Call(d, "buttonApply_Click"); });
+		Ui.Run(() => { var grid = Ui.Field<DataGridView>(Dw(f), "Grid"); grid.CurrentCell = grid[grid.Columns["st_no"].Index, 0]; Ui.Call(f, "dw_list_MouseUp"); });
+		Assert.Equal("1", Cell(f, 1, "st_no"));
+	}
+}
