@@ -213,13 +213,15 @@ namespace Sybase.DataWindow
 
 		public void Reset() { selected.Clear(); currentRow = 0; data.Reset(); }
 
-		// An AcceptText from the ItemChanged that this one raised has nothing more to take in.
-		bool accepting;
+		// An AcceptText from the ItemChanged that this one raised has nothing more to take in. One from EditChanged (a key
+		// typed) puts the text into the row (the same ItemChanged) and keeps the edit open with its text and caret, as the
+		// DataWindow's does: the user types on.
+		bool accepting, typing;
 		public void AcceptText()
 		{
 			if (accepting || !Grid.IsCurrentCellInEditMode) return;
 			accepting = true;
-			try { Grid.EndEdit(); }
+			try { if (typing) Grid.CommitEdit(DataGridViewDataErrorContexts.Commit); else Grid.EndEdit(); }
 			finally { accepting = false; }
 		}
 
@@ -763,8 +765,10 @@ namespace Sybase.DataWindow
 			c.TextChanged += (s, a) =>
 			{
 				// The edit box is filled, still hidden, as an edit starts: that is no change by the user.
-				if (Grid.IsCurrentCellInEditMode && Grid.EditingControl == c && c.Visible)
-					EditChanged?.Invoke(this, new EditChangedEventArgs(currentColumn, c.Text));
+				if (!Grid.IsCurrentCellInEditMode || Grid.EditingControl != c || !c.Visible) return;
+				typing = true;
+				try { EditChanged?.Invoke(this, new EditChangedEventArgs(currentColumn, c.Text)); }
+				finally { typing = false; }
 			};
 			c.KeyPress += (s, a) => OnKeyPress(a);
 			c.KeyUp += (s, a) =>

@@ -116,6 +116,19 @@ public class NoteEntryTests : ScreenTests
 		});
 	}
 
+	// Key by key as a user types: each character goes into the edit box at its caret (an EditChanged each time).
+	static void TypeKeys(DataWindowControl dw, int row, string col, string text)
+	{
+		Ui.Run(() =>
+		{
+			var grid = Ui.Field<DataGridView>(dw, "Grid");
+			grid.CurrentCell = grid[col, row - 1];
+			grid.BeginEdit(true);
+			foreach (char c in text) ((TextBox)grid.EditingControl).SelectedText = c.ToString();
+			grid.EndEdit();
+		});
+	}
+
 	// 전표 입력 세부 내역: a line typed as 2 x 150,000 gets 300,000 and 30,000 VAT; changing the quantity to 3 recomputes it.
 	[Fact]
 	public void InputNote_DetailLineAmounts()
@@ -123,8 +136,8 @@ public class NoteEntryTests : ScreenTests
 		var dw = C<DataWindowControl>("dw_detail");
 		Func<string> totals = () => Ui.Run(() => C<TextBox>("textBoxPureMoney").Text + " " + C<TextBox>("textBoxVat").Text);
 		Ui.Run(() => { C<CheckBox>("checkBoxCalculVat").Checked = true; C<CheckBox>("checkBoxExpandReceiptMenu").Checked = true; Ui.Call(f, "labelAddDetail_Click"); });
-		Edit(dw, 1, "damount", "2");
-		Edit(dw, 1, "deach", "150,000");
+		TypeKeys(dw, 1, "damount", "2");
+		TypeKeys(dw, 1, "deach", "150000");
 		Assert.Equal("300,000 30,000", totals());
 		Edit(dw, 1, "damount", "3");
 		Assert.Equal("450,000 45,000", totals());
