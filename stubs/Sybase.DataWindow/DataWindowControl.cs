@@ -198,8 +198,9 @@ namespace Sybase.DataWindow
 		public int InsertRow(int beforeRow)
 		{
 			int row = data.InsertRow(beforeRow);
-			// A new row holds each column's Initial value (Modify("chk.initial='N'")), as the layout gives it.
-			foreach (string key in propOrder.Where(k => k.EndsWith(".initial")).ToList()) data.SetItem(row, key.Substring(0, key.Length - 8), props[key], typeof(string));
+			// A new row holds each column's Initial value (Modify("chk.initial='N'")), as the layout gives it, in the column's type.
+			object value;
+			foreach (string key in propOrder.Where(k => k.EndsWith(".initial")).ToList()) { string column = key.Substring(0, key.Length - 8); data.Parse(column, props[key], out value); data.SetItem(row, column, value, typeof(string)); }
 			return row;
 		}
 
