@@ -130,6 +130,12 @@ namespace millionaireMain
 				int li_noteRecipt = comboBoxReceipt.SelectedIndex - 1;
 				ls_query +=	"		and nd.noterecipt = " + li_noteRecipt.ToString() + " ";
 			}
+			// The 검색 popup's choice (labelSearchSort_Click) narrows the list as well, as in 간편 장부's readData.
+			if ( ii_searchType > -1 )
+			{
+				ls_query +=	"		and nd." + new string[] { "codeid = ?", "notecompany like ?", "notedetail like ?", "noterecipt = ?" }[ii_searchType] + " ";
+				al_params.Add( ii_searchType == 1 || ii_searchType == 2 ? "%" + is_searchData + "%" : is_searchData );
+			}
 			ls_query +=	"		and nd.notedate between '" + ls_minDate + "' and '" + ls_maxDate + "'";
 			ls_query +=	"	order by nd.notedate asc, nd.noteno asc ";
 			oleDbCommand1 = new OleDbCommand( ls_query, oleDbConnection1 );

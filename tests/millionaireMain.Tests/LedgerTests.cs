@@ -142,6 +142,22 @@ public class LedgerTests : ScreenTests
 		Assert.Equal("dw_main_note3", Ui.Run(() => Dw(f).DataWindowObject));
 	}
 
+	// 장부 보기 방식 (issue 26): type 0 has no 잔액 (remainedmoney), type 2 no c columns; the list hides them, the Excel export leaves them out.
+	[Fact]
+	public void MainNote_ListTypeColumns()
+	{
+		var f = NoteWithRow("가나상사", 10000);
+		string seen = "";
+		for (int type = 0; type < 3; type++)
+		{
+			Ui.OnDialog = d => { if (!(d is FormSetNote)) return false; Ui.Field<ComboBox>(d, "comboBoxNoteListType").SelectedIndex = type; Ui.Call(d, "button1_Click"); return true; };
+			Click(f, "labelSetNote_Click");
+			string head = File.ReadAllLines(SaveExcel(f), System.Text.Encoding.Unicode)[0];
+			seen += Ui.Run(() => Dw(f).Describe("remainedmoney.visible c_money.visible sum_c_money.visible")).Replace("\n", "") + (head.Contains("remainedmoney") ? 1 : 0) + (head.Contains("c_money") ? 1 : 0) + " ";
+		}
+		Assert.Equal("01101 11111 10010 ", seen);
+	}
+
 	// 금액란 더블 클릭: the tax calculator splits a total into supply value and tax (floor, 10-won units) and applies it to the row.
 	[Fact]
 	public void MainNote_TaxCalculator()
@@ -217,6 +233,25 @@ public class LedgerTests : ScreenTests
 		};
 		Click(Ui.Field<Label>(f, "labelSearchSort"), "OnClick", EventArgs.Empty);
 		Assert.Equal("가나상사", Cell(f, 1, "notecompany"));
+	}
+
+	// 장부 검색 ▸ 검색 (issue 26): the popup's choice narrows the list, here 거래처 "대성".
+	[Fact]
+	public void NoteSearch_SearchSortNarrows()
+	{
+		foreach (string company in new[] { "가나상사", "대성" })
+			Db("insert into noteData (notedate, codeid, notecompany, notedetail, a_money, a_tax, noterecipt, notememo, p_no) values ('" + Today + "', '101', '" + company + "', '납품', 50000, 5000, 3, ' ', 0)");
+		var f = Open<FormMainNoteSearch>("장부 검색");
+		Ui.OnDialog = d =>
+		{
+			if (!(d is FormSearchSort)) return false;
+			Ui.Field<ComboBox>(d, "comboBoxType").SelectedIndex = 1;
+			Ui.Field<TextBox>(d, "textBoxData").Text = "대성";
+			d.BeginInvoke((MethodInvoker)(() => Ui.Call(d, "buttonSearch_Click")));
+			return true;
+		};
+		Click(Ui.Field<Label>(f, "labelSearchSort"), "OnClick", EventArgs.Empty);
+		Assert.Equal("1 대성", Rows(f) + " " + Cell(f, 1, "notecompany"));
 	}
 
 	// 장부 검색: edit a found note and save, the type-3 layout, Excel, print, select all and delete.
