@@ -105,7 +105,7 @@ CREATE TABLE taxAccountTable (
 	ta_codeNo	INTEGER,
 	totaltax	TEXT,
 	totalpay	TEXT,
-	ta_status	TEXT NOT NULL DEFAULT ' ',
+	ta_status	TEXT NOT NULL DEFAULT '세계',
 	ta_type	TEXT NOT NULL DEFAULT ' '
 );
 CREATE TABLE VATTable (

@@ -551,8 +551,8 @@ namespace millionaireMain
 				while(oleDbDataReader1.Read())
 				{
 					li_totalCoSanSuj++;
-					li_totaltaxSum = oleDbDataReader1.GetInt32(0);
-					li_totalpaySum = oleDbDataReader1.GetInt32(1);
+					li_totaltaxSum = int.Parse(oleDbDataReader1.GetString(0).Replace(" ", ""));
+					li_totalpaySum = int.Parse(oleDbDataReader1.GetString(1).Replace(" ", ""));
 					li_totalpaySum4allC = li_totalpaySum4allC + li_totaltaxSum;
 					li_totaltaxSum4allC = li_totaltaxSum4allC + li_totalpaySum;
 

@@ -3111,8 +3111,8 @@ namespace millionaireMain
                     // totalpay and totaltax are read as text and parsed base 10; Convert.ToInt32
                     // throws on non-digits or on values beyond Int32. The sums use Int32 under
                     // C#'s default unchecked arithmetic, so totals past 2,147,483,647 wrap.
-                    li_amount = Convert.ToInt32(nwindReader.GetString(0), 10);
-                    li_vat = Convert.ToInt32(nwindReader.GetString(1), 10);
+                    li_amount = Convert.ToInt32(nwindReader.GetString(0).Replace(" ", ""), 10);
+                    li_vat = Convert.ToInt32(nwindReader.GetString(1).Replace(" ", ""), 10);
 
                     li_pay_amount += li_amount;
                     li_pay_vat += li_vat;
