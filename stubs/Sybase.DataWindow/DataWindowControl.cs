@@ -46,6 +46,8 @@ namespace Sybase.DataWindow
 				EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2,
 				BackgroundColor = Color.White,
 				BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D,
+				// Its own: Mono's grid moves the caret to the first cell when the form's first appears (a drop-down's first edit asks for it).
+				BindingContext = new BindingContext(),
 			};
 			Grid.RowTemplate.Height = 22;
 			Grid.DefaultCellStyle.SelectionBackColor = Grid.DefaultCellStyle.BackColor.IsEmpty ? Color.White : Grid.DefaultCellStyle.BackColor;
@@ -190,7 +192,11 @@ namespace Sybase.DataWindow
 		void EndEditOf(int row, string column)
 		{
 			var cell = Grid.CurrentCell;
-			if (!pushing && Grid.IsCurrentCellInEditMode && cell.RowIndex == row - 1 && string.Equals(Grid.Columns[cell.ColumnIndex].Name, column, StringComparison.OrdinalIgnoreCase)) Grid.CancelEdit();
+			if (!pushing && Grid.IsCurrentCellInEditMode && cell.RowIndex == row - 1 && string.Equals(Grid.Columns[cell.ColumnIndex].Name, column, StringComparison.OrdinalIgnoreCase))
+			{
+				if (Grid.EditingControl.ContainsFocus) Grid.Focus();	// the control keeps the keyboard focus
+				Grid.CancelEdit();
+			}
 		}
 
 		// ---- rows --------------------------------------------------------------------------------
@@ -214,12 +220,15 @@ namespace Sybase.DataWindow
 
 		public void Reset() { selected.Clear(); currentRow = 0; data.Reset(); }
 
-		// An AcceptText from the ItemChanged that this one raised has nothing more to take in. One from EditChanged (a key
+		// An AcceptText from the ItemChanged that an edit raised puts that edit's value into the row (the handler reads it
+		// there, as the DataWindow's does) and takes in nothing more. One from EditChanged (a key
 		// typed) puts the text into the row (the same ItemChanged) and keeps the edit open with its text and caret, as the
 		// DataWindow's does: the user types on.
 		bool accepting, typing;
+		Action pending;
 		public void AcceptText()
 		{
+			if (pending != null) { var put = pending; pending = null; put(); return; }
 			if (accepting || !Grid.IsCurrentCellInEditMode) return;
 			accepting = true;
 			try { if (typing) Grid.CommitEdit(DataGridViewDataErrorContexts.Commit); else Grid.EndEdit(); }
@@ -333,7 +342,7 @@ namespace Sybase.DataWindow
 			DataWindowChild child;
 			if (!children.TryGetValue(column, out child))
 			{
-				child = new DataWindowChild(column);
+				child = new DataWindowChild(column, this);
 				child.Data.Changed += (s, e) => { layoutDirty = true; SyncGrid(); };
 				children[column] = child;
 				layoutDirty = true;
@@ -688,13 +697,14 @@ namespace Sybase.DataWindow
 			if (DwData.AsString(before) == text) return;
 			object value;
 			if (!data.Parse(column, text, out value)) return;
-			ItemChanged?.Invoke(this, new ItemChangedEventArgs(row, column, text));
+			Action put = () => { data.EnsureColumn(column, typeof(string)); r.Values[column] = value; data.Touch(); };
+			pending = put;
+			try { ItemChanged?.Invoke(this, new ItemChangedEventArgs(row, column, text)); }
+			finally { pending = null; }
 			object after;
 			r.Values.TryGetValue(column, out after);
 			if (!ReferenceEquals(before, after) || !data.Rows.Contains(r)) return;
-			data.EnsureColumn(column, typeof(string));
-			r.Values[column] = value;
-			data.Touch();
+			put();
 		}
 
 		void Grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -759,8 +769,11 @@ namespace Sybase.DataWindow
 			{
 				combo.DropDownStyle = ComboBoxStyle.DropDown;
 				combo.Text = Convert.ToString(Grid.CurrentCell.FormattedValue);
-				// The keys go to its text box (the grid hands it only characters), the caret after the text.
-				BeginInvoke((Action)(() => { combo.Focus(); combo.SelectionStart = combo.Text.Length; }));
+				// An edit starts with its text selected, as the DataWindow's (and the grid's text box) does: a key typed replaces
+				// it. The keys go to its text box (the grid hands it only characters), the caret after what was typed.
+				bool all = Grid.SelectAllOnEdit;
+				if (all) combo.SelectAll();
+				BeginInvoke((Action)(() => { bool whole = all && combo.SelectionLength == combo.Text.Length; combo.Focus(); if (!whole) combo.SelectionStart = combo.Text.Length; }));
 			}
 			if (c == null || !hookedEditors.Add(c)) return;
 			c.TextChanged += (s, a) =>
@@ -819,6 +832,10 @@ namespace Sybase.DataWindow
 		readonly DataWindowControl owner;
 		public DwGrid(DataWindowControl owner) { this.owner = owner; DoubleBuffered = true; }
 
+		// Whether the edit now starting selects its text (the grid's combo box leaves that to its owner).
+		internal bool SelectAllOnEdit;
+		public override bool BeginEdit(bool selectAll) { SelectAllOnEdit = selectAll; return base.BeginEdit(selectAll); }
+
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
 			const int WM_KEYDOWN = 0x100, WM_SYSKEYDOWN = 0x104;
@@ -827,21 +844,24 @@ namespace Sybase.DataWindow
 		}
 	}
 
-	// The rows of a column's dropdown. The item stored in the parent is the child's column of the same
-	// name (else its first column); what shows is the first other column.
+	// The rows of a column's dropdown. The item stored in the parent is the child's column that the layout names
+	// (dddw.datacolumn), else the one of the same name, else its first number column (a code), else its first; what
+	// shows is the one the layout names (dddw.displaycolumn), else the first other column.
 	public class DataWindowChild : IDataWindowBase
 	{
 		internal readonly DwData Data = new DwData();
 		readonly string column;
-		internal DataWindowChild(string column) { this.column = column; }
+		readonly DataWindowControl owner;
+		internal DataWindowChild(string column, DataWindowControl owner) { this.column = column; this.owner = owner; }
 
 		public int InsertRow(int beforeRow) { return Data.InsertRow(beforeRow); }
 		public void Reset() { Data.Reset(); }
 		public void SetItemString(int row, string column, string value) { Data.SetItem(row, column, value, typeof(string)); }
 		public void SetItemDouble(int row, string column, double value) { Data.SetItem(row, column, value, typeof(double)); }
 
-		string DataColumn { get { return Data.Columns.FirstOrDefault(c => string.Equals(c, column, StringComparison.OrdinalIgnoreCase)) ?? Data.Columns.FirstOrDefault(); } }
-		string DisplayColumn { get { string d = DataColumn; return Data.Columns.FirstOrDefault(c => c != d) ?? d; } }
+		string DataColumn { get { return Named("datacolumn") ?? Data.Columns.FirstOrDefault(c => string.Equals(c, column, StringComparison.OrdinalIgnoreCase)) ?? Data.Columns.FirstOrDefault(c => Data.ColumnType(c) == typeof(double)) ?? Data.Columns.FirstOrDefault(); } }
+		string DisplayColumn { get { string d = DataColumn; return Named("displaycolumn") ?? Data.Columns.FirstOrDefault(c => c != d) ?? d; } }
+		string Named(string property) { string name = owner.Property(column + ".dddw." + property); return Data.Columns.FirstOrDefault(c => string.Equals(c, name, StringComparison.OrdinalIgnoreCase)); }
 
 		internal IEnumerable<string> DisplayValues()
 		{

@@ -1,10 +1,11 @@
 // Stand-in for the PowerBuilder library (.pbl) that DataWindowControl.LibraryList names: the programs
 // ship a plain-text file under that name, one DataWindow object a line,
 //   dw_object: column column(number) column(hidden) column(number,hidden) column=initial column='initial value'
-//              column(group) compute(compute)='expression'
+//              column(group) compute(compute)='expression' column(dddw.displaycolumn=name,dddw.datacolumn=code)
 // When the control has both a readable file of this form and its DataWindowObject, the object's
 // columns come first, in that order, hidden or with their initial values as the file gives them;
-// a (group) column is one group 1 breaks on, a (compute) one a computed field of that expression.
+// a (group) column is one group 1 breaks on, a (compute) one a computed field of that expression;
+// a property=value sets that property of the column (a drop-down's shown and stored list columns).
 // A file not of this form (a real .pbl) is passed over: columns then appear as the code sets them.
 using System;
 using System.Collections.Generic;
@@ -29,6 +30,7 @@ namespace Sybase.DataWindow
 				data.EnsureColumn(c.Name, c.Number ? typeof(double) : typeof(string));
 				if (c.Hidden && Property(c.Name + ".visible") == null) SetProperty(c.Name + ".visible", "0");
 				if (c.Group) data.GroupBy.Add(c.Name);
+				foreach (string p in c.Properties) SetProperty(c.Name + "." + p.Substring(0, p.IndexOf('=')).ToLowerInvariant(), p.Substring(p.IndexOf('=') + 1));
 				if (c.Compute) { SetProperty(c.Name + ".expression", c.Initial); data.Computed[c.Name] = DwExpression.Parse(c.Initial, data); }
 				else if (c.Initial != null && Property(c.Name + ".initial") == null) SetProperty(c.Name + ".initial", c.Initial);
 			}
@@ -39,14 +41,15 @@ namespace Sybase.DataWindow
 	internal sealed class DwLayoutColumn
 	{
 		public string Name, Initial;
+		public string[] Properties;
 		public bool Number, Hidden, Group, Compute;
 	}
 
 	internal static class DwLibrary
 	{
 		static readonly Dictionary<string, KeyValuePair<DateTime, Dictionary<string, List<DwLayoutColumn>>>> read = new Dictionary<string, KeyValuePair<DateTime, Dictionary<string, List<DwLayoutColumn>>>>();
-		static readonly Regex line = new Regex(@"^\s*(\w+)\s*:((?:\s+\w+(?:\([\w,]*\))?(?:=(?:'[^']*'|[^\s']*))?)*)\s*$");
-		static readonly Regex column = new Regex(@"(\w+)(?:\(([\w,]*)\))?(?:=('[^']*'|[^\s']*))?");
+		static readonly Regex line = new Regex(@"^\s*(\w+)\s*:((?:\s+\w+(?:\([\w,.=]*\))?(?:=(?:'[^']*'|[^\s']*))?)*)\s*$");
+		static readonly Regex column = new Regex(@"(\w+)(?:\(([\w,.=]*)\))?(?:=('[^']*'|[^\s']*))?");
 
 		// The object's columns from the first library in the list (';'-separated) that has it; null when none does.
 		public static List<DwLayoutColumn> Columns(string libraryList, string dataWindowObject)
@@ -93,7 +96,7 @@ namespace Sybase.DataWindow
 					var attrs = c.Groups[2].Value.Split(',');
 					string initial = c.Groups[3].Success ? c.Groups[3].Value : null;
 					if (initial != null && initial.StartsWith("'")) initial = initial.Substring(1, initial.Length - 2);
-					columns.Add(new DwLayoutColumn { Name = c.Groups[1].Value.ToLowerInvariant(), Initial = initial, Number = attrs.Contains("number"), Hidden = attrs.Contains("hidden"), Group = attrs.Contains("group"), Compute = attrs.Contains("compute") });
+					columns.Add(new DwLayoutColumn { Name = c.Groups[1].Value.ToLowerInvariant(), Initial = initial, Number = attrs.Contains("number"), Hidden = attrs.Contains("hidden"), Group = attrs.Contains("group"), Compute = attrs.Contains("compute"), Properties = attrs.Where(a => a.Contains("=")).ToArray() });
 				}
 				objects[m.Groups[1].Value] = columns;
 			}

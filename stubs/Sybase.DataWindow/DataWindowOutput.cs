@@ -58,7 +58,8 @@ namespace Sybase.DataWindow
 			using (var f = File.Create(fileName)) book.Write(f);
 		}
 
-		static object Value(DwRow r, string column) { object v; r.Values.TryGetValue(column, out v); return v; }
+		// An item of the row, or a computed field's worked-out value.
+		object Value(DwRow r, string column) { object v; DwExpression e; return r.Values.TryGetValue(column, out v) ? v : data.Computed.TryGetValue(column, out e) ? e.Eval(r) : null; }
 
 		static string Field(string s, string sep)
 		{

@@ -24,6 +24,29 @@ public class DataWindowTests : ScreenTests
 		});
 	}
 
+	// A click on the drop-down cell (its edit opens with its text selected), then a pick from its list or, with typed, the text
+	// typed over it; then Enter.
+	static void EditCell(Form f, string dw, int row, string col, string text, bool typed = false)
+	{
+		Ui.Run(() =>
+		{
+			var grid = Ui.Field<DataGridView>(Dw(f, dw), "Grid");
+			grid.CurrentCell = grid[grid.Columns[col].Index, row - 1];
+			grid.Focus();
+			Assert.True(grid.BeginEdit(true));
+			Ui.Pump();
+			var box = (ComboBox)grid.EditingControl;
+			if (typed) box.SelectedText = text; else box.SelectedIndex = box.Items.IndexOf(text);
+			Ui.Call(Dw(f, dw), "HandleKey", Keys.Return);
+		});
+	}
+
+	// The cell as the grid shows it.
+	static object Shown(Form f, int row, string col)
+	{
+		return Ui.Run(() => { var grid = Ui.Field<DataGridView>(Dw(f), "Grid"); return grid[grid.Columns[col].Index, row - 1].FormattedValue; });
+	}
+
 	// Works the modal dialog T once its own loop runs (so that its messages get answered); a file dialog gets its Open.
 	static void OnDialog<T>(Action<T> work) where T : Form
 	{
@@ -63,6 +86,55 @@ public class DataWindowTests : ScreenTests
 		Assert.Equal("201", Cell(f, 1, "codeid"));
 	}
 
+	// 온라인으로 은행 거래 가져오기: a code typed into the account cell of one row, then of the next, over the code there (its name
+	// selected as the edit starts); Enter puts each in, the grid keeping the keyboard.
+	[Fact]
+	public void BankRefresh_CodesTypedRowAfterRow()
+	{
+		var f = Open<FormBankRefresh>("온라인으로 은행 거래 가져오기");
+		Ui.Run(() => { Dw(f).InsertRow(0); Dw(f).InsertRow(0); Dw(f).SetItemString(2, "codeid", "101"); });
+		foreach (int row in new[] { 1, 2 })
+		{
+			EditCell(f, "dw_list", row, "codeid", "20", true);
+			Assert.True(Ui.Run(() => Dw(f).ContainsFocus), "row " + row + ": the grid lost the keyboard");
+		}
+		Assert.Equal("201 201", Cell(f, 1, "codeid") + " " + Cell(f, 2, "codeid"));
+	}
+
+	// 재고 입고: the warehouse picked by its name from the cell's list, which the cell then shows.
+	[Fact]
+	public void StockInput_WarehousePickedByName()
+	{
+		Db("insert into wareHouseTable (wh_name, wh_location, wh_memo) values ('제2 창고', ' ', ' ')");
+		var f = Open<FormStockInput>("재고 입고");
+		Click(f, "labelAdd_Click");
+		EditCell(f, "dw_list", 1, "wh_name", "제2 창고");
+		Assert.Equal("제2 창고 제2 창고", Cell(f, 1, "wh_name") + " " + Shown(f, 1, "wh_name"));
+	}
+
+	// 근태 관리: one day picked by its symbol (▲), one typed (△), each counted in the month's totals, saved.
+	[Fact]
+	public void Attendance_DaysPickedAndTyped()
+	{
+		Db("insert into employeeTable (e_name, e_out) values ('홍길동', ' ')");
+		var f = Open<FormAttendance>("근태 관리");
+		EditCell(f, "dw_list", 1, "chk1", "▲");
+		EditCell(f, "dw_list", 1, "chk2", "△", true);
+		Click(f, "labelSave_Click");
+		Assert.Equal("4 2 1 1", Db("select chk1 || ' ' || chk2 || ' ' || status2 || ' ' || status4 from attendanceTable"));
+	}
+
+	// 사원 관리: the department picked by its name, which the cell shows; its number is stored.
+	[Fact]
+	public void Employee_DepartmentPickedByName()
+	{
+		Db("insert into departmentTable (d_code, d_name, d_memo) values ('01', '관리부', ' '), ('02', '영업부', ' ')");
+		var f = Open<FormEmployee>("사원 관리");
+		Click(f, "labelAdd_Click");
+		EditCell(f, "dw_list", 1, "d_no", "영업부");
+		Assert.Equal("2 영업부", Ui.Run(() => Dw(f).GetItemDouble(1, "d_no")) + " " + Shown(f, 1, "d_no"));
+	}
+
 	// 부가가치세 신고서 ▸ 전자신고: a sale of 100,000 and a purchase of 50,000 + 5,000 give the return's taxes, each line's
 	// tax worked out on the form: line 1's 10,000 (field 4), the sales tax 10,000 (field 29), the tax to pay 5,000 (field 50).
 	[Fact]
@@ -88,6 +160,16 @@ public class DataWindowTests : ScreenTests
 			Db("insert into noteData (notedate, codeid, notecompany, notedetail, a_money, a_tax, noterecipt, noteMemo, p_no) values ('" + Today + "', '101', '" + client + "', '판매', 1000, 100, 0, '미수', 0)");
 		var f = Open<FormClientNotPaidStat>("거래처별 미수/미결금 통계");
 		Assert.Equal(new[] { "2 건", "2 건", "1 건" }, Ui.Run(() => Enumerable.Range(1, Dw(f).RowCount).Select(i => Dw(f).GetItemString(i, "notpaidcount")).ToArray()));
+	}
+
+	// 거래처별 미수/미결금 통계 ▸ 프린트: the count per client prints as worked out.
+	[Fact]
+	public void ClientNotPaidStat_CountPrinted()
+	{
+		foreach (string client in new[] { "가나상사", "가나상사", "다라물산" })
+			Db("insert into noteData (notedate, codeid, notecompany, notedetail, a_money, a_tax, noterecipt, noteMemo, p_no) values ('" + Today + "', '101', '" + client + "', '판매', 1000, 100, 0, '미수', 0)");
+		var f = Open<FormClientNotPaidStat>("거래처별 미수/미결금 통계");
+		Assert.Equal(new[] { "2", "2", "1" }, Print(f).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(l => l.Contains("판매")).Select(l => l.Split('\t').Last()).ToArray());
 	}
 
 	// 사원 관리 ▸ 급여 대장: a new employee's income tax is the withholding table's, local tax a tenth of it.
