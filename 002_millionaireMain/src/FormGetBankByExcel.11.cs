@@ -188,7 +188,6 @@ namespace millionaireMain
 
 		private void dw_list_EditChanged(object sender, Sybase.DataWindow.EditChangedEventArgs e)
 		{
-			dw_list.AcceptText();
 			dw_list_DoubleClick(sender, e);
 		}
 

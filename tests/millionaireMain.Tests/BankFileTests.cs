@@ -202,4 +202,41 @@ public class BankFileTests : ScreenTests
 		Assert.Equal("20261207|일시불|22000|한식당", Ui.Run(() => string.Join("|", Dw(f).GetItemString(1, "notedate").Substring(0, 8), Dw(f).GetItemString(1, "paymonthtext"),
 			Dw(f).GetItemDouble(1, "notemoney"), Dw(f).GetItemString(1, "notecompany"))));
 	}
+
+	// The imported row's 일자 typed key by key (each key raises EditChanged), then entered: the messages shown.
+	static string[] DateTyped(Form f)
+	{
+		Ui.Messages.Clear();
+		Ui.Run(() =>
+		{
+			var grid = Ui.Field<DataGridView>(Dw(f), "Grid");
+			grid.CurrentCell = grid[grid.Columns["notedate"].Index, 0];
+			Assert.True(grid.BeginEdit(true));
+			for (int i = 1; i <= 8; i++) grid.EditingControl.Text = "20261315".Substring(0, i);
+			Dw(f).AcceptText();
+		});
+		return Ui.Messages.ToArray();
+	}
+
+	const string MonthMessage = "일자 입력이 올바르지 않습니다.\r\n\r\n월이 12 보다 클 수 없습니다.\r\n\r\n입력예) 2020/05/20";
+
+	// 은행 엑셀 파일로 가져오기: a wrong date typed into 일자 gets the date check's message once, when it is entered.
+	[Fact]
+	public void BankExcel_DateCheckedOnceEntered()
+	{
+		var f = Open<FormGetBankByExcel>("은행 엑셀 파일로 가져오기");
+		Read(f, "comboBoxBank", "경남은행", Workbook(new object[] { "번호", "거래일시", "", "출금", "입금", "잔액", "적요" }, new object[] { "", "", "", "(원)", "(원)", "(원)" },
+			new object[] { "1", "2026.12.01 10:20:11", "", 0d, 11000d, 11000d, "가나상사" }), "label2_Click");
+		Assert.Equal(new[] { MonthMessage }, DateTyped(f));
+	}
+
+	// 신용/체크 카드 매입 거래 가져오기: the same.
+	[Fact]
+	public void Card_DateCheckedOnceEntered()
+	{
+		var f = Open<FormCardToNote>("신용/체크 카드 매입 거래 가져오기");
+		Read(f, "comboBoxCard", "롯데 카드", Workbook(new object[] { "롯데카드 이용내역" }, new object[] { "이용일자", "", "가맹점", "이용금액", "할부", "", "승인번호" },
+			new object[] { "2026.12.05", "", "문구나라", "33,000", "일시불", "", "1234" }), "label2_Click");
+		Assert.Equal(new[] { MonthMessage }, DateTyped(f));
+	}
 }
