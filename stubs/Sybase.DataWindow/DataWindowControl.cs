@@ -461,7 +461,8 @@ namespace Sybase.DataWindow
 				switch (prop)
 				{
 					case "x":
-						int x = Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0;
+						// where the column shows now (the grid scrolled sideways to the cell being edited: a pick list goes under it)
+						int x = (Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0) - Grid.HorizontalScrollingOffset;
 						foreach (DataGridViewColumn c in Grid.Columns) { if (c == col) break; if (c.Visible) x += c.Width; }
 						return x.ToString();
 					case "width": return col.Visible ? col.Width.ToString() : "0";
@@ -806,8 +807,9 @@ namespace Sybase.DataWindow
 		internal bool HandleKey(Keys keyData)
 		{
 			var e = new KeyEventArgs(keyData);
-			DataWindowKeyDown?.Invoke(this, e);
-			if (!e.Handled && !e.SuppressKeyPress) OnKeyDown(e);
+			typing = true;	// an AcceptText there puts the text in and keeps the edit open: the key then goes into it
+			try { DataWindowKeyDown?.Invoke(this, e); if (!e.Handled && !e.SuppressKeyPress) OnKeyDown(e); }
+			finally { typing = false; }
 			if (e.Handled || e.SuppressKeyPress) return true;
 			if ((keyData & Keys.KeyCode) == Keys.Enter) { AcceptText(); return true; }
 			return false;

@@ -41,6 +41,25 @@ public class DataWindowTests : ScreenTests
 		});
 	}
 
+	// Key by key as a user types: each key goes to the screen's key handler (DataWindowKeyDown) first, then its character
+	// into the cell's edit box where that is open (the first key opens it); then the cell is left.
+	static void TypeKeys(Form f, int row, string col, string text)
+	{
+		Ui.Run(() =>
+		{
+			var grid = Ui.Field<DataGridView>(Dw(f), "Grid");
+			grid.CurrentCell = grid[grid.Columns[col].Index, row - 1];
+			grid.Focus();
+			for (int i = 0; i < text.Length; i++)
+			{
+				Ui.Call(Dw(f), "HandleKey", (Keys)text[i]);
+				if (i == 0) Assert.True(grid.BeginEdit(true));
+				if (grid.IsCurrentCellInEditMode) ((TextBox)grid.EditingControl).SelectedText = text[i].ToString();
+			}
+			grid.EndEdit();
+		});
+	}
+
 	// The cell as the grid shows it.
 	static object Shown(Form f, int row, string col)
 	{
@@ -110,6 +129,39 @@ public class DataWindowTests : ScreenTests
 		Click(f, "labelAdd_Click");
 		EditCell(f, "dw_list", 1, "wh_name", "제2 창고");
 		Assert.Equal("제2 창고 제2 창고", Cell(f, 1, "wh_name") + " " + Shown(f, 1, "wh_name"));
+	}
+
+	// 간편 장부: 25000 typed key by key into a new row's amount (the screen takes each key's text in as it is typed).
+	[Fact]
+	public void MainNote_AmountTypedKeyByKey()
+	{
+		var f = Open<FormMainNote>("간편 장부");
+		Click(f, "labelAdd_Click");
+		TypeKeys(f, Rows(f), "a_money", "25000");
+		Assert.Equal("25000", Cell(f, Rows(f), "a_money"));
+	}
+
+	// 간편 장부 with 자동 완성: typing in 거래처 opens the client list under that cell, where the grid scrolled to it.
+	[Fact]
+	public void MainNote_ClientListUnderItsCell()
+	{
+		var f = Open<FormMainNote>("간편 장부");
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxShowDDDW").Checked = true);
+		Click(f, "labelAdd_Click");
+		TypeKeys(f, Rows(f), "notecompany", "가");
+		var list = Ui.Field<Sybase.DataWindow.DataWindowControl>(f, "dw_client_mini");
+		Assert.True(Ui.Run(() => list.Visible && list.Left >= 0 && list.Left < Dw(f).Width), "list at " + list.Left + " of " + Dw(f).Width);
+	}
+
+	// 재고 입고: a quantity of 10 typed key by key at 500 won: both digits stay, the amount is worked out from them.
+	[Fact]
+	public void StockInput_QuantityTypedKeyByKey()
+	{
+		var f = Open<FormStockInput>("재고 입고");
+		Click(f, "labelAdd_Click");
+		Ui.Run(() => Dw(f).SetItemDouble(1, "st_price", 500));
+		TypeKeys(f, 1, "st_input_amount", "10");
+		Assert.Equal("10 5000", Cell(f, 1, "st_input_amount") + " " + Cell(f, 1, "st_money"));
 	}
 
 	// 근태 관리: one day picked by its symbol (▲), one typed (△), each counted in the month's totals, saved.
