@@ -103,19 +103,6 @@ public class NoteEntryTests : ScreenTests
 		Assert.Contains("가나상사", Ui.Run(() => Enumerable.Range(1, ledger.RowCount).Select(r => ledger.GetItemString(r, "notecompany")).ToList()));
 	}
 
-	// Types into a grid cell as a user does: the cell's editor, then the grid takes the text (ItemChanged, then the row).
-	static void Edit(DataWindowControl dw, int row, string col, string text)
-	{
-		Ui.Run(() =>
-		{
-			var grid = Ui.Field<DataGridView>(dw, "Grid");
-			grid.CurrentCell = grid[col, row - 1];
-			grid.BeginEdit(true);
-			grid.EditingControl.Text = text;
-			grid.EndEdit();
-		});
-	}
-
 	// Key by key as a user types: each character goes into the edit box at its caret (an EditChanged each time).
 	static void TypeKeys(DataWindowControl dw, int row, string col, string text)
 	{

@@ -94,6 +94,19 @@ public abstract class ScreenTests : IDisposable
 		Ui.Run(() => { var dw = Dw(f); for (int i = 0; i < colValues.Length; i += 2) dw.SetItemString(dw.CurrentRow, colValues[i], colValues[i + 1]); });
 	}
 
+	// Types into a grid cell as a user does: the cell's editor, then the grid takes the text (ItemChanged, then the row).
+	protected static void Edit(DataWindowControl dw, int row, string col, string text)
+	{
+		Ui.Run(() =>
+		{
+			var grid = Ui.Field<DataGridView>(dw, "Grid");
+			grid.CurrentCell = grid[col, row - 1];
+			grid.BeginEdit(true);
+			grid.EditingControl.Text = text;
+			grid.EndEdit();
+		});
+	}
+
 	protected static void Click(object f, string handler, params object[] args) { Ui.Run(() => { Ui.Call(f, handler, args); Ui.Pump(50); }); }
 
 	protected static string Last() { return Ui.Messages.LastOrDefault(); }
