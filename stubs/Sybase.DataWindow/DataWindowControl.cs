@@ -846,9 +846,9 @@ namespace Sybase.DataWindow
 		}
 	}
 
-	// The rows of a column's dropdown. The item stored in the parent is the child's column that the layout names
-	// (dddw.datacolumn), else the one of the same name, else its first number column (a code), else its first; what
-	// shows is the one the layout names (dddw.displaycolumn), else the first other column.
+	// The rows of a column's dropdown. The item stored in the parent is the child's column of the same name, else its
+	// first number column (a code), else its first; what shows is the one the layout names (dddw.displaycolumn), else
+	// the first other column.
 	public class DataWindowChild : IDataWindowBase
 	{
 		internal readonly DwData Data = new DwData();
@@ -861,7 +861,7 @@ namespace Sybase.DataWindow
 		public void SetItemString(int row, string column, string value) { Data.SetItem(row, column, value, typeof(string)); }
 		public void SetItemDouble(int row, string column, double value) { Data.SetItem(row, column, value, typeof(double)); }
 
-		string DataColumn { get { return Named("datacolumn") ?? Data.Columns.FirstOrDefault(c => string.Equals(c, column, StringComparison.OrdinalIgnoreCase)) ?? Data.Columns.FirstOrDefault(c => Data.ColumnType(c) == typeof(double)) ?? Data.Columns.FirstOrDefault(); } }
+		string DataColumn { get { return Data.Columns.FirstOrDefault(c => string.Equals(c, column, StringComparison.OrdinalIgnoreCase)) ?? Data.Columns.FirstOrDefault(c => Data.ColumnType(c) == typeof(double)) ?? Data.Columns.FirstOrDefault(); } }
 		string DisplayColumn { get { string d = DataColumn; return Named("displaycolumn") ?? Data.Columns.FirstOrDefault(c => c != d) ?? d; } }
 		string Named(string property) { string name = owner.Property(column + ".dddw." + property); return Data.Columns.FirstOrDefault(c => string.Equals(c, name, StringComparison.OrdinalIgnoreCase)); }
 

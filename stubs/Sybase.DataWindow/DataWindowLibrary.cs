@@ -1,11 +1,11 @@
 // Stand-in for the PowerBuilder library (.pbl) that DataWindowControl.LibraryList names: the programs
 // ship a plain-text file under that name, one DataWindow object a line,
 //   dw_object: column column(number) column(hidden) column(number,hidden) column=initial column='initial value'
-//              column(group) compute(compute)='expression' column(dddw.displaycolumn=name,dddw.datacolumn=code)
+//              column(group) compute(compute)='expression' column(dddw.displaycolumn=name)
 // When the control has both a readable file of this form and its DataWindowObject, the object's
 // columns come first, in that order, hidden or with their initial values as the file gives them;
 // a (group) column is one group 1 breaks on, a (compute) one a computed field of that expression;
-// a property=value sets that property of the column (a drop-down's shown and stored list columns).
+// a property=value sets that property of the column (a drop-down's shown list column).
 // A file not of this form (a real .pbl) is passed over: columns then appear as the code sets them.
 using System;
 using System.Collections.Generic;
