@@ -158,6 +158,41 @@ public class LedgerTests : ScreenTests
 		Assert.Equal("01101 11111 10010 ", seen);
 	}
 
+	// 장부 보기 방식 (issue 31): each type's print has that type's columns, as its list (type 0 no 잔액, type 2 no c columns).
+	[Fact]
+	public void MainNote_ListTypePrint()
+	{
+		var f = NoteWithRow("가나상사", 10000);
+		string seen = "";
+		for (int type = 0; type < 3; type++)
+		{
+			Ui.OnDialog = d => { if (!(d is FormSetNote)) return false; Ui.Field<ComboBox>(d, "comboBoxNoteListType").SelectedIndex = type; Ui.Call(d, "button1_Click"); return true; };
+			Click(f, "labelSetNote_Click");
+			string printed = Print(f);
+			seen += (printed.Contains("\tremainedmoney\t") ? "1" : "0") + (printed.Contains("year_c_money") ? "1" : "0") + " ";
+		}
+		Assert.Equal("01 11 10 ", seen);
+	}
+
+	// 상태 (issue 31): 미수 picked from the 상태 list is stored as the status name.
+	[Fact]
+	public void MainNote_StatusList()
+	{
+		var f = NoteWithRow("가나상사", 10000);
+		int row = RowOf(f, "가나상사");
+		Ui.Run(() =>
+		{
+			var grid = Ui.Field<DataGridView>(Dw(f), "Grid");
+			grid.CurrentCell = grid["notememo", row - 1];
+			grid.BeginEdit(true);
+			var list = (ComboBox)grid.EditingControl;
+			list.SelectedIndex = list.Items.IndexOf("미수");
+			grid.EndEdit();
+		});
+		Click(f, "labelSave_Click");
+		Assert.Equal("미수", Db("select notememo from noteData where notecompany = '가나상사'"));
+	}
+
 	// 금액란 더블 클릭: the tax calculator splits a total into supply value and tax (floor, 10-won units) and applies it to the row.
 	[Fact]
 	public void MainNote_TaxCalculator()
