@@ -426,15 +426,18 @@ namespace millionaireMain
 
 			sb.Remove(0, sb.Length);
 
-			// The partner list ignores year and period, and the period filter sits only in the
-			// per-partner query. A partner with no invoices in the period therefore still gets a
-			// record, with count and amounts of zero.
 			sb.Append("select distinct cp_register, cp_name from TaxAccountTable ");
 			sb.Append("where ta_status = '세계'");
+			sb.Append(" and ac_year = ? and ac_month >= ? and ac_day >= ? and ac_month <= ? and ac_day <= ?");
 
 			query = sb.ToString();
 
 			oleDbCommand1 = new OleDbCommand(query, oleDbConnection1);
+			oleDbCommand1.Parameters.AddWithValue("?", year);
+			oleDbCommand1.Parameters.AddWithValue("?", month01);
+			oleDbCommand1.Parameters.AddWithValue("?", day01);
+			oleDbCommand1.Parameters.AddWithValue("?", month02);
+			oleDbCommand1.Parameters.AddWithValue("?", day02);
 			
 			try 
 			{
@@ -652,10 +655,13 @@ namespace millionaireMain
 
 			sb.Append("select distinct businessCode, cp_name from TaxAccountGetTable ");
 			sb.Append("where ta_status = '세계'");
+			sb.Append(" and buy_date between ? and ?");
 
 			query = sb.ToString();
 
 			oleDbCommand1 = new OleDbCommand(query, oleDbConnection1);
+			oleDbCommand1.Parameters.AddWithValue("?", year + month01 + day01);
+			oleDbCommand1.Parameters.AddWithValue("?", year + month02 + day02);
 			
 			oleDbDataReader1 = oleDbCommand1.ExecuteReader();
 

@@ -3017,9 +3017,15 @@ namespace millionaireMain
 			ls_query.Remove(0, ls_query.Length);
 			ls_query.Append("select distinct cp_register, cp_name from TaxAccountTable ");
 			ls_query.Append("where ta_status = '세계'");
+			ls_query.Append(" and ac_year = ? and ac_month >= ? and ac_day >= ? and ac_month <= ? and ac_day <= ?");
       
 			string ls_text = ls_query.ToString();
 			this.oleDbCommand1 = new System.Data.OleDb.OleDbCommand(ls_text, this.oleDbConnection1);
+			this.oleDbCommand1.Parameters.AddWithValue("?", ls_year);
+			this.oleDbCommand1.Parameters.AddWithValue("?", ls_start_mon);
+			this.oleDbCommand1.Parameters.AddWithValue("?", ls_start_day);
+			this.oleDbCommand1.Parameters.AddWithValue("?", ls_end_mon);
+			this.oleDbCommand1.Parameters.AddWithValue("?", ls_end_day);
 
 			try { 
 				nwindReader = oleDbCommand1.ExecuteReader();
@@ -3191,8 +3197,11 @@ namespace millionaireMain
 			ls_query.Remove(0, ls_query.Length);
 			ls_query.Append("select distinct businessCode, cp_name from TaxAccountGetTable ");
 			ls_query.Append("where ta_status = '세계'");
+			ls_query.Append(" and buy_date between ? and ?");
 
 			this.oleDbCommand1 = new System.Data.OleDb.OleDbCommand(ls_query.ToString(), this.oleDbConnection1);
+			this.oleDbCommand1.Parameters.AddWithValue("?", ls_year + ls_start_mon + ls_start_day);
+			this.oleDbCommand1.Parameters.AddWithValue("?", ls_year + ls_end_mon + ls_end_day);
 			nwindReader = oleDbCommand1.ExecuteReader();
 			
 			// All counters start again for the purchase side.
