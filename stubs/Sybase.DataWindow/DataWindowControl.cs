@@ -70,10 +70,11 @@ namespace Sybase.DataWindow
 			{
 				if (e.ScrollOrientation == ScrollOrientation.VerticalScroll) ScrollVertical?.Invoke(this, new ScrollVerticalEventArgs());
 			};
-			Grid.MouseDown += (s, e) => { lastMouse = e.Location; OnMouseDown(e); };
+			// A click as the DataWindow raises it: Click, then the grid moves to the clicked cell (RowFocusChanged,
+			// ItemFocusChanged), then MouseDown (DwGrid.OnMouseDown).
+			Grid.MouseDown += (s, e) => { lastMouse = e.Location; OnClick(e); };
 			Grid.MouseMove += (s, e) => { lastMouse = e.Location; OnMouseMove(e); };
 			Grid.MouseUp += (s, e) => { lastMouse = e.Location; OnMouseUp(e); };
-			Grid.MouseClick += (s, e) => OnClick(e);
 			Grid.MouseDoubleClick += (s, e) => OnDoubleClick(e);
 			Grid.MouseEnter += (s, e) => OnMouseEnter(e);
 			Grid.MouseHover += (s, e) => OnMouseHover(e);
@@ -461,10 +462,8 @@ namespace Sybase.DataWindow
 				switch (prop)
 				{
 					case "x":
-						// where the column shows now (the grid scrolled sideways to the cell being edited: a pick list goes under it)
-						int x = (Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0) - Grid.HorizontalScrollingOffset;
-						foreach (DataGridViewColumn c in Grid.Columns) { if (c == col) break; if (c.Visible) x += c.Width; }
-						return x.ToString();
+						// where the column shows now (the grid scrolled sideways, by whole columns, to the cell being edited: a pick list goes under it)
+						return Grid.GetColumnDisplayRectangle(col.Index, false).X.ToString();
 					case "width": return col.Visible ? col.Width.ToString() : "0";
 					case "y": return "0";
 					case "height": return Grid.RowTemplate.Height.ToString();
@@ -722,12 +721,13 @@ namespace Sybase.DataWindow
 			if (syncing || Grid.CurrentCell == null) return;
 			int row = Grid.CurrentCell.RowIndex + 1;
 			string col = Grid.Columns[Grid.CurrentCell.ColumnIndex].Name;
-			if (row != currentRow && !ChangeRow(row))
+			bool moved = row != currentRow;
+			if (moved && !ChangeRow(row))
 			{
 				BeginInvoke((Action)SyncCurrentCell);	// cancelled: back to the row that keeps the focus
 				return;
 			}
-			if (col != currentColumn)
+			if (col != currentColumn || moved)	// another item: another column, or the same in another row
 			{
 				bool first = currentColumn == "";
 				currentColumn = col;
@@ -791,9 +791,9 @@ namespace Sybase.DataWindow
 				var cell = Grid.CurrentCell;
 				OnKeyUp(a);
 				// A program's AcceptText in KeyUp takes the text into the row, but the DataWindow keeps the edit
-				// open under the caret: so does this one, for the same cell, after a character key.
+				// open under the caret: so does this one, for the same cell, after a character key or Shift (released after a capital).
 				if (!Grid.IsCurrentCellInEditMode && cell != null && Grid.CurrentCell == cell && !a.Control && !a.Alt
-					&& (a.KeyCode >= Keys.A && a.KeyCode <= Keys.Z || a.KeyCode >= Keys.D0 && a.KeyCode <= Keys.D9 || a.KeyCode == Keys.Space || a.KeyCode == Keys.Back || a.KeyCode >= Keys.NumPad0 && a.KeyCode <= Keys.Divide || a.KeyCode >= Keys.OemSemicolon && a.KeyCode <= Keys.OemBackslash)
+					&& (a.KeyCode >= Keys.A && a.KeyCode <= Keys.Z || a.KeyCode == Keys.ShiftKey || a.KeyCode >= Keys.D0 && a.KeyCode <= Keys.D9 || a.KeyCode == Keys.Space || a.KeyCode == Keys.Back || a.KeyCode >= Keys.NumPad0 && a.KeyCode <= Keys.Divide || a.KeyCode >= Keys.OemSemicolon && a.KeyCode <= Keys.OemBackslash)
 					&& Grid.BeginEdit(false))
 				{
 					var box = Grid.EditingControl as TextBox;
@@ -801,6 +801,8 @@ namespace Sybase.DataWindow
 				}
 			};
 		}
+
+		internal void GridMouseDown(MouseEventArgs e) { OnMouseDown(e); }
 
 		// Every key pressed in the grid or its edit box: DataWindowKeyDown (and KeyDown); Enter takes the
 		// edit into the row and does not move (the programs move with their own key handlers).
@@ -837,6 +839,10 @@ namespace Sybase.DataWindow
 		// Whether the edit now starting selects its text (the grid's combo box leaves that to its owner).
 		internal bool SelectAllOnEdit;
 		public override bool BeginEdit(bool selectAll) { SelectAllOnEdit = selectAll; return base.BeginEdit(selectAll); }
+
+		// A click gives the grid the keyboard (Mono's leaves it where a pick list hidden by a click had it); the owner's
+		// MouseDown comes once the grid has moved to the clicked cell.
+		protected override void OnMouseDown(MouseEventArgs e) { if (!ContainsFocus) Focus(); base.OnMouseDown(e); owner.GridMouseDown(e); }
 
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{

@@ -60,6 +60,47 @@ public class DataWindowTests : ScreenTests
 		});
 	}
 
+	// Key by key with each key's release, as a user types: a capital with Shift held down, let go after the letter. Each key goes
+	// to the screen's key handler, its character into the cell's edit box (the grid opens it at a key typed with none open), its
+	// release to the edit box; Enter at the end.
+	static void TypeReleased(Form f, string dw, string col, string text)
+	{
+		Ui.Run(() =>
+		{
+			var grid = Ui.Field<DataGridView>(Dw(f, dw), "Grid");
+			grid.CurrentCell = grid[grid.Columns[col].Index, 0];
+			grid.Focus();
+			foreach (char c in text)
+			{
+				var key = (Keys)char.ToUpper(c) | (char.IsUpper(c) ? Keys.Shift : Keys.None);
+				if (char.IsUpper(c)) Ui.Call(Dw(f, dw), "HandleKey", Keys.ShiftKey | Keys.Shift);
+				Ui.Call(Dw(f, dw), "HandleKey", key);
+				if (!grid.IsCurrentCellInEditMode) Assert.True(grid.BeginEdit(true));
+				var box = grid.EditingControl;
+				if (box is ComboBox) ((ComboBox)box).SelectedText = c.ToString(); else ((TextBox)box).SelectedText = c.ToString();
+				Ui.Call(box, "OnKeyUp", new KeyEventArgs(key));
+				if (char.IsUpper(c)) Ui.Call(box, "OnKeyUp", new KeyEventArgs(Keys.ShiftKey));
+				Ui.Pump();
+			}
+			Ui.Call(Dw(f, dw), "HandleKey", Keys.Return);
+		});
+	}
+
+	// A click with the mouse on the cell: the button pressed and let go there, as the grid's window gets them.
+	static void ClickCell(Sybase.DataWindow.DataWindowControl dw, int row, string col)
+	{
+		Ui.Run(() =>
+		{
+			var grid = Ui.Field<DataGridView>(dw, "Grid");
+			var r = grid.GetCellDisplayRectangle(grid.Columns[col].Index, row - 1, true);
+			Assert.False(r.IsEmpty, col + " not shown");
+			var at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
+			Ui.Call(grid, "WndProc", Message.Create(grid.Handle, 0x201, (IntPtr)1, at));	// WM_LBUTTONDOWN
+			Ui.Call(grid, "WndProc", Message.Create(grid.Handle, 0x202, IntPtr.Zero, at));	// WM_LBUTTONUP
+			Ui.Pump();
+		});
+	}
+
 	// The cell as the grid shows it.
 	static object Shown(Form f, int row, string col)
 	{
@@ -141,7 +182,7 @@ public class DataWindowTests : ScreenTests
 		Assert.Equal("25000", Cell(f, Rows(f), "a_money"));
 	}
 
-	// 간편 장부 with 자동 완성: typing in 거래처 opens the client list under that cell, where the grid scrolled to it.
+	// 간편 장부 with 자동 완성: typing in 거래처 opens the client list under that cell, where the grid shows it (scrolled to it).
 	[Fact]
 	public void MainNote_ClientListUnderItsCell()
 	{
@@ -150,7 +191,8 @@ public class DataWindowTests : ScreenTests
 		Click(f, "labelAdd_Click");
 		TypeKeys(f, Rows(f), "notecompany", "가");
 		var list = Ui.Field<Sybase.DataWindow.DataWindowControl>(f, "dw_client_mini");
-		Assert.True(Ui.Run(() => list.Visible && list.Left >= 0 && list.Left < Dw(f).Width), "list at " + list.Left + " of " + Dw(f).Width);
+		var grid = Ui.Field<DataGridView>(Dw(f), "Grid");
+		Assert.Equal("True " + Ui.Run(() => Dw(f).Left + grid.GetCellDisplayRectangle(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex, false).X), Ui.Run(() => list.Visible + " " + list.Left));
 	}
 
 	// 재고 입고: a quantity of 10 typed key by key at 500 won: both digits stay, the amount is worked out from them.
@@ -269,5 +311,77 @@ public class DataWindowTests : ScreenTests
 		OnDialog<FormSelectStock>(d => { Ui.Field<ListView>(d, "listViewStock").Items[0].Selected = true; Ui.Call(d, "buttonApply_Click"); });
 		Ui.Run(() => { var grid = Ui.Field<DataGridView>(Dw(f), "Grid"); grid.CurrentCell = grid[grid.Columns["st_no"].Index, 0]; Ui.Call(f, "dw_list_MouseUp"); });
 		Assert.Equal("1", Cell(f, 1, "st_no"));
+	}
+
+	// 온라인으로 은행 거래 가져오기, 재고 입고: a pick with the mouse from a list (the screen hides it while it has the keyboard), then a
+	// click on a cell and what is typed there: the click gives the grid the keyboard; the code picked and the one typed, the item
+	// and its quantity, stored.
+	[Fact]
+	public void MousePickThenTypedAfterAClick()
+	{
+		Db("insert into stockRegisterTable (st_name, st_code, st_size, st_each, wh_no, st_buy_from, st_price, st_registerdate, st_init_amount, st_safe_amount, sell_price, linkMemo, st_now_amount)"
+			+ " values ('볼펜', 'A01', '소', '개', 1, '가나상사', 500, '20250301', 10, 0, 700, ' ', 10)");
+		var f = Open<FormBankRefresh>("온라인으로 은행 거래 가져오기");
+		Ui.Run(() => { Dw(f).InsertRow(0); Dw(f).InsertRow(0); });
+		ClickCell(Dw(f), 1, "codeid");
+		ClickCell(Dw(f, "dw_code_mini"), 5, "codeid");
+		ClickCell(Dw(f), 2, "codeid");
+		Assert.True(Ui.Run(() => Dw(f).ContainsFocus), "은행 거래: the keys typed go elsewhere");
+		EditCell(f, "dw_list", 2, "codeid", "20", true);
+		Assert.Equal("203 201", Cell(f, 1, "codeid") + " " + Cell(f, 2, "codeid"));
+		var stock = Open<FormStockInput>("재고 입고");
+		Click(stock, "labelAdd_Click");
+		TypeKeys(stock, 1, "st_name", "볼");
+		ClickCell(Dw(stock, "dw_stock_mini"), 1, "st_name");
+		ClickCell(Dw(stock), 1, "st_input_amount");
+		Assert.True(Ui.Run(() => Dw(stock).ContainsFocus), "재고 입고: the keys typed go elsewhere");
+		TypeKeys(stock, 1, "st_input_amount", "10");
+		Assert.Equal("볼펜 10 5000", Cell(stock, 1, "st_name") + " " + Cell(stock, 1, "st_input_amount") + " " + Cell(stock, 1, "st_money"));
+	}
+
+	// 급여 대장: on two new rows, 김영희 then 홍길동 clicked in the employee list that a click on the row's 사원 cell opens: each row
+	// gets the employee clicked.
+	[Fact]
+	public void PayManager_EmployeesClickedInTheList()
+	{
+		Db("insert into departmentTable (d_code, d_name, d_memo) values ('01', '관리부', ' ')");
+		foreach (string name in new[] { "홍길동", "김영희" })
+			Db("insert into employeeTable (e_name, e_memo, e_tel, e_code, d_no, p_no, e_mobile, e_sn, e_address, e_in, e_out, e_salary, e_family, e_child, taxRate)"
+				+ " values ('" + name + "', ' ', ' ', (select 10001 + count(*) from employeeTable), 1, 1, ' ', '800115', ' ', '20200101', ' ', 3000000, 1, 0, 100)");
+		var f = Open<FormPayManager>("급여 대장");
+		Click(f, "labelAdd_Click");
+		Click(f, "labelAdd_Click");
+		ClickCell(Dw(f), 1, "e_no");
+		ClickCell(Dw(f, "dw_employee_list"), 2, "e_name");
+		ClickCell(Dw(f), 2, "e_no");
+		ClickCell(Dw(f, "dw_employee_list"), 1, "e_name");
+		Assert.Equal("2 1", Ui.Run(() => Dw(f).GetItemDouble(1, "e_no") + " " + Dw(f).GetItemDouble(2, "e_no")));
+	}
+
+	// 은행 엑셀 파일로 가져오기, 카드 매입 거래 가져오기: a day picked for one row's 일자, then a click on the next row's 일자 opens the
+	// calendar again.
+	[Fact]
+	public void BankFileAndCard_CalendarOnTheNextRowsDate()
+	{
+		foreach (var f in new Form[] { Open<FormGetBankByExcel>("은행 엑셀 파일로 가져오기"), Open<FormCardToNote>("신용/체크 카드 매입 거래 가져오기") })
+		{
+			Ui.Run(() => { Dw(f).InsertRow(0); Dw(f).InsertRow(0); Dw(f).Visible = true; });	// as a file read leaves it
+			ClickCell(Dw(f), 1, "notedate");
+			Click(f, "monthCalendar1_DateSelected", f, new DateRangeEventArgs(DateTime.Today, DateTime.Today));
+			ClickCell(Dw(f), 2, "notedate");
+			Assert.True(Ui.Run(() => Ui.Field<MonthCalendar>(f, "monthCalendar1").Visible), f.Text);
+		}
+	}
+
+	// 발주서, 거래명세서: "ABC Trading" typed key by key into the client cell (the screen takes the text in at each key's release): stored whole.
+	[Fact]
+	public void OrderAndTradeSpecification_ClientWithCapitalsTyped()
+	{
+		var order = Open<FormOrderOutput>("발주서");
+		Click(order, "buttonAdd_Click");
+		TypeReleased(order, "dw_detail", "cp_name", "ABC Trading");
+		var spec = Open<FormTradeSpecificationOutput>("거래명세서");
+		TypeReleased(spec, "dw_detail1", "cp_name", "ABC Trading");
+		Assert.Equal("ABC Trading|ABC Trading", Ui.Run(() => Dw(order, "dw_detail").GetItemString(1, "cp_name") + "|" + Dw(spec, "dw_detail1").GetItemString(1, "cp_name")));
 	}
 }
