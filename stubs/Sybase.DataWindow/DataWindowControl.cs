@@ -718,7 +718,8 @@ namespace Sybase.DataWindow
 
 		void Grid_CurrentCellChanged(object sender, EventArgs e)
 		{
-			if (syncing || Grid.CurrentCell == null) return;
+			// (Mono's grid moves its caret to the first cell when its form, being taken down, makes its window anew: no move of the user's)
+			if (syncing || Grid.CurrentCell == null || FindForm()?.Disposing == true) return;
 			int row = Grid.CurrentCell.RowIndex + 1;
 			string col = Grid.Columns[Grid.CurrentCell.ColumnIndex].Name;
 			bool moved = row != currentRow;

@@ -295,4 +295,21 @@ public class NoteEntryTests : ScreenTests
 		});
 		Assert.Equal("간편 매출", Ui.Run(() => Ui.Field<TextBox>(q, "textBoxMemo").Text));
 	}
+
+	// 간편 장부 closed with two new rows, the caret in the second one's 부가세: the grid, taken down, raises no row or item change
+	// (the screen's handlers would open the client list there, against a main window it no longer has); no message, no exception.
+	[Fact]
+	public void MainNote_CloseWithUnsavedRows()
+	{
+		var note = Screens.Open<FormMainNote>(main, "간편 장부");
+		var dw = Dw(note);
+		Click(note, "labelAdd_Click");
+		Edit(dw, 1, "notecompany", "가나상사");
+		Click(note, "labelAdd_Click");
+		Edit(dw, 2, "notecompany", "다라상사");
+		Edit(dw, 2, "a_tax", "1000");
+		Ui.Run(() => { note.Close(); Ui.Pump(200); });
+		Assert.Empty(Ui.Messages);
+		Assert.Empty(Ui.Run(() => main.MdiChildren));
+	}
 }
