@@ -142,7 +142,7 @@ public class LedgerTests : ScreenTests
 		Assert.Equal("dw_main_note3", Ui.Run(() => Dw(f).DataWindowObject));
 	}
 
-	// 장부 보기 방식 (issue 26): type 0 has no 잔액 (remainedmoney), type 2 no c columns; the list hides them, the Excel export leaves them out.
+	// 장부 보기 방식 (issues 26, 31): type 0 has no 잔액 (remainedmoney), type 2 no c columns; the list and the print hide them, the Excel export leaves them out.
 	[Fact]
 	public void MainNote_ListTypeColumns()
 	{
@@ -153,25 +153,11 @@ public class LedgerTests : ScreenTests
 			Ui.OnDialog = d => { if (!(d is FormSetNote)) return false; Ui.Field<ComboBox>(d, "comboBoxNoteListType").SelectedIndex = type; Ui.Call(d, "button1_Click"); return true; };
 			Click(f, "labelSetNote_Click");
 			string head = File.ReadAllLines(SaveExcel(f), System.Text.Encoding.Unicode)[0];
-			seen += Ui.Run(() => Dw(f).Describe("remainedmoney.visible c_money.visible sum_c_money.visible")).Replace("\n", "") + (head.Contains("remainedmoney") ? 1 : 0) + (head.Contains("c_money") ? 1 : 0) + " ";
-		}
-		Assert.Equal("01101 11111 10010 ", seen);
-	}
-
-	// 장부 보기 방식 (issue 31): each type's print has that type's columns, as its list (type 0 no 잔액, type 2 no c columns).
-	[Fact]
-	public void MainNote_ListTypePrint()
-	{
-		var f = NoteWithRow("가나상사", 10000);
-		string seen = "";
-		for (int type = 0; type < 3; type++)
-		{
-			Ui.OnDialog = d => { if (!(d is FormSetNote)) return false; Ui.Field<ComboBox>(d, "comboBoxNoteListType").SelectedIndex = type; Ui.Call(d, "button1_Click"); return true; };
-			Click(f, "labelSetNote_Click");
 			string printed = Print(f);
-			seen += (printed.Contains("\tremainedmoney\t") ? "1" : "0") + (printed.Contains("year_c_money") ? "1" : "0") + " ";
+			seen += Ui.Run(() => Dw(f).Describe("remainedmoney.visible c_money.visible sum_c_money.visible")).Replace("\n", "") + (head.Contains("remainedmoney") ? 1 : 0) + (head.Contains("c_money") ? 1 : 0)
+				+ (printed.Contains("\tremainedmoney\t") ? 1 : 0) + (printed.Contains("year_c_money") ? 1 : 0) + " ";
 		}
-		Assert.Equal("01 11 10 ", seen);
+		Assert.Equal("0110101 1111111 1001010 ", seen);
 	}
 
 	// 상태 (issue 31): 미수 picked from the 상태 list is stored as the status name.
