@@ -718,6 +718,7 @@ namespace millionaireMain
 		{
 			string ls_Sql = "";
 			int li_row = 0;
+			string ls_pm_no = "";
 
 			// Pushes the value still being typed into the buffer before it is read below.
 			dw_detail.AcceptText();
@@ -912,10 +913,11 @@ namespace millionaireMain
 				}
 				oleDbCommand1.Dispose();
 
-				// The new receipt will be one more row than before, so after the reload it is
-				// expected at the last position. If the filter leaves fewer rows, readData falls
-				// back to row 1.
-				li_row = dw_list.RowCount + 1;
+				// The new receipt's number is the highest pm_no, to find it in the list after the reload.
+				ls_Sql = " select max(pm_no) from paymentTable ";
+				oleDbCommand1 = new OleDbCommand(ls_Sql , oleDbConnection1);
+				ls_pm_no = oleDbCommand1.ExecuteScalar().ToString();
+				oleDbCommand1.Dispose();
 				
 			}
 			else
@@ -1067,6 +1069,11 @@ namespace millionaireMain
 			dw_list.SelectRow(dw_list.CurrentRow , false);
 
 			readData(li_row);
+			// The list is read newest first, so a new receipt is found by its number and shown.
+			if(ls_pm_no != "")
+			{
+				dw_list.SetRow(dw_list.FindRow("pm_no = " + ls_pm_no, 1, dw_list.RowCount));
+			}
 
 			dw_list.Visible = true;
 			panel2.Visible = true;

@@ -12,6 +12,7 @@ namespace millionaireMain
 			string  ls_sql = "";
 			
 			int li_listRow = 0;
+			string ls_ts_no = "";
 
 			// Commit any edit still open in a grid cell, so the values read below include what the
 			// user just typed.
@@ -177,12 +178,7 @@ namespace millionaireMain
 				oleDbCommand1.Dispose();
 
 
-				// The new statement will be appended to the list, so one past the current row
-				// count is the row to select after reloading.
-				li_listRow = dw_list.RowCount + 1;				
-
 				// 거래명세서 번호 조회
-				string ls_ts_no = "";
 
 				// The new statement's number is taken as the highest ts_no. This holds only while
 				// no other row with a higher number is written in between.
@@ -664,6 +660,9 @@ namespace millionaireMain
 			// li_listRow.
 			dw_list.SelectRow(dw_list.CurrentRow, false);
 			readData(li_listRow);
+			// The list is read newest first, so a new statement is found by its number and shown.
+			if(ls_ts_no != "")
+				dw_list.SetRow(dw_list.FindRow("ts_no = " + ls_ts_no, 1, dw_list.RowCount));
 			dw_list.Visible = true;
 			panel2.Visible = true;
 		}

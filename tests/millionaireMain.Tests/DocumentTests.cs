@@ -97,6 +97,34 @@ public class DocumentTests : ScreenTests
 		Ui.Run(() => Ui.Call(Ui.Field<object>(f, "oleDbConnection3"), "Close"));	// the screen keeps it open until the program ends
 	}
 
+	// 거래명세서 (issue 36): with two earlier statements listed, a new one saved is the one shown and selected (the list is
+	// newest first), and 세금계산서로 생성 issues the invoice for its client and amounts.
+	[Fact]
+	public void TradeSpecification_NewSavedIsShownAndInvoiced()
+	{
+		var f = Screens.Open<FormTradeSpecificationOutput>(main, "거래명세서");
+		Ui.Run(() => Ui.Field<RadioButton>(f, "radioButtonVAT2").Checked = true);	// 부가세 별도
+		Type(f, "dw_detail1", "dw_detail_ItemChanged", 1, "cp_name", "북해상회");
+		Click(f, "buttonSave_Click");
+		Click(f, "labelCopy_Click");
+		var y = DateTime.Today.AddDays(-1);
+		Db("tradeAndEstimate.dtz", "update tradeSpecificationTable set ac_year = '" + y.ToString("yyyy") + "', ac_month = '" + y.ToString("MM") + "', ac_day = '" + y.ToString("dd") + "'");
+		Ui.Run(() => Ui.Field<DateTimePicker>(f, "dateTimePickerFrom").Value = y);
+		Click(f, "buttonAdd_Click");
+		Type(f, "dw_detail1", "dw_detail_ItemChanged", 1, "cp_name", "남해유통");
+		Ui.Run(() => Dw(f, "dw_detail1").SetItemString(1, "cp_register", "1234567890"));
+		Type(f, "dw_detail2", "dw_detail2_ItemChanged", 1, "ac_each1", "1000");
+		Type(f, "dw_detail2", "dw_detail2_ItemChanged", 1, "ac_amount1", "3");
+		Click(f, "buttonSave_Click");
+		Assert.Equal("저장하였습니다.", Last());
+		Assert.Equal(3, Ui.Run(() => Dw(f).RowCount));
+		Assert.Equal(new[] { "남해유통", "남해유통" }, Ui.Run(() => new[] { Dw(f).GetItemString(Dw(f).CurrentRow, "cp_name"), Dw(f, "dw_detail1").GetItemString(1, "cp_name") }));
+		Assert.Equal(new[] { Ui.Run(() => Dw(f).CurrentRow) }, Ui.Run(() => Enumerable.Range(1, Dw(f).RowCount).Where(r => (bool)Ui.Call(Dw(f), "IsSelected", r)).ToArray()));
+		Click(f, "labelToTax_Click");
+		Assert.Equal("남해유통 3300", Db("taxAccount.dtz", "select group_concat(cp_name || ' ' || totalmoney) from taxAccountTable"));
+		Ui.Run(() => Ui.Call(Ui.Field<object>(f, "oleDbConnection3"), "Close"));	// the screen keeps it open until the program ends
+	}
+
 	// 발주서: new order with the company's details and a line, save, list, search, sort, VAT, Excel, prints, delete.
 	[Fact]
 	public void OrderOutput_SaveSearchVatExcelPrintDelete()
@@ -148,6 +176,30 @@ public class DocumentTests : ScreenTests
 		Click(f, "buttonDelete_Click");
 		Assert.Equal("선택된 입금표를 삭제하였습니다.", Last());
 		Assert.Equal(0L, Db("taxAccount.dtz", "select count(*) from paymentTable"));
+	}
+
+	// 입금표 (issue 36): with two earlier receipts listed, a new one saved is the one shown and selected (the list is newest first).
+	[Fact]
+	public void PaymentOutput_NewSavedIsShown()
+	{
+		var f = Screens.Open<FormPaymentOutput>(main, "입금표");
+		Action<string> save = name =>
+		{
+			Click(f, "buttonAdd_Click");
+			Type(f, "dw_detail", "dw_detail_ItemChanged", 1, "cp_name", name);
+			Ui.Run(() => Dw(f, "dw_detail").SetItemDouble(1, "ac_pay1", 5000));
+			Click(f, "buttonSave_Click");
+		};
+		save("기존상사");
+		save("이전상회");
+		var y = DateTime.Today.AddDays(-1);
+		Db("taxAccount.dtz", "update paymentTable set pm_year = '" + y.ToString("yyyy") + "', pm_month = '" + y.ToString("MM") + "', pm_day = '" + y.ToString("dd") + "'");
+		Ui.Run(() => Ui.Field<DateTimePicker>(f, "dateTimePickerFrom").Value = y);
+		save("가나상사");
+		Assert.Equal("저장하였습니다.", Last());
+		Assert.Equal(3, Ui.Run(() => Dw(f).RowCount));
+		Assert.Equal(new[] { "가나상사", "가나상사" }, Ui.Run(() => new[] { Dw(f).GetItemString(Dw(f).CurrentRow, "cp_name"), Dw(f, "dw_detail").GetItemString(1, "cp_name") }));
+		Assert.Equal(new[] { Ui.Run(() => Dw(f).CurrentRow) }, Ui.Run(() => Enumerable.Range(1, Dw(f).RowCount).Where(r => (bool)Ui.Call(Dw(f), "IsSelected", r)).ToArray()));
 	}
 
 	// 회사 정보 (issue 22) from 거래명세서's 사업자 정보/도장: the details saved there show on a new statement and in the title.
