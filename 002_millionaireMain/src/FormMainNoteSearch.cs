@@ -163,7 +163,7 @@ namespace millionaireMain
 
 			oleDbConnection1.Close();
 
-			if (ii_noteListType == 0)
+			if (ii_noteListType == 0 || checkBoxShowType3.Checked)
 			{
 				dw_list.DataWindowObject = "dw_main_note_search2";
 				dw_print.DataWindowObject = "dw_main_note_search2_print";

@@ -294,6 +294,24 @@ public class LedgerTests : ScreenTests
 		Assert.Equal(0L, Db("select count(*) from noteData"));
 	}
 
+	// 장부 검색 ▸ 자산 증감 (매매) 항목 보기 (issue 37), view type 1: unticked, the list and the print have no c columns; ticked they have; never the empty 잔액.
+	[Fact]
+	public void NoteSearch_ShowType3Columns()
+	{
+		NoteWithRow("가나상사", 10000);
+		Db("update setUpTable set noteListType = 1");
+		var f = Open<FormMainNoteSearch>("장부 검색");
+		string seen = "";
+		foreach (bool ticked in new[] { true, false })
+		{
+			Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxShowType3").Checked = ticked);
+			string printed = Print(f);
+			seen += Ui.Run(() => Dw(f).Describe("c_money.visible sum_c_money.visible remainedmoney.visible")).Replace("\n", "")
+				+ (printed.Contains("c_money") ? 1 : 0) + (printed.Contains("remainedmoney") ? 1 : 0) + (printed.Contains("가나상사") ? 1 : 0) + " ";
+		}
+		Assert.Equal("110101 000001 ", seen);
+	}
+
 	// 현금 출납부: add a row, save, copy, Excel, print, delete.
 	[Fact]
 	public void CashNote_AddSaveCopyExcelPrintDelete()
