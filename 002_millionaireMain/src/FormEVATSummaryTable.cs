@@ -428,16 +428,14 @@ namespace millionaireMain
 
 			sb.Append("select distinct cp_register, cp_name from TaxAccountTable ");
 			sb.Append("where ta_status = '세계'");
-			sb.Append(" and ac_year = ? and ac_month >= ? and ac_day >= ? and ac_month <= ? and ac_day <= ?");
+			sb.Append(" and ac_year = ? and ac_month + ac_day between ? and ?");
 
 			query = sb.ToString();
 
 			oleDbCommand1 = new OleDbCommand(query, oleDbConnection1);
 			oleDbCommand1.Parameters.AddWithValue("?", year);
-			oleDbCommand1.Parameters.AddWithValue("?", month01);
-			oleDbCommand1.Parameters.AddWithValue("?", day01);
-			oleDbCommand1.Parameters.AddWithValue("?", month02);
-			oleDbCommand1.Parameters.AddWithValue("?", day02);
+			oleDbCommand1.Parameters.AddWithValue("?", month01 + day01);
+			oleDbCommand1.Parameters.AddWithValue("?", month02 + day02);
 			
 			try 
 			{
@@ -521,17 +519,10 @@ namespace millionaireMain
 				sb.Append(" and ");
 				sb.Append("ac_year = ?");
 				sb.Append(" and ");
-				sb.Append("ac_month >= '");
-				sb.Append(month01);
-				sb.Append("' and ");
-				sb.Append("ac_day >= '");
-				sb.Append(day01);
-				sb.Append("' and ");
-				sb.Append("ac_month <= '");
-				sb.Append(month02);
-				sb.Append("' and ");
-				sb.Append("ac_day <= '");
-				sb.Append(day02);
+				sb.Append("ac_month + ac_day between '");
+				sb.Append(month01 + day01);
+				sb.Append("' and '");
+				sb.Append(month02 + day02);
 				sb.Append("' and ");
 				sb.Append("ta_status = '세계'");
 
@@ -1004,17 +995,10 @@ namespace millionaireMain
 			sb.Append("taxAccountTable where ");
 			sb.Append("ac_year = ?");
 			sb.Append(" and ");
-			sb.Append("ac_month >= '");
-			sb.Append(month01);
-			sb.Append("' and ");
-			sb.Append("ac_day >= '");
-			sb.Append(day01);
-			sb.Append("' and ");
-			sb.Append("ac_month <= '");
-			sb.Append(month02);
-			sb.Append("' and ");
-			sb.Append("ac_day <= '");
-			sb.Append(day02);
+			sb.Append("ac_month + ac_day between '");
+			sb.Append(month01 + day01);
+			sb.Append("' and '");
+			sb.Append(month02 + day02);
 			sb.Append("' and ");
 			sb.Append("ta_status = '계'");
 
@@ -1045,17 +1029,10 @@ namespace millionaireMain
 			sb.Append("taxAccountTable where ");
 			sb.Append("ac_year = ?");
 			sb.Append(" and ");
-			sb.Append("ac_month >= '");
-			sb.Append(month01);
-			sb.Append("' and ");
-			sb.Append("ac_day >= '");
-			sb.Append(day01);
-			sb.Append("' and ");
-			sb.Append("ac_month <= '");
-			sb.Append(month02);
-			sb.Append("' and ");
-			sb.Append("ac_day <= '");
-			sb.Append(day02);
+			sb.Append("ac_month + ac_day between '");
+			sb.Append(month01 + day01);
+			sb.Append("' and '");
+			sb.Append(month02 + day02);
 			sb.Append("' and ");
 			sb.Append("ta_status = '계'");
 
@@ -1073,17 +1050,10 @@ namespace millionaireMain
 			sb.Append("taxAccountTable where ");
 			sb.Append("ac_year = ?");
 			sb.Append(" and ");
-			sb.Append("ac_month >= '");
-			sb.Append(month01);
-			sb.Append("' and ");
-			sb.Append("ac_day >= '");
-			sb.Append(day01);
-			sb.Append("' and ");
-			sb.Append("ac_month <= '");
-			sb.Append(month02);
-			sb.Append("' and ");
-			sb.Append("ac_day <= '");
-			sb.Append(day02);
+			sb.Append("ac_month + ac_day between '");
+			sb.Append(month01 + day01);
+			sb.Append("' and '");
+			sb.Append(month02 + day02);
 			sb.Append("' and ");
 			sb.Append("ta_status = '계'");
 
@@ -1163,17 +1133,10 @@ namespace millionaireMain
 			sb.Append("taxAccountTable where ");
 			sb.Append("ac_year = ?");
 			sb.Append(" and ");
-			sb.Append("ac_month >= '");
-			sb.Append(month01);
-			sb.Append("' and ");
-			sb.Append("ac_day >= '");
-			sb.Append(day01);
-			sb.Append("' and ");
-			sb.Append("ac_month <= '");
-			sb.Append(month02);
-			sb.Append("' and ");
-			sb.Append("ac_day <= '");
-			sb.Append(day02);
+			sb.Append("ac_month + ac_day between '");
+			sb.Append(month01 + day01);
+			sb.Append("' and '");
+			sb.Append(month02 + day02);
 			sb.Append("' and ");
 			sb.Append("ta_status = '계'");
 
@@ -1235,17 +1198,10 @@ namespace millionaireMain
 				sb.Append("where ");
 				sb.Append("ac_year = ?");
 				sb.Append(" and ");
-				sb.Append("ac_month >= '");
-				sb.Append(month01);
-				sb.Append("' and ");
-				sb.Append("ac_day >= '");
-				sb.Append(day01);
-				sb.Append("' and ");
-				sb.Append("ac_month <= '");
-				sb.Append(month02);
-				sb.Append("' and ");
-				sb.Append("ac_day <= '");
-				sb.Append(day02);
+				sb.Append("ac_month + ac_day between '");
+				sb.Append(month01 + day01);
+				sb.Append("' and '");
+				sb.Append(month02 + day02);
 				sb.Append("' and ");
 				sb.Append("ta_status = '계' and ");
 				sb.Append("cp_register = ?");

@@ -3017,15 +3017,12 @@ namespace millionaireMain
 			ls_query.Remove(0, ls_query.Length);
 			ls_query.Append("select distinct cp_register, cp_name from TaxAccountTable ");
 			ls_query.Append("where ta_status = '세계'");
-			ls_query.Append(" and ac_year = ? and ac_month >= ? and ac_day >= ? and ac_month <= ? and ac_day <= ?");
+			ls_query.Append(" and ac_year + ac_month + ac_day between ? and ?");
       
 			string ls_text = ls_query.ToString();
 			this.oleDbCommand1 = new System.Data.OleDb.OleDbCommand(ls_text, this.oleDbConnection1);
-			this.oleDbCommand1.Parameters.AddWithValue("?", ls_year);
-			this.oleDbCommand1.Parameters.AddWithValue("?", ls_start_mon);
-			this.oleDbCommand1.Parameters.AddWithValue("?", ls_start_day);
-			this.oleDbCommand1.Parameters.AddWithValue("?", ls_end_mon);
-			this.oleDbCommand1.Parameters.AddWithValue("?", ls_end_day);
+			this.oleDbCommand1.Parameters.AddWithValue("?", ls_year + ls_start_mon + ls_start_day);
+			this.oleDbCommand1.Parameters.AddWithValue("?", ls_year + ls_end_mon + ls_end_day);
 
 			try { 
 				nwindReader = oleDbCommand1.ExecuteReader();
@@ -3079,24 +3076,10 @@ namespace millionaireMain
 				ls_query.Append(EscapeSqlText(arrCode[i].ToString()));
 			
 				ls_query.Append("' and ");
-				ls_query.Append("ac_year = '");
-				ls_query.Append(EscapeSqlText(ls_year));
-				
-				ls_query.Append("' and ");
-				ls_query.Append("ac_month >= '");
-				ls_query.Append(EscapeSqlText(ls_start_mon));
-				
-				ls_query.Append("' and ");
-				ls_query.Append("ac_day >= '");
-				ls_query.Append(EscapeSqlText(ls_start_day));
-				
-				ls_query.Append("' and ");
-				ls_query.Append("ac_month <= '");
-				ls_query.Append(EscapeSqlText(ls_end_mon));
-				
-				ls_query.Append("' and ");
-				ls_query.Append("ac_day <= '");
-				ls_query.Append(EscapeSqlText(ls_end_day));
+				ls_query.Append("ac_year + ac_month + ac_day between '");
+				ls_query.Append(EscapeSqlText(ls_year + ls_start_mon + ls_start_day));
+				ls_query.Append("' and '");
+				ls_query.Append(EscapeSqlText(ls_year + ls_end_mon + ls_end_day));
 				
 				ls_query.Append("' and ");
 				ls_query.Append("ta_status = '세계'");
@@ -3502,20 +3485,10 @@ namespace millionaireMain
 			
 			ls_query.Append("select distinct cp_register from ");
 			ls_query.Append("taxAccountTable where ");
-			ls_query.Append("ac_year = '");
-			ls_query.Append(EscapeSqlText(ls_year));
-			ls_query.Append("' and ");
-			ls_query.Append("ac_month >= '");
-			ls_query.Append(EscapeSqlText(ls_start_mon));
-			ls_query.Append("' and ");
-			ls_query.Append("ac_day >= '");
-			ls_query.Append(EscapeSqlText(ls_start_day));
-			ls_query.Append("' and ");
-			ls_query.Append("ac_month <= '");
-			ls_query.Append(EscapeSqlText(ls_end_mon));
-			ls_query.Append("' and ");
-			ls_query.Append("ac_day <= '");
-			ls_query.Append(EscapeSqlText(ls_end_day));
+			ls_query.Append("ac_year + ac_month + ac_day between '");
+			ls_query.Append(EscapeSqlText(ls_year + ls_start_mon + ls_start_day));
+			ls_query.Append("' and '");
+			ls_query.Append(EscapeSqlText(ls_year + ls_end_mon + ls_end_day));
 			ls_query.Append("' and ");
 			ls_query.Append("ta_status = '계'");
 
@@ -3540,20 +3513,10 @@ namespace millionaireMain
 			ls_query.Remove(0, ls_query.Length);
 			ls_query.Append("select count(ta_codeNo) from ");
 			ls_query.Append("taxAccountTable where ");
-			ls_query.Append("ac_year = '");
-			ls_query.Append(EscapeSqlText(ls_year));
-			ls_query.Append("' and ");
-			ls_query.Append("ac_month >= '");
-			ls_query.Append(EscapeSqlText(ls_start_mon));
-			ls_query.Append("' and ");
-			ls_query.Append("ac_day >= '");
-			ls_query.Append(EscapeSqlText(ls_start_day));
-			ls_query.Append("' and ");
-			ls_query.Append("ac_month <= '");
-			ls_query.Append(EscapeSqlText(ls_end_mon));
-			ls_query.Append("' and ");
-			ls_query.Append("ac_day <= '");
-			ls_query.Append(EscapeSqlText(ls_end_day));
+			ls_query.Append("ac_year + ac_month + ac_day between '");
+			ls_query.Append(EscapeSqlText(ls_year + ls_start_mon + ls_start_day));
+			ls_query.Append("' and '");
+			ls_query.Append(EscapeSqlText(ls_year + ls_end_mon + ls_end_day));
 			ls_query.Append("' and ");
 			ls_query.Append("ta_status = '계'");
 
@@ -3565,20 +3528,10 @@ namespace millionaireMain
 			ls_query.Remove(0, ls_query.Length);
 			ls_query.Append("select ac_pay1, ac_pay2, ac_pay3, ac_pay4 from ");
 			ls_query.Append("taxAccountTable where ");
-			ls_query.Append("ac_year = '");
-			ls_query.Append(EscapeSqlText(ls_year));
-			ls_query.Append("' and ");
-			ls_query.Append("ac_month >= '");
-			ls_query.Append(EscapeSqlText(ls_start_mon));
-			ls_query.Append("' and ");
-			ls_query.Append("ac_day >= '");
-			ls_query.Append(EscapeSqlText(ls_start_day));
-			ls_query.Append("' and ");
-			ls_query.Append("ac_month <= '");
-			ls_query.Append(EscapeSqlText(ls_end_mon));
-			ls_query.Append("' and ");
-			ls_query.Append("ac_day <= '");
-			ls_query.Append(EscapeSqlText(ls_end_day));
+			ls_query.Append("ac_year + ac_month + ac_day between '");
+			ls_query.Append(EscapeSqlText(ls_year + ls_start_mon + ls_start_day));
+			ls_query.Append("' and '");
+			ls_query.Append(EscapeSqlText(ls_year + ls_end_mon + ls_end_day));
 			ls_query.Append("' and ");
 			ls_query.Append("ta_status = '계'");
 
@@ -3639,20 +3592,10 @@ namespace millionaireMain
 			ls_query.Remove(0, ls_query.Length);
 			ls_query.Append("select distinct cp_register, cp_name from ");
 			ls_query.Append("taxAccountTable where ");
-			ls_query.Append("ac_year = '");
-			ls_query.Append(EscapeSqlText(ls_year));
-			ls_query.Append("' and ");
-			ls_query.Append("ac_month >= '");
-			ls_query.Append(EscapeSqlText(ls_start_mon));
-			ls_query.Append("' and ");
-			ls_query.Append("ac_day >= '");
-			ls_query.Append(EscapeSqlText(ls_start_day));
-			ls_query.Append("' and ");
-			ls_query.Append("ac_month <= '");
-			ls_query.Append(EscapeSqlText(ls_end_mon));
-			ls_query.Append("' and ");
-			ls_query.Append("ac_day <= '");
-			ls_query.Append(EscapeSqlText(ls_end_day));
+			ls_query.Append("ac_year + ac_month + ac_day between '");
+			ls_query.Append(EscapeSqlText(ls_year + ls_start_mon + ls_start_day));
+			ls_query.Append("' and '");
+			ls_query.Append(EscapeSqlText(ls_year + ls_end_mon + ls_end_day));
 			ls_query.Append("' and ");
 			ls_query.Append("ta_status = '계'");
 
@@ -3698,20 +3641,10 @@ namespace millionaireMain
 			
 				ls_query.Append("select ac_pay1, ac_pay2, ac_pay3, ac_pay4 from taxAccountTable ");
 				ls_query.Append("where ");
-				ls_query.Append("ac_year = '");
-				ls_query.Append(EscapeSqlText(ls_year));
-				ls_query.Append("' and ");
-				ls_query.Append("ac_month >= '");
-				ls_query.Append(EscapeSqlText(ls_start_mon));
-				ls_query.Append("' and ");
-				ls_query.Append("ac_day >= '");
-				ls_query.Append(EscapeSqlText(ls_start_day));
-				ls_query.Append("' and ");
-				ls_query.Append("ac_month <= '");
-				ls_query.Append(EscapeSqlText(ls_end_mon));
-				ls_query.Append("' and ");
-				ls_query.Append("ac_day <= '");
-				ls_query.Append(EscapeSqlText(ls_end_day));
+				ls_query.Append("ac_year + ac_month + ac_day between '");
+				ls_query.Append(EscapeSqlText(ls_year + ls_start_mon + ls_start_day));
+				ls_query.Append("' and '");
+				ls_query.Append(EscapeSqlText(ls_year + ls_end_mon + ls_end_day));
 				ls_query.Append("' and ");
 				ls_query.Append("ta_status = '계' and ");
 				ls_query.Append("cp_register = '");
