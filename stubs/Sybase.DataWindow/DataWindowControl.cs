@@ -49,7 +49,7 @@ namespace Sybase.DataWindow
 				// Its own: Mono's grid moves the caret to the first cell when the form's first appears (a drop-down's first edit asks for it).
 				BindingContext = new BindingContext(),
 			};
-			Grid.RowTemplate.Height = 22;
+			Grid.RowTemplate.Height = 24;	// the height the screens place their pick lists and calendars by (25 + rows * 24)
 			Grid.DefaultCellStyle.SelectionBackColor = Grid.DefaultCellStyle.BackColor.IsEmpty ? Color.White : Grid.DefaultCellStyle.BackColor;
 			Grid.DefaultCellStyle.SelectionForeColor = Color.Black;
 			baseFontSize = Grid.Font.Size;

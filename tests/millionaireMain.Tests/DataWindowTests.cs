@@ -182,17 +182,20 @@ public class DataWindowTests : ScreenTests
 		Assert.Equal("25000", Cell(f, Rows(f), "a_money"));
 	}
 
-	// 간편 장부 with 자동 완성: typing in 거래처 opens the client list under that cell, where the grid shows it (scrolled to it).
+	// 간편 장부 with 자동 완성: typing in 거래처 of a new 15th row opens the client list right under that cell, where the grid
+	// shows it (scrolled to it).
 	[Fact]
 	public void MainNote_ClientListUnderItsCell()
 	{
+		for (int i = 0; i < 14; i++) Db("insert into noteData (notedate, codeid, notecompany, notedetail, a_money, a_tax, noterecipt, noteMemo, p_no) values ('" + Today + "', '101', '가나상사', '판매', 1000, 100, 0, ' ', 0)");
 		var f = Open<FormMainNote>("간편 장부");
 		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxShowDDDW").Checked = true);
 		Click(f, "labelAdd_Click");
 		TypeKeys(f, Rows(f), "notecompany", "가");
 		var list = Ui.Field<Sybase.DataWindow.DataWindowControl>(f, "dw_client_mini");
 		var grid = Ui.Field<DataGridView>(Dw(f), "Grid");
-		Assert.Equal("True " + Ui.Run(() => Dw(f).Left + grid.GetCellDisplayRectangle(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex, false).X), Ui.Run(() => list.Visible + " " + list.Left));
+		var cell = Ui.Run(() => grid.GetCellDisplayRectangle(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex, false));
+		Assert.Equal("True 15 " + Ui.Run(() => (Dw(f).Left + cell.X) + " " + (Dw(f).Top + cell.Bottom)), Ui.Run(() => list.Visible + " " + Dw(f).CurrentRow + " " + list.Left + " " + list.Top));
 	}
 
 	// 재고 입고: a quantity of 10 typed key by key at 500 won: both digits stay, the amount is worked out from them.
@@ -358,18 +361,19 @@ public class DataWindowTests : ScreenTests
 		Assert.Equal("2 1", Ui.Run(() => Dw(f).GetItemDouble(1, "e_no") + " " + Dw(f).GetItemDouble(2, "e_no")));
 	}
 
-	// 은행 엑셀 파일로 가져오기, 카드 매입 거래 가져오기: a day picked for one row's 일자, then a click on the next row's 일자 opens the
-	// calendar again.
+	// 은행 엑셀 파일로 가져오기, 카드 매입 거래 가져오기: a day picked for one row's 일자, then a click on the next row's 일자 (row 15) opens
+	// the calendar again, right under that cell.
 	[Fact]
 	public void BankFileAndCard_CalendarOnTheNextRowsDate()
 	{
 		foreach (var f in new Form[] { Open<FormGetBankByExcel>("은행 엑셀 파일로 가져오기"), Open<FormCardToNote>("신용/체크 카드 매입 거래 가져오기") })
 		{
-			Ui.Run(() => { Dw(f).InsertRow(0); Dw(f).InsertRow(0); Dw(f).Visible = true; });	// as a file read leaves it
-			ClickCell(Dw(f), 1, "notedate");
+			Ui.Run(() => { for (int i = 0; i < 15; i++) Dw(f).InsertRow(0); Dw(f).Visible = true; });	// as a file read leaves it
+			ClickCell(Dw(f), 14, "notedate");
 			Click(f, "monthCalendar1_DateSelected", f, new DateRangeEventArgs(DateTime.Today, DateTime.Today));
-			ClickCell(Dw(f), 2, "notedate");
-			Assert.True(Ui.Run(() => Ui.Field<MonthCalendar>(f, "monthCalendar1").Visible), f.Text);
+			ClickCell(Dw(f), 15, "notedate");
+			var grid = Ui.Field<DataGridView>(Dw(f), "Grid");
+			Assert.Equal(f.Text + " True " + Ui.Run(() => Dw(f).Top + grid.GetCellDisplayRectangle(grid.Columns["notedate"].Index, 14, false).Bottom), Ui.Run(() => f.Text + " " + Ui.Field<MonthCalendar>(f, "monthCalendar1").Visible + " " + Ui.Field<MonthCalendar>(f, "monthCalendar1").Top));
 		}
 	}
 
