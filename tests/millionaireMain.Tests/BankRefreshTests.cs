@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using millionaireMain;
 using Tests.Common;
 using Xunit;
@@ -148,5 +149,15 @@ public class BankRefreshTests : ScreenTests
 		Click(f, "labelApply_Click");
 		Assert.Equal("2 개의 자료가 일괄 처리되었습니다.", Last());
 		Assert.Equal("한국전력", Cell(f, 2, "notecompany"));
+	}
+
+	// "20" typed into a row's 계정 opens the code list at 201; Down, Down and Enter store 203, the caret staying on the row.
+	[Fact]
+	public void CodeListWalkedWithDownKeys()
+	{
+		var f = Open<FormBankRefresh>("온라인으로 은행 거래 가져오기");
+		Ui.Run(() => { Dw(f).InsertRow(0); Dw(f).InsertRow(0); });
+		Press(f, 1, "codeid", Keys.D2, Keys.D0, Keys.Down, Keys.Down, Keys.Return);
+		Assert.Equal("203 1", Cell(f, 1, "codeid") + " " + Ui.Run(() => Dw(f).CurrentRow));
 	}
 }

@@ -107,6 +107,32 @@ public abstract class ScreenTests : IDisposable
 		});
 	}
 
+	// Keys pressed in a grid cell as a user does: a click on the cell, then each key as the message loop hands it to the control
+	// holding the keyboard (the cell's edit box once one is open): first up through its parents' key checks, where the screen's
+	// key handler runs, then, unless taken there, to the control itself; a digit's character after its key.
+	protected static void Press(Form f, int row, string col, params Keys[] keys)
+	{
+		Ui.Run(() =>
+		{
+			var grid = Ui.Field<DataGridView>(Dw(f), "Grid");
+			var r = grid.GetCellDisplayRectangle(grid.Columns[col].Index, row - 1, true);
+			var at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
+			Ui.Call(grid, "WndProc", Message.Create(grid.Handle, 0x201, (IntPtr)1, at));	// WM_LBUTTONDOWN
+			Ui.Call(grid, "WndProc", Message.Create(grid.Handle, 0x202, IntPtr.Zero, at));	// WM_LBUTTONUP
+			foreach (var key in keys)
+			{
+				Control c = f;
+				for (Control n; (n = c.Controls.Cast<Control>().FirstOrDefault(x => x.ContainsFocus)) != null; ) c = n;
+				foreach (int wm in key >= Keys.D0 && key <= Keys.D9 ? new[] { 0x100, 0x102 } : new[] { 0x100 })	// WM_KEYDOWN, WM_CHAR
+				{
+					var m = Message.Create(c.Handle, wm, (IntPtr)(int)key, IntPtr.Zero);
+					if (c.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed) Ui.Call(c, "WndProc", m);
+				}
+				Ui.Pump();
+			}
+		});
+	}
+
 	protected static void Click(object f, string handler, params object[] args) { Ui.Run(() => { Ui.Call(f, handler, args); Ui.Pump(50); }); }
 
 	protected static string Last() { return Ui.Messages.LastOrDefault(); }
