@@ -86,21 +86,6 @@ public class DataWindowTests : ScreenTests
 		});
 	}
 
-	// A click with the mouse on the cell: the button pressed and let go there, as the grid's window gets them.
-	static void ClickCell(Sybase.DataWindow.DataWindowControl dw, int row, string col)
-	{
-		Ui.Run(() =>
-		{
-			var grid = Ui.Field<DataGridView>(dw, "Grid");
-			var r = grid.GetCellDisplayRectangle(grid.Columns[col].Index, row - 1, true);
-			Assert.False(r.IsEmpty, col + " not shown");
-			var at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
-			Ui.Call(grid, "WndProc", Message.Create(grid.Handle, 0x201, (IntPtr)1, at));	// WM_LBUTTONDOWN
-			Ui.Call(grid, "WndProc", Message.Create(grid.Handle, 0x202, IntPtr.Zero, at));	// WM_LBUTTONUP
-			Ui.Pump();
-		});
-	}
-
 	// The cell as the grid shows it.
 	static object Shown(Form f, int row, string col)
 	{

@@ -107,18 +107,29 @@ public abstract class ScreenTests : IDisposable
 		});
 	}
 
+	// A click with the mouse on the cell: the button pressed and let go there, as the grid's window gets them.
+	protected static void ClickCell(Sybase.DataWindow.DataWindowControl dw, int row, string col)
+	{
+		Ui.Run(() =>
+		{
+			var grid = Ui.Field<DataGridView>(dw, "Grid");
+			var r = grid.GetCellDisplayRectangle(grid.Columns[col].Index, row - 1, true);
+			Assert.False(r.IsEmpty, col + " not shown");
+			var at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
+			Ui.Call(grid, "WndProc", Message.Create(grid.Handle, 0x201, (IntPtr)1, at));	// WM_LBUTTONDOWN
+			Ui.Call(grid, "WndProc", Message.Create(grid.Handle, 0x202, IntPtr.Zero, at));	// WM_LBUTTONUP
+			Ui.Pump();
+		});
+	}
+
 	// Keys pressed in a grid cell as a user does: a click on the cell, then each key as the message loop hands it to the control
 	// holding the keyboard (the cell's edit box once one is open): first up through its parents' key checks, where the screen's
 	// key handler runs, then, unless taken there, to the control itself; a digit's character after its key.
 	protected static void Press(Form f, int row, string col, params Keys[] keys)
 	{
+		ClickCell(Dw(f), row, col);
 		Ui.Run(() =>
 		{
-			var grid = Ui.Field<DataGridView>(Dw(f), "Grid");
-			var r = grid.GetCellDisplayRectangle(grid.Columns[col].Index, row - 1, true);
-			var at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
-			Ui.Call(grid, "WndProc", Message.Create(grid.Handle, 0x201, (IntPtr)1, at));	// WM_LBUTTONDOWN
-			Ui.Call(grid, "WndProc", Message.Create(grid.Handle, 0x202, IntPtr.Zero, at));	// WM_LBUTTONUP
 			foreach (var key in keys)
 			{
 				Control c = f;
