@@ -56,7 +56,7 @@ namespace millionaireMain
 			{
 				dw_list.Modify("t_a_total.text = '" + oleDbDataReader1.GetString(0) + "'");
 				dw_list.Modify("t_b_total.text = '" + oleDbDataReader1.GetString(1) + "'");
-				if (ii_noteListType != 2)
+				if (ii_noteListType != 2 || checkBoxShowType3.Checked)
 				{
 					try
 					{
@@ -70,7 +70,7 @@ namespace millionaireMain
 				dw_list.Modify("a_tax_tt1.text = '" + oleDbDataReader1.GetString(4) + "'");
 				dw_list.Modify("b_money_tt1.text = '" + oleDbDataReader1.GetString(5) + "'");
 				dw_list.Modify("b_tax_tt1.text = '" + oleDbDataReader1.GetString(6) + "'");
-				if (ii_noteListType != 2)
+				if (ii_noteListType != 2 || checkBoxShowType3.Checked)
 				{
 					try
 					{

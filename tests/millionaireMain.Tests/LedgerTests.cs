@@ -310,6 +310,9 @@ public class LedgerTests : ScreenTests
 				+ (printed.Contains("c_money") ? 1 : 0) + (printed.Contains("remainedmoney") ? 1 : 0) + (printed.Contains("가나상사") ? 1 : 0) + " ";
 		}
 		Assert.Equal("110101 000001 ", seen);
+		Db("update setUpTable set noteListType = 2");	// 장부 보기 방식 2 ticked: the c columns carry the settings' titles, as in type 1
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxShowType3").Checked = true);
+		Assert.Equal("자산 증감 금액 부가세", Ui.Run(() => Dw(f).Describe("t_c_total.text c_money_tt1.text c_tax_tt1.text")).Replace("\n", " "));
 	}
 
 	// 현금 출납부: add a row, save, copy, Excel, print, delete.
