@@ -2041,7 +2041,8 @@ namespace millionaireMain
 			//-------------------------------------------------------------------------------
 			//18 : 전화번호
 			ls_data = dw_VF.GetItemString(1, "phone_company");
-			if (!ls_data.Equals("")) {
+			// The company's blank 전화 is stored as a space (the install, 회사 정보), so it goes to padding as an empty one.
+			if (!ls_data.Trim().Equals("")) {
 				ls_data = MakePhoneSpaceStr(ls_data);
 			}
 			ls_data = MakeSpaceStr(ls_data, 14);
