@@ -852,6 +852,12 @@ namespace millionaireMain
 
             oleDbConnection1.Close();
 
+            placeCodeList();
+        }
+
+        // 계정 목록을 현재 줄 한칸 아래에 놓는다 (목록을 여는 dw_list_DoubleClick 도 부른다)
+        private void placeCodeList()
+        {
             int li_cd_x;
             int li_fp;
             int li_ix;

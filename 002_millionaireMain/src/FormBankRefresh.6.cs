@@ -878,6 +878,7 @@ namespace millionaireMain
 			}
 			else if (dw_list.GetColumnName() == "codeid")
 			{
+				this.placeCodeList();
 				this.dw_code_mini.Visible = true ;
 				this.searchCode();
 			}

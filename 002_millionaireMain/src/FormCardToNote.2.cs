@@ -765,6 +765,12 @@ namespace millionaireMain
 			
 			oleDbConnection1.Close();
 			
+			placeCodeList();
+		}
+		
+		// 계정 목록을 현재 줄 한칸 아래에 놓는다 (목록을 여는 dw_list_DoubleClick 도 부른다)
+		void placeCodeList()
+		{
 			// Places the pop-up just under the current row. Each row is 24 units high below a
 			// 25-unit header. For example, with current row 5 and first visible row 1, y = 25 + 5
 			// * 24 = 145.

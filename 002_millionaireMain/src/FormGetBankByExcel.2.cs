@@ -396,6 +396,11 @@ namespace millionaireMain {
             }
             oleDbConnection1.Close();
 
+            this.placeCodeList();
+        }
+
+        // 계정 목록을 현재 줄 한칸 아래에 놓는다 (목록을 여는 dw_list_DoubleClick 도 부른다)
+        private void placeCodeList() {
 
             int wnColumnLocation;
             wnColumnLocation = Convert.ToInt32(dw_list.Describe("codeid.x"));

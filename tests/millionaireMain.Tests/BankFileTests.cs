@@ -240,8 +240,9 @@ public class BankFileTests : ScreenTests
 		Assert.Equal(new[] { MonthMessage }, DateTyped(f));
 	}
 
-	// 은행 엑셀 파일로 가져오기, 카드 매입 거래 가져오기: "20" typed into the first row's 계정 opens the code list at 201; Down, Down and
-	// Enter store 203, the caret staying on the row.
+	// 은행 엑셀 파일로 가져오기, 카드 매입 거래 가져오기, a statement of 11 rows read: "20" typed into the first row's 계정 opens the code
+	// list at 201; Down, Down and Enter store 203, the caret staying on the row. On row 11 (the lowest one the list fits under in the
+	// main window here) the list opens right under the 계정 cell.
 	[Fact]
 	public void BankExcelAndCard_CodeListWalkedWithDownKeys()
 	{
@@ -249,14 +250,18 @@ public class BankFileTests : ScreenTests
 		{
 			Press(f, 1, "codeid", Keys.D2, Keys.D0, Keys.Down, Keys.Down, Keys.Return);
 			Assert.Equal(f.Text + " 203 1", f.Text + " " + Cell(f, 1, "codeid") + " " + Ui.Run(() => Dw(f).CurrentRow));
+			ClickCell(Dw(f), 11, "codeid");
+			var grid = Ui.Field<DataGridView>(Dw(f), "Grid");
+			var cell = Ui.Run(() => grid.GetCellDisplayRectangle(grid.Columns["codeid"].Index, 10, false));
+			Assert.Equal(f.Text + " True " + Ui.Run(() => (Dw(f).Left + cell.X) + " " + (Dw(f).Top + cell.Bottom)), Ui.Run(() => f.Text + " " + Dw(f, "dw_code_mini").Visible + " " + Dw(f, "dw_code_mini").Left + " " + Dw(f, "dw_code_mini").Top));
 		};
 		var bank = Open<FormGetBankByExcel>("은행 엑셀 파일로 가져오기");
-		Read(bank, "comboBoxBank", "경남은행", Workbook(new object[] { "번호", "거래일시", "", "출금", "입금", "잔액", "적요" }, new object[] { "", "", "", "(원)", "(원)", "(원)" },
-			new object[] { "1", "2026.12.01 10:20:11", "", 0d, 11000d, 11000d, "가나상사" }, new object[] { "2", "2026.12.02 11:00:00", "", 0d, 5000d, 16000d, "다라상사" }), "label2_Click");
+		Read(bank, "comboBoxBank", "경남은행", Workbook(new[] { new object[] { "번호", "거래일시", "", "출금", "입금", "잔액", "적요" }, new object[] { "", "", "", "(원)", "(원)", "(원)" } }
+			.Concat(Enumerable.Range(1, 11).Select(i => new object[] { i + "", "2026.12.01 10:20:11", "", i % 3 == 0 ? 0d : i * 1000d, i % 3 == 0 ? i * 1000d : 0d, 0d, "거래처" + i })).ToArray()), "label2_Click");
 		walk(bank);
 		var card = Open<FormCardToNote>("신용/체크 카드 매입 거래 가져오기");
-		Read(card, "comboBoxCard", "롯데 카드", Workbook(new object[] { "롯데카드 이용내역" }, new object[] { "이용일자", "", "가맹점", "이용금액", "할부", "", "승인번호" },
-			new object[] { "2026.12.05", "", "문구나라", "33,000", "일시불", "", "1234" }, new object[] { "2026.12.06", "", "꽃가게", "11,000", "일시불", "", "5678" }), "label2_Click");
+		Read(card, "comboBoxCard", "롯데 카드", Workbook(new[] { new object[] { "롯데카드 이용내역" }, new object[] { "이용일자", "", "가맹점", "이용금액", "할부", "", "승인번호" } }
+			.Concat(Enumerable.Range(1, 11).Select(i => new object[] { "2026.12.05", "", "가게" + i, (i * 1000).ToString("#,0"), "일시불", "", "1234" })).ToArray()), "label2_Click");
 		walk(card);
 	}
 }

@@ -151,13 +151,18 @@ public class BankRefreshTests : ScreenTests
 		Assert.Equal("한국전력", Cell(f, 2, "notecompany"));
 	}
 
-	// "20" typed into a row's 계정 opens the code list at 201; Down, Down and Enter store 203, the caret staying on the row.
+	// "20" typed into a row's 계정 opens the code list at 201; Down, Down and Enter store 203, the caret staying on the row. On row 11
+	// (the lowest one the list fits under in the main window here) the list opens right under the 계정 cell.
 	[Fact]
 	public void CodeListWalkedWithDownKeys()
 	{
 		var f = Open<FormBankRefresh>("온라인으로 은행 거래 가져오기");
-		Ui.Run(() => { Dw(f).InsertRow(0); Dw(f).InsertRow(0); });
+		Ui.Run(() => { for (int i = 0; i < 11; i++) Dw(f).InsertRow(0); });
 		Press(f, 1, "codeid", Keys.D2, Keys.D0, Keys.Down, Keys.Down, Keys.Return);
 		Assert.Equal("203 1", Cell(f, 1, "codeid") + " " + Ui.Run(() => Dw(f).CurrentRow));
+		ClickCell(Dw(f), 11, "codeid");
+		var grid = Ui.Field<DataGridView>(Dw(f), "Grid");
+		var cell = Ui.Run(() => grid.GetCellDisplayRectangle(grid.Columns["codeid"].Index, 10, false));
+		Assert.Equal("True " + Ui.Run(() => (Dw(f).Left + cell.X) + " " + (Dw(f).Top + cell.Bottom)), Ui.Run(() => Dw(f, "dw_code_mini").Visible + " " + Dw(f, "dw_code_mini").Left + " " + Dw(f, "dw_code_mini").Top));
 	}
 }
