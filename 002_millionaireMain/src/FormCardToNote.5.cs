@@ -463,13 +463,14 @@ namespace millionaireMain
 		}
 
 		/// <summary>
-		/// 선택 목록에서 고른 값을 현재 줄의 칸에 넣는다 (거래처 clientname, 거래내용 notememo, 계정 codeid).
+		/// 선택 목록에서 고른 값을 현재 줄의 칸에 넣는다 (거래처 clientname, 거래내용 notememo, 계정 codeid). 계정을 고른 줄은 [등록] 을 체크한다.
 		/// </summary>
 		private void applyMini(DataWindowControl adw_mini, string as_from, string as_to)
 		{
 			adw_mini.Visible = false;
 			if (adw_mini.CurrentRow < 1 || dw_list.CurrentRow < 1) return;
 			dw_list.SetItemString(dw_list.CurrentRow, as_to, adw_mini.GetItemString(adw_mini.CurrentRow, as_from));
+			if (as_to == "codeid") dw_list.SetItemString(dw_list.CurrentRow, "savechk", "Y");
 		}
 
 		private void dw_client_mini_MouseUp(object sender, MouseEventArgs e)

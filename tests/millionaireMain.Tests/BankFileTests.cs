@@ -242,11 +242,12 @@ public class BankFileTests : ScreenTests
 
 	// 은행 엑셀 파일로 가져오기, 카드 매입 거래 가져오기, a statement of 11 rows read: "20" typed into the first row's 계정 opens the code
 	// list at 201; Down, Down and Enter store 203, the caret staying on the row. On row 11 (the lowest one the list fits under in the
-	// main window here) the list opens right under the 계정 cell.
+	// main window here) the list opens right under the 계정 cell; 201 picked from it. 장부에 저장 stores these two rows alone (the
+	// others' [등록] unticked).
 	[Fact]
-	public void BankExcelAndCard_CodeListWalkedWithDownKeys()
+	public void BankExcelAndCard_CodesTypedAndPickedSaved()
 	{
-		Action<Form> walk = f =>
+		Action<Form, string> walk = (f, day) =>
 		{
 			Press(f, 1, "codeid", Keys.D2, Keys.D0, Keys.Down, Keys.Down, Keys.Return);
 			Assert.Equal(f.Text + " 203 1", f.Text + " " + Cell(f, 1, "codeid") + " " + Ui.Run(() => Dw(f).CurrentRow));
@@ -254,14 +255,17 @@ public class BankFileTests : ScreenTests
 			var grid = Ui.Field<DataGridView>(Dw(f), "Grid");
 			var cell = Ui.Run(() => grid.GetCellDisplayRectangle(grid.Columns["codeid"].Index, 10, false));
 			Assert.Equal(f.Text + " True " + Ui.Run(() => (Dw(f).Left + cell.X) + " " + (Dw(f).Top + cell.Bottom)), Ui.Run(() => f.Text + " " + Dw(f, "dw_code_mini").Visible + " " + Dw(f, "dw_code_mini").Left + " " + Dw(f, "dw_code_mini").Top));
+			ClickCell(Dw(f, "dw_code_mini"), 3, "codeid");
+			Click(f, "labelSave_Click_1");
+			Assert.Equal(f.Text + " 203,201", f.Text + " " + Db("select group_concat(codeid) from noteData where notedate = '" + day + "'"));
 		};
 		var bank = Open<FormGetBankByExcel>("은행 엑셀 파일로 가져오기");
 		Read(bank, "comboBoxBank", "경남은행", Workbook(new[] { new object[] { "번호", "거래일시", "", "출금", "입금", "잔액", "적요" }, new object[] { "", "", "", "(원)", "(원)", "(원)" } }
 			.Concat(Enumerable.Range(1, 11).Select(i => new object[] { i + "", "2026.12.01 10:20:11", "", i % 3 == 0 ? 0d : i * 1000d, i % 3 == 0 ? i * 1000d : 0d, 0d, "거래처" + i })).ToArray()), "label2_Click");
-		walk(bank);
+		walk(bank, "20261201");
 		var card = Open<FormCardToNote>("신용/체크 카드 매입 거래 가져오기");
 		Read(card, "comboBoxCard", "롯데 카드", Workbook(new[] { new object[] { "롯데카드 이용내역" }, new object[] { "이용일자", "", "가맹점", "이용금액", "할부", "", "승인번호" } }
 			.Concat(Enumerable.Range(1, 11).Select(i => new object[] { "2026.12.05", "", "가게" + i, (i * 1000).ToString("#,0"), "일시불", "", "1234" })).ToArray()), "label2_Click");
-		walk(card);
+		walk(card, "20261205");
 	}
 }

@@ -74,19 +74,24 @@ public class BankRefreshTests : ScreenTests
 		return f;
 	}
 
+	// 제일은행's 급여 (in) coded by 202 picked from the code list, its 전기요금 (out) by 207 typed and Enter, 경남은행's 매출입금 left:
+	// 장부에 저장 stores the two coded rows alone (the other's [등록] unticked).
 	[Fact]
 	public void FetchesAnAutomaticAccountAndSavesItsRowsAsLedgerNotes()
 	{
 		Account("제일은행");
+		Account("경남은행");
 		var f = Fetch();
-		Assert.Equal(2, Rows(f));
+		Assert.Equal(3, Rows(f));
 		Assert.Equal(2L, Screens.Scalar("Millionaire.dtz", "select count(*) from bankHistory where bankMemo in ('급여', '전기요금')"));
 		Assert.Equal(3445000L, Screens.Scalar("Millionaire.dtz", "select bankRemain from bankHistory where bankMemo = '전기요금'"));
 
-		string code = (string)Db("select codeid from codeManager order by codeid limit 1");
-		Ui.Run(() => { var dw = Dw(f); for (int i = 1; i <= dw.RowCount; i++) { dw.SetItemString(i, "codeid", code); dw.SetItemString(i, "notecompany", "한국전력"); } });
+		Func<string, int> row = memo => Ui.Run(() => Enumerable.Range(1, Dw(f).RowCount).First(i => Dw(f).GetItemString(i, "bankmemo") == memo));
+		ClickCell(Dw(f), row("급여"), "codeid");
+		ClickCell(Dw(f, "dw_code_mini"), 4, "codeid");
+		Press(f, row("전기요금"), "codeid", Keys.D2, Keys.D0, Keys.D7, Keys.Return);
 		Click(f, "labelSave_Click_1");
-		Assert.Equal(2L, Db("select count(*) from noteData where notecompany = '한국전력' and codeid = '" + code + "'"));
+		Assert.Equal("202,207", Db("select group_concat(codeid) from (select codeid from noteData order by codeid)"));
 	}
 
 	// 새로 생성된 거래만 (the default): a second fetch drops what the first one recorded (경남은행's dates come with a time);
