@@ -675,9 +675,7 @@ namespace millionaireMain
 
                 if (ls_codeType == "2")
                 {
-                    // For type 2 the cash total is read from the b_money and b_tax grid columns,
-                    // while b_money and b_tax above are filled from a_money and a_tax.
-                    oleDbCommand1.Parameters.Add("@b_cashNoteMoney", dw_list.GetItemDouble(i, "b_money") + dw_list.GetItemDouble(i, "b_tax"));
+                    oleDbCommand1.Parameters.Add("@b_cashNoteMoney", dw_list.GetItemDouble(i, "a_money") + dw_list.GetItemDouble(i, "a_tax"));
                 }
                 else
                 {

@@ -825,7 +825,7 @@ namespace millionaireMain
 
 				if(lstr_type == "2")
 				{
-					oleDbCommand1.Parameters.Add("@b_cashNoteMoney", dw_list.GetItemDouble(i, "b_money") + dw_list.GetItemDouble(i, "b_tax"));
+					oleDbCommand1.Parameters.Add("@b_cashNoteMoney", dw_list.GetItemDouble(i, "a_money") + dw_list.GetItemDouble(i, "a_tax"));
 				}
 				else
 				{

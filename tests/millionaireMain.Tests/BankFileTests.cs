@@ -243,7 +243,7 @@ public class BankFileTests : ScreenTests
 	// 은행 엑셀 파일로 가져오기, 카드 매입 거래 가져오기, a statement of 11 rows read: "20" typed into the first row's 계정 opens the code
 	// list at 201; Down, Down and Enter store 203, the caret staying on the row. On row 11 (the lowest one the list fits under in the
 	// main window here) the list opens right under the 계정 cell; 201 picked from it. 장부에 저장 stores these two rows alone (the
-	// others' [등록] unticked).
+	// others' [등록] unticked), each expense's 현금 출금 (b_cashNoteMoney) at its amount with VAT.
 	[Fact]
 	public void BankExcelAndCard_CodesTypedAndPickedSaved()
 	{
@@ -258,6 +258,7 @@ public class BankFileTests : ScreenTests
 			ClickCell(Dw(f, "dw_code_mini"), 3, "codeid");
 			Click(f, "labelSave_Click_1");
 			Assert.Equal(f.Text + " 203,201", f.Text + " " + Db("select group_concat(codeid) from noteData where notedate = '" + day + "'"));
+			Assert.Equal(f.Text + " 1000,11000", f.Text + " " + Db("select group_concat(b_cashNoteMoney) from noteData where notedate = '" + day + "'"));
 		};
 		var bank = Open<FormGetBankByExcel>("은행 엑셀 파일로 가져오기");
 		Read(bank, "comboBoxBank", "경남은행", Workbook(new[] { new object[] { "번호", "거래일시", "", "출금", "입금", "잔액", "적요" }, new object[] { "", "", "", "(원)", "(원)", "(원)" } }

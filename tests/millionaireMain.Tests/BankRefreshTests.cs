@@ -75,7 +75,7 @@ public class BankRefreshTests : ScreenTests
 	}
 
 	// 제일은행's 급여 (in) coded by 202 picked from the code list, its 전기요금 (out) by 207 typed and Enter, 경남은행's 매출입금 left:
-	// 장부에 저장 stores the two coded rows alone (the other's [등록] unticked).
+	// 장부에 저장 stores the two coded rows alone (the other's [등록] unticked), the expense's 현금 출금 (b_cashNoteMoney) at its amount.
 	[Fact]
 	public void FetchesAnAutomaticAccountAndSavesItsRowsAsLedgerNotes()
 	{
@@ -92,6 +92,7 @@ public class BankRefreshTests : ScreenTests
 		Press(f, row("전기요금"), "codeid", Keys.D2, Keys.D0, Keys.D7, Keys.Return);
 		Click(f, "labelSave_Click_1");
 		Assert.Equal("202,207", Db("select group_concat(codeid) from (select codeid from noteData order by codeid)"));
+		Assert.Equal(55000L, Db("select b_cashNoteMoney from noteData where codeid = '207'"));
 	}
 
 	// 새로 생성된 거래만 (the default): a second fetch drops what the first one recorded (경남은행's dates come with a time);
