@@ -851,6 +851,17 @@ namespace Sybase.DataWindow
 			if ((msg.Msg == WM_KEYDOWN || msg.Msg == WM_SYSKEYDOWN) && owner.HandleKey(keyData)) return true;
 			return base.ProcessCmdKey(ref msg, keyData);
 		}
+
+		// A drop-down cell whose list is not dropped down leaves Up/Down/PageUp/PageDown to the grid, as a text cell does: the
+		// screens' key handlers walk their own pick list on them (and keep the row while it shows); its own list does not take them.
+		protected override bool ProcessKeyPreview(ref Message m)
+		{
+			const int WM_KEYDOWN = 0x100;
+			var combo = EditingControl as ComboBox;
+			Keys key = (Keys)(int)m.WParam | ModifierKeys;
+			if (m.Msg == WM_KEYDOWN && combo != null && !combo.DroppedDown && (key == Keys.Up || key == Keys.Down || key == Keys.PageUp || key == Keys.PageDown)) { ProcessDataGridViewKey(new KeyEventArgs(key)); return true; }
+			return base.ProcessKeyPreview(ref m);
+		}
 	}
 
 	// The rows of a column's dropdown. The item stored in the parent is the child's column of the same name, else its

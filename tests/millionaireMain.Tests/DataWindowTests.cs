@@ -183,6 +183,21 @@ public class DataWindowTests : ScreenTests
 		Assert.Equal("True 15 " + Ui.Run(() => (Dw(f).Left + cell.X) + " " + (Dw(f).Top + cell.Bottom)), Ui.Run(() => list.Visible + " " + Dw(f).CurrentRow + " " + list.Left + " " + list.Top));
 	}
 
+	// 간편 장부: "20" typed into a new row's 계정 opens the code list at 201; Down, Down walk only that list and Enter stores 203,
+	// the caret staying on its row; 저장 keeps it.
+	[Fact]
+	public void MainNote_CodeListWalkedWithDownKeys()
+	{
+		var f = Open<FormMainNote>("간편 장부");
+		Click(f, "labelAdd_Click");
+		Ui.Run(() => Dw(f).SetColumn("codeid"));	// 계정 scrolled into view (a new row starts on 거래처)
+		Press(f, 1, "codeid", Keys.D2, Keys.D0, Keys.Down, Keys.Down, Keys.Return);
+		Assert.Equal("203 1", Cell(f, 1, "codeid") + " " + Ui.Run(() => Dw(f).CurrentRow));
+		Type(f, "notedetail", "비품");
+		Click(f, "labelSave_Click");
+		Assert.Equal("203", Db("select codeid from noteData"));
+	}
+
 	// 재고 입고: a quantity of 10 typed key by key at 500 won: both digits stay, the amount is worked out from them.
 	[Fact]
 	public void StockInput_QuantityTypedKeyByKey()
