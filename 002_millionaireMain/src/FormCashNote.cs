@@ -1164,6 +1164,8 @@ namespace millionaireMain
                 while (reader.Read())
                 {
                     comboBoxClient.Items.Add(reader.GetString(1));
+                    int row = dw_client_mini.InsertRow(0);
+                    dw_client_mini.SetItemString(row, "clientname", reader.GetString(1));
                 }
                 reader.Close();
                 oleDbCommand1.Dispose();
@@ -1234,6 +1236,53 @@ namespace millionaireMain
                 top = 25 + (dw_list.CurrentRow - firstRow + 1) * 24 - 24 - ((Control)dw_notememo_mini).Height + 2;
             }
             ((Control)dw_notememo_mini).Location = new Point(left, top);
+        }
+
+        private void loadCodeList()
+        {
+            if (oleDbConnection1.State == ConnectionState.Closed)
+            {
+                oleDbConnection1.Open();
+            }
+            dw_code_mini.Reset();
+            try
+            {
+                string sql = " select ";
+                sql += "\t\tcodeno, codeid, codename, ioChk, codeType ";
+                sql += "\tfrom ";
+                sql += "\t\tcodeManager ";
+                sql += " where ";
+                sql += "\t\tcodeVisible = 'Y'";
+                sql += "\torder by codeid asc ";
+                oleDbCommand1 = new OleDbCommand(sql, oleDbConnection1);
+                OleDbDataReader reader = oleDbCommand1.ExecuteReader();
+                while (reader.Read())
+                {
+                    int row = dw_code_mini.InsertRow(0);
+                    dw_code_mini.SetItemDouble(row, "codeno", (double)reader.GetInt32(0));
+                    dw_code_mini.SetItemString(row, "codeid", reader.GetString(1));
+                    dw_code_mini.SetItemString(row, "o_codeid", reader.GetString(1));
+                    dw_code_mini.SetItemString(row, "codename", reader.GetString(2));
+                    dw_code_mini.SetItemString(row, "ioChk", reader.GetString(3));
+                    dw_code_mini.SetItemString(row, "codeType", reader.GetString(4));
+                }
+                reader.Close();
+                oleDbCommand1.Dispose();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            oleDbConnection1.Close();
+            int left = Convert.ToInt32(dw_list.Describe("codeid.x"));
+            int firstRow = Convert.ToInt32(dw_list.Describe("DataWindow.FirstRowOnPage").ToString());
+            int top = 25 + (dw_list.CurrentRow - firstRow + 1) * 24;
+            int bottom = top + ((Control)dw_code_mini).Height;
+            if (bottom + 36 + 60 + 40 > ((millionaireMain)ParentForm).Height)
+            {
+                top = 25 + (dw_list.CurrentRow - firstRow + 1) * 24 - 24 - ((Control)dw_code_mini).Height + 2;
+            }
+            ((Control)dw_code_mini).Location = new Point(left, top);
         }
 
         /// <summary>
@@ -2113,6 +2162,10 @@ namespace millionaireMain
             if (e.ColumnName == "notecompany")
             {
                 loadClientList();
+            }
+            if (e.ColumnName == "codeid")
+            {
+                loadCodeList();
             }
             // The calendar opens under the date cell, or above it when it would run past the
             // form's bottom margin. Focus then moves to notedetail, and the date is written when a

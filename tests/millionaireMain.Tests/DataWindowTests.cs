@@ -198,6 +198,22 @@ public class DataWindowTests : ScreenTests
 		Assert.Equal("203", Db("select codeid from noteData"));
 	}
 
+	// 현금 출납부: "20" in a new row's 계정, Down, Down, Enter stores 203 from the screen's code list, the caret on its row; "다",
+	// Down, Enter in 거래처 stores the second client starting with 다 from its client list.
+	[Fact]
+	public void CashNote_CodeAndClientListsWalkedWithDownKeys()
+	{
+		Db("insert into clientTable (clientName) values ('가나상사'), ('다라상사'), ('다마상사')");
+		var f = Open<FormCashNote>("현금 출납부");
+		Click(f, "labelAdd_Click");
+		Ui.Run(() => Dw(f).SetColumn("codeid"));	// 계정 scrolled into view (a new row starts on 거래처)
+		Press(f, 1, "codeid", Keys.D2, Keys.D0, Keys.Down, Keys.Down, Keys.Return);
+		Assert.Equal("203 1", Cell(f, 1, "codeid") + " " + Ui.Run(() => Dw(f).CurrentRow));
+		TypeKeys(f, 1, "notecompany", "다");
+		Press(f, 1, "notecompany", Keys.Down, Keys.Return);
+		Assert.Equal("다마상사", Cell(f, 1, "notecompany"));
+	}
+
 	// 재고 입고: a quantity of 10 typed key by key at 500 won: both digits stay, the amount is worked out from them.
 	[Fact]
 	public void StockInput_QuantityTypedKeyByKey()
