@@ -431,7 +431,7 @@ namespace millionaireMain
 				int li_row = ldw_mini.CurrentRow;
 				if (e.KeyCode == Keys.Down && li_row < ldw_mini.RowCount) li_row++;
 				if (e.KeyCode == Keys.Up && li_row > 1) li_row--;
-				if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up) e.Handled = true;	// 칸의 목록과 격자는 이 키를 받지 않는다
+				if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up || e.KeyCode == Keys.Next || e.KeyCode == Keys.Prior) e.Handled = true;	// 칸의 목록과 격자는 이 키들을 받지 않는다
 				ldw_mini.SetRow(li_row);
 				ldw_mini.SelectRow(0, false);
 				ldw_mini.SelectRow(li_row, true);

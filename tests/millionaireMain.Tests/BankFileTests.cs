@@ -241,15 +241,15 @@ public class BankFileTests : ScreenTests
 	}
 
 	// 은행 엑셀 파일로 가져오기, 카드 매입 거래 가져오기, a statement of 11 rows read: "20" typed into the first row's 계정 opens the code
-	// list at 201; Down, Down and Enter store 203, the caret staying on the row. On row 11 (the lowest one the list fits under in the
-	// main window here) the list opens right under the 계정 cell; 201 picked from it. 장부에 저장 stores these two rows alone (the
+	// list at 201; PageDown leaves the list and the row as they are; Down, Down and Enter store 203, the caret staying on the row.
+	// On row 11 (the lowest one the list fits under in the main window here) the list opens right under the 계정 cell; 201 picked from it. 장부에 저장 stores these two rows alone (the
 	// others' [등록] unticked), each expense's 현금 출금 (b_cashNoteMoney) at its amount with VAT.
 	[Fact]
 	public void BankExcelAndCard_CodesTypedAndPickedSaved()
 	{
 		Action<Form, string> walk = (f, day) =>
 		{
-			Press(f, 1, "codeid", Keys.D2, Keys.D0, Keys.Down, Keys.Down, Keys.Return);
+			Press(f, 1, "codeid", Keys.D2, Keys.D0, Keys.Next, Keys.Down, Keys.Down, Keys.Return);
 			Assert.Equal(f.Text + " 203 1", f.Text + " " + Cell(f, 1, "codeid") + " " + Ui.Run(() => Dw(f).CurrentRow));
 			ClickCell(Dw(f), 11, "codeid");
 			var grid = Ui.Field<DataGridView>(Dw(f), "Grid");
