@@ -1248,7 +1248,7 @@ namespace millionaireMain
             try
             {
                 string sql = " select ";
-                sql += "\t\tcodeno, codeid, codename, ioChk, codeType ";
+                sql += "\t\tcodeid, codename ";
                 sql += "\tfrom ";
                 sql += "\t\tcodeManager ";
                 sql += " where ";
@@ -1259,12 +1259,8 @@ namespace millionaireMain
                 while (reader.Read())
                 {
                     int row = dw_code_mini.InsertRow(0);
-                    dw_code_mini.SetItemDouble(row, "codeno", (double)reader.GetInt32(0));
-                    dw_code_mini.SetItemString(row, "codeid", reader.GetString(1));
-                    dw_code_mini.SetItemString(row, "o_codeid", reader.GetString(1));
-                    dw_code_mini.SetItemString(row, "codename", reader.GetString(2));
-                    dw_code_mini.SetItemString(row, "ioChk", reader.GetString(3));
-                    dw_code_mini.SetItemString(row, "codeType", reader.GetString(4));
+                    dw_code_mini.SetItemString(row, "codeid", reader.GetString(0));
+                    dw_code_mini.SetItemString(row, "codename", reader.GetString(1));
                 }
                 reader.Close();
                 oleDbCommand1.Dispose();
