@@ -828,13 +828,10 @@ namespace millionaireMain
                 }
                 // Moves the row's combined amount into the column for the code's type: "1" to
                 // a_money, "2" to b_money, anything else to c_money. For example, a_money 0 and
-                // b_money 5000 with a type-1 code gives a_money 5000 and b_money 0. For a code not
-                // in codeManager, a_money and b_money stay zeroed.
+                // b_money 5000 with a type-1 code gives a_money 5000 and b_money 0. A code not
+                // in codeManager leaves them as they were.
                 int row = e.RowNumber;
                 double total = dw_list.GetItemDouble(row, "a_money") + dw_list.GetItemDouble(row, "b_money") + dw_list.GetItemDouble(row, "c_money");
-                double zero = 0d;
-                dw_list.SetItemDouble(row, "a_money", zero);
-                dw_list.SetItemDouble(row, "b_money", zero);
                 if (oleDbConnection1.State == ConnectionState.Closed)
                 {
                     oleDbConnection1.Open();
@@ -858,6 +855,9 @@ namespace millionaireMain
                     oleDbConnection1.Close();
                     return;
                 }
+                double zero = 0d;
+                dw_list.SetItemDouble(row, "a_money", zero);
+                dw_list.SetItemDouble(row, "b_money", zero);
                 sql = " select ";
                 sql += "\t\tcodeType ";
                 sql += "\tfrom ";

@@ -397,15 +397,6 @@ namespace millionaireMain
 				ld_a = dw_list.GetItemDouble(e.RowNumber,"a_money") + dw_list.GetItemDouble(e.RowNumber,"b_money") + dw_list.GetItemDouble(e.RowNumber,"c_money");
 				ld_b = dw_list.GetItemDouble(e.RowNumber,"a_tax") + dw_list.GetItemDouble(e.RowNumber,"b_tax") + dw_list.GetItemDouble(e.RowNumber,"c_tax");
 
-				ld_c = 0;
-
-				dw_list.SetItemDouble(e.RowNumber,"a_money",ld_c);
-				dw_list.SetItemDouble(e.RowNumber,"a_tax",ld_c);
-				dw_list.SetItemDouble(e.RowNumber,"b_money",ld_c);
-				dw_list.SetItemDouble(e.RowNumber,"b_tax",ld_c);
-				dw_list.SetItemDouble(e.RowNumber,"c_money",ld_c);
-				dw_list.SetItemDouble(e.RowNumber,"c_tax",ld_c);
-
 				if (oleDbConnection1.State == System.Data.ConnectionState.Closed)
 				{
 					oleDbConnection1.Open();
@@ -428,13 +419,21 @@ namespace millionaireMain
 					ls_check = "0";
 				}
 				ld_d = Convert.ToDouble(ls_check);
-				// If the code is not found, the amounts stay zeroed and the row keeps no value,
-				// because the totals are not written back.
+				// If the code is not found, the method returns before the amounts are cleared.
 				if ( ld_d == 0 )
 				{
 					oleDbConnection1.Close();
 					return;
 				}
+
+				ld_c = 0;
+
+				dw_list.SetItemDouble(e.RowNumber,"a_money",ld_c);
+				dw_list.SetItemDouble(e.RowNumber,"a_tax",ld_c);
+				dw_list.SetItemDouble(e.RowNumber,"b_money",ld_c);
+				dw_list.SetItemDouble(e.RowNumber,"b_tax",ld_c);
+				dw_list.SetItemDouble(e.RowNumber,"c_money",ld_c);
+				dw_list.SetItemDouble(e.RowNumber,"c_tax",ld_c);
 
 				ls_sql = "";
 

@@ -354,13 +354,6 @@ namespace millionaireMain
 				double ldb_taxData;
 				ldb_moneyData = dw_list.GetItemDouble(e.RowNumber, "a_money") + dw_list.GetItemDouble(e.RowNumber, "b_money") + dw_list.GetItemDouble(e.RowNumber, "c_money");
 				ldb_taxData = dw_list.GetItemDouble(e.RowNumber, "a_tax") + dw_list.GetItemDouble(e.RowNumber, "b_tax") + dw_list.GetItemDouble(e.RowNumber, "c_tax");
-				double ldb_nullData = 0;
-				dw_list.SetItemDouble(e.RowNumber, "a_money", ldb_nullData);
-				dw_list.SetItemDouble(e.RowNumber, "a_tax", ldb_nullData);
-				dw_list.SetItemDouble(e.RowNumber, "b_money", ldb_nullData);
-				dw_list.SetItemDouble(e.RowNumber, "b_tax", ldb_nullData);
-				dw_list.SetItemDouble(e.RowNumber, "c_money", ldb_nullData);
-				dw_list.SetItemDouble(e.RowNumber, "c_tax", ldb_nullData);
 				if (oleDbConnection1.State == ConnectionState.Closed) oleDbConnection1.Open();
 				string ls_sql = "";
 				ls_sql  = " select ";
@@ -379,13 +372,19 @@ namespace millionaireMain
 				
 				double ldb_important = Convert.ToDouble(ls_codeid);
 
-				// An unknown code leaves all six amount columns at zero, and the amounts read
-				// above are lost.
+				// An unknown code returns before the six amount columns are cleared.
 				if (ldb_important == 0)
 				{
 					oleDbConnection1.Close();
 					return;
 				}
+				double ldb_nullData = 0;
+				dw_list.SetItemDouble(e.RowNumber, "a_money", ldb_nullData);
+				dw_list.SetItemDouble(e.RowNumber, "a_tax", ldb_nullData);
+				dw_list.SetItemDouble(e.RowNumber, "b_money", ldb_nullData);
+				dw_list.SetItemDouble(e.RowNumber, "b_tax", ldb_nullData);
+				dw_list.SetItemDouble(e.RowNumber, "c_money", ldb_nullData);
+				dw_list.SetItemDouble(e.RowNumber, "c_tax", ldb_nullData);
 				ls_sql = " select ";
 				ls_sql += "		codeType ";
 				ls_sql += "	from ";

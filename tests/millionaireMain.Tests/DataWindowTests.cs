@@ -184,22 +184,23 @@ public class DataWindowTests : ScreenTests
 	}
 
 	// 간편 장부: "20" typed into a new row's 계정 opens the code list at 201; Down, Down walk only that list and Enter stores 203,
-	// the caret staying on its row; 저장 keeps it.
+	// the caret staying on its row, its amount moved to 비용 (b); 저장 keeps it.
 	[Fact]
 	public void MainNote_CodeListWalkedWithDownKeys()
 	{
 		var f = Open<FormMainNote>("간편 장부");
 		Click(f, "labelAdd_Click");
 		Ui.Run(() => Dw(f).SetColumn("codeid"));	// 계정 scrolled into view (a new row starts on 거래처)
+		Ui.Run(() => Dw(f).SetItemDouble(1, "a_money", 30000));
 		Press(f, 1, "codeid", Keys.D2, Keys.D0, Keys.Down, Keys.Down, Keys.Return);
 		Assert.Equal("203 1", Cell(f, 1, "codeid") + " " + Ui.Run(() => Dw(f).CurrentRow));
 		Type(f, "notedetail", "비품");
 		Click(f, "labelSave_Click");
-		Assert.Equal("203", Db("select codeid from noteData"));
+		Assert.Equal("203 0 30000", Db("select codeid || ' ' || a_money || ' ' || b_money from noteData"));
 	}
 
-	// 현금 출납부: "20" in a new row's 계정, Down, Down, Enter stores 203 from the screen's code list, the caret on its row; "다",
-	// Down, Enter in 거래처 stores the second client starting with 다 from its client list.
+	// 현금 출납부: "20" in a new row's 계정 of 30,000, Down, Down, Enter stores 203 from the screen's code list, the caret on its
+	// row, the amount under 출금 (b); "다", Down, Enter in 거래처 stores the second client starting with 다 from its client list.
 	[Fact]
 	public void CashNote_CodeAndClientListsWalkedWithDownKeys()
 	{
@@ -207,8 +208,9 @@ public class DataWindowTests : ScreenTests
 		var f = Open<FormCashNote>("현금 출납부");
 		Click(f, "labelAdd_Click");
 		Ui.Run(() => Dw(f).SetColumn("codeid"));	// 계정 scrolled into view (a new row starts on 거래처)
+		Ui.Run(() => Dw(f).SetItemDouble(1, "a_money", 30000));
 		Press(f, 1, "codeid", Keys.D2, Keys.D0, Keys.Down, Keys.Down, Keys.Return);
-		Assert.Equal("203 1", Cell(f, 1, "codeid") + " " + Ui.Run(() => Dw(f).CurrentRow));
+		Assert.Equal("203 1 0 30000", Cell(f, 1, "codeid") + " " + Ui.Run(() => Dw(f).CurrentRow) + " " + Cell(f, 1, "a_money") + " " + Cell(f, 1, "b_money"));
 		TypeKeys(f, 1, "notecompany", "다");
 		Press(f, 1, "notecompany", Keys.Down, Keys.Return);
 		Assert.Equal("다마상사", Cell(f, 1, "notecompany"));

@@ -315,6 +315,24 @@ public class LedgerTests : ScreenTests
 		Assert.Equal("자산 증감 금액 부가세", Ui.Run(() => Dw(f).Describe("t_c_total.text c_money_tt1.text c_tax_tt1.text")).Replace("\n", " "));
 	}
 
+	// 장부 검색 (issue 46): a saved 101 note of 50,000 + 5,000 recoded key by key: "999" (no code) leaves its amounts, "203"
+	// moves them to 비용 (b); 저장 keeps them.
+	[Fact]
+	public void NoteSearch_RecodeKeepsAmounts()
+	{
+		Db("insert into noteData (notedate, codeid, notecompany, notedetail, a_money, a_tax, noterecipt, notememo, p_no) values ('" + Today + "', '101', '가나상사', '납품', 50000, 5000, 3, ' ', 0)");
+		var f = Open<FormMainNoteSearch>("장부 검색");
+		string seen = "";
+		foreach (var keys in new[] { new[] { Keys.D9, Keys.D9, Keys.D9 }, new[] { Keys.D2, Keys.D0, Keys.D3, Keys.Return } })
+		{
+			Press(f, 1, "codeid", keys);
+			seen += string.Join(" ", new[] { "codeid", "a_money", "a_tax", "b_money", "b_tax" }.Select(c => Cell(f, 1, c))) + ", ";
+		}
+		Assert.Equal("999 50000 5000 0 0, 203 0 0 50000 5000, ", seen);
+		Click(f, "labelSave_Click");
+		Assert.Equal("203 0 50000 5000", Db("select codeid || ' ' || a_money || ' ' || b_money || ' ' || b_tax from noteData"));
+	}
+
 	// 현금 출납부: add a row, save, copy, Excel, print, delete.
 	[Fact]
 	public void CashNote_AddSaveCopyExcelPrintDelete()
