@@ -801,6 +801,18 @@ namespace Sybase.DataWindow
 					if (box != null) box.SelectionStart = box.Text.Length;
 				}
 			};
+			// A drop-down cell's box, under the pointer once its edit starts, takes the release (and, Mono raising no DoubleClick
+			// there, the second press of a double click): both reach the DataWindow as a text cell's do through the grid.
+			if (combo == null) return;
+			int clicks = 0;
+			c.MouseDown += (s, a) => clicks = a.Clicks;
+			c.MouseUp += (s, a) =>
+			{
+				lastMouse = Grid.PointToClient(MousePosition);	// (Mono gives the release in the grid's or the inner text box's terms)
+				var at = new MouseEventArgs(a.Button, clicks, lastMouse.X, lastMouse.Y, a.Delta);
+				if (clicks > 1) OnDoubleClick(at);
+				OnMouseUp(at);
+			};
 		}
 
 		internal void GridMouseDown(MouseEventArgs e) { OnMouseDown(e); }

@@ -242,7 +242,7 @@ public class BankFileTests : ScreenTests
 
 	// 은행 엑셀 파일로 가져오기, 카드 매입 거래 가져오기, a statement of 11 rows read: "20" typed into the first row's 계정 opens the code
 	// list at 201; PageDown leaves the list and the row as they are; Down, Down and Enter store 203, the caret staying on the row.
-	// On row 11 (the lowest one the list fits under in the main window here) the list opens right under the 계정 cell; 201 picked from it. 장부에 저장 stores these two rows alone (the
+	// A double click on row 11's 계정 (the lowest row the list fits under in the main window here) leaves the list open right under the cell; 201 picked from it. 장부에 저장 stores these two rows alone (the
 	// others' [등록] unticked), each expense's 현금 출금 (b_cashNoteMoney) at its amount with VAT.
 	[Fact]
 	public void BankExcelAndCard_CodesTypedAndPickedSaved()
@@ -253,6 +253,14 @@ public class BankFileTests : ScreenTests
 			Assert.Equal(f.Text + " 203 1", f.Text + " " + Cell(f, 1, "codeid") + " " + Ui.Run(() => Dw(f).CurrentRow));
 			ClickCell(Dw(f), 11, "codeid");
 			var grid = Ui.Field<DataGridView>(Dw(f), "Grid");
+			Ui.Run(() =>	// the second click: its press starts the drop-down cell's edit, whose box takes the release
+			{
+				var r = grid.GetCellDisplayRectangle(grid.Columns["codeid"].Index, 10, true);
+				var at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
+				Ui.Call(grid, "WndProc", Message.Create(grid.Handle, 0x203, (IntPtr)1, at));	// WM_LBUTTONDBLCLK
+				Ui.Call(grid.EditingControl, "WndProc", Message.Create(grid.EditingControl.Handle, 0x202, IntPtr.Zero, at));	// WM_LBUTTONUP
+				Ui.Pump();
+			});
 			var cell = Ui.Run(() => grid.GetCellDisplayRectangle(grid.Columns["codeid"].Index, 10, false));
 			Assert.Equal(f.Text + " True " + Ui.Run(() => (Dw(f).Left + cell.X) + " " + (Dw(f).Top + cell.Bottom)), Ui.Run(() => f.Text + " " + Dw(f, "dw_code_mini").Visible + " " + Dw(f, "dw_code_mini").Left + " " + Dw(f, "dw_code_mini").Top));
 			ClickCell(Dw(f, "dw_code_mini"), 3, "codeid");
