@@ -802,12 +802,14 @@ namespace Sybase.DataWindow
 				}
 			};
 			// A drop-down cell's box, under the pointer once its edit starts, takes the release (and, Mono raising no DoubleClick
-			// there, the second press of a double click): both reach the DataWindow as a text cell's do through the grid.
+			// there, the second press of a double click): both reach the DataWindow as a text cell's do through the grid. The grid,
+			// which counted the press, ends its count there too (Mono's ends it at its own release only): its next press is one click.
 			if (combo == null) return;
 			int clicks = 0;
 			c.MouseDown += (s, a) => clicks = a.Clicks;
 			c.MouseUp += (s, a) =>
 			{
+				typeof(Control).GetField("mouse_clicks", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.SetValue(Grid, 1);
 				lastMouse = Grid.PointToClient(MousePosition);	// (Mono gives the release in the grid's or the inner text box's terms)
 				var at = new MouseEventArgs(a.Button, clicks, lastMouse.X, lastMouse.Y, a.Delta);
 				if (clicks > 1) OnDoubleClick(at);

@@ -251,16 +251,8 @@ public class BankFileTests : ScreenTests
 		{
 			Press(f, 1, "codeid", Keys.D2, Keys.D0, Keys.Next, Keys.Down, Keys.Down, Keys.Return);
 			Assert.Equal(f.Text + " 203 1", f.Text + " " + Cell(f, 1, "codeid") + " " + Ui.Run(() => Dw(f).CurrentRow));
-			ClickCell(Dw(f), 11, "codeid");
+			DoubleClickCell(Dw(f), 11, "codeid");
 			var grid = Ui.Field<DataGridView>(Dw(f), "Grid");
-			Ui.Run(() =>	// the second click: its press starts the drop-down cell's edit, whose box takes the release
-			{
-				var r = grid.GetCellDisplayRectangle(grid.Columns["codeid"].Index, 10, true);
-				var at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
-				Ui.Call(grid, "WndProc", Message.Create(grid.Handle, 0x203, (IntPtr)1, at));	// WM_LBUTTONDBLCLK
-				Ui.Call(grid.EditingControl, "WndProc", Message.Create(grid.EditingControl.Handle, 0x202, IntPtr.Zero, at));	// WM_LBUTTONUP
-				Ui.Pump();
-			});
 			var cell = Ui.Run(() => grid.GetCellDisplayRectangle(grid.Columns["codeid"].Index, 10, false));
 			Assert.Equal(f.Text + " True " + Ui.Run(() => (Dw(f).Left + cell.X) + " " + (Dw(f).Top + cell.Bottom)), Ui.Run(() => f.Text + " " + Dw(f, "dw_code_mini").Visible + " " + Dw(f, "dw_code_mini").Left + " " + Dw(f, "dw_code_mini").Top));
 			ClickCell(Dw(f, "dw_code_mini"), 3, "codeid");

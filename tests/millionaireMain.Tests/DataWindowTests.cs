@@ -157,6 +157,17 @@ public class DataWindowTests : ScreenTests
 		Assert.Equal("제2 창고 제2 창고", Cell(f, 1, "wh_name") + " " + Shown(f, 1, "wh_name"));
 	}
 
+	// 재고 입고: a double click on 창고 (a drop-down cell), then one click on 품목: that click is no double click, and opens no 재고 list.
+	[Fact]
+	public void StockInput_ClickAfterDoubleClickOnDropDown()
+	{
+		var f = Open<FormStockInput>("재고 입고");
+		Click(f, "labelAdd_Click");
+		DoubleClickCell(Dw(f), 1, "wh_name");
+		ClickCell(Dw(f), 1, "st_name");
+		Assert.False(Ui.Run(() => Dw(f, "dw_stock_mini").Visible));
+	}
+
 	// 간편 장부: 25000 typed key by key into a new row's amount (the screen takes each key's text in as it is typed).
 	[Fact]
 	public void MainNote_AmountTypedKeyByKey()

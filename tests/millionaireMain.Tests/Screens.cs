@@ -122,6 +122,22 @@ public abstract class ScreenTests : IDisposable
 		});
 	}
 
+	// A double click on a drop-down cell: a click, then the second press (which starts the cell's edit), its release taken by the
+	// edit box now under the pointer.
+	protected static void DoubleClickCell(Sybase.DataWindow.DataWindowControl dw, int row, string col)
+	{
+		ClickCell(dw, row, col);
+		Ui.Run(() =>
+		{
+			var grid = Ui.Field<DataGridView>(dw, "Grid");
+			var r = grid.GetCellDisplayRectangle(grid.Columns[col].Index, row - 1, true);
+			var at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
+			Ui.Call(grid, "WndProc", Message.Create(grid.Handle, 0x203, (IntPtr)1, at));	// WM_LBUTTONDBLCLK
+			Ui.Call(grid.EditingControl, "WndProc", Message.Create(grid.EditingControl.Handle, 0x202, IntPtr.Zero, at));	// WM_LBUTTONUP
+			Ui.Pump();
+		});
+	}
+
 	// Keys pressed in a grid cell as a user does: a click on the cell, then each key as the message loop hands it to the control
 	// holding the keyboard (the cell's edit box once one is open): first up through its parents' key checks, where the screen's
 	// key handler runs, then, unless taken there, to the control itself; a digit's character after its key.
