@@ -790,11 +790,15 @@ namespace Sybase.DataWindow
 			c.KeyUp += (s, a) =>
 			{
 				var cell = Grid.CurrentCell;
-				OnKeyUp(a);
 				// A program's AcceptText in KeyUp takes the text into the row, but the DataWindow keeps the edit
-				// open under the caret: so does this one, for the same cell, after a character key or Shift (released after a capital).
-				if (!Grid.IsCurrentCellInEditMode && cell != null && Grid.CurrentCell == cell && !a.Control && !a.Alt
-					&& (a.KeyCode >= Keys.A && a.KeyCode <= Keys.Z || a.KeyCode == Keys.ShiftKey || a.KeyCode >= Keys.D0 && a.KeyCode <= Keys.D9 || a.KeyCode == Keys.Space || a.KeyCode == Keys.Back || a.KeyCode >= Keys.NumPad0 && a.KeyCode <= Keys.Divide || a.KeyCode >= Keys.OemSemicolon && a.KeyCode <= Keys.OemBackslash)
+				// open under the caret: so does this one, after a character key or Shift (released after a capital): the AcceptText
+				// keeps the same edit box, as one from EditChanged does, and an edit ended there all the same opens again for the same cell.
+				bool character = !a.Control && !a.Alt
+					&& (a.KeyCode >= Keys.A && a.KeyCode <= Keys.Z || a.KeyCode == Keys.ShiftKey || a.KeyCode >= Keys.D0 && a.KeyCode <= Keys.D9 || a.KeyCode == Keys.Space || a.KeyCode == Keys.Back || a.KeyCode >= Keys.NumPad0 && a.KeyCode <= Keys.Divide || a.KeyCode >= Keys.OemSemicolon && a.KeyCode <= Keys.OemBackslash);
+				typing = character;
+				try { OnKeyUp(a); }
+				finally { typing = false; }
+				if (!Grid.IsCurrentCellInEditMode && cell != null && Grid.CurrentCell == cell && character
 					&& Grid.BeginEdit(false))
 				{
 					var box = Grid.EditingControl as TextBox;

@@ -406,6 +406,19 @@ public class DataWindowTests : ScreenTests
 		}
 	}
 
+	// 발주서: "paper" typed key by key into 비고, the screen's KeyUp taking each key's text in: the edit stays open in its box
+	// till Enter (a box opened anew at each key loses the key pressed while the old one closes); the cell holds the word whole.
+	[Fact]
+	public void OrderOutput_MemoTypedKeyByKey()
+	{
+		var f = Open<FormOrderOutput>("발주서");
+		Click(f, "buttonAdd_Click");
+		int ended = 0;
+		Ui.Run(() => Ui.Field<DataGridView>(Dw(f, "dw_detail"), "Grid").CellEndEdit += (s, e) => ended++);
+		TypeReleased(f, "dw_detail", "od_memo1", "paper");
+		Assert.Equal("1 paper", ended + " " + Ui.Run(() => Dw(f, "dw_detail").GetItemString(1, "od_memo1")));
+	}
+
 	// 발주서, 거래명세서: "ABC Trading" typed key by key into the client cell (the screen takes the text in at each key's release): stored whole.
 	[Fact]
 	public void OrderAndTradeSpecification_ClientWithCapitalsTyped()
