@@ -18,6 +18,9 @@ namespace Tests.Common
 		public static Func<Form, bool> OnDialog;
 
 		static Control marshal;
+		// Between two steps the UI thread rests, so that it draws nothing while the test thread works: under Mono, garbage
+		// collected then, while the UI thread was inside native drawing code, at times corrupted the heap and ended the test host.
+		static readonly AutoResetEvent turn = new AutoResetEvent(false);
 		static readonly object gate = new object();
 		const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
@@ -79,12 +82,14 @@ namespace Tests.Common
 			T result = default(T);
 			Exception error = null;
 			var done = new ManualResetEvent(false);
+			turn.Set();
 			marshal.BeginInvoke((MethodInvoker)delegate
 			{
 				try { result = func(); }
 				catch (TargetInvocationException e) { error = e.InnerException; }
 				catch (Exception e) { error = e; }
 				done.Set();
+				turn.WaitOne();
 			});
 			if (!done.WaitOne(TimeSpan.FromMinutes(2))) throw new TimeoutException("the UI did not answer: " + string.Join(" | ", Messages));
 			if (error != null) throw new Exception(error.GetType().Name + ": " + error.Message, error);

@@ -41,7 +41,11 @@ public static class Screens
 
 	public static void Close(Main main)
 	{
-		Ui.Run(() => { main.setBackUpExit(); main.Dispose(); });
+		Ui.Run(() => { main.setBackUpExit(); main.Dispose(); Ui.Pump(); });
+		// What the closed screens leave is finalized now, while the UI thread rests, and not while the next test's screens draw
+		// (under Mono, native drawing objects freed on the finalizer thread meanwhile at times corrupted the heap).
+		GC.Collect();
+		System.Threading.Tasks.Task.Run(() => GC.WaitForPendingFinalizers()).Wait(TimeSpan.FromMinutes(1));
 	}
 
 	// Reads or writes a data file beside the program, as a check of what the screens stored.
