@@ -436,18 +436,18 @@ namespace millionaireMain
 		
 		/// <summary>
 		/// Sets one of the four single-character fields: 53, 87, 102 or 103. Character zero means
-		/// use the field's default: 'N' for 87, '0' for 102 and 103, and character zero itself for
-		/// 53. Any other number is ignored without error, including the numbers of the text fields.
+		/// use the field's default: 'N' for 87, and '0' for 53, 102 and 103. Any other number is
+		/// ignored without error, including the numbers of the text fields.
 		/// </summary>
 		public void SetNDValue(int li_index,char lc_value)
 		{
 			switch(li_index)
 			{
 				case 53:			
-					// For this field the default is character zero itself. After construction
-					// field 53 holds that character until a caller sets another one.
+					// For this field the default is '0'. After construction field 53 holds that
+					// character until a caller sets another one.
 					if(lc_value == 0)
-						lc_value = '\0';
+						lc_value = '0';
 					vnd_53 = lc_value;
 					break;
 				case 87:
