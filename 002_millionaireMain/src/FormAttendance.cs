@@ -879,9 +879,13 @@ namespace millionaireMain
 				this.comboBoxMonth.SelectedIndex = System.DateTime.Now.Month - 1;
 			}
 
-			// Every activation reloads from the database, so the grid is replaced by the stored
-			// data each time the form regains focus.
-			this.loadData();						// 세부 데이터 내용
+			// Only the first activation reloads from the database, so edits in the grid are kept
+			// when the form regains focus.
+			if( this.ii_firstWh == 0 )
+			{
+				this.ii_firstWh = 1;
+				this.loadData();						// 세부 데이터 내용
+			}
 			this.dw_list.Focus();
 		}
 
