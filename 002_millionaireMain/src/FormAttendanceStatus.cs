@@ -357,12 +357,14 @@ namespace millionaireMain
         }
 
         /// <summary>
-        /// This runs every time the form regains focus. The list is rebuilt and the first employee
-        /// is selected, so loadData runs twice here.
+        /// This runs every time the form regains focus. The list is rebuilt and the previous employee
+        /// is selected again if still listed, so loadData may run more than once here.
         /// </summary>
         private void FormAttendanceStatus_Activated(object sender, System.EventArgs e)
         {
+            object prevEmployee = comboBoxEmployee.SelectedItem;
             loadEmployee();
+            if (prevEmployee != null && comboBoxEmployee.Items.Contains(prevEmployee)) comboBoxEmployee.SelectedItem = prevEmployee;
             loadData();
             dw_list.Focus();
         }
