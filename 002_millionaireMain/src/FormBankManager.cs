@@ -573,6 +573,7 @@ namespace millionaireMain
 		{
 			string s = "";
 			int changedCount = 0;
+			bool saveFailed = false;
 			int i;
 
 			// AcceptText moves the value still being edited into the row, so the checks below see
@@ -789,6 +790,15 @@ namespace millionaireMain
 
 			for( i = 1 ; i < dw_list.RowCount+1; i++)
 			{
+				if( dw_list.IsItemNull(i, "bankuserid") )
+				{
+					dw_list.SetItemString(i, "bankuserid", "");
+				}
+				if( dw_list.IsItemNull(i, "bankuserpass") )
+				{
+					dw_list.SetItemString(i, "bankuserpass", "");
+				}
+
 				if( dw_list.GetItemString(i, "row_status") == "I")
 				{
 					s  = " insert into bankTable ";
@@ -860,6 +870,7 @@ namespace millionaireMain
 					}
 					catch(Exception )
 					{
+						saveFailed = true;
 					}
 					this.oleDbCommand1.Dispose();	
 				}
@@ -943,6 +954,7 @@ namespace millionaireMain
 					}
 					catch(Exception )
 					{
+						saveFailed = true;
 					}
 					this.oleDbCommand1.Dispose();	
 				}
@@ -950,7 +962,14 @@ namespace millionaireMain
 			
 			this.oleDbConnection1.Close();
 
-			MessageBox.Show("저장하였습니다.","확인",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+			if( saveFailed )
+			{
+				MessageBox.Show("저장하지 못한 자료가 있습니다.","확인",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+			}
+			else
+			{
+				MessageBox.Show("저장하였습니다.","확인",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+			}
 
 			readData();
 
@@ -1186,7 +1205,7 @@ namespace millionaireMain
 					s +="		and cashNoteOnly = 'N' ";
 
 					this.oleDbCommand1 =new OleDbCommand( s , oleDbConnection1);
-					dw_detail.SetItemString(i, "notememo" , this.oleDbCommand1.ExecuteScalar().ToString() );	
+					dw_detail.SetItemString(i, "notememo" , Convert.ToString( this.oleDbCommand1.ExecuteScalar() ) );	
 					this.oleDbCommand1.Dispose();
 				}
 			}
