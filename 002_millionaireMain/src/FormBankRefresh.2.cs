@@ -558,7 +558,7 @@ namespace millionaireMain
                     oleDbCommand1.Parameters.Add("@codename", dw_list.GetItemString(i, "codename"));
                     // The update finds the record by codeno, not by codeid, so changing a code's
                     // id here still updates the same record.
-                    oleDbCommand1.Parameters.Add("@codeno", dw_list.GetItemString(i, "codeno"));
+                    oleDbCommand1.Parameters.Add("@codeno", dw_list.GetItemDouble(i, "codeno"));
                     oleDbCommand1.ExecuteNonQuery();
                     oleDbCommand1.Dispose();
                 }
@@ -590,8 +590,8 @@ namespace millionaireMain
 			if (e.ColumnName == "notedate")
 			{
 				// The date is expected as 8 digits, yyyymmdd. For "20200520", Substring(4, 2)
-				// gives month 05 and Substring(6, 2) gives day 20. Convert.ToInt32 throws if those
-				// characters are not digits.
+				// gives month 05 and Substring(6, 2) gives day 20. Input whose month or day cannot
+				// be read as a number is rejected before those checks.
 				if(e.Data.Length != 8)
 				{
 					MessageBox.Show("일자 입력이 올바르지 않습니다.\r\n\r\n입력예) 2020/05/20","obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -604,6 +604,14 @@ namespace millionaireMain
 				if(e.Data.ToString().IndexOf(" ") > 0)
 				{
 					MessageBox.Show("일자 입력이 올바르지 않습니다.\r\n\r\n공백을 제거해주십시오.\r\n\r\n입력예) 2020/05/20","obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+
+					return;
+				}
+
+				int li_datePart;
+				if(!int.TryParse(e.Data.ToString().Substring(4, 2), out li_datePart) || !int.TryParse(e.Data.ToString().Substring(6, 2), out li_datePart))
+				{
+					MessageBox.Show("일자 입력이 올바르지 않습니다.\r\n\r\n입력예) 2020/05/20","obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
 					return;
 				}
