@@ -285,8 +285,8 @@ namespace millionaireMain
 
             // Start of the query range. On the last day of a month, the range starts on day 1 of
             // the same month. On any other day it starts on the same day one month back, wrapping
-            // to month 12 of the previous year in January. For example, the 15th of month 3 starts
-            // at the 15th of month 2.
+            // to month 12 of the previous year in January, or on that month's last day when it is
+            // shorter. For example, the 15th of month 3 starts at the 15th of month 2.
             if (System.DateTime.Now.Day == System.DateTime.DaysInMonth(inyear, inmonth))
             {
                 inday = 1;
@@ -299,6 +299,8 @@ namespace millionaireMain
                     inmonth = 12;
                     inyear--;
                 }
+                if (inday > System.DateTime.DaysInMonth(inyear, inmonth))
+                    inday = System.DateTime.DaysInMonth(inyear, inmonth);
             }
 
             string ls_year1, ls_month1, ls_day1;
@@ -556,6 +558,8 @@ namespace millionaireMain
                     inmonth = 12;
                     inyear--;
                 }
+                if (inday > System.DateTime.DaysInMonth(inyear, inmonth))
+                    inday = System.DateTime.DaysInMonth(inyear, inmonth);
             }
 
             string ls_year1, ls_month1, ls_day1;
@@ -760,6 +764,8 @@ namespace millionaireMain
                     inmonth = 12;
                     inyear--;
                 }
+                if (inday > System.DateTime.DaysInMonth(inyear, inmonth))
+                    inday = System.DateTime.DaysInMonth(inyear, inmonth);
             }
 
             string ls_year1, ls_month1, ls_day1;
@@ -878,8 +884,8 @@ namespace millionaireMain
                     dw_list.SetItemString(ll_row, "noteDate", AS_단락코드);
                     dw_list.SetItemString(ll_row, "o_bankdate", AS_단락코드);
                     // If the amount does not parse, its text is shown in a message box and
-                    // noteMoney is left unset. The conversion of the same text below is not
-                    // guarded.
+                    // noteMoney is left unset. The text is then treated as 0 for the conversion
+                    // below.
                     try
                     {
                         dw_list.SetItemDouble(ll_row, "noteMoney", Convert.ToInt32(AS_거래금액));
@@ -887,6 +893,7 @@ namespace millionaireMain
                     catch (Exception)
                     {
                         MessageBox.Show(AS_거래금액);
+                        AS_거래금액 = "0";
                     }
 
                     // Only the exact word "입금" (deposit) gives type 1. Anything else, including an
