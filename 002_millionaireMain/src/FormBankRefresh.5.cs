@@ -70,7 +70,8 @@ namespace millionaireMain
 				return -1;
 			}
 			
-			// These inputs belong to htmlDoc as fetched before the click.
+			// These inputs belong to htmlDoc as fetched after the click.
+			htmlDoc =(mshtml.IHTMLDocument2)axWebBrowser1.Document;
 			this.Htmlhandle.SetInputbox(htmlDoc , "rsdtno" ,strreg);
 			this.Htmlhandle.SetInputbox(htmlDoc , "acctno" ,strbankno);
 			this.Htmlhandle.SetInputbox(htmlDoc , "pswd" , strpwd);
