@@ -107,6 +107,8 @@ namespace millionaireMain
 				return -1;
 			}
 
+			doc = Htmlhandle.IEDoc;
+
 			if ( ndat == 0 )
 				doc.parentWindow.execScript("javascript:dateChg('D0');", "javascript");
 			else if ( ndat == 1 )
