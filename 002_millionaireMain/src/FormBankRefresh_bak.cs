@@ -60,6 +60,8 @@ namespace millionaireMain
 					nMonth = 12;
 					nYear = nYear - 1;
 				}
+				if (nDay > System.DateTime.DaysInMonth(nYear,nMonth))
+					nDay = System.DateTime.DaysInMonth(nYear,nMonth);
 			}
 			// The lowercase syear/smonth/sday hold the start of the range and the capitalised
 			// sYear/sMonth/sDay hold today. Both are zero-padded to two digits, so month 7 becomes
@@ -129,7 +131,14 @@ namespace millionaireMain
 			DataTable dataTable = oleDbConnection2.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables,new Object[] { null, null, null, "TABLE" });			
 			
 			// Schema rows list every HTML table in the file. Index 1 assumes at least two tables
-			// exist; a shorter list throws here, outside any catch.
+			// exist; a shorter list is turned away here before any row is read.
+			if (dataTable.Rows.Count < (b_retirement ? 3 : 2))
+			{
+				oleDbConnection2.Close();
+				File.Delete(strFile);
+				MessageBox.Show("우리은행 거래 내역을 가져오는데 원활하지 않습니다.\r\n\r\n고객센터로 문의주십시오.", "유리트", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return -1;
+			}
 			string tableName = dataTable.Rows[1]["Table_Name"].ToString();
 
 			// 171221 대출 부분 변경
@@ -340,6 +349,8 @@ namespace millionaireMain
 					nMonth = 12;
 					nYear = nYear - 1;
 				}
+				if (nDay > System.DateTime.DaysInMonth(nYear,nMonth))
+					nDay = System.DateTime.DaysInMonth(nYear,nMonth);
 			}
 			syear = nYear.ToString();
 			smonth = nMonth.ToString();
