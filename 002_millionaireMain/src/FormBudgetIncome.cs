@@ -22,6 +22,7 @@ namespace millionaireMain
 		private bool ib_retrieve;
 		private System.Drawing.Point ip_nowMousePosition=Control.MousePosition;
 		private bool ib_load;
+		private bool ib_edited;
 		private Sybase.DataWindow.DataWindowControl dw_list;
 		private Sybase.DataWindow.DataWindowControl dw_print;
 		private Sybase.DataWindow.DataWindowControl dw_excel;
@@ -379,6 +380,7 @@ namespace millionaireMain
 			// 데이타 불러오기 끝
 			// ----------------------------------------------
 			ib_retrieve	= false;
+			ib_edited	= false;
 			dw_list.SetRedrawOn();
 			dw_list.Refresh();
 
@@ -399,13 +401,15 @@ namespace millionaireMain
 
 		private void FormBudgetIncome_Activated(object sender, System.EventArgs e)
 		{
+			if(ib_edited) return;
+
 			// ----------------------------------------------
 			// 로딩화면 출력
 			// ----------------------------------------------
 
 			FormLoading	fl = new FormLoading();
-			// This runs every time the form is activated, so the grid is reloaded from the
-			// database whenever the form regains focus.
+			// This runs every time the form is activated; the grid is reloaded from the database
+			// only while there are no unsaved edits.
 			fl.Show();
 
 			// ----------------------------------------------
@@ -506,6 +510,7 @@ namespace millionaireMain
 
 		private void labelReset_Click(object sender, System.EventArgs e)
 		{
+			ib_edited = true;
 			for(int i=1;i<dw_list.RowCount + 1;i++)
 			{
 				for(int j=1;j<13;j++)
@@ -624,6 +629,8 @@ namespace millionaireMain
 
 		private void dw_list_EditChanged(object sender, Sybase.DataWindow.EditChangedEventArgs e)
 		{
+			ib_edited = true;
+
 			// 월 추출
 			int	        li_month = Convert.ToInt32(e.ColumnName.Replace("month", ""));
 
