@@ -19,6 +19,7 @@ namespace millionaireMain
 		private System.Data.OleDb.OleDbCommand oleDbCommand1;
 		private bool ib_retrieve = false;
 		private bool ib_load = false;
+		private bool ib_edited = false;
 		private Sybase.DataWindow.DataWindowControl dw_list;
 		private Sybase.DataWindow.DataWindowControl dw_print;
 		private Sybase.DataWindow.DataWindowControl dw_excel;
@@ -355,6 +356,7 @@ namespace millionaireMain
 			sortList();
 
 			ib_retrieve = false;
+			ib_edited = false;
 
 			dw_list.SetRedrawOn();
 
@@ -375,8 +377,11 @@ namespace millionaireMain
 
 		private void FormBudgetOutput_Activated(object sender, System.EventArgs e)
 		{
-			// Activated runs each time the form regains focus, so the list is reloaded and unsaved
-			// edits are lost.
+			// Activated runs each time the form regains focus; the list is reloaded only while
+			// there are no unsaved edits.
+			if(this.ib_edited)
+				return;
+
 			FormLoading lFrm = new FormLoading();
 			lFrm.Show();
 
@@ -472,6 +477,7 @@ namespace millionaireMain
 		{
 			// Only the month columns are cleared; the o_month values stay, so a later save writes
 			// the zeros as updates.
+			this.ib_edited = true;
 			for(int i=1; i<dw_list.RowCount+1; i++)
 			{
 				for(int j=1; j<13; j++)
@@ -578,6 +584,7 @@ namespace millionaireMain
 		private void dw_list_EditChanged(object sender, Sybase.DataWindow.EditChangedEventArgs e)
 		{
 			// The edited column name gives the month, e.g. "month7" becomes 7.
+			this.ib_edited = true;
 			int li_select_month = System.Convert.ToInt32(e.ColumnName.Replace("month", ""));
 			if(this.checkBoxAllApply.Checked == true)
 			{
