@@ -531,7 +531,7 @@ namespace millionaireMain
 			for (int i = 1 ; i < dw_list.RowCount + 1 ; i++)
 			{
 				this.dw_excel.InsertRow(i) ;
-				this.dw_excel.SetItemString(i, "sg_no", i.ToString() + " 월" ) ;
+				this.dw_excel.SetItemString(i, "sg_no", dw_list.GetItemDouble(i, "b_month").ToString() + " 월" ) ;
 				this.dw_excel.SetItemString(i, "budget_o", dw_list.GetItemDouble(i, "budget_o").ToString()) ;
 				this.dw_excel.SetItemString(i, "budget_ot", dw_list.GetItemDouble(i, "budget_ot").ToString()) ;
 				this.dw_excel.SetItemString(i, "budget_i", dw_list.GetItemDouble(i, "budget_i").ToString()) ;
