@@ -428,7 +428,7 @@ namespace millionaireMain
 			}
 			
 			// Rows with status "I" are inserted and every other changed row is updated by codeno.
-			// codeno is read as text here but as a number in the delete path.
+			// codeno is read as a number here, as in the delete path.
 			for(int i = 1; i <= dw_list.RowCount; i++)
 			{
 				if(dw_list.GetItemString(i, "row_status") == "N")
@@ -466,7 +466,7 @@ namespace millionaireMain
 					
 				oleDbCommand1.Parameters.Add("@codeid", dw_list.GetItemString(i, "codeid"));
 				oleDbCommand1.Parameters.Add("@codename", dw_list.GetItemString(i, "codename"));
-				oleDbCommand1.Parameters.Add("@codeno", dw_list.GetItemString(i, "codeno"));
+				oleDbCommand1.Parameters.Add("@codeno", dw_list.GetItemDouble(i, "codeno"));
 			  	
 				oleDbCommand1.ExecuteNonQuery();	
 			  oleDbCommand1.Dispose();		
@@ -511,6 +511,17 @@ namespace millionaireMain
 													"입력예) 2020/05/20", "obsatec 간편장부",
 													MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
+				}
+				
+				for(int i = 4; i < 8; i++)
+				{
+					if(e.Data[i] < '0' || e.Data[i] > '9')
+					{
+						MessageBox.Show("일자 입력이 올바르지 않습니다.\r\n\r\n"+
+														"입력예) 2020/05/20", "obsatec 간편장부",
+														MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						return;
+					}
 				}
 				
 				if(Convert.ToInt32(e.Data.ToString().Substring(4, 2)) < 0)
