@@ -23,10 +23,9 @@ namespace millionaireMain
 	        tablename = "";
 	        lb_datastart = false;
 	
-	        // The temporary HTML path is made by replacing every "xls" in the whole path, not only
-	        // the extension. A path without "xls" yields the source path itself, and it is deleted
-	        // at the end.
-	        ls_tmp = ls_file.Replace("xls","htm");
+	        // The temporary HTML path is the source path with only its extension changed to "htm".
+	        // A source that already has the "htm" extension yields the source path itself.
+	        ls_tmp = System.IO.Path.ChangeExtension(ls_file, "htm");
 
 
             // 출력 엑셀파일 HTML로 읽기
@@ -102,8 +101,14 @@ namespace millionaireMain
 	        // the temp file must hold exactly the wanted table.
 	        dtExcelSchema = oleDbConnection2.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
 	
-	        // Throws IndexOutOfRange when the file exposes no table; this line is not inside a try
-	        // block.
+	        // A file that exposes no table is reported and the import stops.
+	        if (dtExcelSchema == null || dtExcelSchema.Rows.Count == 0)
+	        {
+                System.Windows.Forms.MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n"
+                    + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                oleDbConnection2.Close();
+                return false;
+	        }
 	        tablename = dtExcelSchema.Rows[0]["Table_Name"].ToString();
 	        ls_sql = " select * from [" + tablename + "] ";
 
@@ -208,6 +213,7 @@ namespace millionaireMain
             catch (Exception ex)
             {
                 dw_list.DeleteRow(rowIndex);
+                dw_list.SetRedrawOn();
                 System.Windows.Forms.MessageBox.Show(ex.Message);
                 System.Windows.Forms.MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n"
                     + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
@@ -245,10 +251,10 @@ namespace millionaireMain
             tablename = "";
 
             // Two temporary files are derived from the source path: a ".tmp" file with a line
-            // break after every tag, and a ".htm" file holding just the table for Jet. Both use
-            // the same whole-path "xls" replacement.
-            ls_tmp = ls_file.Replace("xls", "tmp");
-            ls_tmp1 = ls_file.Replace("xls", "htm");
+            // break after every tag, and a ".htm" file holding just the table for Jet. Both only
+            // change the extension.
+            ls_tmp = System.IO.Path.ChangeExtension(ls_file, "tmp");
+            ls_tmp1 = System.IO.Path.ChangeExtension(ls_file, "htm");
 
             lb_datastart = false;
 
@@ -351,6 +357,13 @@ namespace millionaireMain
 	        DataTable dtExcelSchema;
 	        dtExcelSchema = oleDbConnection2.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
 	
+            if (dtExcelSchema == null || dtExcelSchema.Rows.Count == 0)
+            {
+                System.Windows.Forms.MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n"
+                    + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                oleDbConnection2.Close();
+                return false;
+            }
             tablename = dtExcelSchema.Rows[0]["Table_Name"].ToString();
 	        ls_sql = " select * from [" + tablename + "] ";
 
@@ -428,6 +441,7 @@ namespace millionaireMain
             catch (Exception ex)
             {
                 dw_list.DeleteRow(rowIndex);
+                dw_list.SetRedrawOn();
                 System.Windows.Forms.MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n"
                     + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return false;
@@ -556,6 +570,7 @@ namespace millionaireMain
             catch (Exception ex)
             {
                 dw_list.DeleteRow(rowIndex);
+                dw_list.SetRedrawOn();
                 System.Windows.Forms.MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n"
                     + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return false;
@@ -587,7 +602,7 @@ namespace millionaireMain
             tablename = "";
 
             ls_tmp = ls_file;
-            ls_tmp = ls_tmp.Replace("xls", "htm");
+            ls_tmp = System.IO.Path.ChangeExtension(ls_tmp, "htm");
 
 
             // 출력 엑셀파일 HTML로 읽기
@@ -638,7 +653,14 @@ namespace millionaireMain
 	        dtExcelSchema = oleDbConnection2.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
 	
             // Unlike the other importers this takes the second table the schema query reports, so
-            // a file exposing only one table throws here, outside any try block.
+            // a file exposing fewer than two tables is reported and the import stops.
+            if (dtExcelSchema == null || dtExcelSchema.Rows.Count < 2)
+            {
+                System.Windows.Forms.MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n"
+                    + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                oleDbConnection2.Close();
+                return false;
+            }
             tablename = dtExcelSchema.Rows[1]["Table_Name"].ToString();
 	        ls_sql = " select * from [" + tablename + "] ";
 
@@ -720,6 +742,7 @@ namespace millionaireMain
                 // rowIndex still holds the last inserted row when the failure happens before
                 // InsertRow, so that earlier, valid row is the one removed.
                 dw_list.DeleteRow(rowIndex);
+                dw_list.SetRedrawOn();
                 System.Windows.Forms.MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n"
                     + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return false;
