@@ -775,11 +775,20 @@ namespace millionaireMain
 		}
 
 		private void FormCheckInput_Activated(object sender, System.EventArgs e) {
-			// Runs on every activation. Settings, clients and the list are reloaded, and because
-			// readData resets the grid, rows that were not saved do not survive reactivation.
+			// Runs on every activation. Settings and clients are reloaded, and the list is
+			// reloaded only when no row has unsaved changes, because readData resets the grid.
 			loadSetUp();
 			loadClient();
-			readData();
+			bool lb_unsaved = false;
+			for(int i = 1; i < dw_list.RowCount + 1; i++) {
+				if(dw_list.GetItemString(i, "row_status") != "N") {
+					lb_unsaved = true;
+					break;
+				}
+			}
+			if(lb_unsaved == false) {
+				readData();
+			}
 			dw_list.Focus();
 		}
 
