@@ -393,7 +393,7 @@ namespace millionaireMain
 				else if(comboBoxSearch.SelectedIndex == 5)
 					ls_sql += "\t\tcCare like @dataValue ";
 				else if(comboBoxSearch.SelectedIndex == 6)
-					ls_sql += "\t\ttel1 like @dataValue or tel2 like @dataValue ";
+					ls_sql += "\t\t(tel1 like @dataValue or tel2 like @dataValue) ";
 				else if(comboBoxSearch.SelectedIndex == 7)
 					ls_sql += "\t\taddress like @dataValue ";
 				else if(comboBoxSearch.SelectedIndex == 8)
@@ -629,6 +629,18 @@ namespace millionaireMain
 				}
 
 
+
+				for(int li_j=i+1; li_j<dw_list.RowCount+1; li_j++)
+				{
+					if(!dw_list.IsItemNull(li_j, "clientName") && string.Compare(dw_list.GetItemString(li_j, "clientName").Trim(), dw_list.GetItemString(i, "clientName").Trim(), true) == 0)
+					{
+						oleDbConnection1.Close();
+						dw_list.ScrollToRow(li_j);
+						MessageBox.Show("업체명이 중복되는 자료가 있습니다.\r\n\r\n" + "업체명을 구분지어서 저장해주십시오.\r\n\r\n"
+										+ "중복 업체명 : " + dw_list.GetItemString(i, "clientName").Trim(), "obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						return;
+					}
+				}
 
 				//업체명 중복체크 시작
 				ls_sql = " select ";
