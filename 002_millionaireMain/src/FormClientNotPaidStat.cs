@@ -470,12 +470,19 @@ namespace millionaireMain
 		}
 
 		/// <summary>
-		/// Runs each time the form is activated. It rebuilds the partner list, which resets the
-		/// selection to all partners, and then reloads.
+		/// Runs each time the form is activated. It rebuilds the partner list, keeps the
+		/// selected partner when it is still listed, and then reloads.
 		/// </summary>
 		private void FormClientNotPaidStat_Activated(object sender, System.EventArgs e)
 		{
+			string ls_client = comboBoxClient.SelectedIndex > 0 ? comboBoxClient.SelectedItem.ToString() : null;
 			loadClient();
+			if(ls_client != null && comboBoxClient.Items.IndexOf(ls_client) > 0)
+			{
+				ib_load = true;
+				comboBoxClient.SelectedItem = ls_client;
+				ib_load = false;
+			}
 			loadData();
 			dw_list.Focus();
 		}
