@@ -631,6 +631,7 @@ namespace millionaireMain
 		private void loadClient ()
 		{
 			string ls_sql = "";
+			string ls_prevClient = comboBoxClient.SelectedIndex > 0 ? comboBoxClient.SelectedItem.ToString() : null;
 			if ( oleDbConnection1.State == System.Data.ConnectionState.Closed )
 				oleDbConnection1.Open();
 			ls_sql = " select ";
@@ -650,10 +651,12 @@ namespace millionaireMain
 			oleDbCommand1.Dispose();
 			reader.Close();
 			oleDbConnection1.Close();
-			// Resetting the list to "all partners" must not trigger its own load. The Activated
+			// Restoring the previous partner (or "all partners") must not trigger its own load. The Activated
 			// handler loads right after.
 			ib_load = true;
 			comboBoxClient.SelectedIndex = 0;
+			if ( ls_prevClient != null && comboBoxClient.Items.IndexOf(ls_prevClient) > 0 )
+				comboBoxClient.SelectedIndex = comboBoxClient.Items.IndexOf(ls_prevClient);
 			ib_load = false;
 		}
 
@@ -691,8 +694,8 @@ namespace millionaireMain
 		}
 
 		/// <summary>
-		/// This runs every time the window is activated. It rebuilds the partner list, which resets
-		/// the selection to all partners, and then reloads the data.
+		/// This runs every time the window is activated. It rebuilds the partner list, which keeps
+		/// the selected partner when it still exists, and then reloads the data.
 		/// </summary>
 		private void FormClientStat_Activated(object sender, System.EventArgs e)
 		{
