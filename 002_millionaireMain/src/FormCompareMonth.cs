@@ -445,9 +445,34 @@ namespace millionaireMain
                         }
                         tempString += "\t\tand cashNoteOnly = 'N' ";
                         tempString += "\t\tand (noteMemo = '미결' or noteMemo = '미수') ";
+                        // 검색에 들어와 있는 경우 조건 넣어준다.
+                        if (ii_searchType == 0)
+                        {
+                            tempString += "\t\tand codeid = ? ";
+                        }
+                        else if (ii_searchType == 1)
+                        {
+                            tempString += "\t\tand notecompany like ? ";
+                        }
+                        else if (ii_searchType == 2)
+                        {
+                            tempString += "\t\tand notedetail like ? ";
+                        }
+                        else if (ii_searchType == 3)
+                        {
+                            tempString += "\t\tand noterecipt = ? ";
+                        }
                         tempString += "\t\tand codeid = ? ";
                         tempString += "\t\tand notedate between '" + strStartDate + "' and '" + strEndDate + "'";
                         oleDbCommand1 = new OleDbCommand(tempString, oleDbConnection1);
+                        if (ii_searchType == 0 || ii_searchType == 3)
+                        {
+                            oleDbCommand1.Parameters.AddWithValue("@searchData", is_searchData ?? "");
+                        }
+                        else if (ii_searchType == 1 || ii_searchType == 2)
+                        {
+                            oleDbCommand1.Parameters.AddWithValue("@searchData", "%" + is_searchData + "%");
+                        }
                         oleDbCommand1.Parameters.AddWithValue("@codeid", this.dw_list.GetItemString(j, "codeid") ?? "");
                         reader = oleDbCommand1.ExecuteReader();
                         while (reader.Read())
