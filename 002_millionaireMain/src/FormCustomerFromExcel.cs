@@ -499,13 +499,15 @@ namespace millionaireMain {
 			} catch ( System.Exception ) {
 				// When the Excel provider cannot open the file, it is read as tab-separated text.
 				// The text is rewritten as comma-delimited beside the input, with "xls" in the
-				// path replaced by "csv". The text driver then opens that copy.
+				// path replaced by "csv". The text driver then opens that copy, or the input
+				// itself when its path holds no "xls".
 				oleDbConnection2.Close();
 
-				FileStream streamRead	= new FileStream( inputFile, FileMode.OpenOrCreate, FileAccess.Read );
 				string sFile = inputFile.Replace( "xls", "csv" );
+				if( sFile != inputFile ) {
+				FileStream streamRead	= new FileStream( inputFile, FileMode.OpenOrCreate, FileAccess.Read );
 				inputFile = sFile;
-				FileStream streamWrite	= new FileStream( sFile, FileMode.OpenOrCreate, FileAccess.Write );
+				FileStream streamWrite	= new FileStream( sFile, FileMode.Create, FileAccess.Write );
 
 				StreamReader sr = new StreamReader( streamRead, System.Text.Encoding.Default );
 				StreamWriter sw = new StreamWriter( streamWrite, System.Text.Encoding.Default );
@@ -530,6 +532,7 @@ namespace millionaireMain {
 				sw.Close();
 				streamRead.Close();
 				streamWrite.Close();
+				}
 
 				// 파일 경로 , 파일명 추출
 				int i = inputFile.LastIndexOf( Path.DirectorySeparatorChar );
@@ -779,10 +782,11 @@ namespace millionaireMain {
 				oleDbConnection2.Open();
 			} catch ( System.Exception ) {
 
-				FileStream streamRead	= new FileStream( inputFile, FileMode.OpenOrCreate, FileAccess.Read );
 				string sFile = inputFile.Replace( "xls", "csv" );
+				if( sFile != inputFile ) {
+				FileStream streamRead	= new FileStream( inputFile, FileMode.OpenOrCreate, FileAccess.Read );
 				inputFile = sFile;
-				FileStream streamWrite	= new FileStream( sFile, FileMode.OpenOrCreate, FileAccess.Write );
+				FileStream streamWrite	= new FileStream( sFile, FileMode.Create, FileAccess.Write );
 
 				StreamReader sr = new StreamReader( streamRead, System.Text.Encoding.Default );
 				StreamWriter sw = new StreamWriter( streamWrite, System.Text.Encoding.Default );
@@ -804,6 +808,7 @@ namespace millionaireMain {
 				sw.Close();
 				streamRead.Close();
 				streamWrite.Close();
+				}
 
 				// 파일 경로 , 파일명 추출
 				int i = inputFile.LastIndexOf( Path.DirectorySeparatorChar );
