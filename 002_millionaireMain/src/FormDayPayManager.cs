@@ -662,7 +662,7 @@ namespace millionaireMain
             if (checkBoxAuto.Checked)
             {
                 // Tax is recomputed only when pay, days or total changed and the daily pay is at
-                // least 100,000. Below that, the tax fields keep whatever they held. Even when the
+                // least 100,000. Below that, both tax fields are set to zero. Even when the
                 // total was the edited column, the figures come from edaypay and edays, not from
                 // epaytotal.
                 if (bl_calc && dw_list.GetItemDouble(e.RowNumber, "edaypay") >= 100000)
@@ -712,6 +712,11 @@ namespace millionaireMain
                         dw_list.SetItemDouble(e.RowNumber, "esodk", 0);
                         dw_list.SetItemDouble(e.RowNumber, "ejumin", 0);
                     }
+                }
+                else if (bl_calc)
+                {
+                    dw_list.SetItemDouble(e.RowNumber, "esodk", 0);
+                    dw_list.SetItemDouble(e.RowNumber, "ejumin", 0);
                 }
 
                 // Editing the income tax by hand refreshes only the local tax, with the same 10%
