@@ -488,7 +488,7 @@ namespace millionaireMain
 						oleDbCommand1 = new System.Data.OleDb.OleDbCommand(sqlText,oleDbConnection1);
 						oleDbCommand1.Parameters.Add("@d_code",dw_list.GetItemString(i,"d_code"));
 						oleDbCommand1.Parameters.Add("@d_name",dw_list.GetItemString(i,"d_name"));
-						if (dw_list.GetItemString(i,"d_memo").Trim() == "")
+						if ((dw_list.GetItemString(i,"d_memo") ?? "").Trim() == "")
 						{
 							// A blank memo is stored as a single space.
 							oleDbCommand1.Parameters.Add("@d_memo"," ");
