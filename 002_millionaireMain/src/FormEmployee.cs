@@ -1065,18 +1065,18 @@ namespace millionaireMain
             int IL = 0;
             for (int I_el = 1; I_el < dw_list.RowCount + 1; I_el++)
             {
-                // Inserting at I_el appends, since rows 1 to I_el-1 already exist. Each row's d_no
-                // and p_no must appear in the lists loaded on activation, or IndexOf returns -1
-                // and the indexer throws. e_no and taxRate are not exported.
+                // Inserting at I_el appends, since rows 1 to I_el-1 already exist. A d_no or p_no
+                // missing from the lists loaded on activation is exported as a blank name. e_no
+                // and taxRate are not exported.
                 dw_excel.InsertRow(I_el);
                 dw_excel.SetItemString(I_el, "e_name", dw_list.GetItemString(I_el, "e_name"));
                 dw_excel.SetItemString(I_el, "e_memo", dw_list.GetItemString(I_el, "e_memo"));
                 dw_excel.SetItemString(I_el, "e_tel", dw_list.GetItemString(I_el, "e_tel"));
                 dw_excel.SetItemString(I_el, "e_code", dw_list.GetItemString(I_el, "e_code"));
                 IL = ial_d_no.IndexOf(dw_list.GetItemDouble(I_el, "d_no").ToString());
-                dw_excel.SetItemString(I_el, "d_no", ial_d_name[IL].ToString());
+                dw_excel.SetItemString(I_el, "d_no", IL < 0 ? "" : ial_d_name[IL].ToString());
                 IL = ial_p_no.IndexOf(dw_list.GetItemDouble(I_el, "p_no").ToString());
-                dw_excel.SetItemString(I_el, "p_no", ial_p_name[IL].ToString());
+                dw_excel.SetItemString(I_el, "p_no", IL < 0 ? "" : ial_p_name[IL].ToString());
                 dw_excel.SetItemString(I_el, "e_mobile", dw_list.GetItemString(I_el, "e_mobile"));
                 dw_excel.SetItemString(I_el, "e_sn", dw_list.GetItemString(I_el, "e_sn"));
                 dw_excel.SetItemString(I_el, "e_address", dw_list.GetItemString(I_el, "e_address"));
