@@ -37,7 +37,7 @@ namespace millionaireMain
 
 		/// <summary>
 		/// While true, comboBoxSort_SelectedIndexChanged returns at once, so setting the combo box
-		/// from code does not trigger a re-sort.
+		/// from code does not trigger a reload.
 		/// </summary>
 		private bool ib_load = true;	// 초기화동안 데이터를 검색하지 않기 위한 변수
 
@@ -181,6 +181,7 @@ namespace millionaireMain
 			this.comboBoxStockName.Size = new System.Drawing.Size(156, 20);
 			this.comboBoxStockName.TabIndex = 141;
 			this.comboBoxStockName.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dw_list_DataWindowKeyDown);
+			this.comboBoxStockName.SelectedIndexChanged += new System.EventHandler(this.comboBoxSort_SelectedIndexChanged);
 			// 
 			// labelPrint
 			// 
@@ -500,6 +501,10 @@ private void loadStock() {
 
 	OleDbDataReader oleDbReader = oleDbCommand1.ExecuteReader();
 
+	// The stock picked before is picked again below. Refilling the list must not reload the data.
+	String ls_selected = comboBoxStockName.SelectedIndex > 0 ? comboBoxStockName.SelectedItem.ToString() : "";
+	ib_load = true;
+
 	comboBoxStockName.Items.Clear();
 	comboBoxStockName.Items.Add("[모든 재고 출력]");
 
@@ -514,10 +519,13 @@ private void loadStock() {
 
 	oleDbConnection1.Close();
 
-	// Suppresses the sort handler while the combo box is reset to "all stock".
-	ib_load = true;
-
+	// Suppresses the reload while the combo box is reset to "all stock", or to the stock picked
+	// before while it is still listed.
 	comboBoxStockName.SelectedIndex = 0;
+	if(ls_selected != "" && comboBoxStockName.Items.IndexOf(ls_selected) > 0)
+	{
+		comboBoxStockName.SelectedIndex = comboBoxStockName.Items.IndexOf(ls_selected);
+	}
 
 	ib_load = false;
 	
@@ -574,11 +582,12 @@ private void comboBoxSort_SelectedIndexChanged(object sender, System.EventArgs e
 		return;
 	}
 
-	sortList();
+	loadData();
 }
 private void FormExpectStockAdd_Activated(object sender, System.EventArgs e) {
-	// Runs every time the window becomes active. loadStock must come before loadData, because
-	// loadData reads the combo box selection that loadStock sets.
+	// Runs every time the window becomes active, keeping the stock picked in the combo box.
+	// loadStock must come before loadData, because loadData reads the combo box selection that
+	// loadStock sets.
 	FormLoading formLoad = new FormLoading();
 	formLoad.Show();
 
