@@ -455,10 +455,21 @@ namespace millionaireMain
 			oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection1);
 			// Group separators are stripped before binding, e.g. "1,234,567" is sent as "1234567".
 			oleDbCommand1.Parameters.Add("@setStartMoney", textBoxStartMoney.Text.Replace(",", "").Trim());
-			oleDbCommand1.ExecuteNonQuery();
-			this.oleDbCommand1.Dispose(); // ADO.NET 2.0 Version(2008.12.01 추가)
+			try
+			{
+				oleDbCommand1.ExecuteNonQuery();
+			}
+			catch(Exception ee)
+			{
+				MessageBox.Show(ee.Message ,"obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return ;
+			}
+			finally
+			{
+				this.oleDbCommand1.Dispose(); // ADO.NET 2.0 Version(2008.12.01 추가)
 
-			oleDbConnection1.Close();
+				oleDbConnection1.Close();
+			}
 
 			if(ib_toolbarChanged == true || ib_iconSelected == true)
 			{
