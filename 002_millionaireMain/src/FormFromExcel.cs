@@ -54,6 +54,7 @@ namespace millionaireMain
 		private string is_checkCommission = "";
 		private string is_commissionCode = "";
 		private System.Windows.Forms.Label labelAddStock;
+		private string is_stockWidth = "";
 		/// <summary>
 		/// Parallel lists of visible stock numbers and names, filled by loadStockList.
 		/// </summary>
@@ -1304,11 +1305,11 @@ namespace millionaireMain
 			catch (Exception ex1)
 			{
 				FileStream fs = new FileStream(ls_fullPathName, FileMode.OpenOrCreate, FileAccess.Read);
-				ls_title = ls_fullPathName.Replace("xls", "csv");
+				ls_title = Path.Combine(Path.GetDirectoryName(ls_fullPathName), Path.GetFileNameWithoutExtension(ls_fullPathName) + "_" + Guid.NewGuid().ToString("N") + ".csv");
 				ls_deleteFile = ls_title;
 				ls_fullPathName = ls_title;
 
-				FileStream fs2 = new FileStream(ls_title, FileMode.OpenOrCreate, FileAccess.Write);
+				FileStream fs2 = new FileStream(ls_title, FileMode.Create, FileAccess.Write);
 
 				StreamReader sr = new StreamReader(fs, System.Text.Encoding.Default);
 				StreamWriter sw = new StreamWriter(fs2, System.Text.Encoding.Default);
@@ -1484,6 +1485,7 @@ namespace millionaireMain
 
 			foreach (DataRow dr in dt1.Rows)
 			{
+				li_Row = 0;
 				try
 				{
 					// Rows without a date are skipped. The first test is covered by the second and
@@ -1636,7 +1638,7 @@ namespace millionaireMain
 						}
 						else
 						{
-							ld_express = Convert.ToInt32(dr[13].ToString());
+							ld_express = Convert.ToDouble(dr[13].ToString().Trim().Replace(",", "").Replace("원", "").Replace("\\", ""));
 						}
 					}
 					catch (Exception ex)
@@ -1708,7 +1710,7 @@ namespace millionaireMain
 					{
 						if (dw_list.GetItemString(li_Row, "a_stock").Trim().IndexOf(al_stockName[li_st].ToString().Trim()) > -1)
 						{
-							if (li_existCount != 1)
+							if (li_existCount == 0)
 							{
 								li_index = li_st;
 								li_existCount = 1;
@@ -1824,8 +1826,8 @@ namespace millionaireMain
 
 					dw_list.SetItemDouble(li_Row, "a_eachprice", ld_amount);
 
-					dw_list.SetItemString(li_Row, "a_commissioncode", ls_commissionCode);
-					dw_list.SetItemString(li_Row, "a_check_commission", ls_checkCommission);
+					dw_list.SetItemString(li_Row, "a_commissioncode", is_commissionCode);
+					dw_list.SetItemString(li_Row, "a_check_commission", is_check_commission);
 					dw_list.SetItemString(li_Row, "a_note_money", ls_checkBox1);
 					dw_list.SetItemString(li_Row, "is_checkNote", is_checkNote);
 					dw_list.SetItemString(li_Row, "is_checkStock", is_checkStock);
@@ -1835,6 +1837,11 @@ namespace millionaireMain
 				catch (Exception ex)
 				{
 					MessageBox.Show(ex.Message, "확인");
+
+					if (li_Row > 0)
+					{
+						dw_list.DeleteRow(li_Row);
+					}
 				}
 			}
 
@@ -2265,22 +2272,37 @@ namespace millionaireMain
 				ls_date = dw_list.GetItemString(1, "a_date");
 			}
 
+			int li_lastFee = 0;
+
+			for (int li_j = 1; li_j < dw_list.RowCount + 1; li_j++)
+			{
+				if (dw_list.GetItemString(li_j, "express_codeid") != "0" && dw_list.GetItemDouble(li_j, "express_money") != 0)
+				{
+					li_lastFee = li_j;
+				}
+			}
+
 			// Rows with fee code "0" or zero fee are skipped. Added-stock copies have their fee
-			// zeroed, so a fee is not counted twice. Fees add up while the date equals ls_date. A
-			// different date, or the last row, writes the running total as one b_ expense row.
+			// zeroed, so a fee is not counted twice. Fees add up while the date stays the same. The
+			// total is written as one b_ expense row under its date when the next row with a fee
+			// has another date, or after the last row with a fee.
 			for (int li_i = 1; li_i < dw_list.RowCount + 1; li_i++)
 			{
 				if (dw_list.GetItemString(li_i, "express_codeid") == "0") continue;
 				if (dw_list.GetItemDouble(li_i, "express_money") == 0) continue;
 
-				if (li_i == dw_list.RowCount || dw_list.GetItemString(li_i, "a_date") != ls_date)
-				{
-					if (li_i == dw_list.RowCount)
-					{
-						ld_total += dw_list.GetItemDouble(li_i, "express_money");
-						ls_date = dw_list.GetItemString(li_i, "a_date");
-					}
+				ld_total += dw_list.GetItemDouble(li_i, "express_money");
+				ls_date = dw_list.GetItemString(li_i, "a_date");
 
+				int li_next = li_i + 1;
+
+				while (li_next < li_lastFee && (dw_list.GetItemString(li_next, "express_codeid") == "0" || dw_list.GetItemDouble(li_next, "express_money") == 0))
+				{
+					li_next++;
+				}
+
+				if (li_i == li_lastFee || dw_list.GetItemString(li_next, "a_date") != ls_date)
+				{
 					// Fee VAT is one tenth of the total. Example: 11000 gives b_tax 1100 and, with
 					// the VAT flag, b_money 9900.
 					ld_vat = (ld_total / 10);
@@ -2326,11 +2348,7 @@ namespace millionaireMain
 
 					oleDbCommand1.Dispose();
 
-					ld_total = dw_list.GetItemDouble(li_i, "express_money");
-				}
-				else
-				{
-					ld_total += dw_list.GetItemDouble(li_i, "express_money");
+					ld_total = 0;
 				}
 			}
 
@@ -2428,10 +2446,19 @@ namespace millionaireMain
 			oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection1);
 			oleDbCommand1.Parameters.Add("@a_typeName", comboBoxExcelType.SelectedItem.ToString());
 
+			if (is_stockWidth == "")
+			{
+				is_stockWidth = dw_list.Describe("st_no.width");
+			}
+
 			if (oleDbCommand1.ExecuteScalar().ToString() != "Y")
 			{
 				// The stock column is hidden when the type does not record stock.
 				dw_list.Modify("st_no.width = '0'");
+			}
+			else
+			{
+				dw_list.Modify("st_no.width = '" + is_stockWidth + "'");
 			}
 
 			oleDbCommand1.Dispose();
