@@ -235,8 +235,14 @@ namespace millionaireMain {
                 }
 
                 // Month and day are checked only against their range bounds. Non-digits in those
-                // positions make Convert.ToInt32 throw out of this handler. The message is only a
+                // positions only show the message. The message is only a
                 // warning, and the edited value is not rejected.
+                int wnMonth, wnDay;
+                if (!int.TryParse(e.Data.ToString().Substring(4,2), out wnMonth) || !int.TryParse(e.Data.ToString().Substring(6,2), out wnDay)) {
+                    MessageBox.Show("일자 입력이 올바르지 않습니다.\r\n\r\n입력예) 2020/05/20", "obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+
                 if (Convert.ToInt32(e.Data.ToString().Substring(4,2)) < 0 ) {
                     MessageBox.Show("일자 입력이 올바르지 않습니다.\r\n\r\n월이 0 보다 작을 수 없습니다.\r\n\r\n입력예) 2020/05/20", "obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
@@ -743,8 +749,16 @@ namespace millionaireMain {
             DataTable worksheets;
             worksheets = oleDbConnection2.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, new Object[] { null, null, null, "TABLE" });
 
-            // Only the first table Jet reports is read. If the schema returns no tables, Rows[0]
-            // throws, and this line is outside any try block.
+            // Only the first table Jet reports is read. If the schema returns no tables, the
+            // import stops with a message.
+            if (worksheets == null || worksheets.Rows.Count == 0) {
+                oleDbConnection2.Close();
+                MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다1.\r\n\r\n[" + this.is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오." +
+                    "\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오." +
+                    "\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오."
+                    , "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return false;
+            }
             wstrCommand = " select * from [" + worksheets.Rows[0]["Table_Name"].ToString() + "] ";
 
             oleDbCommand1 = new System.Data.OleDb.OleDbCommand(wstrCommand, oleDbConnection2);
@@ -758,9 +772,11 @@ namespace millionaireMain {
                 }
             } catch (Exception e) {
                 MessageBox.Show(e.Message);
+                oleDbCommand1.Dispose();
+                oleDbConnection2.Close();
+                return false;
             }
-            // If Fill failed, the error is shown but execution continues. Tables[0] then throws
-            // because the DataSet is empty.
+            // If Fill failed, the error is shown and the import stops.
             DataTable dt = ds.Tables[0];
 
             dw_list.Reset();
@@ -813,21 +829,18 @@ namespace millionaireMain {
                         }
 
                         try {
-                            // This check only swallows its own exception. The Convert.ToInt32 on
-                            // the next line parses the same string again and throws into the outer
-                            // catch when it is not a whole number, for example "12.5" or an empty
-                            // cell.
+                            // A value that is not a whole number, for example "12.5" or an empty
+                            // cell, is taken as 0.
                             Convert.ToInt32(wstrnoteMoney);
                         } catch (Exception e) {
                             string wstrTemp;
                             wstrTemp = e.Message;
+                            wstrnoteMoney = "0";
                         }
                         dw_list.SetItemDouble(i, "noteMoney", Convert.ToInt32(wstrnoteMoney));
                         dw_list.SetItemString(i, "notetype", "2");
                         // Both amount columns write the same noteMoney, notetype and o_bankmoney
-                        // cells, so column 4 overwrites column 3. A row keeps the column 3 amount
-                        // with notetype "2" only if column 4 fails to convert and throws first.
-                        // Otherwise column 4 and notetype "1" win.
+                        // cells. Column 4 overwrites column 3 only when its amount is not 0.
                         dw_list.SetItemDouble(i, "o_bankmoney", Convert.ToInt32(wstrnoteMoney));
 
                         try {
@@ -845,13 +858,16 @@ namespace millionaireMain {
                         } catch (Exception e) {
                             string wstrTemp;
                             wstrTemp = e.Message;
+                            wstrnoteMoney = "0";
                         }
-                        dw_list.SetItemDouble(i, "noteMoney", Convert.ToInt32(wstrnoteMoney));
-                        dw_list.SetItemString(i, "notetype", "1");
-                        dw_list.SetItemDouble(i, "o_bankmoney", Convert.ToInt32(wstrnoteMoney));
+                        if (Convert.ToInt32(wstrnoteMoney) != 0) {
+                            dw_list.SetItemDouble(i, "noteMoney", Convert.ToInt32(wstrnoteMoney));
+                            dw_list.SetItemString(i, "notetype", "1");
+                            dw_list.SetItemDouble(i, "o_bankmoney", Convert.ToInt32(wstrnoteMoney));
+                        }
 
-                        // Zero-amount rows are deleted here. Because column 4 wins, a row whose
-                        // column 4 is 0 is dropped even when column 3 holds an amount.
+                        // Zero-amount rows are deleted here, that is rows where both columns
+                        // 3 and 4 are 0.
                         if (dw_list.IsItemNull(i, "noteMoney")) {
                             dw_list.DeleteRow(i);
                             continue;
@@ -877,8 +893,9 @@ namespace millionaireMain {
             } catch (Exception e) {
                 MessageBox.Show(e.Message);
                 // i is the last inserted row, or 0 when no row was inserted yet. The redraw that
-                // was switched off above is not turned back on along this return path.
+                // was switched off above is turned back on.
                 dw_list.DeleteRow(i);
+                dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + this.is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오." +
                     "\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오." +
                     "\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오."
