@@ -151,7 +151,17 @@ namespace millionaireMain
 
             DataTable dt = this.oleDbConnection2.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
             // Only the first table the provider reports is read; with HDR=YES its first row
-            // becomes column names. IMEX=1 makes mixed columns come back as text.
+            // becomes column names. IMEX=1 makes mixed columns come back as text. A copy without
+            // that table has no tables, and the import stops with a message.
+            if (dt.Rows.Count == 0)
+            {
+                this.oleDbConnection2.Close();
+                System.IO.File.Delete(as_src1);
+                System.IO.File.Delete(as_src2);
+                MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다" + "1" + ".\r\n\r\n" + "[" + is_bank + "]" + " 의 엑셀 파일이 맞는지 확인해주십시오." + "\r\n\r\n" + "또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오." + "\r\n\r\n" + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림",
+                        System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return false;
+            }
             tablename = dt.Rows[0]["Table_Name"].ToString();
             sqlstr = " select * from [" + tablename + "] ";
 
@@ -167,11 +177,16 @@ namespace millionaireMain
                 catch (Exception err)
                 {
                     MessageBox.Show(err.Message);
+                    this.oleDbCommand1.Dispose();
+                    this.oleDbConnection2.Close();
+                    System.IO.File.Delete(as_src1);
+                    System.IO.File.Delete(as_src2);
+                    return false;
                 }
             }
 
-            // If Fill failed the error is only shown, and Tables[0] then throws because the
-            // DataSet is empty; that exception is not caught here.
+            // If Fill failed the error is shown and the import ends, so Tables[0] is only read
+            // after a successful Fill.
             DataTable dt2 = ds.Tables[0];
             this.dw_list.Reset();
             int ll_row = 0;
@@ -209,8 +224,8 @@ namespace millionaireMain
                         bankdate = buf;
 
                         // An index above 7 means there are at least 8 characters before a space,
-                        // taken as the yyyyMMdd part of a date-time; a date that begins with "2"
-                        // is also taken as eight digits. Otherwise a six-digit yyMMdd is assumed
+                        // taken as the yyyyMMdd part of a date-time; a date with no space, of at least 8
+                        // characters, that begins with "2" is also taken as eight digits. Otherwise a six-digit yyMMdd is assumed
                         // and "20" prefixed, e.g. "230105" becomes "20230105". Fewer than 6 or 8
                         // characters throws, which the outer catch turns into the failure message.
                         len = buf.IndexOf(" ");
@@ -219,7 +234,7 @@ namespace millionaireMain
                         {
                             bankdate = buf.Substring(0, 8);
                         }
-                        else if (buf.StartsWith("2"))
+                        else if (buf.StartsWith("2") && len < 0 && buf.Length >= 8)
                         {
                             bankdate = buf.Substring(0, 8);
                         }
@@ -290,12 +305,15 @@ namespace millionaireMain
                         }
 
 
-                        // The withdrawal column overwrites the same noteMoney, notetype and
-                        // o_bankmoney fields just set from the deposit column, so a row keeps only
-                        // the withdrawal amount and type "1", even when that amount is 0.
-                        this.dw_list.SetItemDouble(ll_row, "noteMoney", Amt);
-                        this.dw_list.SetItemString(ll_row, "notetype", "1");
-                        this.dw_list.SetItemDouble(ll_row, "o_bankmoney", Amt);
+                        // A non-zero withdrawal overwrites the same noteMoney, notetype and
+                        // o_bankmoney fields just set from the deposit column, so such a row keeps
+                        // the withdrawal amount and type "1"; a zero withdrawal leaves the deposit.
+                        if (Amt != 0)
+                        {
+                            this.dw_list.SetItemDouble(ll_row, "noteMoney", Amt);
+                            this.dw_list.SetItemString(ll_row, "notetype", "1");
+                            this.dw_list.SetItemDouble(ll_row, "o_bankmoney", Amt);
+                        }
 
                         buf = dr[4].ToString().Replace(",", "");
                         buf = buf.Replace(" ", "");
@@ -321,8 +339,9 @@ namespace millionaireMain
                 System.IO.File.Delete(as_src2);
 
                 // The row that failed midway is removed; rows added earlier stay in the grid, and
-                // SetRedrawOn is never called on this path.
+                // redraw is switched back on.
                 this.dw_list.DeleteRow(ll_row);
+                this.dw_list.SetRedrawOn();
 
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다" + "2" + ".\r\n\r\n" + "[" + is_bank + "]" + " 의 엑셀 파일이 맞는지 확인해주십시오." + "\r\n\r\n" + "또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오." + "\r\n\r\n" + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림",
                         System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
@@ -486,6 +505,15 @@ namespace millionaireMain
             }
 
             DataTable dt = this.oleDbConnection2.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
+            // A copy without a table (no "<body" line) stops the import with a message.
+            if (dt.Rows.Count == 0)
+            {
+                this.oleDbConnection2.Close();
+                System.IO.File.Delete(as_src1);
+                MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다" + "1" + ".\r\n\r\n" + "[" + is_bank + "]" + " 의 엑셀 파일이 맞는지 확인해주십시오." + "\r\n\r\n" + "또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오." + "\r\n\r\n" + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림",
+                        System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                return false;
+            }
             tablename = dt.Rows[0]["Table_Name"].ToString();
             sqlstr = " select * from [" + tablename + "] ";
 
@@ -501,6 +529,10 @@ namespace millionaireMain
                 catch (Exception err)
                 {
                     MessageBox.Show(err.Message);
+                    this.oleDbCommand1.Dispose();
+                    this.oleDbConnection2.Close();
+                    System.IO.File.Delete(as_src1);
+                    return false;
                 }
             }
 
@@ -631,12 +663,14 @@ namespace millionaireMain
                     Amt = 0;
                 }
 
-                // As in the other readers, this overwrite replaces the deposit just stored,
-                // whether or not the withdrawal is 0; only the carried deposit logic above depends
-                // on Amt != 0.
-                this.dw_list.SetItemDouble(ll_row, "noteMoney", Amt);
-                this.dw_list.SetItemString(ll_row, "notetype", "1");
-                this.dw_list.SetItemDouble(ll_row, "o_bankmoney", Amt);
+                // As in the other readers, a non-zero withdrawal replaces the deposit just stored;
+                // a zero withdrawal leaves the deposit and the carried sum in place.
+                if (Amt != 0)
+                {
+                    this.dw_list.SetItemDouble(ll_row, "noteMoney", Amt);
+                    this.dw_list.SetItemString(ll_row, "notetype", "1");
+                    this.dw_list.SetItemDouble(ll_row, "o_bankmoney", Amt);
+                }
 
                 buf = dr[5].ToString().Replace(",", "");
                 buf = buf.Replace(" ", "");
@@ -647,7 +681,7 @@ namespace millionaireMain
                     buf = "0";
                 }
 
-                this.dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt32(buf));
+                this.dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt64(buf));
 
                 this.dw_list.SetItemString(ll_row, "bankmemo", memo);
                 this.dw_list.SetItemString(ll_row, "o_bankmemo", memo);
@@ -656,6 +690,7 @@ namespace millionaireMain
             catch (Exception err)
             {
                 this.dw_list.DeleteRow(ll_row);
+                this.dw_list.SetRedrawOn();
 
                 System.IO.File.Delete(as_src1);
 
@@ -715,6 +750,9 @@ namespace millionaireMain
                 catch (Exception err)
                 {
                     MessageBox.Show(err.Message);
+                    this.oleDbCommand1.Dispose();
+                    this.oleDbConnection2.Close();
+                    return false;
                 }
             }
 
@@ -805,11 +843,14 @@ namespace millionaireMain
                     }
 
 
-                    // This overwrites the deposit written just above, so each row ends with the
-                    // withdrawal value and notetype "1".
-                    this.dw_list.SetItemDouble(ll_row, "noteMoney", Amt);
-                    this.dw_list.SetItemString(ll_row, "notetype", "1");
-                    this.dw_list.SetItemDouble(ll_row, "o_bankmoney", Amt);
+                    // A non-zero withdrawal overwrites the deposit written just above, so such a
+                    // row ends with the withdrawal value and notetype "1".
+                    if (Amt != 0)
+                    {
+                        this.dw_list.SetItemDouble(ll_row, "noteMoney", Amt);
+                        this.dw_list.SetItemString(ll_row, "notetype", "1");
+                        this.dw_list.SetItemDouble(ll_row, "o_bankmoney", Amt);
+                    }
 
                     buf = dr[7].ToString().Replace(",", "");
                     buf = buf.Replace(" ", "");
@@ -831,8 +872,9 @@ namespace millionaireMain
             }
             catch (Exception err)
             {
-                // Rows added before the failure stay, and redraw is left off.
+                // Rows added before the failure stay, and redraw is switched back on.
                 this.dw_list.DeleteRow(ll_row);
+                this.dw_list.SetRedrawOn();
 
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다" + "2" + ".\r\n\r\n" + "[" + is_bank + "]" + " 의 엑셀 파일이 맞는지 확인해주십시오." + "\r\n\r\n" + "또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오." + "\r\n\r\n" + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림",
                         System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
