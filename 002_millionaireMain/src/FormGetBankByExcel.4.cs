@@ -109,7 +109,15 @@ namespace millionaireMain
 			}
 
 			System.Data.DataTable table = oleDbConnection2.GetOleDbSchemaTable( System.Data.OleDb.OleDbSchemaGuid.Tables, new object[]{null,null,null,"TABLE"});
-			// Only the first table Jet reports is read.
+			// Only the first table Jet reports is read. A file without the header marker leaves
+			// the copy without a table, and the import stops with a message.
+			if (table.Rows.Count == 0)
+			{
+				oleDbConnection2.Close();
+				File.Delete(tmpFile);
+				System.Windows.Forms.MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다1.\r\n\r\n" + "[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n" + "또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n" + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+				return false;
+			}
 			my_openFile = table.Rows[0]["Table_Name"].ToString();
 
 			sql = " select * from [" + my_openFile + "] ";
@@ -127,6 +135,10 @@ namespace millionaireMain
 			catch(System.Exception e)
 			{
 				System.Windows.Forms.MessageBox.Show(e.Message);
+				oleDbCommand1.Dispose();
+				oleDbConnection2.Close();
+				File.Delete(tmpFile);
+				return false;
 			}
 			finally
 			{
@@ -165,8 +177,9 @@ namespace millionaireMain
 					tDate = readData;
 					// After the separators are stripped there are three cases. A space past
 					// position 7 means a date followed by a time: "2023-01-05 10:22" becomes
-					// "20230105 10:22", and the first 8 characters are kept. A value starting with
-					// "2" is taken as an 8-digit year-first date. Anything else is a 2-digit year:
+					// "20230105 10:22", and the first 8 characters are kept. A value of 8 or more
+					// characters without a space, starting with "2", is taken as an 8-digit
+					// year-first date. Anything else is a 2-digit year:
 					// "23.01.05" becomes "230105", then "20230105". A value shorter than 6 or 8
 					// characters throws, and the outer catch ends the import.
 					okay = readData.IndexOf(" ");
@@ -174,7 +187,7 @@ namespace millionaireMain
 					{
 						tDate = readData.Substring(0,8);
 					} 
-					else if ( readData.StartsWith("2") ) 
+					else if ( okay < 0 && readData.Length >= 8 && readData.StartsWith("2") ) 
 					{
 						tDate = readData.Substring(0,8);
 					}
@@ -195,12 +208,12 @@ namespace millionaireMain
 						errExp1.Message.ToString();
 						readData = "0";
 					}
-					// The result is discarded. A non-numeric amount still throws at the conversion
-					// below, which ends the whole import through the outer catch.
+					// An amount that does not convert is taken as 0.
 					try{Convert.ToInt32(readData);}
 					catch(Exception errExp2) 
 					{
 						errExp2.Message.ToString();
+						readData = "0";
 					}
 
 					dw_list.SetItemDouble(rowNum, "noteMoney", Convert.ToInt32(readData));
@@ -220,13 +233,16 @@ namespace millionaireMain
 					catch(Exception errExp2) 
 					{
 						errExp2.Message.ToString();
+						readData = "0";
 					}
-					// These writes go to the same columns as the deposit above, so the value and
-					// type set here are the ones the row keeps.
+					// A nonzero withdrawal replaces the deposit value and type set above.
+					if (Convert.ToInt32(readData) != 0)
+					{
 					dw_list.SetItemDouble(rowNum, "noteMoney", Convert.ToInt32(readData));
 					dw_list.SetItemString(rowNum, "notetype", "1");
 
 					dw_list.SetItemDouble(rowNum, "o_bankmoney", Convert.ToInt32(readData));
+					}
 
 					readData = ((thisTable[5])).ToString().Replace(",","");					//잔액
 
@@ -253,6 +269,7 @@ namespace millionaireMain
 				// Removes the row inserted for the record that failed. Rows loaded before it stay
 				// in the grid.
 				dw_list.DeleteRow(rowNum);
+				this.dw_list.SetRedrawOn();
 				System.Windows.Forms.MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n" + "[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n" + "또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n" + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 				return false;
 			}
@@ -315,6 +332,9 @@ namespace millionaireMain
 			catch(System.Exception e)
 			{
 				System.Windows.Forms.MessageBox.Show(e.Message);
+				oleDbCommand1.Dispose();
+				oleDbConnection2.Close();
+				return false;
 			}
 			finally
 			{
@@ -390,11 +410,14 @@ namespace millionaireMain
 							errExp2.Message.ToString();
 							tempInt = 0;
 						}
-						// This replaces the deposit value and type just set for the same row.
+						// A nonzero withdrawal replaces the deposit value and type just set for the same row.
+						if (tempInt != 0)
+						{
 						dw_list.SetItemDouble(rowNum, "noteMoney", tempInt);
 						dw_list.SetItemString(rowNum, "notetype", "1");
 
 						dw_list.SetItemDouble(rowNum, "o_bankmoney", tempInt);
+						}
 
 					}
 				}
@@ -402,6 +425,7 @@ namespace millionaireMain
 			catch(System.Exception e)
 			{
 				dw_list.DeleteRow(rowNum);
+				this.dw_list.SetRedrawOn();
 				System.Windows.Forms.MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n" + "[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n" + "또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n" + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 				return false;
 			}
@@ -508,6 +532,10 @@ namespace millionaireMain
 			catch(System.Exception e)
 			{
 				System.Windows.Forms.MessageBox.Show(e.Message);
+				oleDbCommand1.Dispose();
+				oleDbConnection2.Close();
+				File.Delete(tmpFile);
+				return false;
 			}
 			finally
 			{
@@ -554,7 +582,7 @@ namespace millionaireMain
 							{
 								tDate = readData.Substring(0,8);
 							} 
-							else if ( readData.StartsWith("2") ) 
+							else if ( okay < 0 && readData.Length >= 8 && readData.StartsWith("2") ) 
 							{
 								tDate = readData.Substring(0,8);
 							} 
@@ -601,11 +629,14 @@ namespace millionaireMain
 								errExp2.Message.ToString();
 								tempInt = 0;
 							}
-							// This replaces the deposit value and type set for the same row.
+							// A nonzero withdrawal replaces the deposit value and type set for the same row.
+							if (tempInt != 0)
+							{
 							dw_list.SetItemDouble(rowNum, "noteMoney", tempInt);
 							dw_list.SetItemString(rowNum, "notetype", "1");
 
 							dw_list.SetItemDouble(rowNum, "o_bankmoney", tempInt);
+							}
 
 							readData = ((thisTable[4])).ToString().Replace(",","");					//잔액
 
@@ -628,6 +659,7 @@ namespace millionaireMain
 			{
 				System.IO.File.Delete(tmpFile);
 				dw_list.DeleteRow(rowNum);
+				this.dw_list.SetRedrawOn();
 				System.Windows.Forms.MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n" + "[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n" + "또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n" + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 				return false;
 			}
@@ -752,6 +784,9 @@ namespace millionaireMain
 			catch(System.Exception e)
 			{
 				System.Windows.Forms.MessageBox.Show(e.Message);
+				oleDbCommand1.Dispose();
+				oleDbConnection2.Close();
+				return false;
 			}
 			finally
 			{
@@ -815,6 +850,7 @@ namespace millionaireMain
 						catch(Exception errExp2) 
 						{
 							errExp2.Message.ToString();
+							readData = "0";
 						}
 
 						dw_list.SetItemDouble(rowNum, "noteMoney", Convert.ToInt32(readData));
@@ -834,14 +870,18 @@ namespace millionaireMain
 						catch(Exception errExp2) 
 						{
 							errExp2.Message.ToString();
+							readData = "0";
 						}
 
-						// This replaces the deposit value and type set from column 5 for the same
-						// row.
+						// A nonzero value replaces the deposit value and type set from column 5 for
+						// the same row.
+						if (Convert.ToInt32(readData) != 0)
+						{
 						dw_list.SetItemDouble(rowNum, "noteMoney", Convert.ToInt32(readData));
 						dw_list.SetItemString(rowNum, "notetype", "1");
 
 						dw_list.SetItemDouble(rowNum, "o_bankmoney", Convert.ToInt32(readData));
+						}
 
 						readData = ((thisTable[6])).ToString().Replace(",","");					//잔액
 
@@ -852,7 +892,7 @@ namespace millionaireMain
 							readData = "0";
 						}
 
-						dw_list.SetItemDouble(rowNum, "bankremain", Convert.ToInt32(readData));
+						dw_list.SetItemDouble(rowNum, "bankremain", Convert.ToInt64(readData));
 						dw_list.SetItemString(rowNum, "bankmemo", tempData);
 
 						dw_list.SetItemString(rowNum, "o_bankmemo", tempData);
@@ -862,6 +902,7 @@ namespace millionaireMain
 			catch(System.Exception e)
 			{
 				dw_list.DeleteRow(rowNum);
+				this.dw_list.SetRedrawOn();
 				System.Windows.Forms.MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n" + "[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n" + "또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n" + "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 				return false;
 			}
