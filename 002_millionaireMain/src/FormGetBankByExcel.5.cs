@@ -53,13 +53,16 @@ namespace millionaireMain
             {
                 try
                 {
-                    // A Fill failure only shows its message. Tables[0] below then has nothing to
-                    // read, and the code continues from there.
+                    // A Fill failure shows its message, closes the connection and ends the
+                    // import.
                     custDataAdapter.Fill(custDataSet);
                 }
                 catch (Exception i1)
                 {
                     MessageBox.Show(i1.Message);
+                    oleDbCommand1.Dispose();
+                    oleDbConnection2.Close();
+                    return false;
                 }
             }
 
@@ -79,8 +82,8 @@ namespace millionaireMain
 
             int ll_row1 = 0;
            
-            // Repainting is suspended while many rows are inserted. It is switched back on only on
-            // the success path below.
+            // Repainting is suspended while many rows are inserted. It is switched back on after
+            // the loop, whether the import succeeds or fails.
             dw_list.SetRedrawOff();
             try
             {
@@ -178,6 +181,7 @@ namespace millionaireMain
                 // Only the row that was being filled when the error occurred is removed. Rows
                 // added before it stay in the grid.
                 dw_list.DeleteRow(ll_row);
+                dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오."
                     + "\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
@@ -288,6 +292,16 @@ namespace millionaireMain
             }
 
             myTable = oleDbConnection2.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
+            // A file without the header caption leaves the copy without a table, and the import
+            // stops with a message.
+            if (myTable.Rows.Count == 0)
+            {
+                oleDbConnection2.Close();
+                MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다1.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오."
+                    + "\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                File.Delete(sFile);
+                return false;
+            }
             tableName = myTable.Rows[0]["Table_Name"].ToString();
 
             sql_query = " select * from [" + tableName + "] ";
@@ -303,6 +317,10 @@ namespace millionaireMain
                 catch (Exception i1)
                 {
                     MessageBox.Show(i1.Message);
+                    oleDbCommand1.Dispose();
+                    oleDbConnection2.Close();
+                    File.Delete(sFile);
+                    return false;
                 }
             }
 
@@ -349,15 +367,16 @@ namespace millionaireMain
                     intCurTime = sContent;
                     ii = sContent.IndexOf(" ");
                     // The date can have three shapes. If a space comes after position 7, a full
-                    // eight-digit date comes before it. If the text starts with "2", it is taken
-                    // as a four-digit year. Otherwise it is read as "yyMMdd" and prefixed to
+                    // eight-digit date comes before it. If the text has no space, is at least eight
+                    // characters long and starts with "2", it is taken as a four-digit year.
+                    // Otherwise it is read as "yyMMdd" and prefixed to
                     // "20yyMMdd". Fewer than six characters makes Substring throw, which aborts
                     // the import.
                     if (ii > 7)
                     {
                         intCurTime = sContent.Substring(0,8);
                     }
-                    else if (sContent.StartsWith("2"))
+                    else if (ii < 0 && sContent.Length >= 8 && sContent.StartsWith("2"))
                     {
                         intCurTime = sContent.Substring(0, 8);
                     }
@@ -469,6 +488,7 @@ namespace millionaireMain
             catch (Exception ex)
             {
                 dw_list.DeleteRow(ll_row);
+                dw_list.SetRedrawOn();
                 // The temp copy is removed on this failure path. On success it stays on disk until
                 // the next run deletes it at the start.
                 File.Delete(sFile);
@@ -532,6 +552,9 @@ namespace millionaireMain
                 catch (Exception i1)
                 {
                     MessageBox.Show(i1.Message);
+                    oleDbCommand1.Dispose();
+                    oleDbConnection2.Close();
+                    return false;
                 }
             }
 
@@ -603,12 +626,12 @@ namespace millionaireMain
                         String number = ex.Message;
                     }
 
-                    // This conversion has no guard, so a blank withdrawal cell throws and aborts
-                    // the import. Column 5 then overwrites these fields, leaving notetype "1" on
-                    // every row that succeeds.
-                    dw_list.SetItemDouble(ll_row, "noteMoney", Convert.ToInt32(sLocationDate));
+                    // The parsed amount is used, so a blank withdrawal cell counts as 0. Column 5
+                    // overwrites these fields only when it holds an amount or this one is zero.
+                    int outMoney = recMoney;
+                    dw_list.SetItemDouble(ll_row, "noteMoney", outMoney);
                     dw_list.SetItemString(ll_row, "notetype", "2");
-                    dw_list.SetItemDouble(ll_row, "o_bankmoney", Convert.ToInt32(sLocationDate));
+                    dw_list.SetItemDouble(ll_row, "o_bankmoney", outMoney);
 
                     try
                     {
@@ -629,11 +652,15 @@ namespace millionaireMain
                     catch (Exception ex)
                     {
                         String number = ex.Message;
+                        recMoney = 0;
                     }
 
-                    dw_list.SetItemDouble(ll_row, "noteMoney", Convert.ToInt32(sLocationDate));
-                    dw_list.SetItemString(ll_row, "notetype", "1");
-                    dw_list.SetItemDouble(ll_row, "o_bankmoney", Convert.ToInt32(sLocationDate));
+                    if (recMoney != 0 || outMoney == 0)
+                    {
+                        dw_list.SetItemDouble(ll_row, "noteMoney", recMoney);
+                        dw_list.SetItemString(ll_row, "notetype", "1");
+                        dw_list.SetItemDouble(ll_row, "o_bankmoney", recMoney);
+                    }
 
                     sLocationDate = myRow[7].ToString().Replace(",", "");
                     sLocationDate = sLocationDate.Replace(" ", "");
@@ -651,6 +678,7 @@ namespace millionaireMain
             catch (Exception ex)
             {
                 dw_list.DeleteRow(ll_row);
+                dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오."
                     + "\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
@@ -790,6 +818,9 @@ namespace millionaireMain
                 catch (Exception i1)
                 {
                     MessageBox.Show(i1.Message);
+                    oleDbCommand1.Dispose();
+                    oleDbConnection2.Close();
+                    return false;
                 }
             }
 
@@ -867,13 +898,13 @@ namespace millionaireMain
                         String number = ex.Message;
                     }
 
-                    // Unlike the parse above, this conversion is outside any try. A blank or
-                    // non-numeric cell throws straight to the outer catch. Column 5 is written
-                    // over these same fields just below, so a successful row always ends with
-                    // notetype "1".
-                    dw_list.SetItemDouble(ll_row, "noteMoney", Convert.ToInt32(sLocationDate));
+                    // The parsed amount is used, so a blank or non-numeric cell counts as 0.
+                    // Column 5 is written over these same fields just below only when it holds an
+                    // amount or this one is zero.
+                    int outMoney = recMoney;
+                    dw_list.SetItemDouble(ll_row, "noteMoney", outMoney);
                     dw_list.SetItemString(ll_row, "notetype", "2");
-                    dw_list.SetItemDouble(ll_row, "o_bankmoney", Convert.ToInt32(sLocationDate));
+                    dw_list.SetItemDouble(ll_row, "o_bankmoney", outMoney);
 
                     try
                     {
@@ -894,11 +925,15 @@ namespace millionaireMain
                     catch (Exception ex)
                     {
                         String number = ex.Message;
+                        recMoney = 0;
                     }
 
-                    dw_list.SetItemDouble(ll_row, "noteMoney", Convert.ToInt32(sLocationDate));
-                    dw_list.SetItemString(ll_row, "notetype", "1");
-                    dw_list.SetItemDouble(ll_row, "o_bankmoney", Convert.ToInt32(sLocationDate));
+                    if (recMoney != 0 || outMoney == 0)
+                    {
+                        dw_list.SetItemDouble(ll_row, "noteMoney", recMoney);
+                        dw_list.SetItemString(ll_row, "notetype", "1");
+                        dw_list.SetItemDouble(ll_row, "o_bankmoney", recMoney);
+                    }
 
                     sLocationDate = myRow[6].ToString().Replace(",", "");
                     sLocationDate = sLocationDate.Replace(" ", "");
@@ -906,7 +941,7 @@ namespace millionaireMain
                     if (sLocationDate.Trim() == "")
                         sLocationDate = "0";
 
-                    dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt32(sLocationDate));
+                    dw_list.SetItemDouble(ll_row, "bankremain", Convert.ToInt64(sLocationDate));
                     dw_list.SetItemString(ll_row, "bankmemo", d_memo);
                     dw_list.SetItemString(ll_row, "o_bankmemo", d_memo);
 
@@ -915,6 +950,7 @@ namespace millionaireMain
             catch (Exception ex)
             {
                 dw_list.DeleteRow(ll_row);
+                dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오."
                     + "\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 File.Delete(sFile);
