@@ -37,7 +37,7 @@ namespace millionaireMain
 
             DataTable tbl;
             string refer = "";
-            int tmpIntMoney = 0;
+            long tmpIntMoney = 0;
 
 
             DataSet ds;
@@ -164,6 +164,16 @@ namespace millionaireMain
 
             tbl = oleDbConnection2.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
 
+            if (tbl.Rows.Count == 0)
+            {
+                oleDbConnection2.Close();
+                File.Delete(tmpfile);
+
+                MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다1.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+
+                return false;
+            }
+
             // The first table reported is used. tmpfile2 holds only one table, so that is the
             // statement table.
             sheets = tbl.Rows[0]["Table_Name"].ToString();
@@ -180,14 +190,19 @@ namespace millionaireMain
             //데이타 어댑터를 Fill 시키면 Table과 column 이름을 가져옴
             try
             {
-                // A Fill error is only shown in a message box, and the method then carries on to
-                // ds.Tables[0].
+                // A Fill error is shown in a message box, and the method then closes the
+                // connection and returns false.
                 DataAdapter12.Fill(ds);
 
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+
+                oleDbConnection2.Close();
+                File.Delete(tmpfile);
+
+                return false;
             }
             finally
             {
@@ -275,9 +290,9 @@ namespace millionaireMain
                     try
                     {
                         // A blank cell, text, a decimal such as "1500.5", or a value beyond the
-                        // Int32 range throws here and counts as 0, so no amount is written for
+                        // Int64 range throws here and counts as 0, so no amount is written for
                         // that column.
-                        tmpIntMoney = Convert.ToInt32(tmpangel);
+                        tmpIntMoney = Convert.ToInt64(tmpangel);
 
                     }
                     catch (Exception ex)
@@ -290,9 +305,9 @@ namespace millionaireMain
                     // also positive is written afterwards and overwrites noteMoney and notetype.
                     if (tmpIntMoney > 0)
                     {
-                        dw_list.SetItemDouble(newrow, "noteMoney", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "noteMoney", Convert.ToInt64(tmpangel));
                         dw_list.SetItemString(newrow, "notetype", "2");
-                        dw_list.SetItemDouble(newrow, "o_bankmoney", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "o_bankmoney", Convert.ToInt64(tmpangel));
                     }
 
 
@@ -311,7 +326,7 @@ namespace millionaireMain
 
                     try
                     {
-                        tmpIntMoney = Convert.ToInt32(tmpangel);
+                        tmpIntMoney = Convert.ToInt64(tmpangel);
                     }
                     catch (Exception ex)
                     {
@@ -324,9 +339,9 @@ namespace millionaireMain
                     {
                         // The withdrawal uses notetype "1". If a row has amounts in both columns,
                         // this one is the value kept.
-                        dw_list.SetItemDouble(newrow, "noteMoney", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "noteMoney", Convert.ToInt64(tmpangel));
                         dw_list.SetItemString(newrow, "notetype", "1");
-                        dw_list.SetItemDouble(newrow, "o_bankmoney", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "o_bankmoney", Convert.ToInt64(tmpangel));
                     }
                     
 
@@ -339,7 +354,7 @@ namespace millionaireMain
                     // goes to the outer catch and stops the import.
                     if (tmpangel.Trim() == "") tmpangel = "0";
 
-                    dw_list.SetItemDouble(newrow, "bankremain", Convert.ToInt32(tmpangel));
+                    dw_list.SetItemDouble(newrow, "bankremain", Convert.ToInt64(tmpangel));
 
 
 
@@ -357,13 +372,14 @@ namespace millionaireMain
 
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
+                dw_list.SetRedrawOn();
                 File.Delete(tmpfile);
 
                 return false;
             }
 
 
-            // Redraw is turned back on only on the success path.
+            // Redraw is turned back on here as well as in the error path above.
             dw_list.SetRedrawOn();
             dw_list.Refresh();
             dw_list.Invalidate();
@@ -407,7 +423,7 @@ namespace millionaireMain
 
             DataTable tbl;
             string refer = "";
-            int tmpIntMoney = 0;
+            long tmpIntMoney = 0;
 
 
             DataSet ds;
@@ -517,6 +533,16 @@ namespace millionaireMain
 
             tbl = oleDbConnection2.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
 
+            if (tbl.Rows.Count == 0)
+            {
+                oleDbConnection2.Close();
+                File.Delete(tmpfile);
+
+                MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다1.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+
+                return false;
+            }
+
             sheets = tbl.Rows[0]["Table_Name"].ToString();
 
             sql = " select * from [" + sheets + "] ";
@@ -537,6 +563,11 @@ namespace millionaireMain
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+
+                oleDbConnection2.Close();
+                File.Delete(tmpfile);
+
+                return false;
             }
             finally
             {
@@ -613,7 +644,7 @@ namespace millionaireMain
 
                     try
                     {
-                        tmpIntMoney = Convert.ToInt32(tmpangel);
+                        tmpIntMoney = Convert.ToInt64(tmpangel);
 
                     }
                     catch (Exception ex)
@@ -624,9 +655,9 @@ namespace millionaireMain
 
                     if (tmpIntMoney > 0)
                     {
-                        dw_list.SetItemDouble(newrow, "noteMoney", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "noteMoney", Convert.ToInt64(tmpangel));
                         dw_list.SetItemString(newrow, "notetype", "2");
-                        dw_list.SetItemDouble(newrow, "o_bankmoney", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "o_bankmoney", Convert.ToInt64(tmpangel));
                     }
 
 
@@ -645,7 +676,7 @@ namespace millionaireMain
 
                     try
                     {
-                        tmpIntMoney = Convert.ToInt32(tmpangel);
+                        tmpIntMoney = Convert.ToInt64(tmpangel);
                     }
                     catch (Exception ex)
                     {
@@ -655,9 +686,9 @@ namespace millionaireMain
 
                     if (tmpIntMoney > 0)
                     {
-                        dw_list.SetItemDouble(newrow, "noteMoney", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "noteMoney", Convert.ToInt64(tmpangel));
                         dw_list.SetItemString(newrow, "notetype", "1");
-                        dw_list.SetItemDouble(newrow, "o_bankmoney", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "o_bankmoney", Convert.ToInt64(tmpangel));
                     }
 
                     //잔액
@@ -671,7 +702,7 @@ namespace millionaireMain
                     // row instead of ending the import.
                     try
                     {
-                        dw_list.SetItemDouble(newrow, "bankremain", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "bankremain", Convert.ToInt64(tmpangel));
                     }
                     catch (Exception ex)
                     {
@@ -690,6 +721,7 @@ namespace millionaireMain
             {
                 //파일은 열려있지만 엑셀포멧이 맞지않을때 빈 줄은 지워줌
                 dw_list.DeleteRow(newrow);
+                dw_list.SetRedrawOn();
 
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
@@ -727,7 +759,7 @@ namespace millionaireMain
             string tmpangel = "";
             DataTable tbl;
             string refer = "";
-            int tmpIntMoney = 0;
+            long tmpIntMoney = 0;
             string noUse = "";
 
 
@@ -778,6 +810,14 @@ namespace millionaireMain
                 DataAdapter12.Dispose();
             }
 
+
+            if (ds.Tables.Count == 0)
+            {
+                oleDbCommand1.Dispose();
+                oleDbConnection2.Close();
+
+                return false;
+            }
 
             tbl = ds.Tables[0];
 
@@ -851,7 +891,7 @@ namespace millionaireMain
 
                     try
                     {
-                        tmpIntMoney = Convert.ToInt32(tmpangel);
+                        tmpIntMoney = Convert.ToInt64(tmpangel);
 
                     }
                     catch (Exception ex)
@@ -863,9 +903,9 @@ namespace millionaireMain
 
                     if (tmpIntMoney > 0)
                     {
-                        dw_list.SetItemDouble(newrow, "noteMoney", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "noteMoney", Convert.ToInt64(tmpangel));
                         dw_list.SetItemString(newrow, "notetype", "1");
-                        dw_list.SetItemDouble(newrow, "o_bankmoney", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "o_bankmoney", Convert.ToInt64(tmpangel));
                     }
                     
 
@@ -891,7 +931,7 @@ namespace millionaireMain
 
                     try
                     {
-                        tmpIntMoney = Convert.ToInt32(tmpangel);
+                        tmpIntMoney = Convert.ToInt64(tmpangel);
 
                     }
                     catch (Exception ex)
@@ -903,9 +943,9 @@ namespace millionaireMain
 
                     if (tmpIntMoney > 0)
                     {
-                        dw_list.SetItemDouble(newrow, "noteMoney", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "noteMoney", Convert.ToInt64(tmpangel));
                         dw_list.SetItemString(newrow, "notetype", "2");
-                        dw_list.SetItemDouble(newrow, "o_bankmoney", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "o_bankmoney", Convert.ToInt64(tmpangel));
                     }
                     
 
@@ -916,7 +956,7 @@ namespace millionaireMain
 
                     if (tmpangel.Trim() == "") tmpangel = "0";
 
-                    dw_list.SetItemDouble(newrow, "bankremain", Convert.ToInt32(tmpangel));
+                    dw_list.SetItemDouble(newrow, "bankremain", Convert.ToInt64(tmpangel));
 
 
 
@@ -929,6 +969,7 @@ namespace millionaireMain
             {
                 //파일은 열려있지만 엑셀포멧이 맞지않을때 빈 줄은 지워줌
                 dw_list.DeleteRow(newrow);
+                dw_list.SetRedrawOn();
 
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
@@ -959,7 +1000,7 @@ namespace millionaireMain
             string tmpangel = "";
             DataTable tbl;
             string refer = "";
-            int tmpIntMoney = 0;
+            long tmpIntMoney = 0;
             string noUse = "";
 
 
@@ -1010,6 +1051,14 @@ namespace millionaireMain
                 DataAdapter12.Dispose();
             }
 
+
+            if (ds.Tables.Count == 0)
+            {
+                oleDbCommand1.Dispose();
+                oleDbConnection2.Close();
+
+                return false;
+            }
 
             tbl = ds.Tables[0];
 
@@ -1086,7 +1135,7 @@ namespace millionaireMain
 
                     try
                     {
-                        tmpIntMoney = Convert.ToInt32(tmpangel);
+                        tmpIntMoney = Convert.ToInt64(tmpangel);
 
                     }
                     catch (Exception ex)
@@ -1101,9 +1150,9 @@ namespace millionaireMain
                     // are positive.
                     if (tmpIntMoney > 0)
                     {
-                        dw_list.SetItemDouble(newrow, "noteMoney", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "noteMoney", Convert.ToInt64(tmpangel));
                         dw_list.SetItemString(newrow, "notetype", "2");
-                        dw_list.SetItemDouble(newrow, "o_bankmoney", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "o_bankmoney", Convert.ToInt64(tmpangel));
                     }
 
                     //출금
@@ -1122,7 +1171,7 @@ namespace millionaireMain
 
                     try
                     {
-                        tmpIntMoney = Convert.ToInt32(tmpangel);
+                        tmpIntMoney = Convert.ToInt64(tmpangel);
 
                     }
                     catch (Exception ex)
@@ -1134,9 +1183,9 @@ namespace millionaireMain
 
                     if (tmpIntMoney > 0)
                     {
-                        dw_list.SetItemDouble(newrow, "noteMoney", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "noteMoney", Convert.ToInt64(tmpangel));
                         dw_list.SetItemString(newrow, "notetype", "1");
-                        dw_list.SetItemDouble(newrow, "o_bankmoney", Convert.ToInt32(tmpangel));
+                        dw_list.SetItemDouble(newrow, "o_bankmoney", Convert.ToInt64(tmpangel));
                     }
 
 
@@ -1149,7 +1198,7 @@ namespace millionaireMain
 
                     // The balance is column 5. A blank cell becomes 0, while any other non-numeric
                     // value ends the import through the outer catch.
-                    dw_list.SetItemDouble(newrow, "bankremain", Convert.ToInt32(tmpangel));
+                    dw_list.SetItemDouble(newrow, "bankremain", Convert.ToInt64(tmpangel));
 
 
 
@@ -1163,6 +1212,7 @@ namespace millionaireMain
             {
                 //파일은 열려있지만 엑셀포멧이 맞지않을때 빈 줄은 지워줌
                 dw_list.DeleteRow(newrow);
+                dw_list.SetRedrawOn();
 
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
