@@ -205,6 +205,7 @@ namespace millionaireMain
 				// Only the row being filled when the error occurred is removed. Rows already
 				// inserted stay in the grid.
 				dw_list.DeleteRow(il_row);
+				dw_list.SetRedrawOn();
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n" + "[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
 				return false;
@@ -412,6 +413,7 @@ namespace millionaireMain
 			catch (Exception)
 			{
 				dw_list.DeleteRow(il_row);
+				dw_list.SetRedrawOn();
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n" + "[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
 				System.IO.File.Delete(tmpHtmlFile);
@@ -475,7 +477,7 @@ namespace millionaireMain
 			catch (Exception)
 			{
 				//xlsx인 경우에는 
-				oleDbConnection2.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=\"" + openFileName + "\";Extended Properties=\"Excel 8.0;HDR=YES;IMEX=1\"";
+				oleDbConnection2.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=\"" + openFileName + "\";Extended Properties=\"Excel 12.0 Xml;HDR=YES;IMEX=1\"";
 
 				try
 				{
@@ -502,13 +504,13 @@ namespace millionaireMain
 
 			try
 			{
-				// With no listed tables the name "$Sheet0" is tried. With more than two, the 4th
+				// With no listed tables the name "$Sheet0" is tried. With more than three, the 4th
 				// listed table is read. Otherwise the first is read.
 				if (readSchema.Rows.Count == 0)
 				{
 					lib1 = "$Sheet0";
 				}
-				else  if(readSchema.Rows.Count > 2)
+				else  if(readSchema.Rows.Count > 3)
 				{
 					lib1 = readSchema.Rows[3]["Table_Name"].ToString();
 				}
@@ -663,8 +665,8 @@ namespace millionaireMain
 									
 	
 									// The withdrawal is written unconditionally and then
-									// overwritten by the deposit below, so the stored amount and
-									// type "1" come from the deposit column.
+									// replaced by the deposit below only when the deposit is
+									// non-zero, so a withdrawal-only row keeps type "2".
 									dw_list.SetItemDouble(il_row, "noteMoney", ll_val);
 									dw_list.SetItemString(il_row, "notetype", "2");
 									dw_list.SetItemDouble(il_row, "o_bankmoney", ll_val);
@@ -691,9 +693,12 @@ namespace millionaireMain
 										}
 									}
 	
-									dw_list.SetItemDouble(il_row, "noteMoney", ll_val);
-									dw_list.SetItemString(il_row, "notetype", "1");
-									dw_list.SetItemDouble(il_row, "o_bankmoney", ll_val);
+									if (ll_val != 0)
+									{
+										dw_list.SetItemDouble(il_row, "noteMoney", ll_val);
+										dw_list.SetItemString(il_row, "notetype", "1");
+										dw_list.SetItemDouble(il_row, "o_bankmoney", ll_val);
+									}
 	
 									ll_val = 0;
 	
@@ -927,9 +932,12 @@ namespace millionaireMain
 									ll_val = 0;
 								}
 
-								dw_list.SetItemDouble(il_row, "noteMoney", ll_val);
-								dw_list.SetItemString(il_row, "notetype", "1");
-								dw_list.SetItemDouble(il_row, "o_bankmoney", ll_val);
+								if (ll_val != 0)
+								{
+									dw_list.SetItemDouble(il_row, "noteMoney", ll_val);
+									dw_list.SetItemString(il_row, "notetype", "1");
+									dw_list.SetItemDouble(il_row, "o_bankmoney", ll_val);
+								}
 
 
 								ll_val = 0;
@@ -954,7 +962,7 @@ namespace millionaireMain
 
 									ll_val = 0;
 								}
-								dw_list.SetItemDouble(il_row, "bankremain", Convert.ToInt32(lib1));
+								dw_list.SetItemDouble(il_row, "bankremain", ll_val);
 
 								dw_list.SetItemString(il_row, "bankmemo", memo);
 								dw_list.SetItemString(il_row, "o_bankmemo", memo);
@@ -1055,9 +1063,12 @@ namespace millionaireMain
 							
 						}
 
-						dw_list.SetItemDouble(il_row, "noteMoney", ll_val);
-						dw_list.SetItemString(il_row, "notetype", "1");
-						dw_list.SetItemDouble(il_row, "o_bankmoney", ll_val);
+						if (ll_val != 0)
+						{
+							dw_list.SetItemDouble(il_row, "noteMoney", ll_val);
+							dw_list.SetItemString(il_row, "notetype", "1");
+							dw_list.SetItemDouble(il_row, "o_bankmoney", ll_val);
+						}
 
 
 						ll_val = 0;
@@ -1109,11 +1120,14 @@ namespace millionaireMain
 			catch (Exception exx)
 			{
 				// The sheet row counter is shown with the error to locate the failing row.
+				dw_list.SetRedrawOn();
 				MessageBox.Show(exx.Message + "\r\n" + rn, "nh-4");
 
 				oleDbConnection2.Close();
 				return false;
 			}
+
+			dw_list.SetRedrawOn();
 
 			return true;
 		}
