@@ -82,11 +82,12 @@ namespace millionaireMain
 				catch (System.Exception ex)
 				{
 					MessageBox.Show(ex.Message) ;
+					this.oleDbConnection2.Close();
+					return false;
 				}
 			}
 
-			// A failed Fill has already been reported. If the DataSet then has no table, this
-			// index throws outside any handler.
+			// A failed Fill has already been reported and ends the import.
 			System.Data.DataTable dt_ = ds.Tables[0];
 
 			this.dw_list.Reset();
@@ -193,9 +194,9 @@ namespace millionaireMain
 							{
 								string strMessage = ex.Message;
 							}
-							// The withdrawal and deposit blocks both write noteMoney, notetype and
-							// o_bankmoney on the same row. The values left in place are the
-							// deposit column's, with notetype "1".
+							// The withdrawal block writes noteMoney, notetype and o_bankmoney, and
+							// the deposit block overwrites them only when the deposit column is
+							// non-zero.
 							this.dw_list.SetItemDouble(ll_row, "noteMoney", System.Convert.ToInt32(ls_data_money));
 							this.dw_list.SetItemString(ll_row, "notetype", "2");
 							this.dw_list.SetItemDouble(ll_row, "o_bankmoney", System.Convert.ToInt32(ls_data_money));
@@ -203,11 +204,12 @@ namespace millionaireMain
 							// 입금
 							try
 							{
-								// Unlike the withdrawal, an empty deposit cell is not defaulted to
-								// "0", and ToInt32("") throws.
+								// As with the withdrawal, an empty deposit cell is defaulted to "0".
 								ls_data_money = dr[5].ToString().Replace(",", "");
 								ls_data_money = ls_data_money.Replace(" ", "");
 								ls_data_money = ls_data_money.Replace("원", "");
+								if (ls_data_money.Trim() == "")
+									ls_data_money = "0";
 							}
 							catch (System.Exception ex)
 							{
@@ -222,9 +224,12 @@ namespace millionaireMain
 							{
 								string strMessage = ex.Message;
 							}
-							this.dw_list.SetItemDouble(ll_row, "noteMoney", System.Convert.ToInt32(ls_data_money));
-							this.dw_list.SetItemString(ll_row, "notetype", "1");
-							this.dw_list.SetItemDouble(ll_row, "o_bankmoney", System.Convert.ToInt32(ls_data_money));
+							if (System.Convert.ToInt32(ls_data_money) != 0)
+							{
+								this.dw_list.SetItemDouble(ll_row, "noteMoney", System.Convert.ToInt32(ls_data_money));
+								this.dw_list.SetItemString(ll_row, "notetype", "1");
+								this.dw_list.SetItemDouble(ll_row, "o_bankmoney", System.Convert.ToInt32(ls_data_money));
+							}
 
 							// 잔액
 							ls_data_money = dr[6].ToString().Replace(",", "");
@@ -232,9 +237,8 @@ namespace millionaireMain
 							ls_data_money = ls_data_money.Replace("원", "");
 							if (ls_data_money.Trim() == "")
 								ls_data_money = "0";
-							// The balance keeps ToInt32's Int32 range. A value above 2,147,483,647
-							// won't fit and aborts the import.
-							this.dw_list.SetItemDouble(ll_row, "bankremain", System.Convert.ToInt32(ls_data_money));
+							// The balance is read as Int64, so balances beyond the Int32 range fit.
+							this.dw_list.SetItemDouble(ll_row, "bankremain", System.Convert.ToInt64(ls_data_money));
 
 							this.dw_list.SetItemString(ll_row, "bankmemo", ls_data_contents);
 							this.dw_list.SetItemString(ll_row, "o_bankmemo", ls_data_contents);
@@ -326,15 +330,15 @@ namespace millionaireMain
 					else if (! bIsDataArea)
 					{
 						// Layout used when neither row-6 header nor the row-8 "순번" header matched.
-						// Data is read from row 10 onward, with no check for blank rows.
+						// Data is read from row 10 onward.
 						if (noRows == 9)
 						{
 							bIsNewType2 = dr[1].ToString()=="거래일자";
 						}
 					
-						// Every row from 10 on is imported. A blank or footer row fails the
-						// 8-character date cut and aborts the import.
-						if (noRows >= 10)
+						// Rows from 10 on are imported when the date cell keeps at least 8
+						// characters after separator removal. Shorter rows are skipped.
+						if (noRows >= 10 && dr[1].ToString().Replace(".", "").Replace(" ", "").Replace("-", "").Replace("/", "").Trim().Length >= 8)
 						{
 							ll_row = this.dw_list.InsertRow(1);
 							ls_data_date = dr[1].ToString().Replace(".", "").Replace(" ", "");
@@ -515,9 +519,11 @@ namespace millionaireMain
 			}
 			catch (System.Exception ex)
 			{
-				// Only the row being filled when the error hit is removed. Rows already inserted
-				// stay in the grid.
+				// The row being filled when the error hit is removed, then the grid is cleared so
+				// no partial import remains.
 				this.dw_list.DeleteRow(ll_row);
+				this.dw_list.Reset();
+				this.dw_list.SetRedrawOn();
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation) ;
 				return false;
 			}
@@ -574,7 +580,12 @@ namespace millionaireMain
 				return false;
 			}
 			DataTable dt = oleDbConnection2.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] {null, null, null, "TABLE"});
-			// Throws outside any handler if the workbook exposes no tables.
+			// A workbook that exposes no tables ends the import.
+			if (dt.Rows.Count == 0)
+			{
+				this.oleDbConnection2.Close();
+				return false;
+			}
 			ls_sheetname = dt.Rows[0]["Table_Name"].ToString();
 			ls_sql = " select * from [" + ls_sheetname + "] " ;
 			this.oleDbCommand1 = new System.Data.OleDb.OleDbCommand(ls_sql, this.oleDbConnection2);
@@ -589,6 +600,8 @@ namespace millionaireMain
 				catch (System.Exception ex)
 				{
 					MessageBox.Show(ex.Message) ;
+					this.oleDbConnection2.Close();
+					return false;
 				}
 			}
 
@@ -666,6 +679,8 @@ namespace millionaireMain
 								ls_data_money = ls_data_money.Replace(" ", "");
 								ls_data_money = ls_data_money.Replace("원", "");
 								ls_data_money = extractOnlyNumber(ls_data_money);
+								if (ls_data_money.Trim() == "")
+									ls_data_money = "0";
 							}
 							catch (System.Exception ex)
 							{
@@ -681,9 +696,12 @@ namespace millionaireMain
 								string strMessage = ex.Message;
 							}
 
-							this.dw_list.SetItemDouble(ll_row, "noteMoney", System.Convert.ToInt32(ls_data_money));
-							this.dw_list.SetItemString(ll_row, "notetype", "1");
-							this.dw_list.SetItemDouble(ll_row, "o_bankmoney", System.Convert.ToInt32(ls_data_money));
+							if (System.Convert.ToInt32(ls_data_money) != 0)
+							{
+								this.dw_list.SetItemDouble(ll_row, "noteMoney", System.Convert.ToInt32(ls_data_money));
+								this.dw_list.SetItemString(ll_row, "notetype", "1");
+								this.dw_list.SetItemDouble(ll_row, "o_bankmoney", System.Convert.ToInt32(ls_data_money));
+							}
 
 							// 잔액
 							ls_data_money = dr[5].ToString().Replace(",", "");
@@ -703,6 +721,7 @@ namespace millionaireMain
 			catch (System.Exception ex)
 			{
 				this.dw_list.DeleteRow(ll_row);
+				this.dw_list.SetRedrawOn();
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation) ;
 				return false;
 			}
@@ -831,8 +850,13 @@ namespace millionaireMain
 			}
 			DataTable dt = oleDbConnection2.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] {null, null, null, "TABLE"});
 
-			// The second table in the HTML is taken, so at least two tables are required, or this
-			// throws outside any handler.
+			// The second table in the HTML is taken, so at least two tables are required.
+			if (dt.Rows.Count < 2)
+			{
+				this.oleDbConnection2.Close();
+				System.IO.File.Delete(ls_tmpfile);
+				return false;
+			}
 			ls_sheetname = dt.Rows[1]["Table_Name"].ToString();
 			ls_sql = " select * from [" + ls_sheetname + "] " ;
 
@@ -891,7 +915,7 @@ namespace millionaireMain
 							var li_space = ls_data_date.IndexOf(" ");
 							if (li_space > 7)
 								ls_yy = ls_data_date.Substring(0, 8);
-							else if (ls_data_date.StartsWith("2"))
+							else if (li_space < 0 && ls_data_date.Length >= 8 && ls_data_date.StartsWith("2"))
 								ls_yy = ls_data_date.Substring(0, 8);
 							else
 								ls_yy = "20" + ls_data_date.Substring(0, 6);
@@ -949,9 +973,12 @@ namespace millionaireMain
 								string strMessage = ex.Message;
 								ll_data_money = 0;
 							}
-							this.dw_list.SetItemDouble(index, "noteMoney", ll_data_money);
-							this.dw_list.SetItemString(index, "notetype", "1");
-							this.dw_list.SetItemDouble(index, "o_bankmoney", ll_data_money);
+							if (ll_data_money != 0)
+							{
+								this.dw_list.SetItemDouble(index, "noteMoney", ll_data_money);
+								this.dw_list.SetItemString(index, "notetype", "1");
+								this.dw_list.SetItemDouble(index, "o_bankmoney", ll_data_money);
+							}
 
 							// 잔액
 							ls_data_money = dr[3].ToString().Replace(",", "");
@@ -974,6 +1001,7 @@ namespace millionaireMain
 				// On a row failure the temporary copy is removed along with the half-filled row.
 				System.IO.File.Delete(ls_tmpfile);
 				this.dw_list.DeleteRow(index);
+				this.dw_list.SetRedrawOn();
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation) ;
 				return false;
 			}
