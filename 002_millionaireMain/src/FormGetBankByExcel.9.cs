@@ -231,13 +231,15 @@ namespace millionaireMain
 							l_money =  0;
 						}
 						
-						// This overwrites the withdrawal amount and type set above, so each row
-						// ends with the deposit column (dr[2]) and notetype "1". A parsed value of
-						// 0 still replaces a nonzero withdrawal.
-						dw_list.SetItemDouble(l_i, "noteMoney", l_money);
-						dw_list.SetItemString(l_i, "notetype", "1");
+						// A nonzero deposit column (dr[2]) overwrites the withdrawal amount and
+						// type set above with notetype "1".
+						if(l_money != 0)
+						{
+							dw_list.SetItemDouble(l_i, "noteMoney", l_money);
+							dw_list.SetItemString(l_i, "notetype", "1");
 
-						dw_list.SetItemDouble(l_i, "o_bankmoney", l_money);
+							dw_list.SetItemDouble(l_i, "o_bankmoney", l_money);
+						}
 
 				
 						sql = dr[3].ToString().Replace(",","");
@@ -261,6 +263,7 @@ namespace millionaireMain
 			{
 				System.IO.File.Delete(strFrom);
 				dw_list.DeleteRow(l_i);
+				dw_list.SetRedrawOn();
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return false;
 			}
@@ -425,14 +428,14 @@ namespace millionaireMain
 					}
 					try
 					{
-						// The result is discarded, so a parse failure here is swallowed. The
-						// Convert.ToInt32 calls below parse again and throw into the outer
-						// handler, which aborts the import.
+						// A value that does not parse falls back to "0" before the
+						// Convert.ToInt32 calls below parse it again.
 						Convert.ToInt32(sql);
 					}
 					catch(Exception ex)
 					{
 						ex.Message.ToString();
+						sql = "0";
 					}
 						
 					dw_list.SetItemDouble(l_i, "noteMoney", Convert.ToInt32(sql));
@@ -460,14 +463,18 @@ namespace millionaireMain
 					catch(Exception ex)
 					{
 						ex.Message.ToString();
+						sql = "0";
 					}
 						
-					// This overwrites the withdrawal from dr[4] with the deposit from dr[3]. The
-					// row always ends as type "1".
-					dw_list.SetItemDouble(l_i, "noteMoney", Convert.ToInt32(sql));
-					dw_list.SetItemString(l_i, "notetype", "1");
+					// A nonzero deposit from dr[3] overwrites the withdrawal from dr[4] with
+					// type "1".
+					if(Convert.ToInt32(sql) != 0)
+					{
+						dw_list.SetItemDouble(l_i, "noteMoney", Convert.ToInt32(sql));
+						dw_list.SetItemString(l_i, "notetype", "1");
 
-					dw_list.SetItemDouble(l_i, "o_bankmoney", Convert.ToInt32(sql));
+						dw_list.SetItemDouble(l_i, "o_bankmoney", Convert.ToInt32(sql));
+					}
 
 				
 					sql = dr[6].ToString().Replace(",","");
@@ -487,6 +494,7 @@ namespace millionaireMain
 			catch(Exception)
 			{
 				dw_list.DeleteRow(l_i);
+				dw_list.SetRedrawOn();
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return false;
 			}
@@ -620,6 +628,7 @@ namespace millionaireMain
 					catch(Exception ex)
 					{
 						ex.Message.ToString();
+						sql = "0";
 					}
 						
 					dw_list.SetItemDouble(l_i, "noteMoney", Convert.ToInt32(sql));
@@ -647,12 +656,16 @@ namespace millionaireMain
 					catch(Exception ex)
 					{
 						ex.Message.ToString();
+						sql = "0";
 					}
 						
-					dw_list.SetItemDouble(l_i, "noteMoney", Convert.ToInt32(sql));
-					dw_list.SetItemString(l_i, "notetype", "1");
+					if(Convert.ToInt32(sql) != 0)
+					{
+						dw_list.SetItemDouble(l_i, "noteMoney", Convert.ToInt32(sql));
+						dw_list.SetItemString(l_i, "notetype", "1");
 
-					dw_list.SetItemDouble(l_i, "o_bankmoney", Convert.ToInt32(sql));
+						dw_list.SetItemDouble(l_i, "o_bankmoney", Convert.ToInt32(sql));
+					}
 
 				
 					sql = dr[6].ToString().Replace(",","");
@@ -672,6 +685,7 @@ namespace millionaireMain
 			catch(Exception)
 			{
 				dw_list.DeleteRow(l_i);
+				dw_list.SetRedrawOn();
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return false;
 			}
@@ -869,10 +883,8 @@ namespace millionaireMain
 				
 						memo = dr[3].ToString();
 
-						// When neither type text matches, sql still holds the previous row's value
-						// or the SQL text from setup. Convert.ToInt32 then either repeats that
-						// amount or throws and aborts.
-						if(dr[1].ToString() == "출금")
+						// When neither type text matches, no amount is written for the row.
+						if(dr[2].ToString() == "출금")
 						{
 							try
 							{
@@ -894,14 +906,14 @@ namespace millionaireMain
 							{
 								ex.Message.ToString();
 							}
+
+							dw_list.SetItemDouble(l_i, "noteMoney", Convert.ToInt32(sql));
+							dw_list.SetItemString(l_i, "notetype", "2");
+
+							dw_list.SetItemDouble(l_i, "o_bankmoney", Convert.ToInt32(sql));
 						}
-						
-						dw_list.SetItemDouble(l_i, "noteMoney", Convert.ToInt32(sql));
-						dw_list.SetItemString(l_i, "notetype", "2");
 
-						dw_list.SetItemDouble(l_i, "o_bankmoney", Convert.ToInt32(sql));
-
-						if(dr[1].ToString() == "입금")
+						if(dr[2].ToString() == "입금")
 						{
 							try
 							{
@@ -923,14 +935,13 @@ namespace millionaireMain
 							{
 								ex.Message.ToString();
 							}
-						}
-						
-						// Both branches write the same cells, so only the deposit assignment
-						// survives. Type "1" is always the final value.
-						dw_list.SetItemDouble(l_i, "noteMoney", Convert.ToInt32(sql));
-						dw_list.SetItemString(l_i, "notetype", "1");
 
-						dw_list.SetItemDouble(l_i, "o_bankmoney", Convert.ToInt32(sql));
+							// Each branch writes its own amount and type.
+							dw_list.SetItemDouble(l_i, "noteMoney", Convert.ToInt32(sql));
+							dw_list.SetItemString(l_i, "notetype", "1");
+
+							dw_list.SetItemDouble(l_i, "o_bankmoney", Convert.ToInt32(sql));
+						}
 
 				
 						sql = dr[6].ToString().Replace(",","");
@@ -951,6 +962,7 @@ namespace millionaireMain
 			catch(Exception)
 			{
 				dw_list.DeleteRow(l_i);
+				dw_list.SetRedrawOn();
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return false;
 			}
