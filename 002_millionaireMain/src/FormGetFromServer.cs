@@ -389,6 +389,15 @@ namespace millionaireMain
 			ftpCtrl1.Disconnect();
 
 			// 파일 검색하기
+			string[] la_files = {"conduct.dtz", "Millionaire.dtz", "orderOutput.dtz", "taxAccount.dtz", "tradeAndEstimate.dtz", "taxTable.ht"};
+			foreach (string ls_name in la_files)
+			{
+				if (!File.Exists(ls_path + "\\updateFile\\" + ls_register + "_" + ls_name) && !File.Exists(ls_path + "\\updateFile\\" + ls_register + "_" + Path.GetFileNameWithoutExtension(ls_name) + ".mdb"))
+				{
+					MessageBox.Show("서버에서 파일을 모두 내려받지 못했습니다.\r\n\r\n잠시 후 다시 시도해 주십시오.","새봄 간편장부",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+					return;
+				}
+			}
 			//구자료
 			if (File.Exists(ls_path + "\\updateFile\\" + ls_register + "_conduct.dtz"))
 			{
