@@ -13,6 +13,7 @@ namespace millionaireMain
 	public class FormGoodsInputStat : System.Windows.Forms.Form
 	{
 		private bool ib_load = true;
+		private bool ib_activated = false;
 		private System.Windows.Forms.Panel panel2;
 		private Sybase.DataWindow.DataWindowControl dw_list;
 		private System.Windows.Forms.Panel panel1;
@@ -692,11 +693,15 @@ namespace millionaireMain
 		}
 
 		/// <summary>
-		/// This runs on every activation. The title lists are rebuilt and reset to the placeholder,
-		/// and the chart is then reloaded.
+		/// This runs only on the first activation. The title lists are built and reset to the placeholder,
+		/// and the chart is then loaded.
 		/// </summary>
 		private void FormGoodsInputStat_Activated(object sender, System.EventArgs e)
 		{
+			if( this.ib_activated )
+				return;
+			this.ib_activated = true;
+
 			this.loadClient();
 			this.loadData();
 			this.dw_list.Focus();	
