@@ -566,7 +566,7 @@ namespace millionaireMain
 							}
 						}
 
-						if(reader.IsDBNull(0))
+						if(reader.IsDBNull(1))
 						{
 							dw_list.SetItemDouble(li_row, "bmoney", 0);
 						}
@@ -723,7 +723,7 @@ namespace millionaireMain
 						}
 					}
 
-					if(reader2.IsDBNull(0))
+					if(reader2.IsDBNull(1))
 					{
 						dw_list.SetItemDouble(li_row, "bmoney", 0);
 					}
@@ -859,7 +859,7 @@ namespace millionaireMain
 						}
 					}
 
-					if(reader3.IsDBNull(0))
+					if(reader3.IsDBNull(1))
 					{
 						dw_list.SetItemDouble(li_row, "bmoney", 0);
 					}
@@ -999,7 +999,7 @@ namespace millionaireMain
 						}
 					}
 
-					if(reader4.IsDBNull(0))
+					if(reader4.IsDBNull(1))
 					{
 						dw_list.SetItemDouble(li_row, "bmoney", 0);
 					}
@@ -1232,7 +1232,7 @@ namespace millionaireMain
 		private void labelExcel_Click (object sender, System.EventArgs e)
 		{
 			string excelFile = "";
-			if( this.saveFileDialog1.ShowDialog() == DialogResult.No )
+			if( this.saveFileDialog1.ShowDialog() != DialogResult.OK )
 				return;
 		
 			excelFile = this.saveFileDialog1.FileName;
