@@ -517,7 +517,7 @@ namespace millionaireMain
 							dw_list.SetItemDouble(ll_newRow,"amoney",reader.GetDouble(0));
 							if(ld_maxValue < reader.GetDouble(0)) ld_maxValue = reader.GetDouble(0);
 						}
-						if(reader.IsDBNull(0)) dw_list.SetItemDouble(ll_newRow,"bmoney",0);
+						if(reader.IsDBNull(1)) dw_list.SetItemDouble(ll_newRow,"bmoney",0);
 						else 
 						{
 							dw_list.SetItemDouble(ll_newRow,"bmoney",reader.GetDouble(1));
@@ -637,7 +637,7 @@ namespace millionaireMain
 						dw_list.SetItemDouble(ll_newRow,"amoney",reader.GetDouble(0));
 						if(ld_maxValue < reader.GetDouble(0)) ld_maxValue = reader.GetDouble(0);
 					}
-					if(reader.IsDBNull(0)) dw_list.SetItemDouble(ll_newRow,"bmoney",0);
+					if(reader.IsDBNull(1)) dw_list.SetItemDouble(ll_newRow,"bmoney",0);
 					else 
 					{
 						dw_list.SetItemDouble(ll_newRow,"bmoney",reader.GetDouble(1));
@@ -735,7 +735,7 @@ namespace millionaireMain
 						dw_list.SetItemDouble(ll_newRow,"amoney",reader.GetDouble(0));
 						if(ld_maxValue < reader.GetDouble(0)) ld_maxValue = reader.GetDouble(0);
 					}
-					if(reader.IsDBNull(0)) dw_list.SetItemDouble(ll_newRow,"bmoney",0);
+					if(reader.IsDBNull(1)) dw_list.SetItemDouble(ll_newRow,"bmoney",0);
 					else 
 					{
 						dw_list.SetItemDouble(ll_newRow,"bmoney",reader.GetDouble(1));
@@ -837,7 +837,7 @@ namespace millionaireMain
 						dw_list.SetItemDouble(ll_newRow,"amoney",reader.GetDouble(0));
 						if(ld_maxValue < reader.GetDouble(0)) ld_maxValue = reader.GetDouble(0);
 					}
-					if(reader.IsDBNull(0)) dw_list.SetItemDouble(ll_newRow,"bmoney",0);
+					if(reader.IsDBNull(1)) dw_list.SetItemDouble(ll_newRow,"bmoney",0);
 					else 
 					{
 						dw_list.SetItemDouble(ll_newRow,"bmoney",reader.GetDouble(1));
