@@ -11,8 +11,8 @@ namespace millionaireMain
         /// Saves the form's entry to noteData, inserting it when ib_new is set and otherwise
         /// updating the row selected in dw_list. Depending on the options chosen it also writes
         /// stockOutTable or stockInTable rows and creates or updates the matching record in
-        /// taxAccount.dtz. It returns false only when no account code is selected; every other path
-        /// returns true.
+        /// taxAccount.dtz. It returns false when no account code is selected or the new entry cannot
+        /// be inserted; every other path returns true.
         /// </summary>
         private bool saveNote()
         {
@@ -266,9 +266,9 @@ namespace millionaireMain
                 }
                 this.oleDbCommand1.Parameters.Add("@noteEach", num16);
                 // The amount paid is the total minus the unpaid part. For example, 50000 - 20000
-                // gives 30000. Unlike num13 above, these parses are not guarded and throw on
-                // non-numeric text.
-                int num17 = Convert.ToInt32(this.textBoxNotPaidMoney.Text.Replace(",", ""));
+                // gives 30000. The unpaid part reuses num13 above; the total parse is not guarded
+                // and throws on non-numeric text.
+                int num17 = num13;
                 int num18 = Convert.ToInt32(this.textBoxMoney.Text.Replace(",", ""));
                 int num19 = num18 - num17;
                 this.oleDbCommand1.Parameters.Add("@paidMoney", num19);
@@ -282,13 +282,16 @@ namespace millionaireMain
                 }
                 try
                 {
-                    // A failed insert only shows the message. The code then carries on and reads
-                    // max(noteNo), which then returns an older row's key.
+                    // A failed insert shows the message and ends the save, so nothing is linked
+                    // to another row's key.
                     this.oleDbCommand1.ExecuteNonQuery();
                 }
                 catch (Exception exception)
                 {
                     MessageBox.Show(exception.Message);
+                    this.oleDbCommand1.Dispose();
+                    this.oleDbConnection1.Close();
+                    return false;
                 }
                 this.oleDbCommand1.Dispose();
                 // The new row's key is taken as the highest noteNo. This holds only while no other
@@ -1485,7 +1488,7 @@ namespace millionaireMain
                     num29 = 0;
                 }
                 this.oleDbCommand1.Parameters.Add("@noteEach", num29);
-                int num30 = Convert.ToInt32(this.textBoxNotPaidMoney.Text.Replace(",", ""));
+                int num30 = num13;
                 int num31 = Convert.ToInt32(this.textBoxMoney.Text.Replace(",", ""));
                 int num32 = num31 - num30;
                 this.oleDbCommand1.Parameters.Add("@paidMoney", num32);
@@ -1518,7 +1521,6 @@ namespace millionaireMain
                 num10 = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
                 num11 = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
                 int num34 = Convert.ToInt32(this.textBoxMoney.Text.Replace(",", ""));
-                num13 = Convert.ToInt32(this.textBoxNotPaidMoney.Text.Replace(",", ""));
                 // Switching the receipt kind to index 1 removes the linked tax record. The link in
                 // noteData is cleared first, then the record is deleted from the table that
                 // matches the code type.
@@ -1826,12 +1828,14 @@ namespace millionaireMain
                             sql = sql + "\t\tmax(ta_no) ";
                             sql = sql + "\tfrom ";
                             sql = sql + "\t\ttaxAccountGetTable ";
+                            sql = sql + "\twhere ";
+                            sql = sql + "\t\tnoteNo = ? ";
                             this.oleDbCommand1 = new OleDbCommand(sql, connection8);
+                            this.oleDbCommand1.Parameters.Add("@noteNo", num);
                             try
                             {
-                                // max(ta_no) is the highest key in the whole table, not
-                                // necessarily the record just updated. On failure the link becomes
-                                // 0.
+                                // The key is read from the record linked to this noteNo. On
+                                // failure the link becomes 0.
                                 num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                             }
                             catch (Exception)
@@ -1939,7 +1943,10 @@ namespace millionaireMain
                                 sql = sql + "\t\tmax(ta_no) ";
                                 sql = sql + "\tfrom ";
                                 sql = sql + "\t\ttaxAccountGetTable ";
+                                sql = sql + "\twhere ";
+                                sql = sql + "\t\tnoteNo = ? ";
                                 this.oleDbCommand1 = new OleDbCommand(sql, connection9);
+                                this.oleDbCommand1.Parameters.Add("@noteNo", num);
                                 try
                                 {
                                     num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
@@ -2037,7 +2044,10 @@ namespace millionaireMain
                             sql = sql + "\t\tmax(ta_no) ";
                             sql = sql + "\tfrom ";
                             sql = sql + "\t\ttaxAccountGetTable ";
+                            sql = sql + "\twhere ";
+                            sql = sql + "\t\tnoteNo = ? ";
                             this.oleDbCommand1 = new OleDbCommand(sql, connection10);
+                            this.oleDbCommand1.Parameters.Add("@noteNo", num);
                             try
                             {
                                 num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
@@ -2063,21 +2073,29 @@ namespace millionaireMain
                 }
                 else if (this.is_codeType == "1")
                 {
-                    // For type "1" at index 0, a new invoice is inserted rather than the linked
-                    // one updated, and the new key comes from max(noteNo), not from the edited
-                    // row.
+                    // For type "1" at index 0, any linked invoice is removed and a new one is
+                    // inserted, and the new key is linked to the edited row.
                     if (num28 == 0)
                     {
                         if (this.radioButtonCreateReceiptYes.Checked)
                         {
+                            num = Convert.ToInt32(this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno"));
                             sql = " select ";
-                            sql = sql + "\t\tmax(noteNo) ";
+                            sql = sql + "\t\tta_no ";
                             sql = sql + "\tfrom ";
                             sql = sql + "\t\tnoteData ";
                             sql = sql + "\twhere ";
-                            sql = sql + "\t\tcashNoteOnly = 'N' ";
+                            sql = sql + "\t\tnoteNo = ? ";
                             this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
-                            num = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                            this.oleDbCommand1.Parameters.Add("@noteNo", num);
+                            try
+                            {
+                                num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                            }
+                            catch (Exception)
+                            {
+                                num2 = 0;
+                            }
                             this.oleDbCommand1.Dispose();
                             clientName = this.textBoxClient.Text.Trim();
                             OleDbConnection connection11 = new OleDbConnection();
@@ -2090,6 +2108,17 @@ namespace millionaireMain
                                 connection11.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                             }
                             connection11.Open();
+                            if (num2 > 0)
+                            {
+                                sql = " delete from ";
+                                sql = sql + "\t\ttaxAccountTable ";
+                                sql = sql + "\twhere ";
+                                sql = sql + "\t\tta_no = ? ";
+                                this.oleDbCommand1 = new OleDbCommand(sql, connection11);
+                                this.oleDbCommand1.Parameters.Add("@ta_no", num2);
+                                this.oleDbCommand1.ExecuteNonQuery();
+                                this.oleDbCommand1.Dispose();
+                            }
                             num10 = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", "").Trim());
                             num11 = Convert.ToInt32(this.textBoxVat.Text.Replace(",", "").Trim());
                             // Unlike the insert path, this branch uses textBoxMoney as the gross
@@ -2289,12 +2318,11 @@ namespace millionaireMain
                                         connection12.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                                     }
                                     connection12.Open();
-                                    // These parses do not strip thousands separators, so formatted
-                                    // text such as "1,000" throws. The empty catch below then
-                                    // silently skips the invoice update.
-                                    num10 = Convert.ToInt32(this.textBoxPureMoney.Text);
-                                    num11 = Convert.ToInt32(this.textBoxVat.Text);
-                                    num12 = Convert.ToInt32(this.textBoxMoney.Text);
+                                    // Thousands separators are stripped before parsing, so
+                                    // "1,000" becomes 1000.
+                                    num10 = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
+                                    num11 = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
+                                    num12 = Convert.ToInt32(this.textBoxMoney.Text.Replace(",", ""));
                                     sql = " update ";
                                     sql = sql + "\t\ttaxAccountTable ";
                                     sql = sql + "\tset ";
@@ -2474,9 +2502,12 @@ namespace millionaireMain
                                     sql = sql + "\t\tmax(ta_no) ";
                                     sql = sql + "\tfrom ";
                                     sql = sql + "\t\ttaxAccountTable ";
+                                    sql = sql + "\twhere ";
+                                    sql = sql + "\t\tta_no = ? ";
                                     this.oleDbCommand1 = new OleDbCommand(sql, connection12);
-                                    // max(ta_no) replaces the link with the table's highest key,
-                                    // which is not necessarily the invoice just updated.
+                                    this.oleDbCommand1.Parameters.Add("@ta_no", num2);
+                                    // The key of the invoice just updated is read back for the
+                                    // link.
                                     num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                                     this.oleDbCommand1.Dispose();
                                     connection12.Close();
@@ -2491,8 +2522,14 @@ namespace millionaireMain
                                     this.oleDbCommand1.Dispose();
                                     ((millionaireMain)this.MdiParent).setTax2(true);
                                 }
-                                catch (Exception)
+                                catch (NullReferenceException)
                                 {
+                                    // A client missing from clientTable fails the existence check
+                                    // above, and the invoice is left as it is.
+                                }
+                                catch (Exception exception4)
+                                {
+                                    MessageBox.Show(exception4.Message);
                                 }
                                 this.oleDbCommand1.Dispose();
                             }
@@ -2738,7 +2775,10 @@ namespace millionaireMain
                                 sql = sql + "\t\tmax(ta_no) ";
                                 sql = sql + "\tfrom ";
                                 sql = sql + "\t\ttaxAccountTable ";
+                                sql = sql + "\twhere ";
+                                sql = sql + "\t\tta_no = ? ";
                                 this.oleDbCommand1 = new OleDbCommand(sql, connection13);
+                                this.oleDbCommand1.Parameters.Add("@ta_no", num2);
                                 num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                                 this.oleDbCommand1.Dispose();
                                 connection13.Close();
@@ -2753,8 +2793,12 @@ namespace millionaireMain
                                 this.oleDbCommand1.Dispose();
                                 ((millionaireMain)this.MdiParent).setTax2(true);
                             }
-                            catch (Exception)
+                            catch (NullReferenceException)
                             {
+                            }
+                            catch (Exception exception5)
+                            {
+                                MessageBox.Show(exception5.Message);
                             }
                             this.oleDbCommand1.Dispose();
                         }
