@@ -145,14 +145,20 @@ namespace millionaireMain
             {
                 oleDbCommand1.Parameters.AddWithValue("?", lo_param);
             }
-            // If ExecuteReader throws, dr is left as the already-closed code reader, and the Read
-            // below then fails instead of showing an empty list.
+            // If ExecuteReader throws, the list is left empty and redraw and ib_retrieve are
+            // restored.
             try
             {
                 dr = oleDbCommand1.ExecuteReader();
             }
             catch (Exception)
             {
+                oleDbCommand1.Dispose();
+                oleDbConnection1.Close();
+                ib_retrieve = false;
+                dw_list.SetRedrawOn();
+                dw_list.Refresh();
+                return;
             }
             string ls_temp = "";
             while (dr.Read())
@@ -603,10 +609,9 @@ namespace millionaireMain
 
             if (!validExist)
             {
-                // Empty quantity or unit-price text is not handled here and makes the conversion
-                // throw.
-                int li_a = Convert.ToInt32(textBoxNoteAmount.Text.Replace(",", ""));
-                int li_b = Convert.ToInt32(textBoxNoteEach.Text.Replace(",", "")); 
+                // Empty quantity or unit-price text is treated as zero.
+                int li_a = textBoxNoteAmount.Text.Trim() == "" ? 0 : Convert.ToInt32(textBoxNoteAmount.Text.Replace(",", ""));
+                int li_b = textBoxNoteEach.Text.Trim() == "" ? 0 : Convert.ToInt32(textBoxNoteEach.Text.Replace(",", "")); 
                 int li_c = li_a * li_b;
 
                 // Without auto VAT, the product is net and the VAT is 10% of it, truncated. With
@@ -699,7 +704,17 @@ namespace millionaireMain
             panel_client.Visible = false;
             panel_notememo_mini.Visible = false;
             monthCalendarDate.Visible = false;
+            int li_index = comboBoxProject.SelectedIndex;
+            string ls_pno = (li_index > 0 && li_index < comboBoxProjectNo.Items.Count) ? comboBoxProjectNo.Items[li_index].ToString() : "0";
             loadProjectList();
+            for (int i = 0; i < comboBoxProjectNo.Items.Count; i++)
+            {
+                if (comboBoxProjectNo.Items[i].ToString() == ls_pno)
+                {
+                    comboBoxProject.SelectedIndex = i;
+                    break;
+                }
+            }
         }
 
         private void comboBoxStock_SelectedIndexChanged(object sender, EventArgs e)
@@ -837,7 +852,16 @@ namespace millionaireMain
 
         private void comboBoxStock_Enter(object sender, EventArgs e)
         {
+            string ls_stock = comboBoxStock.SelectedIndex > 0 ? comboBoxStock.Items[comboBoxStock.SelectedIndex].ToString() : null;
             loadStockList();
+            if (ls_stock != null)
+            {
+                int li_stock = comboBoxStock.Items.IndexOf(ls_stock);
+                if (li_stock > 0)
+                {
+                    comboBoxStock.SelectedIndex = li_stock;
+                }
+            }
         }
         private void checkBoxCheckClientByCode_CheckedChanged(object sender, EventArgs e)
         {
