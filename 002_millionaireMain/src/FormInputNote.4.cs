@@ -282,8 +282,8 @@ namespace millionaireMain
                             }
                             // ta_no has to be read before the noteData row is deleted, because it
                             // is the only link to the tax receipt handled further down. Only rows
-                            // with cashNoteOnly = 'N' are matched, and a missing row makes
-                            // ExecuteScalar return null, so the ToString call throws.
+                            // with cashNoteOnly = 'N' are matched. A missing row or an empty
+                            // ta_no is taken as zero so that the delete is not aborted midway.
                             commandText = " select " +
                                 "\t\tta_no " +
                                 "\tfrom " +
@@ -292,7 +292,15 @@ namespace millionaireMain
                                 "\t\tnoteno = " + this.dw_list.GetItemDouble(num2, "noteno").ToString() +
                                 "\t\tand cashNoteOnly = 'N' ";
                             this.oleDbCommand1 = new OleDbCommand(commandText, this.oleDbConnection1);
-                            double num3 = Convert.ToDouble(this.oleDbCommand1.ExecuteScalar().ToString());
+                            double num3 = 0.0;
+                            try
+                            {
+                                num3 = Convert.ToDouble(this.oleDbCommand1.ExecuteScalar().ToString());
+                            }
+                            catch (Exception)
+                            {
+                                num3 = 0.0;
+                            }
                             this.oleDbCommand1.Dispose();
                             commandText = " delete " +
                                 "\t\tfrom noteData " +
@@ -785,7 +793,7 @@ namespace millionaireMain
                     // The product is int arithmetic and throws on overflow, which the outer catch
                     // shows as a message. VAT defaults to 10% of it, truncated: 3 x 1,005 = 3,015
                     // gives a VAT of 301.
-                    int num5 = num3 * num4;
+                    int num5 = checked(num3 * num4);
                     int num6 = (int)(num5 * 0.1);
                     if (this.checkBoxCalculVat.Checked)
                     {
@@ -883,7 +891,7 @@ namespace millionaireMain
                     this.textBoxNoteEach.SelectionStart = selectionStart;
                     int num3 = Convert.ToInt32(this.textBoxNoteAmount.Text.Replace(",", ""));
                     int num4 = Convert.ToInt32(this.textBoxNoteEach.Text.Replace(",", ""));
-                    int num5 = num3 * num4;
+                    int num5 = checked(num3 * num4);
                     int num6 = (int)(num5 * 0.1);
                     if (this.checkBoxCalculVat.Checked)
                     {
