@@ -253,9 +253,9 @@ namespace millionaireMain
                 if (iOld < iNew) iMouse++;
                 textBoxNoteEach.SelectionStart = iMouse;
 
-                // No empty check or try block guards this parse. A blank or non-numeric amount box
-                // throws here.
-                int iAmount = Convert.ToInt32(textBoxNoteAmount.Text.Replace(",", ""));
+                // A blank or non-numeric amount box is read as 0.
+                int iAmount;
+                int.TryParse(textBoxNoteAmount.Text.Replace(",", ""), out iAmount);
                 int iEach = Convert.ToInt32(textBoxNoteEach.Text.Replace(",", ""));
                 // Quantity times unit price is plain int arithmetic in an unchecked context. A
                 // product above int.MaxValue wraps instead of throwing.
@@ -534,11 +534,12 @@ namespace millionaireMain
         {
             dw_stock_mini.AcceptText();
             // The chosen name is copied into the current detail row only when both lists have a
-            // current row. The code further down still reads CurrentRow without that check.
+            // current row. Without both, nothing further is done.
             if (dw_stock_mini.CurrentRow > 0 && dw_detail.CurrentRow > 0)
                 dw_detail.SetItemString(dw_detail.CurrentRow, "dstock", dw_stock_mini.GetItemString(dw_stock_mini.CurrentRow, "st_name"));
 
             dw_stock_mini.Visible = false;
+            if (dw_stock_mini.CurrentRow < 1 || dw_detail.CurrentRow < 1) return;
                 
             int mi_row = dw_detail.CurrentRow;
             string ls_st_name = dw_stock_mini.GetItemString(dw_stock_mini.CurrentRow, "st_name");
@@ -548,7 +549,7 @@ namespace millionaireMain
 
             ls_mysql = " select ";
             // codeType "2" takes st_price, and any other value takes sell_price. Either price is
-            // written into damount, not into deach.
+            // written into deach.
             if (is_codeType == "2")
                 ls_mysql += "\t\tst_size, st_price ";
             else
@@ -569,7 +570,7 @@ namespace millionaireMain
             while (da.Read())
             {
                 dw_detail.SetItemString(mi_row, "dsize", da.GetString(0));
-                dw_detail.SetItemDouble(mi_row, "damount", da.GetInt32(1));
+                dw_detail.SetItemDouble(mi_row, "deach", da.GetInt32(1));
             }
             da.Close();
             oleDbCommand1.Dispose();
@@ -587,7 +588,7 @@ namespace millionaireMain
                 {
                     int iTotal = iPure;
                     // Same included-VAT split as the detail ItemChanged handler, applied after the
-                    // stock price has been loaded into damount.
+                    // stock price has been loaded into deach.
                     iPure = (int)(iPure * 10d / 11d);
                     iVat = iTotal - iPure;
                 }
