@@ -150,9 +150,10 @@ namespace millionaireMain
 				}
 
 
-				// Row 1 is exempt from every date and account check below, not only when it is the
-				// carry-over row, so a first row with bad data passes validation.
-				if(i == 1) //171005
+				// Row 1 is exempt from the date and account checks below only when it is the
+				// carry-over row.
+				if(i == 1 && dw_list.GetItemString(1, "noteDetail").IndexOf("이월금") > -1
+					&& !dw_list.IsItemNull(1, "codeid") && dw_list.GetItemString(1, "codeid") == "-1") //171005
 				{
 					// A first row whose detail contains "이월금" with codeid "-1" is the carry-over
 					// row; it needs no date.
@@ -243,6 +244,18 @@ namespace millionaireMain
 
 						oleDbConnection1.Close();
 
+						return;
+					}
+
+					int li_datePart;
+					if(!int.TryParse(ls_value.Substring(4,2), out li_datePart) || !int.TryParse(ls_value.Substring(6,2), out li_datePart))
+					{
+						dw_list.SelectRow(dw_list.CurrentRow,false);
+						dw_list.SetRow(i);
+						dw_list.SelectRow(i,true);
+						dw_list.ScrollToRow(i);
+						MessageBox.Show("일자 입력이 올바르지 않은 자료가 있습니다.\r\n\r\n입력예) 2020/05/20","유리트 간편 장부",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+						oleDbConnection1.Close();
 						return;
 					}
 
@@ -955,11 +968,15 @@ namespace millionaireMain
 					
 										oleDbCommand1.Dispose();
 
-										// cp_name is set from the row here, but cp_register,
-										// cp_owner, cp_type1, cp_type2 and cp_address keep
-										// whatever an earlier row in this save left in them, or
-										// empty strings.
+										// cp_name is set from the row here, and cp_register,
+										// cp_owner, cp_type1, cp_type2 and cp_address are
+										// cleared to empty strings.
 										cp_name = dw_list.GetItemString(i,"notecompany"); //160952
+										cp_register = "";
+										cp_owner = "";
+										cp_type1 = "";
+										cp_type2 = "";
+										cp_address = "";
 
 
 										OleDbConnection oleDbConnection3 = new OleDbConnection();
@@ -1991,8 +2008,8 @@ namespace millionaireMain
 
 
 									// The existing receipt is updated by noteNo, so a row without
-									// a prior receipt updates nothing, and the max(ta_no) below
-									// then links it to the newest unrelated receipt.
+									// a prior receipt updates nothing, and its ta_no below is
+									// then set to 0.
 									sql =	" update ";
 									sql +=	"		taxAccountGetTable ";
 									sql +=	"	set ";
@@ -2045,8 +2062,11 @@ namespace millionaireMain
 									oleDbCommand1 = new OleDbCommand(sql, oleDbConnection3);
 
 									try{
-										// Any failure falls back to 0, which then clears the row's
-										// ta_no.
+										// A missing receipt or any failure falls back to 0, which
+										// then clears the row's ta_no.
+										oleDbCommand1.Dispose();
+										oleDbCommand1 = new OleDbCommand(sql + " where noteNo = ?", oleDbConnection3);
+										oleDbCommand1.Parameters.Add("@noteNo", iValue1);
 										iValue3 = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
 									}
 									catch(Exception ex){
@@ -2190,8 +2210,11 @@ namespace millionaireMain
 										sql +=	"		max(ta_no) ";
 										sql +=	"	from ";
 										sql +=	"		taxAccountGetTable ";
+										sql +=	"	where ";
+										sql +=	"		noteNo = ? ";
 
 										oleDbCommand1 = new OleDbCommand(sql, oleDbConnection3);
+										oleDbCommand1.Parameters.Add("@noteNo", iValue1);
 
 										try{
 											iValue3 = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
@@ -2306,8 +2329,11 @@ namespace millionaireMain
 									sql +=	"		max(ta_no) ";
 									sql +=	"	from ";
 									sql +=	"		taxAccountGetTable ";
+									sql +=	"	where ";
+									sql +=	"		noteNo = ? ";
 
 									oleDbCommand1 = new OleDbCommand(sql, oleDbConnection3);
+									oleDbCommand1.Parameters.Add("@noteNo", iValue1);
 
 									try{
 										iValue3 = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
@@ -2349,23 +2375,48 @@ namespace millionaireMain
 								if(ii_autoReciptO == 1)
 								{
 
-									// Even on the update path this branch takes max(noteNo)
-									// instead of the row's noteno, so the new invoice is linked to
-									// the newest ledger entry, not necessarily this one.
+									// On the update path the row's own noteno selects the
+									// entry, so the new invoice is linked to this row, and the
+									// invoice linked to it before is removed.
 									sql =	" select ";
 									sql +=	"		max(noteNo) ";
 									sql +=	"	from ";
 									sql +=	"		noteData ";
 									sql +=	"	where ";
-									sql +=	"		cashNoteOnly = 'N' ";
+									sql +=	"		noteNo = ? ";
 					
 									oleDbCommand1 = new OleDbCommand(sql, oleDbConnection1);
+									oleDbCommand1.Parameters.Add("@noteNo", Convert.ToInt32(dw_list.GetItemDouble(i,"noteno")));
 					
 									iValue1 = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
 					
 									oleDbCommand1.Dispose();
 
+									sql =	" select ";
+									sql +=	"		ta_no ";
+									sql +=	"	from ";
+									sql +=	"		noteData ";
+									sql +=	"	where ";
+									sql +=	"		noteNo = ? ";
+
+									oleDbCommand1 = new OleDbCommand(sql, oleDbConnection1);
+									oleDbCommand1.Parameters.Add("@noteNo", iValue1);
+
+									try{
+										iValue2 = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
+									}
+									catch(Exception){
+										iValue2 = 0;
+									}
+
+									oleDbCommand1.Dispose();
+
 									cp_name = dw_list.GetItemString(i,"notecompany"); //160952
+									cp_register = "";
+									cp_owner = "";
+									cp_type1 = "";
+									cp_type2 = "";
+									cp_address = "";
 
 									OleDbConnection oleDbConnection3 = new OleDbConnection();
 									if(millionaireMain.is_dbFolder == "기본 폴더")
@@ -2377,6 +2428,21 @@ namespace millionaireMain
 										oleDbConnection3.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\""+millionaireMain.is_dbFolder+"\\taxAccount.dtz\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD_PLACEHOLDER;";
 									}
 									oleDbConnection3.Open();
+
+									if(iValue2 > 0)
+									{
+										sql =	" delete from ";
+										sql +=	"		taxAccountTable ";
+										sql +=	"	where ";
+										sql +=	"		ta_no = ? ";
+
+										oleDbCommand1 = new OleDbCommand(sql, oleDbConnection3);
+										oleDbCommand1.Parameters.Add("@ta_no", iValue2);
+
+										oleDbCommand1.ExecuteNonQuery();
+
+										oleDbCommand1.Dispose();
+									}
 
 									iValue4 = Convert.ToInt32(dw_list.GetItemDouble(i,"a_money"));
 									iValue5 = Convert.ToInt32(dw_list.GetItemDouble(i,"a_tax"));
@@ -2818,10 +2884,12 @@ namespace millionaireMain
 
 											oleDbCommand1 = new OleDbCommand(sql, oleDbConnection3);
 
-											// After an update no row is added, so max(ta_no) is
-											// the newest invoice overall, not necessarily the one
-											// just updated, and that number is then linked to this
-											// row.
+											// After an update no row is added, so the invoice is
+											// looked up by the ta_no just updated, and that number
+											// is then linked to this row.
+											oleDbCommand1.Dispose();
+											oleDbCommand1 = new OleDbCommand(sql + " where ta_no = ?", oleDbConnection3);
+											oleDbCommand1.Parameters.Add("@ta_no", iValue2);
 											iValue3 = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
 
 											oleDbCommand1.Dispose();
@@ -3132,8 +3200,11 @@ namespace millionaireMain
 										sql +=	"		max(ta_no) ";
 										sql +=	"	from ";
 										sql +=	"		taxAccountTable ";
+										sql +=	"	where ";
+										sql +=	"		ta_no = ? ";
 
 										oleDbCommand1 = new OleDbCommand(sql, oleDbConnection3);
+										oleDbCommand1.Parameters.Add("@ta_no", iValue2);
 											
 										iValue3 = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
 
