@@ -174,6 +174,9 @@ namespace millionaireMain
 					}
 					oleDBDataReader1.Close();
 				} catch (Exception ex) {
+					if (oleDBDataReader1 != null && !oleDBDataReader1.IsClosed) {
+						oleDBDataReader1.Close();
+					}
                     MessageBox.Show(ex.Message);
 					
 				}

@@ -27,6 +27,7 @@ namespace System.Data.OleDb
 
 		public bool HasRows { get { return i_reader.HasRows; } }
 		public int FieldCount { get { return i_reader.FieldCount; } }
+		public bool IsClosed { get { return i_reader == null; } }
 
 		public void Close()
 		{
