@@ -116,7 +116,7 @@ namespace millionaireMain
 				string memoCheck;
 				// Paid and remaining amounts are shown only for rows with a memo. Other rows clear
 				// the three boxes, and row numbers 0 or below leave them unchanged.
-				memoCheck = dw_list.GetItemString( li_rownum, "notememo").Trim();
+				memoCheck = (dw_list.GetItemString( li_rownum, "notememo") ?? "").Trim();
 				if( memoCheck != "") {
 					if (this.oleDbConnection1.State == System.Data.ConnectionState.Closed) {
                         this.oleDbConnection1.Open();
@@ -132,8 +132,8 @@ namespace millionaireMain
 					this.oleDbCommand1 = new System.Data.OleDb.OleDbCommand(ls_sql, this.oleDbConnection1);
 					// A null codeid is sent as an empty string, not as DBNull.
 					this.oleDbCommand1.Parameters.AddWithValue("@codeid", dw_list.GetItemString(li_rownum, "codeid") ?? "");
-					// ExecuteScalar returns null when no code matches, and ToString then throws.
-					string ls_codeType = this.oleDbCommand1.ExecuteScalar().ToString();
+					// ExecuteScalar returns null when no code matches, which gives an empty code type.
+					string ls_codeType = Convert.ToString(this.oleDbCommand1.ExecuteScalar());
 					this.oleDbCommand1.Dispose();
 					
 					this.oleDbConnection1.Close();
@@ -144,13 +144,20 @@ namespace millionaireMain
 
 					string ls_col = "";
 					// Code types 1, 2 and 3 map to the a, b and c money columns. Any other type
-					// leaves ls_col empty, and the second query has no second column.
+					// leaves ls_col empty, and the three boxes are cleared.
 					if( ls_codeType == "1" ) {
 						ls_col = "a_money";
 					} else if( ls_codeType == "2" ) {
 						ls_col = "b_money";
 					} else if( ls_codeType == "3" ) {
 						ls_col = "c_money";
+					}
+					if( ls_col == "" ) {
+						this.oleDbConnection1.Close();
+						textBoxTotal.Text = "";
+						textBoxPaidMoney.Text = "";
+						textBoxRemaindMoney.Text = "";
+						return;
 					}
 					
 					ls_sql = "select paidMoney, ";
