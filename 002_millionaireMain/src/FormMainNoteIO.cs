@@ -373,15 +373,16 @@ namespace millionaireMain {
                 this.oleDbCommand1 = new System.Data.OleDb.OleDbCommand(sqlSentence, this.oleDbConnection1);
                 System.Data.OleDb.OleDbDataReader odr_connector = null;
                 odr_connector = this.oleDbCommand1.ExecuteReader();
+                try {
                 while(odr_connector.Read()) {
 
                         // InsertRow(0) appends, so rows arrive in reader order until sortList
                         // runs.
                         ii = dw_list.InsertRow(0);
                         this.dw_list.SetItemDouble(ii, "noteno",  odr_connector.GetInt32(0));
-                        this.dw_list.SetItemString(ii, "notedate",  odr_connector.GetString(1));
-                        this.dw_list.SetItemString(ii, "notecompany",  odr_connector.GetString(3));
-                        this.dw_list.SetItemString(ii, "notedetail",  odr_connector.GetString(4));
+                        this.dw_list.SetItemString(ii, "notedate",  Convert.ToString(odr_connector.GetValue(1)));
+                        this.dw_list.SetItemString(ii, "notecompany",  Convert.ToString(odr_connector.GetValue(3)));
+                        this.dw_list.SetItemString(ii, "notedetail",  Convert.ToString(odr_connector.GetValue(4)));
                         
                         this.dw_list.SetItemDouble(ii, "a_money",  odr_connector.GetInt32(5));
                         this.dw_list.SetItemDouble(ii, "a_tax",  odr_connector.GetInt32(6));
@@ -389,26 +390,31 @@ namespace millionaireMain {
                         this.dw_list.SetItemDouble(ii, "b_tax",  odr_connector.GetInt32(8));
                         
                         this.dw_list.SetItemDouble(ii, "noterecipt",  odr_connector.GetInt32(11));
-                        this.dw_list.SetItemString(ii, "notememo",  odr_connector.GetString(12));
+                        this.dw_list.SetItemString(ii, "notememo",  Convert.ToString(odr_connector.GetValue(12)));
                         // When checked, an open sale (memo "미수") shows only its paid amount as
                         // sales with zero tax, and an open purchase (memo "미결") does the same in
                         // the purchase columns. When unchecked, the full amounts stay.
                         if(this.checkBoxIncludePaid.Checked == true) {
-                        if(odr_connector.GetString(12) == "미수") {
+                        if(Convert.ToString(odr_connector.GetValue(12)) == "미수") {
                             dw_list.SetItemDouble(ii, "a_money",  odr_connector.GetInt32(13));
                             dw_list.SetItemDouble(ii, "a_tax",  zeroValue);
                         }
-                        if(odr_connector.GetString(12) == "미결") {
+                        if(Convert.ToString(odr_connector.GetValue(12)) == "미결") {
                             dw_list.SetItemDouble(ii, "b_money",  odr_connector.GetInt32(13));
                             dw_list.SetItemDouble(ii, "b_tax",  zeroValue);
                         }
                         }
                 }
+                } catch {
+                    this.dw_list.SetRedrawOn();
+                    throw;
+                } finally {
                 // The connection is closed after every read, and the next call reopens it.
                 odr_connector.Close();
                 this.oleDbCommand1.Dispose();             
                 this.oleDbConnection1.Close();                    
                 ib_retrieve = false;
+                }
 
             this.sortList();
             this.dw_list.SetRedrawOn();
