@@ -166,6 +166,10 @@ namespace millionaireMain
                     {
                         this.comboBoxCode.Items.Add("매매:" + reader3.GetString(2));
                     }
+                    else
+                    {
+                        continue;
+                    }
                     this.comboBoxCodeID.Items.Add(reader3.GetString(1));
                 }
                 reader3.Close();
