@@ -162,6 +162,7 @@ namespace millionaireMain
 				cashStatus = DataReader.GetString(1).Substring(0, 6);
 				dw_list.SetItemString( li_row, "yearmonthsum", cashStatus );
 				li_month = Convert.ToInt32(DataReader.GetString(1).Substring(4, 2));
+				li_quater = ( li_month + 2 ) / 3;
 				dw_list.SetItemString( li_row, "li_month", li_month.ToString() + " 월" );
 				dw_list.SetItemString( li_row, "quatersum", DataReader.GetString(1).Substring(0, 4) + li_quater.ToString() );
 				dw_list.SetItemDouble( li_row, "li_quater", li_quater );
