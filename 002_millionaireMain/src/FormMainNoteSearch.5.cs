@@ -647,12 +647,12 @@ namespace millionaireMain
             sb.Append("values (?, ?, ?, ?, ?, ?, ?, ?, ?)");
 
             String ls_memo = "";
-            if (ls_code_type.Equals("1"))
+            if (ls_code_type == "1")
             {
                 if (lb_money_state)
                     ls_memo = "미수";
             }
-            else if (ls_code_type.Equals("2"))
+            else if (ls_code_type == "2")
             {
                 if (lb_money_state)
                     ls_memo = "미결";
