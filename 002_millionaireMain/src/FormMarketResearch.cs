@@ -305,8 +305,8 @@ namespace millionaireMain
 																"작성완료",
 																"검토중",
 																"검토완료",
-																"판매보류",
-																"판매중"});
+																"판매중",
+																"판매보류"});
 			this.comboBoxStatus.Location = new System.Drawing.Point(132, 8);
 			this.comboBoxStatus.Name = "comboBoxStatus";
 			this.comboBoxStatus.Size = new System.Drawing.Size(105, 20);
@@ -775,6 +775,10 @@ namespace millionaireMain
 				catch(Exception err)
 				{
 					String ls_txt = err.Message;
+					System.Windows.Forms.MessageBox.Show(ls_txt);
+					this.oleDbCommand1.Dispose();
+					this.oleDbConnection1.Close();
+					return;
 				}
 
 				this.oleDbCommand1.Dispose();
@@ -974,6 +978,10 @@ namespace millionaireMain
 				catch(Exception err)
 				{
 					String ls_txt = err.Message;
+					System.Windows.Forms.MessageBox.Show(ls_txt);
+					this.oleDbCommand1.Dispose();
+					this.oleDbConnection1.Close();
+					return;
 				}
 
 				this.oleDbCommand1.Dispose();
@@ -1031,10 +1039,10 @@ namespace millionaireMain
 			if(comboBoxSearch.SelectedIndex == 0)
 			{
 				ls_sql = ls_sql + "		mname like @search";
-				// Only a leading wildcard is added, so "abc" matches values ending in "abc", such
-				// as "xabc", but not "abcx". An empty search box becomes "%", which matches every
+				// A wildcard is added on both sides, so "abc" matches values containing "abc",
+				// such as "xabc" or "abcx". An empty search box becomes "%%", which matches every
 				// row.
-				lo_search = "%" + this.textBoxSearch.Text;
+				lo_search = "%" + this.textBoxSearch.Text + "%";
 			}
 			else if(comboBoxSearch.SelectedIndex == 1)
 			{
@@ -1047,17 +1055,17 @@ namespace millionaireMain
 			else if(comboBoxSearch.SelectedIndex == 3)
 			{
 				ls_sql = ls_sql + "		mcompany like @search";
-				lo_search = "%" + this.textBoxSearch.Text;
+				lo_search = "%" + this.textBoxSearch.Text + "%";
 			}
 			else if(comboBoxSearch.SelectedIndex == 4)
 			{
 				ls_sql = ls_sql + "		mtel like @search";
-				lo_search = "%" + this.textBoxSearch.Text;
+				lo_search = "%" + this.textBoxSearch.Text + "%";
 			}
 			else if(comboBoxSearch.SelectedIndex == 5)
 			{
 				ls_sql = ls_sql + "		mmemo like @search";
-				lo_search = "%" + this.textBoxSearch.Text;
+				lo_search = "%" + this.textBoxSearch.Text + "%";
 			}
 			else
 			{
@@ -1118,6 +1126,8 @@ namespace millionaireMain
 
 			this.oleDbConnection1.Close();
 
+			this.sortList();
+
 			// The flag is cleared before row 1 is selected, so the readDetail call below actually
 			// runs.
 			this.ib_retrieve = false;
@@ -1132,8 +1142,6 @@ namespace millionaireMain
 				this.readDetail();
 			}
 			
-			this.sortList();
-
 			this.dw_list.SetRedrawOn();
 			this.dw_list.Invalidate(false);
 			this.dw_list.Refresh();
@@ -1324,11 +1332,11 @@ namespace millionaireMain
 				}
 				else if(this.dw_list.GetItemDouble(i+1, "workstatus") == 4)
 				{
-					this.dw_excel.SetItemString(i+1, "workstatus", "판매보류");
+					this.dw_excel.SetItemString(i+1, "workstatus", "판매중");
 				}
 				else if(this.dw_list.GetItemDouble(i+1, "workstatus") == 5)
 				{
-					this.dw_excel.SetItemString(i+1, "workstatus", "판매중");
+					this.dw_excel.SetItemString(i+1, "workstatus", "판매보류");
 				}
 				this.dw_excel.SetItemString(i+1, "mcompany", this.dw_list.GetItemString(i+1, "mcompany"));
 			}
