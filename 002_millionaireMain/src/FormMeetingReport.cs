@@ -536,6 +536,13 @@ namespace millionaireMain
 				return;
 			}
 
+			int li_datePart;
+			if(!int.TryParse(ls_date.Substring(4, 2), out li_datePart) || !int.TryParse(ls_date.Substring(6, 2), out li_datePart))
+			{
+				System.Windows.Forms.MessageBox.Show("회의 일자 입력이 올바르지 않습니다.\r\n\r\n입력예) 2020/05/20", "obsatec 간편장부", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+				return;
+			}
+
 			// 회의 일자의 월이 올바르지 않습니다.
 			if(System.Convert.ToInt32(ls_date.ToString().Substring(4, 2)) < 0)
 			{
@@ -614,6 +621,10 @@ namespace millionaireMain
 				catch(System.Exception em)
 				{
 					string ls_error = em.Message;
+					System.Windows.Forms.MessageBox.Show(ls_error, "obsatec 간편장부", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+					this.oleDbCommand1.Dispose();
+					this.oleDbConnection1.Close();
+					return;
 				}
 				
 				this.oleDbCommand1.Dispose();
@@ -674,6 +685,10 @@ namespace millionaireMain
 				catch(System.Exception em)
 				{
 					string ls_error = em.Message;
+					System.Windows.Forms.MessageBox.Show(ls_error, "obsatec 간편장부", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+					this.oleDbCommand1.Dispose();
+					this.oleDbConnection1.Close();
+					return;
 				}
 
 				this.oleDbCommand1.Dispose();
