@@ -656,7 +656,7 @@ namespace millionaireMain
 				}
 				// Counts non-blank rows so that the error message can point to the offending row.
 				li_count++;
-				if(ls_date.Length != 8 || ls_date.IndexOf(" ") > -1)
+				if(ls_date.Length != 8 || ls_date.IndexOf(" ") > -1 || !System.Text.RegularExpressions.Regex.IsMatch(ls_date, "^[0-9]{8}$"))
 				{
 					MessageBox.Show("[" + li_count.ToString() + "] 날짜 형식이 올바르지않은 자료가 있습니다.\r\n\r\n엑셀 파일을 편집하여주십시오..\r\n\r\n2009 년 5 월 1 일이라면 20090501 로 해주십시오.", "obsatec 간편 장부", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					oleDbDataReader1.Close();
