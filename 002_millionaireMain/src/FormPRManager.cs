@@ -620,7 +620,7 @@ namespace millionaireMain
 					else {
 						this.oleDbCommand1.Parameters.Add("@preval", dw_list.GetItemString(index, "preval"));
 					}
-					this.oleDbCommand1.Parameters.Add("@prmoney", dw_list.GetItemString(index, "prmoney"));
+					this.oleDbCommand1.Parameters.Add("@prmoney", dw_list.GetItemDouble(index, "prmoney"));
 					
 					if (dw_list.GetItemString(index, "prmemo").Trim() == "") {
 						this.oleDbCommand1.Parameters.Add("@prmemo", " ");
@@ -695,7 +695,7 @@ namespace millionaireMain
 					else {
 						this.oleDbCommand1.Parameters.Add("@preval", dw_list.GetItemString(index, "preval"));
 					}
-					this.oleDbCommand1.Parameters.Add("@prmoney", dw_list.GetItemString(index, "prmoney"));
+					this.oleDbCommand1.Parameters.Add("@prmoney", dw_list.GetItemDouble(index, "prmoney"));
 					
 					if (dw_list.GetItemString(index, "prmemo").Trim() == "") {
 						this.oleDbCommand1.Parameters.Add("@prmemo", " ");
@@ -704,7 +704,7 @@ namespace millionaireMain
 						this.oleDbCommand1.Parameters.Add("@prmemo", dw_list.GetItemString(index, "prmemo"));
 					}
 					this.oleDbCommand1.Parameters.Add("@prstatus", dw_list.GetItemString(index, "prstatus"));
-					this.oleDbCommand1.Parameters.Add("@prid", dw_list.GetItemString(index, "prid"));
+					this.oleDbCommand1.Parameters.Add("@prid", dw_list.GetItemDouble(index, "prid"));
 
 					this.oleDbCommand1.ExecuteNonQuery();
 					this.oleDbCommand1.Dispose();
