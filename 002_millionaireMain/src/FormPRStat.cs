@@ -22,6 +22,8 @@ namespace millionaireMain
 
 		private System.ComponentModel.Container components = null;
 		private bool		ib_load = true;
+		// 경고창이 닫힐 때의 재활성화에서는 다시 읽지 않음
+		private bool		ib_warned = false;
 
 		// 광고비 계정
 		private string		is_prCode = "";
@@ -364,6 +366,7 @@ namespace millionaireMain
 
 			if(ldb_max == 1 )
 			{
+				ib_warned = true;
 				System.Windows.Forms.MessageBox.Show("[설정] -> [장부 환경 설정] 에서 광고비 계정이 설정되지 않았거나, 광고비 계정으로 입력된 매입 자료가 없습니다.", "obsatec 간편장부", 
 					MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
@@ -411,8 +414,11 @@ namespace millionaireMain
 		
 
 			// Runs on every activation, so entries made in other windows show when this one
-			// regains focus.
-			this.loadData();
+			// regains focus, except the activation that follows closing the warning box.
+			if(ib_warned)
+				ib_warned = false;
+			else
+				this.loadData();
 
 			dw_list.Focus();
 		}
