@@ -910,6 +910,9 @@ namespace millionaireMain
 				{
 
 					MessageBox.Show(ex.Message);
+					oleDbCommand1.Dispose();
+					oleDbConnection1.Close();
+					return;
 				}
 				oleDbCommand1.Dispose();
 
@@ -1051,6 +1054,9 @@ namespace millionaireMain
 				catch (System.Exception ex)
 				{
 					MessageBox.Show(ex.Message);
+					oleDbCommand1.Dispose();
+					oleDbConnection1.Close();
+					return;
 				}
 
 				oleDbCommand1.Dispose();
@@ -1664,9 +1670,10 @@ namespace millionaireMain
 
 			y = comboBoxYear.SelectedIndex + 2000;
 
-			// Keeps each picker's month and day and replaces only the year.
-			dateTimePickerFrom.Value = new DateTime(y , dateTimePickerFrom.Value.Month , dateTimePickerFrom.Value.Day);
-			dateTimePickerTo.Value = new DateTime(y , dateTimePickerTo.Value.Month , dateTimePickerTo.Value.Day);
+			// Keeps each picker's month and day and replaces only the year; a day past the month's end in
+			// that year (29 February) becomes its last day.
+			dateTimePickerFrom.Value = new DateTime(y , dateTimePickerFrom.Value.Month , Math.Min(dateTimePickerFrom.Value.Day , DateTime.DaysInMonth(y , dateTimePickerFrom.Value.Month)));
+			dateTimePickerTo.Value = new DateTime(y , dateTimePickerTo.Value.Month , Math.Min(dateTimePickerTo.Value.Day , DateTime.DaysInMonth(y , dateTimePickerTo.Value.Month)));
 			
 			if(ib_load == true)
 			{
