@@ -1098,6 +1098,10 @@ namespace millionaireMain
 
 		private void labelPrint_Click(object sender, System.EventArgs e)
 		{
+			if(comboBoxProject.SelectedIndex < 0)
+			{
+				return;
+			}
 			// DataWindow 내용 Crop 처리
             dw_list.ShareData(dw_print);
 			int i_memoX = System.Convert.ToInt32(dw_print.Describe("notememo.x"));
@@ -1127,10 +1131,10 @@ namespace millionaireMain
 
 		private void comboBoxProject_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			// loadData runs with the client chosen under the previous project; loadClient then
-			// rebuilds the client list for the new project.
-			loadData();
+			// loadClient first rebuilds the client list for the new project; loadData then runs
+			// with the client chosen from that list.
 			loadClient();
+			loadData();
 		}
 
 		private void radioButton1_CheckedChanged(object sender, System.EventArgs e)
