@@ -586,7 +586,7 @@ namespace millionaireMain
                     ls_sql = ls_sql + "		(@p_person, @p_memo, @p_status, @p_name) ";
                     this.oleDbCommand1 = new OleDbCommand(ls_sql, this.oleDbConnection1);
                     // 거래처
-                    if (this.dw_list.GetItemString(i, "p_person").Trim() == "")
+                    if (this.dw_list.IsItemNull(i, "p_person") == true || this.dw_list.GetItemString(i, "p_person").Trim() == "")
                     {
                         this.oleDbCommand1.Parameters.Add("@p_person", " ");
                     }
@@ -596,7 +596,7 @@ namespace millionaireMain
                     }
 
                     // 적요
-                    if (this.dw_list.GetItemString(i, "p_memo").Trim() == "")
+                    if (this.dw_list.IsItemNull(i, "p_memo") == true || this.dw_list.GetItemString(i, "p_memo").Trim() == "")
                     {
                         this.oleDbCommand1.Parameters.Add("@p_memo", " ");
                     }
