@@ -24,6 +24,7 @@ namespace millionaireMain {
 
 		private bool ib_load = false;
 		private bool ib_retrieve = false;
+		private bool ib_activating = false;
 		private System.Windows.Forms.SaveFileDialog saveFileDialog1;
 		private System.Windows.Forms.RadioButton radioButton2;
 		private System.Windows.Forms.RadioButton radioButton1;
@@ -466,8 +467,8 @@ namespace millionaireMain {
 			ai_month = System.DateTime.Now.Month;
 			ai_day = System.DateTime.Now.Day;
 			ai_day = ai_day + 1;
-			// Tomorrow's date decides the month: on 31 January the start becomes 1 February. On
-			// any other day of January it becomes 1 January.
+			// The start is the first day of the current month, e.g. on any day of January it
+			// becomes 1 January.
 			if(ai_day > System.DateTime.DaysInMonth(ai_year, ai_month)) {
 				ai_day = 1;
 				ai_month = ai_month + 1;
@@ -477,7 +478,7 @@ namespace millionaireMain {
 				}
 			}
 			System.DateTime ld;
-			ld =  new System.DateTime(ai_year, ai_month, 1);
+			ld =  new System.DateTime(System.DateTime.Now.Year, System.DateTime.Now.Month, 1);
 
 			this.dateTimePickerFrom.Value = ld;
 			ib_load = false;
@@ -499,10 +500,16 @@ namespace millionaireMain {
 		/// form.
 		/// </summary>
 		private void FormProjectStatus_Activated(object sender, System.EventArgs e) {
-			FormLoading	formLoading = new FormLoading();
-			formLoading.Show();
-			this.readData();
-			formLoading.Close();
+			if(ib_activating) return;
+			ib_activating = true;
+			try {
+				FormLoading	formLoading = new FormLoading();
+				formLoading.Show();
+				this.readData();
+				formLoading.Close();
+			} finally {
+				ib_activating = false;
+			}
 			this.dw_list.Focus();
 		}
 
