@@ -2445,7 +2445,7 @@ namespace millionaireMain
             {
                 this.oleDbCommand1.ExecuteNonQuery();
             }
-            catch (Exception e) { MessageBox.Show(e.Message); }
+            catch (Exception e) { MessageBox.Show(e.Message); this.oleDbCommand1.Dispose(); this.oleDbConnection1.Close(); return; }
 
             this.oleDbCommand1.Dispose();
 
