@@ -780,10 +780,39 @@ namespace millionaireMain
 
 					_sed = _sed + "		and cashNoteOnly = 'N' ";
 					_sed = _sed + "		and (noteMemo = '미결' or noteMemo = '미수') ";
+
+					if(ii_searchType > -1)
+					{
+						if(ii_searchType == 0)
+						{
+							_sed = _sed + "		and codeid = @searchData ";
+						}
+						else if(ii_searchType == 1)
+						{
+							_sed = _sed + "		and notecompany like @searchData ";
+						}
+						else if(ii_searchType == 2)
+						{
+							_sed = _sed + "		and notedetail like @searchData ";
+						}
+						else if(ii_searchType == 3)
+						{
+							_sed = _sed + "		and noterecipt = @searchData ";
+						}
+					}
+
 					_sed = _sed + "		and codeid = @codeid ";
 					_sed = _sed + "		and notedate between '" + _lastDate + "' and '" + _lastDateLimit + "'";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(_sed, oleDbConnection1);
+					if(ii_searchType == 0 || ii_searchType == 3)
+					{
+						oleDbCommand1.Parameters.Add("@searchData", is_searchData ?? "");
+					}
+					else if(ii_searchType == 1 || ii_searchType == 2)
+					{
+						oleDbCommand1.Parameters.Add("@searchData", "%" + is_searchData + "%");
+					}
 					oleDbCommand1.Parameters.Add("@codeid", dw_list.GetItemString(li_index, "codeid"));
 
 					oleDbDataReader1 = oleDbCommand1.ExecuteReader();
