@@ -526,12 +526,36 @@ namespace millionaireMain
 					}
 					ls_check		+= "\t\tand cashNoteOnly = 'N' ";
 					ls_check		+= "\t\tand (noteMemo = '미결' or noteMemo = '미수') ";
+					if(ii_searchType == 0)
+					{
+						ls_check		+= "\t\tand codeid = @searchData ";
+					}
+					else if(ii_searchType == 1)
+					{
+						ls_check		+= "\t\tand notecompany like @searchData ";
+					}
+					else if(ii_searchType == 2)
+					{
+						ls_check		+= "\t\tand notedetail like @searchData ";
+					}
+					else if(ii_searchType == 3)
+					{
+						ls_check		+= "\t\tand noterecipt = @searchData ";
+					}
 					ls_check		+= "\t\tand codeid = '" + dw_list.GetItemString(i ,"codeid") + "' ";
 
 					ls_check	= ls_check +
 						"\t\tand notedate between '" + is_dateFrom + "' and '" + is_dateTo + "'";
 
 					oleDbCommand1	= new OleDbCommand(ls_check, oleDbConnection1);
+					if(ii_searchType == 0 || ii_searchType == 3)
+					{
+						oleDbCommand1.Parameters.Add("@searchData", is_searchData);
+					}
+					else if(ii_searchType == 1 || ii_searchType == 2)
+					{
+						oleDbCommand1.Parameters.Add("@searchData", "%" + is_searchData + "%");
+					}
 					oleDbDataReader = oleDbCommand1.ExecuteReader();
 
 					while(oleDbDataReader.Read() != false)
