@@ -261,7 +261,9 @@ namespace millionaireMain
 
 		public string getCode()
 		{
-			// Requires a selected code. SelectedIndex indexes ial_code, not the displayed name.
+			// SelectedIndex indexes ial_code, not the displayed name. With no visible code nothing
+			// is selected, and an empty code is returned.
+			if (this.comboBoxCode.SelectedIndex < 0) return "";
 			return this.ial_code[this.comboBoxCode.SelectedIndex].ToString();
 		}
 
@@ -272,7 +274,10 @@ namespace millionaireMain
 			// Must run before SelectedIndex is set, because it clears the designer's items and
 			// refills the list from codeManager.
 			this.loadCodeList();
-			this.comboBoxCode.SelectedIndex = 0;
+			if (this.comboBoxCode.Items.Count > 0)
+			{
+				this.comboBoxCode.SelectedIndex = 0;
+			}
 			this.comboBoxReceipt.SelectedIndex = 3;
 			// The type is set last so that its change handler brings the already-filled code list
 			// to the front.
