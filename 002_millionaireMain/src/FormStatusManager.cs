@@ -386,7 +386,7 @@ namespace millionaireMain
 		 oleDbCommand1 = new System.Data.OleDb.OleDbCommand(ls_sql, oleDbConnection1);
 		 // OLE DB binds parameters by position, not by name. The value added here fills the single
 		 // placeholder in the SQL.
-		 oleDbCommand1.Parameters.Add("@s_no", this.dw_list.GetItemString(this.dw_list.CurrentRow, "s_no").ToString());
+		 oleDbCommand1.Parameters.Add("@s_no", this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "s_no"));
 		 oleDbCommand1.ExecuteNonQuery();
 		 oleDbCommand1.Dispose();
 		 oleDbConnection1.Close();
@@ -540,7 +540,7 @@ namespace millionaireMain
 					 // 여기서는 복잡한 SQL문장이 아니므로 조금 빠르고 메모리를 절약하기 위하여 쿼리를 실행하기 전에
 					 // 각각 컬럼에 파라메타변수에 전달할 값을 명시적으로 보낸다.
 					 oleDbCommand1.Parameters.Add("@s_name", dw_list.GetItemString(li_i, "s_name").Trim());
-					 oleDbCommand1.Parameters.Add("@s_memo", dw_list.GetItemString(li_i, "s_memo"));
+					 oleDbCommand1.Parameters.Add("@s_memo", dw_list.GetItemString(li_i, "s_memo") ?? "");
 					 oleDbCommand1.ExecuteNonQuery();
 					 oleDbCommand1.Dispose();
 				 }
@@ -561,7 +561,7 @@ namespace millionaireMain
 					 // s_memo, s_no) because OLE DB binds by position.
 					 oleDbCommand1.Parameters.Add("@s_name", dw_list.GetItemString(li_i, "s_name").Trim());
 					 oleDbCommand1.Parameters.Add("@s_memo", dw_list.GetItemString(li_i, "s_memo"));
-					 oleDbCommand1.Parameters.Add("@s_no", dw_list.GetItemString(li_i, "s_no"));
+					 oleDbCommand1.Parameters.Add("@s_no", dw_list.GetItemDouble(li_i, "s_no"));
 					 try
 					 {
 						 oleDbCommand1.ExecuteNonQuery();
