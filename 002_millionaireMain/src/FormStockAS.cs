@@ -408,7 +408,7 @@ namespace millionaireMain
                 + "		stockASTable "
                 + "	where ";
             // With SelectedIndex -1, before the combo is set in Load, only the date range applies.
-            // For indexes 0, 1 and 5 an empty search box becomes "%%", which matches every row in
+            // For indexes 0, 1, 3, 4 and 5 an empty search box becomes "%%", which matches every row in
             // the range.
             if (this.comboBoxSearch.SelectedIndex == 0)
             {
@@ -424,11 +424,11 @@ namespace millionaireMain
             }
             else if (this.comboBoxSearch.SelectedIndex == 3)
             {
-                sqlcmd += "		st_as_reason = @dataValue and ";
+                sqlcmd += "		st_as_reason like @dataValue and ";
             }
             else if (this.comboBoxSearch.SelectedIndex == 4)
             {
-                sqlcmd += "		st_sell_to = @dataValue and ";
+                sqlcmd += "		st_sell_to like @dataValue and ";
             }
             else if (this.comboBoxSearch.SelectedIndex == 5)
             {
