@@ -504,9 +504,10 @@ namespace millionaireMain
             // same order as @searchText and @dataValue appear in the SQL.
             this.oleDbCommand1.Parameters.Add("@searchText", "%" + this.textBoxSearch.Text + "%");
             this.oleDbCommand1.Parameters.Add("@dataValue", Convert.ToString(this.comboBoxSearchData.SelectedItem));
+            System.Data.OleDb.OleDbDataReader oleDbDataReader1 = null;
             try
             {
-                System.Data.OleDb.OleDbDataReader oleDbDataReader1 = this.oleDbCommand1.ExecuteReader();
+                oleDbDataReader1 = this.oleDbCommand1.ExecuteReader();
                 // The flag is raised only after ExecuteReader succeeds, so a failed query leaves
                 // it false.
                 ib_retrieve = true;
@@ -534,6 +535,10 @@ namespace millionaireMain
             }
             catch (Exception e)
             {
+                if (oleDbDataReader1 != null && !oleDbDataReader1.IsClosed)
+                {
+                    oleDbDataReader1.Close();
+                }
                 System.Windows.Forms.MessageBox.Show(e.Message);
             }
             this.oleDbCommand1.Dispose();
