@@ -596,9 +596,12 @@ namespace millionaireMain
 								FileMode.OpenOrCreate, FileAccess.Read);
 
 							// The converted file's path is the chosen path with "xls" replaced by
-							// "csv"; every read after this goes to the converted file, not the
-							// chosen one.
+							// "csv", or with "_csv.csv" in place of the extension when that would
+							// name the chosen file itself; every read after this goes to the
+							// converted file, not the chosen one.
 							string		ls_convertFile	= ls_filePath.Replace("xls", "csv");
+							if(String.Compare(ls_convertFile, ls_filePath, true) == 0)
+								ls_convertFile	= Path.Combine(Path.GetDirectoryName(ls_filePath), Path.GetFileNameWithoutExtension(ls_filePath) + "_csv.csv");
 							ls_filePath					= ls_convertFile;
 
 							FileStream fileStreamWrite  = new FileStream(ls_convertFile, 
