@@ -1527,7 +1527,7 @@ namespace millionaireMain
 					dw_stock_mini.SetItemString(li_row , "wh_name" , odr.GetInt32(2).ToString());
 					dw_stock_mini.SetItemDouble(li_row , "st_price" , System.Convert.ToDouble(odr.GetInt32(3)));
 					dw_stock_mini.SetItemString(li_row , "st_registerdate" , odr.GetString(4));
-					dw_stock_mini.SetItemDouble(li_row , "st_now_amount" , System.Convert.ToDouble(odr.GetInt32(7)));
+					dw_stock_mini.SetItemDouble(li_row , "st_now_amount" , System.Convert.ToDouble(odr.GetInt32(5)));
 					dw_stock_mini.SetItemDouble(li_row , "st_safe_amount" , System.Convert.ToDouble(odr.GetInt32(6)));
 
 					// Category names are matched in memory against the list read above. Codes not
@@ -2352,10 +2352,13 @@ namespace millionaireMain
 				// When the file will not open as a workbook, it is treated as tab-separated text.
 				// The text is rewritten as a sibling CSV file and read through Jet's text driver,
 				// with the folder as the data source and the file name as the table.
+				// A chosen .csv file is read as it is, as FormStockInputFromExcel does.
+				ls_new = System.IO.Path.ChangeExtension(ls_fileName , "csv");
+				if(String.Compare(ls_new , ls_fileName , true) != 0)
+				{
 				System.IO.FileStream aFileStream = new System.IO.FileStream(ls_fileName , System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Read);
-				ls_new = ls_fileName.Replace("xls" , "csv");
 				ls_fileName = ls_new;
-				System.IO.FileStream aFileStream2 = new System.IO.FileStream(ls_new , System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+				System.IO.FileStream aFileStream2 = new System.IO.FileStream(ls_new , System.IO.FileMode.Create, System.IO.FileAccess.Write);
 				System.IO.StreamReader aReader = new System.IO.StreamReader(aFileStream , System.Text.Encoding.Default);
 				System.IO.StreamWriter aWriter = new System.IO.StreamWriter(aFileStream2 , System.Text.Encoding.Default);
 				aReader.BaseStream.Seek(0 , System.IO.SeekOrigin.Begin);
@@ -2381,6 +2384,7 @@ namespace millionaireMain
 				aWriter.Close();
 				aFileStream.Close();
 				aFileStream2.Close();
+				}
 				int li_pos = ls_fileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 				ls_file = ls_fileName.Substring(li_pos + 1 , ls_fileName.Length - li_pos - 1);
 				ls_folder = ls_fileName.Substring(0 , li_pos);
