@@ -537,14 +537,15 @@ namespace millionaireMain
                 // text and rewritten as CSV beside it. The Jet text driver then reads that CSV.
                 oleDbConnection2.Close();
 
+                // Only the extension is replaced, as FormStockInput does.
+                string sCSVFileName = Path.ChangeExtension(sFileName, "csv");
+
+                // A file that is already the CSV is read as it is.
+                if (String.Compare(sCSVFileName, sFileName, true) != 0)
+                {
                 FileStream fsExcel = new FileStream(sFileName,System.IO.FileMode.OpenOrCreate,System.IO.FileAccess.Read);
 
-                // Every "xls" in the path is replaced, not just the extension.
-                string sCSVFileName = sFileName.Replace("xls","csv");
-
-                sFileName = sCSVFileName;
-
-                FileStream fsCSV = new FileStream(sCSVFileName,System.IO.FileMode.OpenOrCreate,System.IO.FileAccess.Write);
+                FileStream fsCSV = new FileStream(sCSVFileName,System.IO.FileMode.Create,System.IO.FileAccess.Write);
 
                 StreamReader sr = new StreamReader(fsExcel, System.Text.Encoding.Default);
                 StreamWriter sw = new StreamWriter(fsCSV, System.Text.Encoding.Default);
@@ -579,6 +580,9 @@ namespace millionaireMain
 
                 fsExcel.Close();
                 fsCSV.Close();
+                }
+
+                sFileName = sCSVFileName;
 
                 // The text provider takes the folder as Data Source and the file name as the
                 // table, so the path is split at the last backslash.
