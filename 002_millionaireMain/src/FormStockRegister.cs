@@ -930,8 +930,9 @@ namespace millionaireMain
                             oleDbCommand1.Parameters.Add("@linkMemo", dw_list.GetItemString(i, "linkMemo").Trim());
                         }
 
-						// A failed insert only shows the message, and the loop carries on with the
-						// next row.
+						// A failed insert shows the message and stops the save, leaving the rows
+						// on screen. Rows already inserted are marked unchanged, so saving again
+						// does not insert them twice.
 						try
 						{
 							oleDbCommand1.ExecuteNonQuery();
@@ -939,9 +940,13 @@ namespace millionaireMain
 						catch(Exception ex)
 						{
 							MessageBox.Show(ex.Message);
+							oleDbCommand1.Dispose();
+							oleDbConnection1.Close();
+							return;
 						}
 
 						oleDbCommand1.Dispose();
+						dw_list.SetItemString(i, "row_status", "N");
 					}
 					else
 					{
@@ -1855,8 +1860,12 @@ namespace millionaireMain
 
 				inputFile = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Read);
 				bakFileName = fileName.Replace("xls", "csv");
+				// The same name FormStockFromExcel gave the converted file when "xls" would name the
+				// chosen file itself (a .csv or an uppercase .XLS).
+				if(String.Compare(bakFileName, fileName, true) == 0)
+					bakFileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileNameWithoutExtension(fileName) + "_csv.csv");
 				fileName = bakFileName;
-				outputFile = new FileStream(bakFileName, FileMode.OpenOrCreate, FileAccess.Write); 
+				outputFile = new FileStream(bakFileName, FileMode.Create, FileAccess.Write); 
       
 				reader = new StreamReader(inputFile, System.Text.Encoding.Default); 
 				writer = new StreamWriter(outputFile, System.Text.Encoding.Default); 
@@ -2080,6 +2089,7 @@ namespace millionaireMain
                     dw_list.DeleteRow(rtnIndex);
                     /* ------------------- 가져오기 오류시 내역 삭제 종료 */
                     int errRow = rtnIndex + 1;
+                    ib_retrieve = false;
 					MessageBox.Show("엑셀 문서의 " + errRow.ToString() + " 번 자료는 엑셀 규격이 호환되지 않는 형식이 있는 것으로 확인되었습니다.\r\n\r\n고객센터 www.ledger-support.example 또는 1500-0000 로 문의후 지원을 요청해주십시오.", "obsatec 간편 장부", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
 				}
