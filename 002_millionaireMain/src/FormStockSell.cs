@@ -1118,6 +1118,19 @@ namespace millionaireMain
 
 					oleDbCommand1.ExecuteNonQuery();
 					oleDbCommand1.Dispose();
+
+					ls_sql = " update ";
+					ls_sql += "		stockRegisterTable  ";
+					ls_sql += "	set ";
+					ls_sql += "		st_now_amount = st_now_amount - @sellAmount";
+					ls_sql += "	where ";
+					ls_sql += "		st_name = @stName";
+
+					oleDbCommand1 = new OleDbCommand(ls_sql,oleDbConnection1);
+					oleDbCommand1.Parameters.Add("@sellAmount",dw_list.GetItemDouble(i,"st_sell_amount"));
+					oleDbCommand1.Parameters.Add("@stName",dw_list.GetItemString(i,"st_name").Trim());
+					oleDbCommand1.ExecuteNonQuery();
+					oleDbCommand1.Dispose();
 				}
 				else
 				{
@@ -1743,7 +1756,7 @@ namespace millionaireMain
 					dw_stock_mini.SetItemString(li_newRow,"wh_name",dr.GetString(2));
 					dw_stock_mini.SetItemDouble(li_newRow,"st_price",dr.GetInt32(3));
 					dw_stock_mini.SetItemString(li_newRow,"st_registerdate",dr.GetString(4));
-					dw_stock_mini.SetItemDouble(li_newRow,"st_now_amount",dr.GetInt32(7));
+					dw_stock_mini.SetItemDouble(li_newRow,"st_now_amount",dr.GetInt32(5));
 					dw_stock_mini.SetItemDouble(li_newRow,"st_safe_amount",dr.GetInt32(6));
 				
 					li_rtn = arrList1.IndexOf(dr.GetString(1));
@@ -2524,11 +2537,14 @@ namespace millionaireMain
 				// If Jet cannot open the file as a workbook, it is read as tab-separated text and
 				// rewritten as CSV. Every comma is removed, tabs become commas and one trailing
 				// comma is dropped, so "1,500\tpen\t" becomes "1500,pen".
-				System.IO.FileStream fs1 = new System.IO.FileStream(ls_filename, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Read);
-				// The new path is made by replacing xls with csv.
+				// The new path is made by replacing xls with csv. A chosen .csv file is read as it
+				// is, as FormStockSellFromExcel does.
 				string ls_name = ls_filename.Replace("xls","csv");
+				if(ls_name != ls_filename)
+				{
+				System.IO.FileStream fs1 = new System.IO.FileStream(ls_filename, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Read);
 				ls_filename = ls_name;
-				System.IO.FileStream fs2 = new System.IO.FileStream(ls_name, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+				System.IO.FileStream fs2 = new System.IO.FileStream(ls_name, System.IO.FileMode.Create, System.IO.FileAccess.Write);
 				System.IO.StreamReader sr = new System.IO.StreamReader(fs1,System.Text.Encoding.Default);
 				System.IO.StreamWriter sw = new System.IO.StreamWriter(fs2,System.Text.Encoding.Default);
 				sr.BaseStream.Seek(0,System.IO.SeekOrigin.Begin);
@@ -2558,6 +2574,7 @@ namespace millionaireMain
 
 				fs1.Close();
 				fs2.Close();
+				}
 
 			
 				int li_len = ls_filename.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
