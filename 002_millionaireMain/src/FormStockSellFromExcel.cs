@@ -408,15 +408,16 @@ namespace millionaireMain {
 			oleDbConnection2.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;" +
 				"Data Source=\"" + strConnLocal + "\";" + "Extended Properties=\"Excel 8.0;HDR=YES\"";
 			// When Jet cannot open the file as an Excel workbook, the file is read as
-			// tab-separated text and rewritten as a comma-separated file beside it, which the Jet
-			// text driver is then asked to open.
+			// tab-separated text and rewritten as a comma-separated file beside it (a chosen .csv
+			// file is used as it is), which the Jet text driver is then asked to open.
 			try {
 			    oleDbConnection2.Open();
 			}
 			catch(Exception e1) {
 				oleDbConnection2.Close();
-				FileStream	ofs =new FileStream(strConnLocal, FileMode.OpenOrCreate, FileAccess.Read);
 				string		li_targetfilename =strConnLocal.Replace("xls", "csv");
+				if(li_targetfilename != strConnLocal) {
+				FileStream	ofs =new FileStream(strConnLocal, FileMode.OpenOrCreate, FileAccess.Read);
 				strConnLocal =li_targetfilename;
 				FileStream	ofs1 =new FileStream(li_targetfilename, FileMode.Create, System.IO.FileAccess.Write);
 				StreamReader	objReader =new StreamReader(ofs, System.Text.Encoding.Default);
@@ -442,6 +443,7 @@ namespace millionaireMain {
 				objWriter.Close();
 				ofs.Close();
 				ofs1.Close();
+				}
 				//파일이름과 경로이름 분리
 				int	li_index =(int)strConnLocal.LastIndexOf(Path.DirectorySeparatorChar);
 				ls_file =strConnLocal.Substring(li_index+1,strConnLocal.Length -li_index -1);
