@@ -513,7 +513,7 @@ namespace millionaireMain
 					}
 				}
 				
-				if(this.dw_list.GetItemString(i,"st_codename").ToString().Trim() == "" )
+				if(this.dw_list.IsItemNull(i,"st_codename") == true || this.dw_list.GetItemString(i,"st_codename").ToString().Trim() == "" )
 				{
 					this.oleDbConnection1.Close();
 					System.Windows.Forms.MessageBox.Show("품목명을 입력하지않은 자료가 있습니다.\r\n\r\n확인 후 저장해주십시오.","obsatec 간편 장부",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
@@ -548,7 +548,7 @@ namespace millionaireMain
 						this.oleDbCommand1.Parameters.Add("@st_codeName",this.dw_list.GetItemString(i,"st_codeName"));
 
 						// A blank memo is stored as a single space instead of an empty value.
-						if(this.dw_list.GetItemString(i,"st_codeMemo").Trim() == "")
+						if(this.dw_list.IsItemNull(i,"st_codeMemo") == true || this.dw_list.GetItemString(i,"st_codeMemo").Trim() == "")
 						{
 							this.oleDbCommand1.Parameters.Add("@st_codeMemo"," ");
 						}
@@ -559,6 +559,8 @@ namespace millionaireMain
 
 						this.oleDbCommand1.ExecuteNonQuery();
 						this.oleDbCommand1.Dispose();
+						this.dw_list.SetItemString(i,"row_status","N");
+						this.dw_list.SetItemString(i,"o_st_code",this.dw_list.GetItemString(i,"st_code"));
 					}
 					else
 					{
@@ -627,10 +629,14 @@ namespace millionaireMain
 								this.oleDbCommand1.ExecuteNonQuery();
 								this.oleDbCommand1.Dispose();
 							}
+							this.dw_list.SetItemString(i,"row_status","N");
+							this.dw_list.SetItemString(i,"o_st_code",this.dw_list.GetItemString(i,"st_code"));
 						}
 						catch(System.Exception ex)
 						{
 							System.Windows.Forms.MessageBox.Show(ex.Message);
+							this.oleDbConnection1.Close();
+							return;
 						}
 					}				
 				}
