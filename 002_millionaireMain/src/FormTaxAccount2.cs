@@ -418,13 +418,24 @@ namespace millionaireMain
                 return;
             }
 
-            // Only the current row's protectNote is checked here. The rows removed are the ones
-            // whose check column is 1.
+            // The current row's protectNote and that of every row whose check column is 1 are
+            // checked here. The rows removed are the ones whose check column is 1.
             if (this.dw_list.GetItemString(this.dw_list.CurrentRow, "protectNote") == "Y")
             {
                 MessageBox.Show("마감 처리된 자료는 삭제할 수 없습니다.", "obsatec 간편장부",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
+            }
+
+            for (int j = 1; j <= this.dw_list.RowCount; j++)
+            {
+                if (!this.dw_list.IsItemNull(j, "check") && this.dw_list.GetItemDouble(j, "check") == 1
+                    && this.dw_list.GetItemString(j, "protectNote") == "Y")
+                {
+                    MessageBox.Show("마감 처리된 자료는 삭제할 수 없습니다.", "obsatec 간편장부",
+                        MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
             }
 
             if (MessageBox.Show("정말로 삭제하시겠습니까 ?", "obsatec 간편장부",
