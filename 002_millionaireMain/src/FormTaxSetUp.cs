@@ -548,7 +548,7 @@ namespace millionaireMain
 				// the ID list and that index is applied to both. An unknown id falls back to the
 				// first entry.
 				li_pos = this.comboBoxCodeIDIn.Items.IndexOf(dataReader.GetString(2));
-				if(li_pos < 0)
+				if(li_pos < 0 && this.comboBoxCodeIDIn.Items.Count > 0)
 				{
 					li_pos = 0;
 				}
@@ -556,7 +556,7 @@ namespace millionaireMain
 				this.comboBoxCodeIn.SelectedIndex = li_pos;
 
 				li_pos = this.comboBoxCodeIDOut.Items.IndexOf(dataReader.GetString(3));
-				if(li_pos < 0)
+				if(li_pos < 0 && this.comboBoxCodeIDOut.Items.Count > 0)
 				{
 					li_pos = 0;
 				}
