@@ -178,6 +178,8 @@ namespace millionaireMain
 							break;
 						}
 					}
+					oleDbDataReader1.Close();
+					oleDbCommand1.Dispose();
 				}
 			}
 			oleDbConnection1.Close();
