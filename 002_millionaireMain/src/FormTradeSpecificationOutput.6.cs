@@ -67,7 +67,7 @@ namespace millionaireMain
 
 					// The price is converted with ToInt32, so any fractional sell_price is rounded
 					// to a whole number.
-					ld_ = System.Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString()); 
+					ld_ = System.Convert.ToInt32(System.Convert.ToDouble(oleDbCommand1.ExecuteScalar().ToString())); 
 
 					double ld_each ;
 					double ld_vat = 0;
