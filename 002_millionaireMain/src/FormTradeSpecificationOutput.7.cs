@@ -612,6 +612,7 @@ namespace millionaireMain
 			// totaltax and totalpay get the digit-spaced strings, not the numbers.
 			oleDbCommand1.Parameters.Add("@totaltax", ls_vat);
 			oleDbCommand1.Parameters.Add("@totalpay", ls_pay);
+			bool lb_inserted = true;
 
 			try
 			{
@@ -622,6 +623,7 @@ namespace millionaireMain
 			catch(System.Exception ex)
 			{
 				MessageBox.Show(ex.Message);
+				lb_inserted = false;
 			}
 			oleDbCommand1.Dispose();
 			int ll_count_tax = dw_list.RowCount;
@@ -638,7 +640,10 @@ namespace millionaireMain
 				}
 			}
 
-			MessageBox.Show("세금계산서가 발행되었습니다.\r\n\r\n[매출 세금계산서] 메뉴에서 확인 가능합니다.", "obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			if(lb_inserted)
+			{
+				MessageBox.Show("세금계산서가 발행되었습니다.\r\n\r\n[매출 세금계산서] 메뉴에서 확인 가능합니다.", "obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
 		}
 
 		/// <summary>
