@@ -183,8 +183,8 @@ namespace millionaireMain
 				oleDbCommand1.Parameters.Add("@t_memo", dw_detail3.GetItemString(1,"t_memo").Trim() );
 			
 
-			// If the header insert fails, the error is shown and the method carries on to read the
-			// statement number and insert the item lines.
+			// If the header insert fails, the error is shown and the method stops before it reads
+			// the statement number or inserts the item lines.
 			try
 			{
 				oleDbCommand1.ExecuteNonQuery();
@@ -192,6 +192,9 @@ namespace millionaireMain
 			catch (Exception error)
 			{
 				MessageBox.Show(error.Message);
+				oleDbCommand1.Dispose();
+				oleDbConnection1.Close();
+				return;
 			}
 			oleDbCommand1.Dispose();
 
@@ -316,15 +319,15 @@ namespace millionaireMain
 					// give the current year followed by "0315".
 					string ls_notedate = DateTime.Now.Year.ToString();
 
-					if (dw_detail2.GetItemString(1,"ac_month1").Replace(" ","").Length==1)
+					if ((dw_detail2.GetItemString(1,"ac_month1") ?? "").Replace(" ","").Length==1)
 						ls_notedate+="0"+dw_detail2.GetItemString(1,"ac_month1").Replace(" ","");
 					else
-						ls_notedate+=dw_detail2.GetItemString(1,"ac_month1").Replace(" ","");
+						ls_notedate+=(dw_detail2.GetItemString(1,"ac_month1") ?? "").Replace(" ","");
 
-					if (dw_detail2.GetItemString(1,"ac_day1").Replace(" ","").Length==1)
+					if ((dw_detail2.GetItemString(1,"ac_day1") ?? "").Replace(" ","").Length==1)
 						ls_notedate+="0"+dw_detail2.GetItemString(1,"ac_day1").Replace(" ","");
 					else
-						ls_notedate+=dw_detail2.GetItemString(1,"ac_day1").Replace(" ","");
+						ls_notedate+=(dw_detail2.GetItemString(1,"ac_day1") ?? "").Replace(" ","");
 		
 
 					ls_sql = " insert into noteData ";
@@ -382,6 +385,10 @@ namespace millionaireMain
 					catch (Exception error)
 					{
 						MessageBox.Show(error.Message);
+						oleDbCommand1.Dispose();
+						oleDbConnection2.Close();
+						oleDbConnection1.Close();
+						return;
 					}
 					oleDbCommand1.Dispose();
 
