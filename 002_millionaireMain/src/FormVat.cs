@@ -1657,7 +1657,7 @@ namespace millionaireMain
                         dw_taxOut.SetItemDouble(li_row, "total_money", oleDbDataReader2.GetDouble(0));
                         dw_taxOut.SetItemDouble(li_row, "total_vat", oleDbDataReader2.GetInt32(1));
                         dw_taxOut.SetItemDouble(li_row, "amount", oleDbDataReader2.GetInt32(2));
-                        ld_tax_out_total += oleDbDataReader2.GetDouble(1);
+                        ld_tax_out_total += oleDbDataReader2.GetInt32(1);
                     }
                 }
                 catch (Exception e1)
