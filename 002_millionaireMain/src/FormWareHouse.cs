@@ -503,7 +503,7 @@ namespace millionaireMain
 
 						// loadData reads these columns with GetString, which throws on a database
 						// null, so a blank value is stored as a single space instead.
-						if(dw_list.GetItemString(i, "wh_location").Trim() == "")
+						if(dw_list.IsItemNull(i, "wh_location") || dw_list.GetItemString(i, "wh_location").Trim() == "")
 						{
 							oleDbCommand1.Parameters.Add("@wh_location", " ");
 						}
@@ -512,7 +512,7 @@ namespace millionaireMain
 							oleDbCommand1.Parameters.Add("@wh_location", dw_list.GetItemString(i, "wh_location"));
 						}
 
-						if(dw_list.GetItemString(i, "wh_memo").Trim() == "")
+						if(dw_list.IsItemNull(i, "wh_memo") || dw_list.GetItemString(i, "wh_memo").Trim() == "")
 						{
 							oleDbCommand1.Parameters.Add("@wh_memo", " ");
 						}
