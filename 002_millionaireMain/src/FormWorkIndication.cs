@@ -587,6 +587,17 @@ namespace millionaireMain
 				return;
 			}
 			
+			int nDatePart;
+			if( !int.TryParse( szDate1.Substring( 4, 2 ), out nDatePart ) || !int.TryParse( szDate1.Substring( 6, 2 ), out nDatePart ) )
+			{
+				MessageBox.Show(
+					"지시 일자 입력이 올바르지 않습니다.\r\n\r\n입력예) 2020/05/20",
+					"obsatec 간편장부",
+					MessageBoxButtons.OK,
+					MessageBoxIcon.Exclamation );
+				return;
+			}
+
 			// 월 0 보다  작음 
 			if( Convert.ToInt32(szDate1.ToString().Substring( 4, 2 ) ) < 0 )
 			{
@@ -703,6 +714,10 @@ namespace millionaireMain
 				catch( Exception ex )
 				{
 					string szErrorMsg = ex.Message;
+					MessageBox.Show( szErrorMsg, "obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
+					oleDbCommand1.Dispose();
+					oleDbConnection1.Close();
+					return;
 				}
 					
 				oleDbCommand1.Dispose();
@@ -785,6 +800,10 @@ namespace millionaireMain
 				catch( Exception ex )
 				{
 					string szErrorMsg = ex.Message;
+					MessageBox.Show( szErrorMsg, "obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
+					oleDbCommand1.Dispose();
+					oleDbConnection1.Close();
+					return;
 				}
 					
 				oleDbCommand1.Dispose();
