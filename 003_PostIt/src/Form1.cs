@@ -656,11 +656,12 @@ namespace PostIt
 				li_sizeY 			= myDataReader.GetInt32( 9 );
 				ls_topMost	 	= myDataReader.GetString( 10 );
 				
-				// This window is owned but not added to ia_list. postItScreen and
-				// checkPostItTopMost still reach it through OwnedForms, but applySetup and
-				// closePostIt do not.
+				// This window is owned and added to ia_list. postItScreen and
+				// checkPostItTopMost reach it through OwnedForms, and applySetup and
+				// closePostIt through ia_list.
 				FormPostIt ff = new FormPostIt( ll_id_db, ls_postMemo, ls_chk,	li_locationX, li_locationY, li_sizeX, li_sizeY, ls_topMost, ls_postDate, ls_postState);
 				ff.Owner = this;
+				ia_list.Add(ff);
 				
 				li_cnt ++;
 			}
