@@ -140,7 +140,16 @@ namespace millionaireMain
 			DataTable dt = oleDbConnection2.GetOleDbSchemaTable(OleDbSchemaGuid.Tables,
 				new object[]{null,null,null,"TABLE"});
 
-			// Only the first table Jet reports is read.
+			// Only the first table Jet reports is read. A file without "<thead>" leaves the copy
+			// without a table, and the import stops with a message.
+			if (dt.Rows.Count == 0)
+			{
+				oleDbConnection2.Close();
+				File.Delete(tmpfilename);
+				File.Delete(ls_htmlfilename);
+				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다1.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return false;
+			}
 			lstr_tablename	= dt.Rows[0]["Table_Name"].ToString();
 			lstr_sql	= " select * from [" + lstr_tablename + "] ";
 
@@ -155,7 +164,12 @@ namespace millionaireMain
 			}
 			catch(Exception e)
 			{
-				e.ToString();
+				MessageBox.Show(e.Message);
+				oleDbCommand1.Dispose();
+				oleDbConnection2.Close();
+				File.Delete(tmpfilename);
+				File.Delete(ls_htmlfilename);
+				return false;
 			}
 			finally
 			{
@@ -249,6 +263,7 @@ namespace millionaireMain
 					catch(Exception e)
 					{
 						e.Message.ToString();
+						tmpString = "0";
 					}
 
 					dw_list.SetItemDouble(i, "noteMoney", Convert.ToInt32(tmpString));
@@ -284,11 +299,16 @@ namespace millionaireMain
 					catch(Exception e)
 					{
 						e.Message.ToString();
+						tmpString = "0";
 					}
 
-					dw_list.SetItemDouble(i, "noteMoney", Convert.ToInt32(tmpString));
-					dw_list.SetItemString(i, "notetype", "1");
-					dw_list.SetItemDouble(i, "o_bankmoney", Convert.ToInt32(tmpString));
+					// A deposit of 0 leaves the withdrawal set above.
+					if (Convert.ToInt32(tmpString) != 0)
+					{
+						dw_list.SetItemDouble(i, "noteMoney", Convert.ToInt32(tmpString));
+						dw_list.SetItemString(i, "notetype", "1");
+						dw_list.SetItemDouble(i, "o_bankmoney", Convert.ToInt32(tmpString));
+					}
 
 					if (lb_th07)
 					{
@@ -316,6 +336,7 @@ namespace millionaireMain
 				// A failure drops the row being filled and stops the import. Rows already added
 				// stay in the grid.
 				dw_list.DeleteRow(i);
+				dw_list.SetRedrawOn();
 
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return false;
@@ -381,6 +402,9 @@ namespace millionaireMain
 			catch(Exception e)
 			{
 				MessageBox.Show(e.Message);
+				oleDbCommand1.Dispose();
+				oleDbConnection2.Close();
+				return false;
 			}
 			finally
 			{
@@ -507,6 +531,7 @@ namespace millionaireMain
 			{
 				e.ToString();
 				dw_list.DeleteRow(i);
+				dw_list.SetRedrawOn();
 
 				MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다2.\r\n\r\n[" + is_bank + "] 의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return false;
@@ -637,8 +662,16 @@ namespace millionaireMain
 					return;
 				}
 
-				// Month is characters 4-5 of yyyymmdd and day is characters 6-7. Convert throws on
-				// non-digits here, and these checks allow a month or day of 00.
+				// Month is characters 4-5 of yyyymmdd and day is characters 6-7. Non-digits there
+				// are refused first, and these checks allow a month or day of 00.
+				int li_datePart;
+				if (!int.TryParse(ls_key1.Substring(4, 2), out li_datePart) || !int.TryParse(ls_key1.Substring(6, 2), out li_datePart))
+				{
+					MessageBox.Show("일자 입력이 올바르지 않은 자료가 있습니다.\r\n\r\n입력예) 2020/05/20", "obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					oleDbConnection1.Close();
+					return;
+				}
+
 				if (Convert.ToInt32(ls_key1.ToString().Substring(4, 2)) < 0)
 				{
 					MessageBox.Show("일자 입력이 올바르지 않은 자료가 있습니다.\r\n\r\n월이 0 보다 작을 수 없습니다.\r\n\r\n입력예) 2020/05/20", "obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
