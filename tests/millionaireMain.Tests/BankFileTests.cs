@@ -145,6 +145,24 @@ public class BankFileTests : ScreenTests
 		Assert.Equal("고객센터 1500-0000 로 문의주십시오.", Ui.Messages.Last());
 	}
 
+	// 우리은행 (its site's statement, an HTML page read from its "<table border=1>" on): a withdrawal row (입금 0) is kept with its
+	// amount as type "2", beside a deposit row.
+	[Fact]
+	public void BankHtml_WooriWithdrawalKept()
+	{
+		main = Screens.Start();
+		var f = Screens.Open<FormGetBankByExcel>(main, "은행 엑셀 파일로 가져오기");
+		string xls = Temp(".xls");
+		File.WriteAllText(xls, "<html><body>\r\n<p>우리은행 거래내역</p>\r\n<table border=1>\r\n"
+			+ "<tr><th>거래일자</th><th>구분</th><th>적요</th><th>출금</th><th>입금</th><th>잔액</th></tr>\r\n"
+			+ "<tr><td>2026.12.08</td><td>이체</td><td>임대료</td><td>22,000</td><td>0</td><td>78,000</td></tr>\r\n"
+			+ "<tr><td>2026.12.09</td><td>입금</td><td>가나상사</td><td>0</td><td>11,000</td><td>89,000</td></tr>\r\n"
+			+ "</table></body></html>\r\n", Encoding.Default);
+		Read(f, "comboBoxBank", "우리은행", xls, "label2_Click");
+		Assert.Equal("11000 1 가나상사|22000 2 임대료", Ui.Run(() => string.Join("|", Enumerable.Range(1, Dw(f).RowCount).Select(r =>
+			Dw(f).GetItemDouble(r, "notemoney") + " " + Dw(f).GetItemString(r, "notetype") + " " + Dw(f).GetItemString(r, "bankmemo")))));
+	}
+
 	// 롯데 카드 (its statement is opened in Excel and saved again before Jet reads it): read, memos set, the account applied, saved as notes.
 	[Fact]
 	public void Card_ReadApplySave()
