@@ -21,7 +21,7 @@ namespace millionaireMain
             string strSQL = "";
             string template = "";
             string tablename = "";
-            string tmpFile = file.Replace("xls", "htm").Replace("[", "((").Replace("]", "))");
+            string tmpFile = System.IO.Path.ChangeExtension(file, "htm").Replace("[", "((").Replace("]", "))");
 
             bool bTable = false;
 
@@ -122,6 +122,18 @@ namespace millionaireMain
             // Only the first table Jet reports is read, and any further tables in the file are
             // ignored.
             System.Data.DataTable dt = oleDbConnection2.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, new Object[] { null, null, null, "TABLE" });
+            if (dt.Rows.Count == 0)
+            {
+                oleDbConnection2.Close();
+                MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n" +
+                                "[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n" +
+                                "또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n" +
+                                "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.",
+                                "알림",
+                                MessageBoxButtons.OK,
+                                MessageBoxIcon.Warning);
+                return false;
+            }
             tablename = dt.Rows[0]["Table_Name"].ToString();
 
             strSQL = " select * from [" + tablename + "] ";
@@ -224,6 +236,7 @@ namespace millionaireMain
                 // The row inserted for the failing record is removed. Rows already filled stay in
                 // the list.
                 dw_list.DeleteRow(rowno);
+                dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n" +
                                 "[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n" +
                                 "또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n" +
@@ -320,7 +333,7 @@ namespace millionaireMain
             string strSQL = "";
             string template = "";
             string tablename = "";
-            string tmpFile = file.Replace("xls", "htm");
+            string tmpFile = System.IO.Path.ChangeExtension(file, "htm");
             int rowCnt = 0;
 
             SaveAsNewFile(file);
@@ -431,6 +444,7 @@ namespace millionaireMain
             {
                 System.IO.File.Delete(file);
                 dw_list.DeleteRow(rowno);
+                dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n" +
                                 "[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n" +
                                 "또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n" +
@@ -555,9 +569,9 @@ namespace millionaireMain
             string template = "";
             string tablename = "";
             // tmpFile holds a UTF-16 copy of the CSV, and chgFile holds the HTML table built from
-            // it. Both sit next to the source, named by replacing "csv".
-            string tmpFile = file.Replace("csv", "htm2");
-            string chgFile = file.Replace("csv", "htm");
+            // it. Both sit next to the source, named by changing its extension.
+            string tmpFile = System.IO.Path.ChangeExtension(file, "htm2");
+            string chgFile = System.IO.Path.ChangeExtension(file, "htm");
 
            
             try
@@ -648,6 +662,18 @@ namespace millionaireMain
             }
 
             System.Data.DataTable dt = oleDbConnection2.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, new Object[] { null, null, null, "TABLE" });
+            if (dt.Rows.Count == 0)
+            {
+                oleDbConnection2.Close();
+                MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다.\r\n\r\n" +
+                                "[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n" +
+                                "또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n" +
+                                "엑셀 파일 읽는 것이 원활하지 않다면 고객센터로 문의해주십시오.",
+                                "알림",
+                                MessageBoxButtons.OK,
+                                MessageBoxIcon.Warning);
+                return false;
+            }
             tablename = dt.Rows[0]["Table_Name"].ToString();
 
             strSQL = " select * from [" + tablename + "] ";
@@ -719,6 +745,7 @@ namespace millionaireMain
             {
                 MessageBox.Show(E.Message);
                 dw_list.DeleteRow(rowno);
+                dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다5.\r\n\r\n" +
                                 "[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n" +
                                 "또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n" +
@@ -751,8 +778,8 @@ namespace millionaireMain
             string template = "";
             string tablename = "";
             
-            string tmpFile = file.Replace("csv", "htm2");
-            string chgFile = file.Replace("csv", "htm");
+            string tmpFile = System.IO.Path.ChangeExtension(file, "htm2");
+            string chgFile = System.IO.Path.ChangeExtension(file, "htm");
             int rowCnt = 0;              
 
             // The selected file is opened directly as an Excel 8.0 sheet. Without IMEX=1, Jet
@@ -856,6 +883,7 @@ namespace millionaireMain
             catch (Exception E)
             {
                 MessageBox.Show(E.Message);
+                dw_list.SetRedrawOn();
                 MessageBox.Show("지정하신 엑셀 파일을 여는데 문제가 있습니다5.\r\n\r\n" +
                                 "[" + is_card + "] 사의 엑셀 파일이 맞는지 확인해주십시오.\r\n\r\n" +
                                 "또는 해당 파일이 엑셀에서 열려있다면 엑셀을 닫아주십시오.\r\n\r\n" +
