@@ -150,8 +150,7 @@ public class BankFileTests : ScreenTests
 	[Fact]
 	public void BankHtml_WooriWithdrawalKept()
 	{
-		main = Screens.Start();
-		var f = Screens.Open<FormGetBankByExcel>(main, "은행 엑셀 파일로 가져오기");
+		var f = Open<FormGetBankByExcel>("은행 엑셀 파일로 가져오기");
 		string xls = Temp(".xls");
 		File.WriteAllText(xls, "<html><body>\r\n<p>우리은행 거래내역</p>\r\n<table border=1>\r\n"
 			+ "<tr><th>거래일자</th><th>구분</th><th>적요</th><th>출금</th><th>입금</th><th>잔액</th></tr>\r\n"
@@ -161,6 +160,22 @@ public class BankFileTests : ScreenTests
 		Read(f, "comboBoxBank", "우리은행", xls, "label2_Click");
 		Assert.Equal("11000 1 가나상사|22000 2 임대료", Ui.Run(() => string.Join("|", Enumerable.Range(1, Dw(f).RowCount).Select(r =>
 			Dw(f).GetItemDouble(r, "notemoney") + " " + Dw(f).GetItemString(r, "notetype") + " " + Dw(f).GetItemString(r, "bankmemo")))));
+	}
+
+	// 제일은행 (its site's statement, an HTML page saved as .xls, the rows in its second table): a withdrawal row (입금 0) keeps its
+	// amount as a withdrawal.
+	[Fact]
+	public void BankHtml_SCFirstWithdrawalKept()
+	{
+		var f = Open<FormGetBankByExcel>("은행 엑셀 파일로 가져오기");
+		string xls = Temp(".xls");
+		File.WriteAllText(xls, "<html><body>\r\n<table><tr><td>SC제일은행 거래내역</td></tr></table>\r\n"
+			+ "<table><tr><th>거래일자</th><th>출금</th><th>입금</th><th>잔액</th><th>구분</th><th>내용</th></tr>\r\n"
+			+ "<tr><td>2026.12.04</td><td>15,000</td><td>0</td><td>85,000</td><td>대체</td><td>임대료</td></tr>\r\n"
+			+ "</table></body></html>\r\n", Encoding.Default);
+		Read(f, "comboBoxBank", "제일은행", xls, "label2_Click");
+		Assert.Equal("20261204|15000|2|85000", Ui.Run(() => string.Join("|", Dw(f).GetItemString(1, "notedate"), Dw(f).GetItemDouble(1, "notemoney"),
+			Dw(f).GetItemString(1, "notetype"), Dw(f).GetItemDouble(1, "bankremain"))));
 	}
 
 	// 롯데 카드 (its statement is opened in Excel and saved again before Jet reads it): read, memos set, the account applied, saved as notes.
