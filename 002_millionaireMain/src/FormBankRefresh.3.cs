@@ -530,7 +530,14 @@ namespace millionaireMain
                 }
 
                 // The month and day checks only bound the numbers at 0 to 12 and 0 to 31. A
-                // non-numeric part throws from Convert.ToInt32.
+                // non-numeric part is rejected before them.
+                int li_datePart;
+                if (!int.TryParse(ls_date.Substring(4, 2), out li_datePart) || !int.TryParse(ls_date.Substring(6, 2), out li_datePart))
+                {
+                    MessageBox.Show("일자 입력이 올바르지 않은 자료가 있습니다.\r\n\r\n입력예) 2020/05/20", "obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    oleDbConnection1.Close();
+                    return;
+                }
                 if (Convert.ToInt32(ls_date.ToString().Substring(4, 2)) < 0)
                 {
                     MessageBox.Show("일자 입력이 올바르지 않은 자료가 있습니다.\r\n\r\n월이 0 보다 작을 수 없습니다.\r\n\r\n입력예) 2020/05/20", "obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Warning);
