@@ -35,6 +35,7 @@ namespace millionaireMain {
 		/// fill and the combo resets in loadClient.
 		/// </summary>
 		private bool ib_load = true;
+		private bool ib_activated = false;
 
 		public FormGoodsOutputStat() {
 			InitializeComponent();
@@ -607,10 +608,14 @@ namespace millionaireMain {
 		}
 
 		/// <summary>
-		/// Runs on every activation. loadClient refills the lists and resets all four choices to
-		/// "please choose", so returning to the form clears the series before the redraw.
+		/// Runs only on the first activation. loadClient fills the lists and sets all four choices to
+		/// "please choose", and the chart is then loaded.
 		/// </summary>
 		private void FormGoodsOutputStat_Activated(object sender, EventArgs e) {
+			if( this.ib_activated )
+				return;
+			this.ib_activated = true;
+
 			this.loadClient();
 
 			this.loadData();
