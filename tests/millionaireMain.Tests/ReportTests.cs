@@ -220,6 +220,18 @@ public class ReportTests : ScreenTests
 		Assert.Empty(Ui.Messages);
 	}
 
+	// 월별 계정 비교 통계 with settled amounts counted (the default) and a search: only the unsettled notes the search finds are
+	// counted at their paid amount (상품 판매 alone, not 외상 판매's 미수).
+	[Fact]
+	public void CompareMonth_PaidSearchSettlesOnlyTheNotesFound()
+	{
+		var f = Open<FormCompareMonth>("월별 계정 비교 통계");
+		Set<ComboBox>(f, "comboBoxYear", c => c.SelectedIndex = 20);
+		Search(f, 2, "상품");
+		Assert.Equal("1100", Cell(f, "codeid", "101", "month3"));
+		Assert.Equal("1100", Cell(f, "codeid", "101", "month3_i"));
+	}
+
 	// 년도별 매입/매출 통계: the four views (years, quarters, months, days of a month), settled amounts, a status, Excel and print.
 	[Fact]
 	public void InoutStatics_FourViewsMemoExcelPrint()
@@ -368,6 +380,19 @@ public class ReportTests : ScreenTests
 
 		Assert.Contains("1 월", File.ReadAllText(SaveExcel(f, "labelExcel_Click")));
 		Assert.Contains("2025 년  매 출  예 산", Print(f));
+	}
+
+	// 월별 매출 예산 관리: a budget typed in, another screen opened and this one come back to before 저장: the typed budget is saved.
+	[Fact]
+	public void BudgetIncome_TypedBudgetKeptWhenTheScreenIsComeBackTo()
+	{
+		var f = Open<FormBudgetIncome>("월별 매출 예산 관리");
+		Set<ComboBox>(f, "comboBoxYear", c => c.SelectedIndex = 20);
+		Edit(Dw(f), Ui.Run(() => Dw(f).FindRow("codeid = '101'", 1, Dw(f).RowCount)), "month3", "2000");
+		Open<FormBudgetOutput>("월별 매입 예산 관리");
+		Ui.Run(() => f.Activate());
+		Click(f, "labelSave_Click");
+		Assert.Equal(2000L, Screens.Scalar("Millionaire.dtz", "select b_money from budgetManager where b_year = 2025 and b_month = 3 and codeid = '101'"));
 	}
 
 	// 월별 매입 예산 관리 and 매입 · 매출 예산 총괄: a purchase budget saved, then the year's budgets against the notes; Excel and print.
