@@ -708,7 +708,7 @@ namespace millionaireMain {
 			sb.Append(", ");
 			// lb_money_state marks an income line as 미수 and an expense line as 미결; other lines
 			// always get an empty memo.
-			if (ls_code_type.Equals("1")) {	// 수입 : ibl_paidIncome가 true이면 미수
+			if (ls_code_type == "1") {	// 수입 : ibl_paidIncome가 true이면 미수
 				if (lb_money_state) {
 					sb.Append("'");
 					sb.Append("미수");
@@ -716,7 +716,7 @@ namespace millionaireMain {
 				} else {
 					sb.Append("'', ");
 				}
-			} else if (ls_code_type.Equals("2")) {	// 비용 : ibl_amountPaidExpend가 true이면 미결
+			} else if (ls_code_type == "2") {	// 비용 : ibl_amountPaidExpend가 true이면 미결
 				if (lb_money_state) {
 					sb.Append("'");
 					sb.Append("미결");
