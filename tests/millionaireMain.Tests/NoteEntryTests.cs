@@ -103,6 +103,42 @@ public class NoteEntryTests : ScreenTests
 		Assert.Contains("가나상사", Ui.Run(() => Enumerable.Range(1, ledger.RowCount).Select(r => ledger.GetItemString(r, "notecompany")).ToList()));
 	}
 
+	// 전표 입력: a sale with a tax invoice, edited after a later sale made its own invoice: the edited total reaches the sale's own
+	// invoice, and the sale stays linked to it (not to the newest one).
+	[Fact]
+	public void InputNote_EditUpdatesItsOwnInvoice()
+	{
+		Assert.NotNull(f);
+		Db("insert into clientTable (clientName, clientSn, cRepresent) values ('가나상사', '1234567890', '김가나')");
+		Db("insert into clientTable (clientName, clientSn, cRepresent) values ('다라상회', '2345678901', '이다라')");
+		DateTime day = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+		Ui.Run(() =>
+		{
+			C<MonthCalendar>("monthCalendarDate").SetDate(day);
+			Ui.Call(f, "monthCalendarDate_DateSelected", f, new DateRangeEventArgs(day, day));
+			C<CheckBox>("checkBoxAutoVat").Checked = true;
+			C<RadioButton>("radioButtonCreateReceiptYes").Checked = true;
+			C<ComboBox>("comboBoxReceipt").SelectedIndex = 3;
+		});
+		Enter("101", "가나상사", "첫 거래", "110,000");
+		Click(f, "labelSave_Click");
+		Ui.Run(() => C<ComboBox>("comboBoxReceipt").SelectedIndex = 3);
+		Enter("101", "다라상회", "둘째 거래", "220,000");
+		Click(f, "labelSave_Click");
+		object taNo = Db("select ta_no from noteData where notecompany = '가나상사'");
+		Assert.Equal(2, Count("select count(*) from taxAccountTable", "taxAccount.dtz"));
+
+		var dw = C<DataWindowControl>("dw_list");
+		Ui.Run(() => { dw.SetRow(Enumerable.Range(1, dw.RowCount).First(r => dw.GetItemString(r, "notecompany") == "가나상사")); Ui.Call(f, "dw_list_MouseUp"); });
+		Enter("101", "가나상사", "첫 거래", "330,000");
+		Click(f, "labelSave_Click");
+
+		Assert.Equal("저장하였습니다.", Ui.Messages.Last());
+		Assert.Equal(taNo, Db("select ta_no from noteData where notecompany = '가나상사'"));
+		Assert.Equal(330000L, Convert.ToInt64(Db("select totalmoney from taxAccountTable where ta_no = " + taNo, "taxAccount.dtz")));
+		Assert.Equal(2, Count("select count(*) from taxAccountTable", "taxAccount.dtz"));
+	}
+
 	// Key by key as a user types: each character goes into the edit box at its caret (an EditChanged each time).
 	static void TypeKeys(DataWindowControl dw, int row, string col, string text)
 	{
