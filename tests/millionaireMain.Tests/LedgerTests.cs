@@ -49,6 +49,20 @@ public class LedgerTests : ScreenTests
 		Assert.Equal(0L, Db("select count(*) from noteData"));
 	}
 
+	// 간편 장부 with 영수증 made on save (autoReceiptO): a saved sale edited and saved again keeps one receipt, linked to it.
+	[Fact]
+	public void MainNote_EditKeepsOneReceipt()
+	{
+		Db("update setUpTable set autoReceiptO = 1");
+		var f = NoteWithRow("가나상사", 10000);
+		Assert.Equal(1L, Db("select count(*) from taxAccountTable", "taxAccount.dtz"));
+		int row = RowOf(f, "가나상사");
+		Ui.Run(() => { Dw(f).SetItemString(row, "notedetail", "반품"); Dw(f).SetItemString(row, "row_status", "U"); });
+		Click(f, "labelSave_Click");
+		Assert.Equal(1L, Db("select count(*) from taxAccountTable", "taxAccount.dtz"));
+		Assert.Equal(Db("select ta_no from taxAccountTable", "taxAccount.dtz"), Db("select ta_no from noteData where notecompany = '가나상사'"));
+	}
+
 	// 간편 장부 검색: the month's notes by client, by account; another month.
 	[Fact]
 	public void MainNote_SearchByTypeAndMonth()
