@@ -549,6 +549,25 @@ public class StockTests : ScreenTests
 		Assert.Equal(0L, Db("select count(*) from autoNoteHistory"));
 	}
 
+	// 엑셀 파일로 장부 생성 with delivery fees: the fees of each day are saved as one expense (택배비 합계) under that day.
+	[Fact]
+	public void FromExcel_FeesPerDay()
+	{
+		Db("update autoNoteTable set a_expressMoney = '택배비', a_expressCode = '213'");
+		string yesterday = DateTime.Now.AddDays(-1).ToString("yyyyMMdd");
+		string xls = Xls(new object[] { "주문번호", "날짜", "거래처", "적요", "품목", "수량", "단가", "금액", "택배비" },
+			new object[] { "A-1", yesterday, "다라상사", "온라인 판매", "볼펜", 2, 500, 1000, 3000 },
+			new object[] { "A-2", Today, "다라상사", "온라인 판매", "공책", 1, 1500, 1500, 2500 });
+		var f = Open<FormFromExcel>("엑셀 파일로 장부 생성");
+		Ui.Run(() => Pick(f, "comboBoxExcelType", "기본 엑셀 양식"));
+		Ui.OnDialog = FileAnswer(xls);
+		Click(f, "labelExcelLoad_Click");
+		Ui.OnDialog = null;
+		Click(f, "labelExcelSave_Click");
+		Assert.Equal(3000L, Db("select sum(b_money + b_tax) from noteData where codeid = '213' and notedate = '" + yesterday + "'"));
+		Assert.Equal(2500L, Db("select sum(b_money + b_tax) from noteData where codeid = '213' and notedate = '" + Today + "'"));
+	}
+
 	// 엑셀 히스토리만 저장: the orders are recorded as imported without notes or stock; read again, they are left out.
 	[Fact]
 	public void FromExcel_SaveHistoryOnly()
