@@ -342,6 +342,29 @@ public class StockTests : ScreenTests
 		Assert.Equal(3L, Db("select st_sell_amount from stockOutTable where st_name = '볼펜' and st_each_price = 500 and st_sell_money = 1500 and st_sell_to = '다라상사' and st_sell_memo = '온라인'"));
 	}
 
+	// 재고 출고 -> 엑셀에서 가져오기 with a .csv file, which the file dialog offers: it is read as it is.
+	[Fact]
+	public void StockSell_FromCsvFile()
+	{
+		Seed();
+		Item("볼펜", 300, 500, 10);
+		string csv = Path.Combine(Path.GetTempPath(), "stock-" + Guid.NewGuid().ToString("N") + ".csv");
+		File.WriteAllText(csv, "일자,품명,수량,단가,금액,거래처,메모\r\n" + Today + ",볼펜,3,500,1500,다라상사,온라인\r\n", System.Text.Encoding.Default);
+		var f = Open<FormStockSell>("재고 출고");
+		Answer<FormStockSellFromExcel>(d =>
+		{
+			Ui.Call(d, "labelLoadExcel_Click");
+			Pick(d, "comboBox_sell_price", "단가"); Pick(d, "comboBox_st_buy_from", "거래처"); Pick(d, "comboBox_st_each", "메모");
+			Pick(d, "comboBox_st_init_amount", "금액"); Pick(d, "comboBox_st_name", "품명"); Pick(d, "comboBox_st_price", "수량");
+			Pick(d, "comboBox_st_registerdate", "일자");
+			Ui.Call(d, "labelSave_Click");
+		}, FileAnswer(csv));
+		Click(f, "labelFromExcel_Click");
+		Ui.OnDialog = null;
+		Click(f, "labelSave_Click");
+		Assert.Equal(3L, Db("select st_sell_amount from stockOutTable where st_name = '볼펜' and st_sell_money = 1500 and st_sell_to = '다라상사'"));
+	}
+
 	// 반품 관리: add and save, search, Excel, print, delete.
 	[Fact]
 	public void StockAS_AddSaveSearchExcelPrintDelete()
