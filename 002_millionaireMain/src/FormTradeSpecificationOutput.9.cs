@@ -202,9 +202,9 @@ namespace millionaireMain
 		{
 			int y = comboBoxYear.SelectedIndex + 2000;
 
-			// 월, 일은 두고 년도만 바꾼다. 날짜가 바뀌면 그 핸들러가 목록을 다시 읽는다.
-			dateTimePickerFrom.Value = new DateTime(y , dateTimePickerFrom.Value.Month , dateTimePickerFrom.Value.Day);
-			dateTimePickerTo.Value = new DateTime(y , dateTimePickerTo.Value.Month , dateTimePickerTo.Value.Day);
+			// 월, 일은 두고 년도만 바꾼다 (그 해에 없는 날, 예: 2월 29일은 그 달 말일로). 날짜가 바뀌면 그 핸들러가 목록을 다시 읽는다.
+			dateTimePickerFrom.Value = new DateTime(y , dateTimePickerFrom.Value.Month , Math.Min(dateTimePickerFrom.Value.Day , DateTime.DaysInMonth(y , dateTimePickerFrom.Value.Month)));
+			dateTimePickerTo.Value = new DateTime(y , dateTimePickerTo.Value.Month , Math.Min(dateTimePickerTo.Value.Day , DateTime.DaysInMonth(y , dateTimePickerTo.Value.Month)));
 		}
 
 		private void comboBoxMonth_SelectedIndexChanged(object sender, System.EventArgs e)
