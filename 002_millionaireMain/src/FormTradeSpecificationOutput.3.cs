@@ -173,6 +173,9 @@ namespace millionaireMain
 				catch(Exception e1)
 				{
 					MessageBox.Show(e1.Message);
+					oleDbCommand1.Dispose();
+					oleDbConnection1.Close();
+					return;
 				}
 
 				oleDbCommand1.Dispose();
