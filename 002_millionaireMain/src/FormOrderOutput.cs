@@ -2978,9 +2978,9 @@ namespace millionaireMain
             int num = this.comboBoxYear.SelectedIndex + 2000;
             this.dateTimePickerFrom.Value = new System.DateTime(num, 1, 1);
             // The range runs from January 1 of the chosen year to today's month and day in that
-            // year. Each picker assignment can start its own reload through its ValueChanged
-            // handler.
-            this.dateTimePickerTo.Value = new System.DateTime(num, System.DateTime.Now.Month, System.DateTime.Now.Day);
+            // year (29 February becomes the month's last day in a year without it). Each picker
+            // assignment can start its own reload through its ValueChanged handler.
+            this.dateTimePickerTo.Value = new System.DateTime(num, System.DateTime.Now.Month, System.Math.Min(System.DateTime.Now.Day, System.DateTime.DaysInMonth(num, System.DateTime.Now.Month)));
             if (!this.ib_load)
             {
                 this.readData(0);
