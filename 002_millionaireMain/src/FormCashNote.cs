@@ -794,6 +794,11 @@ namespace millionaireMain
                     ShowWarning("일자 입력이 올바르지 않습니다.\r\n\r\n공백을 제거해주십시오." + DateExample);
                     return;
                 }
+                if (!int.TryParse(e.Data.ToString().Substring(4, 2), out int month) || !int.TryParse(e.Data.ToString().Substring(6, 2), out int day))
+                {
+                    ShowWarning("일자 입력이 올바르지 않습니다." + DateExample);
+                    return;
+                }
                 if (Convert.ToInt32(e.Data.ToString().Substring(4, 2)) < 0)
                 {
                     ShowWarning("일자 입력이 올바르지 않습니다.\r\n\r\n월이 0 보다 작을 수 없습니다." + DateExample);
@@ -1146,8 +1151,10 @@ namespace millionaireMain
             {
                 oleDbConnection1.Open();
             }
+            string ls_prevClient = comboBoxClient.SelectedIndex > 0 ? comboBoxClient.SelectedItem.ToString() : null;
             // ib_retrieve keeps comboBoxClient_SelectedIndexChanged from reloading while the combo
-            // is refilled. Index 0 is then selected, which resets the filter to all clients.
+            // is refilled. The client chosen before is then selected again when it is still listed,
+            // else index 0 (all clients).
             ib_retrieve = true;
             dw_client_mini.Reset();
             comboBoxClient.Items.Clear();
@@ -1176,6 +1183,8 @@ namespace millionaireMain
             }
             oleDbConnection1.Close();
             comboBoxClient.SelectedIndex = 0;
+            if (ls_prevClient != null && comboBoxClient.Items.IndexOf(ls_prevClient) > 0)
+                comboBoxClient.SelectedIndex = comboBoxClient.Items.IndexOf(ls_prevClient);
             ib_retrieve = false;
             // Places the popup under the current row, with a 25-pixel header and 24-pixel rows.
             // For CurrentRow 5 and FirstRowOnPage 1, top is 25 + 5 × 24 = 145.
@@ -1294,6 +1303,8 @@ namespace millionaireMain
                 message = "일자 입력이 올바르지 않은 자료가 있습니다." + DateExample;
             else if (noteDate.IndexOf(" ") > -1)
                 message = "일자 입력이 올바르지 않은 자료가 있습니다.\r\n\r\n공백을 제거해주십시오." + DateExample;
+            else if (!int.TryParse(noteDate.Substring(4, 2), out int month) || !int.TryParse(noteDate.Substring(6, 2), out int day))
+                message = "일자 입력이 올바르지 않은 자료가 있습니다." + DateExample;
             else if (Convert.ToInt32(noteDate.Substring(4, 2)) < 0)
                 message = "일자 입력이 올바르지 않은 자료가 있습니다.\r\n\r\n월이 0 보다 작을 수 없습니다." + DateExample;
             else if (Convert.ToInt32(noteDate.Substring(4, 2)) > 12)
@@ -2225,8 +2236,8 @@ namespace millionaireMain
         }
 
         /// <summary>
-        /// Each activation rereads settings and refills the client list, which resets the filter to
-        /// all clients. It then reloads the list with Reset, so any unsaved "I" or "U" rows are
+        /// Each activation rereads settings and refills the client list, which keeps the chosen
+        /// client when it is still listed. It then reloads the list with Reset, so any unsaved "I" or "U" rows are
         /// dropped.
         /// </summary>
         private void FormCashNote_Activated(object sender, EventArgs e)
