@@ -586,6 +586,9 @@ namespace millionaireMain
 				oleDbConnection2.Close();
 
 				// XLS -> CSV : 넘어온 값의 개행문자(\t)를 콤마(,)로 변환시키는 방식
+				// A path without "xls" (a .csv picked through the CSV filter) is opened as it is.
+				if (ls_filepath.Replace("xls", "csv") != ls_filepath)
+				{
 				System.IO.FileStream fSrc = new FileStream(ls_filepath, FileMode.OpenOrCreate, FileAccess.Read);
 
 				// The output path comes from text replacement. For example, "C:\data\clients.xls"
@@ -594,7 +597,7 @@ namespace millionaireMain
 
 				ls_filepath = csvPath;
 
-				System.IO.FileStream fDes = new FileStream(csvPath, FileMode.OpenOrCreate, FileAccess.Write);
+				System.IO.FileStream fDes = new FileStream(csvPath, FileMode.Create, FileAccess.Write);
 
 				StreamReader sr = new StreamReader(fSrc, System.Text.Encoding.Default);
 				StreamWriter sw = new StreamWriter(fDes, System.Text.Encoding.Default);
@@ -629,6 +632,7 @@ namespace millionaireMain
 
 				fSrc.Close();
 				fDes.Close();
+				}
 
 				int index = 0;
 
@@ -984,13 +988,16 @@ namespace millionaireMain
 			catch (Exception)
 			{
 				// XLS -> CSV : 넘어온 값의 개행문자(\t)를 콤마(,)로 변환시키는 방식
+				// A path without "xls" (a .csv picked through the CSV filter) is opened as it is.
+				if (ls_filepath.Replace("xls", "csv") != ls_filepath)
+				{
 				System.IO.FileStream fSrc = new FileStream(ls_filepath, FileMode.OpenOrCreate, FileAccess.Read);
 
 				string csvPath = ls_filepath.Replace("xls", "csv");
 
 				ls_filepath = csvPath;
 
-				System.IO.FileStream fDes = new FileStream(csvPath, FileMode.OpenOrCreate, FileAccess.Write);
+				System.IO.FileStream fDes = new FileStream(csvPath, FileMode.Create, FileAccess.Write);
 
 				StreamReader sr = new StreamReader(fSrc, System.Text.Encoding.Default);
 				StreamWriter sw = new StreamWriter(fDes, System.Text.Encoding.Default);
@@ -1022,6 +1029,7 @@ namespace millionaireMain
 
 				fSrc.Close();
 				fDes.Close();
+				}
 
 				int index = 0;
 
