@@ -177,6 +177,21 @@ public class ClientTests : ScreenTests
 		Assert.Equal("이영희|01012345678", Screens.Scalar("Millionaire.dtz", "select customername || '|' || hp from customerTable"));
 	}
 
+	// A .csv picked through the window's CSV filter: not a workbook, and already text, so it is read as it is.
+	[Fact]
+	public void Customer_FromCsvFile()
+	{
+		main = Screens.Start();
+		var f = Screens.Open<FormCustomer>(main, "고객 관리");
+		string csv = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid() + ".csv");
+		File.WriteAllText(csv, "이름,휴대폰\r\n이영희,010-1234-5678\r\n", System.Text.Encoding.Default);
+		Ui.OnDialog = Import<FormCustomerFromExcel>(csv, "comboBoxcustomername=1", "comboBoxHP=2", "comboBoxcaddress=0", "comboBoxcemail=0",
+			"comboBoxctel1=0", "comboBoxctel2=0", "comboBoxcustomerdate=0", "comboBoxcustomermemo=0", "comboBoxZIP=0");
+		Ui.Run(() => Ui.Call(f, "labelReadExcel_Click"));
+		Assert.Equal("저장하였습니다.", Ui.Messages.Last());
+		Assert.Equal("이영희|01012345678", Screens.Scalar("Millionaire.dtz", "select customername || '|' || hp from customerTable"));
+	}
+
 	// A note as the ledger screens store it (today unless given, in won).
 	static void Note(string company, string memo, int a_money, int a_tax, int paid, int b_money = 0, int b_tax = 0, string codeid = "", int p_no = 0, DateTime? date = null)
 	{
