@@ -335,8 +335,8 @@ namespace millionaireMain
 			if ( e.ColumnName == "notedate" )
 			{
 				// Dates are expected as yyyyMMdd. The length check comes first so that the
-				// Substring calls below cannot run past the end. Non-digit text passes the length
-				// check, and Convert.ToInt32 then throws.
+				// Substring calls below cannot run past the end. Non-digit text in the month or day
+				// passes the length check and is refused before the range checks.
 				if ( e.Data.Length != 8 )
 				{
 					MessageBox.Show("일자 입력이 올바르지 않습니다.\r\n\r\n입력예) 2020/05/20","새봄 간편 장부", MessageBoxButtons.OK, MessageBoxIcon.Warning ); 
@@ -349,6 +349,12 @@ namespace millionaireMain
 					return;
 				}
 
+				int li_datePart;
+				if ( !int.TryParse(e.Data.ToString().Substring(4,2), out li_datePart) || !int.TryParse(e.Data.ToString().Substring(6,2), out li_datePart) )
+				{
+					MessageBox.Show("일자 입력이 올바르지 않습니다.\r\n\r\n입력예) 2020/05/20","새봄 간편 장부", MessageBoxButtons.OK, MessageBoxIcon.Warning );
+					return;
+				}
 				if ( Convert.ToInt32(e.Data.ToString().Substring(4,2)) < 0 )
 				{
 					MessageBox.Show("일자 입력이 올바르지 않습니다.\r\n\r\n월이 0 보다 작을 수 없습니다.\r\n\r\n입력예) 2020/05/20","새봄 간편 장부", MessageBoxButtons.OK, MessageBoxIcon.Warning ); 
