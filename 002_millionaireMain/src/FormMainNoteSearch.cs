@@ -302,7 +302,8 @@ namespace millionaireMain
 			{
 				// The date is expected as exactly 8 characters, in the form yyyyMMdd, with the
 				// month at positions 4-5 and the day at 6-7. For example, "20200520" passes with
-				// month 05 and day 20. Non-digit text makes Convert.ToInt32 throw.
+				// month 05 and day 20. Non-digit text in the month or day is refused before the
+				// range checks.
 				if (e.Data.Length != 8)
 				{
 					MessageBox.Show("일자 입력이 올바르지 않습니다.\r\n\r\n입력예) 2020/05/20", "obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -311,6 +312,12 @@ namespace millionaireMain
 				if (e.Data.ToString().IndexOf(" ") > -1)
 				{
 					MessageBox.Show("일자 입력이 올바르지 않습니다.\r\n\r\n공백을 제거해주십시오.\r\n\r\n입력예) 2020/05/20", "obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					return;
+				}
+				int li_datePart;
+				if (!int.TryParse(e.Data.ToString().Substring(4, 2), out li_datePart) || !int.TryParse(e.Data.ToString().Substring(6, 2), out li_datePart))
+				{
+					MessageBox.Show("일자 입력이 올바르지 않습니다.\r\n\r\n입력예) 2020/05/20", "obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
 				}
 				if (Convert.ToInt32(e.Data.ToString().Substring(4, 2)) < 0)
