@@ -149,9 +149,15 @@ namespace millionaireMain
 						oleDbConnection1.Close();
 						return;
 					}
-					// Convert.ToInt32 throws on non-digit text, so a date such as "2020ab20"
-					// raises an exception here instead of showing a message. Month "00" and day
-					// "00" pass both range checks, because only values below 0 are rejected.
+					// Non-digit text in the month or day, such as "2020ab20", is refused with the
+					// date message. Month "00" and day "00" pass both range checks, because only
+					// values below 0 are rejected.
+					int li_datePart;
+					if (!int.TryParse(ls_date.Substring(4, 2), out li_datePart) || !int.TryParse(ls_date.Substring(6, 2), out li_datePart)) {
+						MessageBox.Show("일자 입력이 올바르지 않은 자료가 있습니다.\r\n\r\n입력예) 2020/05/20", "obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						oleDbConnection1.Close();
+						return;
+					}
 					if (Convert.ToInt32(ls_date.ToString().Substring(4, 2)) < 0) {
 						MessageBox.Show("일자 입력이 올바르지 않은 자료가 있습니다.\r\n\r\n월이 0 보다 작을 수 없습니다.\r\n\r\n입력예) 2020/05/20", "obsatec 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						oleDbConnection1.Close();
