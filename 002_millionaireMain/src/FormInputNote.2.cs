@@ -28,47 +28,47 @@ namespace millionaireMain
             this.panel_code.Visible = false;
             this.panel_client.Visible = false;
             this.panel_notememo_mini.Visible = false;
-            // num holds the noteData key that gets linked and num2 holds the tax record key
+            // li_noteNo holds the noteData key that gets linked and li_taNo holds the tax record key
             // (ta_no). Both are reused by every branch below.
-            int num = 0;
-            int num2 = 0;
+            int li_noteNo = 0;
+            int li_taNo = 0;
             double num3 = 0.0;
             string str = "";
-            double num4 = 0.0;
-            double num5 = 0.0;
-            double num6 = 0.0;
-            double num7 = 0.0;
-            double num8 = 0.0;
-            double num9 = 0.0;
-            int num10 = 0;
-            int num11 = 0;
-            int num12 = 0;
+            double ld_aMoney = 0.0;
+            double ld_aTax = 0.0;
+            double ld_bMoney = 0.0;
+            double ld_bTax = 0.0;
+            double ld_cMoney = 0.0;
+            double ld_cTax = 0.0;
+            int li_pureMoney = 0;
+            int li_vat = 0;
+            int li_totalMoney = 0;
             string cm_register = "";
             string sql = "";
-            string str5 = Application.StartupPath;
-            string str6 = "";
-            string str7 = "";
+            string ls_startupPath = Application.StartupPath;
+            string cm_name = "";
+            string cp_owner = "";
             string cm_owner = "";
-            string str10 = "";
-            string str11 = "";
-            string str12 = "";
-            string str13 = "";
-            string str14 = "";
-            string str15 = "";
+            string cm_uptae = "";
+            string cm_jongmok = "";
+            string cm_address = "";
+            string cp_register = "";
+            string cp_uptae = "";
+            string cp_jongmok = "";
             string str16 = "";
             string clientName = "";
-            // num13 is the unpaid amount. A non-zero value decides whether the ledger memo and the
+            // li_notPaid is the unpaid amount. A non-zero value decides whether the ledger memo and the
             // tax memo carry the outstanding-balance marker.
-            int num13 = 0;
+            int li_notPaid = 0;
             try
             {
                 // Thousands separators are stripped before parsing, so "20,000" becomes 20000.
                 // Text that is empty or not a number counts as 0 here.
-                num13 = Convert.ToInt32(this.textBoxNotPaidMoney.Text.Replace(",", "").Trim());
+                li_notPaid = Convert.ToInt32(this.textBoxNotPaidMoney.Text.Replace(",", "").Trim());
             }
             catch (Exception)
             {
-                num13 = 0;
+                li_notPaid = 0;
             }
             // The shared connection may already be open from the form's other work. It is only
             // opened when it is closed, and it is closed again at the end of the method.
@@ -85,20 +85,20 @@ namespace millionaireMain
                 sql = sql + "\tfrom ";
                 sql = sql + "\t\tcompanyInformation ";
                 this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
-                OleDbDataReader reader = this.oleDbCommand1.ExecuteReader();
+                OleDbDataReader lo_companyReader = this.oleDbCommand1.ExecuteReader();
                 // When companyInformation has several rows, the last one read wins. The
                 // registration number and name come from static fields on millionaireMain, not
                 // from the reader.
-                while (reader.Read())
+                while (lo_companyReader.Read())
                 {
                     cm_register = millionaireMain.is_register;
-                    str6 = millionaireMain.is_name;
-                    cm_owner = reader.GetString(2);
-                    str10 = reader.GetString(3);
-                    str11 = reader.GetString(4);
-                    str12 = reader.GetString(5);
+                    cm_name = millionaireMain.is_name;
+                    cm_owner = lo_companyReader.GetString(2);
+                    cm_uptae = lo_companyReader.GetString(3);
+                    cm_jongmok = lo_companyReader.GetString(4);
+                    cm_address = lo_companyReader.GetString(5);
                 }
-                reader.Close();
+                lo_companyReader.Close();
                 this.oleDbCommand1.Dispose();
             }
             // The account code is checked after the company lookup but before anything is written.
@@ -151,71 +151,71 @@ namespace millionaireMain
                 // "2" or "3". The other two pairs stay 0, so exactly one pair carries the values.
                 if (this.is_codeType == "1")
                 {
-                    num4 = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
+                    ld_aMoney = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
                 }
                 else
                 {
-                    num4 = 0.0;
+                    ld_aMoney = 0.0;
                 }
-                this.oleDbCommand1.Parameters.Add("@a_money", num4);
+                this.oleDbCommand1.Parameters.Add("@a_money", ld_aMoney);
                 if (this.is_codeType == "1")
                 {
-                    num5 = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
+                    ld_aTax = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
                 }
                 else
                 {
-                    num5 = 0.0;
+                    ld_aTax = 0.0;
                 }
-                this.oleDbCommand1.Parameters.Add("@a_tax", num5);
+                this.oleDbCommand1.Parameters.Add("@a_tax", ld_aTax);
                 if (this.is_codeType == "2")
                 {
-                    num6 = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
+                    ld_bMoney = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
                 }
                 else
                 {
-                    num6 = 0.0;
+                    ld_bMoney = 0.0;
                 }
-                this.oleDbCommand1.Parameters.Add("@b_money", num6);
+                this.oleDbCommand1.Parameters.Add("@b_money", ld_bMoney);
                 if (this.is_codeType == "2")
                 {
-                    num7 = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
+                    ld_bTax = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
                 }
                 else
                 {
-                    num7 = 0.0;
+                    ld_bTax = 0.0;
                 }
-                this.oleDbCommand1.Parameters.Add("@b_tax", num7);
+                this.oleDbCommand1.Parameters.Add("@b_tax", ld_bTax);
                 if (this.is_codeType == "3")
                 {
-                    num8 = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
+                    ld_cMoney = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
                 }
                 else
                 {
-                    num8 = 0.0;
+                    ld_cMoney = 0.0;
                 }
-                this.oleDbCommand1.Parameters.Add("@c_money", num8);
+                this.oleDbCommand1.Parameters.Add("@c_money", ld_cMoney);
                 if (this.is_codeType == "3")
                 {
-                    num9 = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
+                    ld_cTax = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
                 }
                 else
                 {
-                    num9 = 0.0;
+                    ld_cTax = 0.0;
                 }
-                this.oleDbCommand1.Parameters.Add("@c_tax", num9);
+                this.oleDbCommand1.Parameters.Add("@c_tax", ld_cTax);
                 // The cash-note totals are supply amount plus VAT for the matching pair. For
                 // example, 100000 + 10000 gives 110000, and the pair that does not apply gives 0.
-                this.oleDbCommand1.Parameters.Add("@a_cashNoteMoney", num4 + num5);
-                this.oleDbCommand1.Parameters.Add("@b_cashNoteMoney", num6 + num7);
+                this.oleDbCommand1.Parameters.Add("@a_cashNoteMoney", ld_aMoney + ld_aTax);
+                this.oleDbCommand1.Parameters.Add("@b_cashNoteMoney", ld_bMoney + ld_bTax);
                 // The receipt kind is stored as the combo index. The branches below treat 0, 2, 3
                 // and 4 differently and 1 specially on edit, so the combo order must not change.
-                int selectedIndex = this.comboBoxReceipt.SelectedIndex;
-                this.oleDbCommand1.Parameters.Add("@noterecipt", selectedIndex);
+                int li_receiptIndex = this.comboBoxReceipt.SelectedIndex;
+                this.oleDbCommand1.Parameters.Add("@noterecipt", li_receiptIndex);
                 // The memo marker depends on both the code type and whether an unpaid amount
                 // exists. Type "3" never gets a marker.
                 if (this.is_codeType == "1")
                 {
-                    if (num13 != 0)
+                    if (li_notPaid != 0)
                     {
                         this.oleDbCommand1.Parameters.Add("@notememo", "미수");
                     }
@@ -226,7 +226,7 @@ namespace millionaireMain
                 }
                 else if (this.is_codeType == "2")
                 {
-                    if (num13 != 0)
+                    if (li_notPaid != 0)
                     {
                         this.oleDbCommand1.Parameters.Add("@notememo", "미결");
                     }
@@ -239,11 +239,11 @@ namespace millionaireMain
                 {
                     this.oleDbCommand1.Parameters.Add("@notememo", " ");
                 }
-                int index = this.comboBoxProject.SelectedIndex;
+                int li_projectIndex = this.comboBoxProject.SelectedIndex;
                 // comboBoxProjectNo runs parallel to comboBoxProject, and the project number is
                 // taken from the same index. The two lists must stay the same length and in the
                 // same order.
-                this.oleDbCommand1.Parameters.Add("@p_no", Convert.ToInt32(this.comboBoxProjectNo.Items[index].ToString()));
+                this.oleDbCommand1.Parameters.Add("@p_no", Convert.ToInt32(this.comboBoxProjectNo.Items[li_projectIndex].ToString()));
                 int num16 = 0;
                 try
                 {
@@ -266,12 +266,12 @@ namespace millionaireMain
                 }
                 this.oleDbCommand1.Parameters.Add("@noteEach", num16);
                 // The amount paid is the total minus the unpaid part. For example, 50000 - 20000
-                // gives 30000. The unpaid part reuses num13 above; the total parse is not guarded
+                // gives 30000. The unpaid part reuses li_notPaid above; the total parse is not guarded
                 // and throws on non-numeric text.
-                int num17 = num13;
-                int num18 = Convert.ToInt32(this.textBoxMoney.Text.Replace(",", ""));
-                int num19 = num18 - num17;
-                this.oleDbCommand1.Parameters.Add("@paidMoney", num19);
+                int li_notPaidMoney = li_notPaid;
+                int li_money = Convert.ToInt32(this.textBoxMoney.Text.Replace(",", ""));
+                int li_paidMoney = li_money - li_notPaidMoney;
+                this.oleDbCommand1.Parameters.Add("@paidMoney", li_paidMoney);
                 if (this.textBoxClientMemo.Text.Trim() == "")
                 {
                     this.oleDbCommand1.Parameters.Add("@clientMemo", " ");
@@ -286,9 +286,9 @@ namespace millionaireMain
                     // to another row's key.
                     this.oleDbCommand1.ExecuteNonQuery();
                 }
-                catch (Exception exception)
+                catch (Exception ex)
                 {
-                    MessageBox.Show(exception.Message);
+                    MessageBox.Show(ex.Message);
                     this.oleDbCommand1.Dispose();
                     this.oleDbConnection1.Close();
                     return false;
@@ -298,12 +298,12 @@ namespace millionaireMain
                 // insert reaches noteData between the insert and this query.
                 sql = " select max (noteNo) from noteData ";
                 this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
-                int num20 = 0;
+                int li_newNoteNo = 0;
                 try
                 {
-                    // If the query fails, num20 stays 0, and the stock rows below are linked to
+                    // If the query fails, li_newNoteNo stays 0, and the stock rows below are linked to
                     // noteNo 0.
-                    num20 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                    li_newNoteNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                 }
                 catch (Exception)
                 {
@@ -325,7 +325,7 @@ namespace millionaireMain
                     this.oleDbCommand1.Parameters.Add("@st_each_price", Convert.ToInt32(this.textBoxNoteEach.Text.Replace(",", "").Trim()));
                     this.oleDbCommand1.Parameters.Add("@st_output_date", this.is_date);
                     this.oleDbCommand1.Parameters.Add("@st_sell_money", Convert.ToInt32(this.textBoxMoney.Text.Replace(",", "").Trim()));
-                    this.oleDbCommand1.Parameters.Add("@noteNo", num20);
+                    this.oleDbCommand1.Parameters.Add("@noteNo", li_newNoteNo);
                     this.oleDbCommand1.ExecuteNonQuery();
                     this.oleDbCommand1.Dispose();
                     ((millionaireMain)this.MdiParent).readStockOutAgain();
@@ -335,8 +335,8 @@ namespace millionaireMain
                 // match, the last row read wins.
                 if (this.checkBoxCreateStockInput.Checked)
                 {
-                    string str18 = " ";
-                    int num21 = 0;
+                    string ls_stCode = " ";
+                    int li_whNo = 0;
                     sql = " select ";
                     sql = sql + "\t\tst_code, wh_no ";
                     sql = sql + " from ";
@@ -345,13 +345,13 @@ namespace millionaireMain
                     sql = sql + "\t\tst_name = @st_name ";
                     this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                     this.oleDbCommand1.Parameters.Add("@st_name", this.comboBoxStock.Text.Trim());
-                    OleDbDataReader reader2 = this.oleDbCommand1.ExecuteReader();
-                    while (reader2.Read())
+                    OleDbDataReader lo_stockReader = this.oleDbCommand1.ExecuteReader();
+                    while (lo_stockReader.Read())
                     {
-                        str18 = reader2.GetString(0);
-                        num21 = reader2.GetInt32(1);
+                        ls_stCode = lo_stockReader.GetString(0);
+                        li_whNo = lo_stockReader.GetInt32(1);
                     }
-                    reader2.Close();
+                    lo_stockReader.Close();
                     this.oleDbCommand1.Dispose();
                     sql = " insert into stockInTable ";
                     sql = sql + "\t\t(st_name, st_code, st_size, st_each, wh_no, st_buy_from, st_price, st_input_amount,st_input_date, st_money, noteNo) ";
@@ -359,10 +359,10 @@ namespace millionaireMain
                     sql = sql + "\t\t(@st_name, @st_code, @st_size, @st_each, @wh_no, @st_buy_from, @st_price, @st_input_amount, @st_input_date, @st_money, @noteNo) ";
                     this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                     this.oleDbCommand1.Parameters.Add("@st_name", this.comboBoxStock.Text.Trim());
-                    this.oleDbCommand1.Parameters.Add("@st_code", str18);
+                    this.oleDbCommand1.Parameters.Add("@st_code", ls_stCode);
                     this.oleDbCommand1.Parameters.Add("@st_size", " ");
                     this.oleDbCommand1.Parameters.Add("@st_each", " ");
-                    this.oleDbCommand1.Parameters.Add("@wh_no", num21);
+                    this.oleDbCommand1.Parameters.Add("@wh_no", li_whNo);
                     this.oleDbCommand1.Parameters.Add("@st_buy_from", this.textBoxClient.Text.Trim());
                     // The unit price is multiplied by 1.1 before storing, so 1000 becomes 1100.0.
                     // st_price therefore receives a double even though the input is an integer.
@@ -370,7 +370,7 @@ namespace millionaireMain
                     this.oleDbCommand1.Parameters.Add("@st_input_amount", Convert.ToInt32(this.textBoxNoteAmount.Text.Replace(",", "").Trim()));
                     this.oleDbCommand1.Parameters.Add("@st_input_date", this.is_date);
                     this.oleDbCommand1.Parameters.Add("@st_money", Convert.ToInt32(this.textBoxMoney.Text.Replace(",", "").Trim()));
-                    this.oleDbCommand1.Parameters.Add("@noteNo", num20);
+                    this.oleDbCommand1.Parameters.Add("@noteNo", li_newNoteNo);
                     this.oleDbCommand1.ExecuteNonQuery();
                     this.oleDbCommand1.Dispose();
                     ((millionaireMain)this.MdiParent).readStockInAgain();
@@ -382,9 +382,9 @@ namespace millionaireMain
                 {
                     if (this.is_codeType == "2")
                     {
-                        if (selectedIndex == 0)
+                        if (li_receiptIndex == 0)
                         {
-                            // Unlike num20, this key is limited to rows with cashNoteOnly = 'N'.
+                            // Unlike li_newNoteNo, this key is limited to rows with cashNoteOnly = 'N'.
                             // The result is the newest non-cash-note entry, which is expected to
                             // be the row just inserted.
                             sql = " select ";
@@ -394,29 +394,29 @@ namespace millionaireMain
                             sql = sql + "\twhere ";
                             sql = sql + "\t\tcashNoteOnly = 'N' ";
                             this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
-                            num = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                            li_noteNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                             this.oleDbCommand1.Dispose();
-                            OleDbConnection connection = new OleDbConnection();
+                            OleDbConnection lcon_tax = new OleDbConnection();
                             // taxAccount.dtz sits next to the executable when the folder setting
                             // holds the default-folder text. Otherwise it sits in the configured
                             // folder. The same rule is repeated for every tax connection in this
                             // method.
                             if (millionaireMain.is_dbFolder == "기본 폴더")
                             {
-                                connection.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + str5 + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + ls_startupPath + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                             }
                             else
                             {
-                                connection.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                             }
                             // Each tax branch opens its own short-lived connection and closes it
                             // before updating noteData on the main connection.
-                            connection.Open();
+                            lcon_tax.Open();
                             sql = " insert into taxAccountGetTable ";
                             sql = sql + "\t\t(get_date, cp_name, memo0, buy_date, totalmoney, as_stock, gettype, ta_status, noteNo) ";
                             sql = sql + " values ";
                             sql = sql + "\t\t(@get_date, @cp_name, @memo0, @buy_date, @totalmoney, @as_stock, @gettype, @ta_status, @noteNo) ";
-                            this.oleDbCommand1 = new OleDbCommand(sql, connection);
+                            this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
                             this.oleDbCommand1.Parameters.Add("@get_date", this.is_date);
                             if (this.textBoxClient.Text.Trim() == "")
                             {
@@ -426,7 +426,7 @@ namespace millionaireMain
                             {
                                 this.oleDbCommand1.Parameters.Add("@cp_name", this.textBoxClient.Text.Trim());
                             }
-                            if (num13 != 0)
+                            if (li_notPaid != 0)
                             {
                                 this.oleDbCommand1.Parameters.Add("@memo0", "미결");
                             }
@@ -448,7 +448,7 @@ namespace millionaireMain
                             // ta_status records which receipt kind produced the tax record. The
                             // literals used here must match what the tax screens filter on.
                             this.oleDbCommand1.Parameters.Add("@ta_status", "영");
-                            this.oleDbCommand1.Parameters.Add("@noteNo", num);
+                            this.oleDbCommand1.Parameters.Add("@noteNo", li_noteNo);
                             this.oleDbCommand1.ExecuteNonQuery();
                             this.oleDbCommand1.Dispose();
                             // The new tax record's key is taken as max(ta_no). This relies on no
@@ -457,10 +457,10 @@ namespace millionaireMain
                             sql = sql + "\t\tmax(ta_no) ";
                             sql = sql + "\tfrom ";
                             sql = sql + "\t\ttaxAccountGetTable ";
-                            this.oleDbCommand1 = new OleDbCommand(sql, connection);
-                            num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                            this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
+                            li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                             this.oleDbCommand1.Dispose();
-                            connection.Close();
+                            lcon_tax.Close();
                             // noteData.ta_no is the back-link to the tax record. The edit path
                             // reads it to find, update or delete the tax record, and 0 means no
                             // link.
@@ -469,9 +469,9 @@ namespace millionaireMain
                             sql = sql + "\tset ";
                             // Both keys are integers, so they are concatenated directly into the
                             // SQL here rather than bound as parameters.
-                            sql = sql + "\t\tta_no = " + num2.ToString();
+                            sql = sql + "\t\tta_no = " + li_taNo.ToString();
                             sql = sql + " where ";
-                            sql = sql + "\t\tnoteNo = " + num.ToString();
+                            sql = sql + "\t\tnoteNo = " + li_noteNo.ToString();
                             this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                             this.oleDbCommand1.ExecuteNonQuery();
                             this.oleDbCommand1.Dispose();
@@ -479,7 +479,7 @@ namespace millionaireMain
                             // after the connection is closed at the end.
                             this.ib_parentSetTax1 = true;
                         }
-                        else if (((selectedIndex == 3) && (this.textBoxVat.Text != "0")) || ((selectedIndex == 4) && this.checkBoxCardVat.Checked && (this.textBoxVat.Text != "0")))
+                        else if (((li_receiptIndex == 3) && (this.textBoxVat.Text != "0")) || ((li_receiptIndex == 4) && this.checkBoxCardVat.Checked && (this.textBoxVat.Text != "0")))
                         {
                             sql = " select ";
                             sql = sql + "\t\tmax(noteNo) ";
@@ -488,7 +488,7 @@ namespace millionaireMain
                             sql = sql + "\twhere ";
                             sql = sql + "\t\tcashNoteOnly = 'N' ";
                             this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
-                            num = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                            li_noteNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                             this.oleDbCommand1.Dispose();
                             // businessCode defaults to a space when no client name was typed. In
                             // that case the whole block is skipped and no tax record is made.
@@ -509,16 +509,16 @@ namespace millionaireMain
                                     // ToString throws. The catch below then shows the
                                     // unknown-client message instead of creating the record.
                                     str16 = this.oleDbCommand1.ExecuteScalar().ToString();
-                                    OleDbConnection connection2 = new OleDbConnection();
+                                    OleDbConnection lcon_tax = new OleDbConnection();
                                     if (millionaireMain.is_dbFolder == "기본 폴더")
                                     {
-                                        connection2.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + str5 + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                        lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + ls_startupPath + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                                     }
                                     else
                                     {
-                                        connection2.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                        lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                                     }
-                                    connection2.Open();
+                                    lcon_tax.Open();
                                     sql = " insert into taxAccountGetTable ";
                                     // For this receipt kind the supply amount goes to totalmoney
                                     // and the VAT to totaltax separately. The index 0 and 2
@@ -526,7 +526,7 @@ namespace millionaireMain
                                     sql = sql + "\t\t(get_date, cp_name, totaltax, memo0, buy_date, totalmoney, as_stock, gettype, businessCode, noteNo, ta_status) ";
                                     sql = sql + " values ";
                                     sql = sql + "\t\t(@get_date, @cp_name, @totaltax, @memo0, @buy_date, @totalmoney, @as_stock, @gettype, @businessCode, @noteNo, @ta_status) ";
-                                    this.oleDbCommand1 = new OleDbCommand(sql, connection2);
+                                    this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
                                     this.oleDbCommand1.Parameters.Add("@get_date", this.is_date);
                                     if (this.textBoxClient.Text.Trim() == "")
                                     {
@@ -537,7 +537,7 @@ namespace millionaireMain
                                         this.oleDbCommand1.Parameters.Add("@cp_name", this.textBoxClient.Text.Trim());
                                     }
                                     this.oleDbCommand1.Parameters.Add("@totaltax", Convert.ToInt32(this.textBoxVat.Text.Replace(",", "")));
-                                    if (num13 != 0)
+                                    if (li_notPaid != 0)
                                     {
                                         this.oleDbCommand1.Parameters.Add("@memo0", "미결");
                                     }
@@ -557,7 +557,7 @@ namespace millionaireMain
                                     }
                                     this.oleDbCommand1.Parameters.Add("@gettype", " ");
                                     this.oleDbCommand1.Parameters.Add("@businessCode", str16);
-                                    this.oleDbCommand1.Parameters.Add("@noteNo", num);
+                                    this.oleDbCommand1.Parameters.Add("@noteNo", li_noteNo);
                                     // Index 3 and index 4 get different status literals, so the
                                     // tax list can tell the two receipt kinds apart.
                                     if (this.comboBoxReceipt.SelectedIndex == 3)
@@ -574,16 +574,16 @@ namespace millionaireMain
                                     sql = sql + "\t\tmax(ta_no) ";
                                     sql = sql + "\tfrom ";
                                     sql = sql + "\t\ttaxAccountGetTable ";
-                                    this.oleDbCommand1 = new OleDbCommand(sql, connection2);
-                                    num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                                    this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
+                                    li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                                     this.oleDbCommand1.Dispose();
-                                    connection2.Close();
+                                    lcon_tax.Close();
                                     sql = " update ";
                                     sql = sql + "\t\tnoteData ";
                                     sql = sql + "\tset ";
-                                    sql = sql + "\t\tta_no = " + num2.ToString();
+                                    sql = sql + "\t\tta_no = " + li_taNo.ToString();
                                     sql = sql + " where ";
-                                    sql = sql + "\t\tnoteNo = " + num.ToString();
+                                    sql = sql + "\t\tnoteNo = " + li_noteNo.ToString();
                                     this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                                     this.oleDbCommand1.ExecuteNonQuery();
                                     this.oleDbCommand1.Dispose();
@@ -599,7 +599,7 @@ namespace millionaireMain
                                 this.oleDbCommand1.Dispose();
                             }
                         }
-                        else if (selectedIndex == 2)
+                        else if (li_receiptIndex == 2)
                         {
                             sql = " select ";
                             sql = sql + "\t\tmax(noteNo) ";
@@ -608,23 +608,23 @@ namespace millionaireMain
                             sql = sql + "\twhere ";
                             sql = sql + "\t\tcashNoteOnly = 'N' ";
                             this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
-                            num = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                            li_noteNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                             this.oleDbCommand1.Dispose();
-                            OleDbConnection connection3 = new OleDbConnection();
+                            OleDbConnection lcon_tax = new OleDbConnection();
                             if (millionaireMain.is_dbFolder == "기본 폴더")
                             {
-                                connection3.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + str5 + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + ls_startupPath + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                             }
                             else
                             {
-                                connection3.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                             }
-                            connection3.Open();
+                            lcon_tax.Open();
                             sql = " insert into taxAccountGetTable ";
                             sql = sql + "\t\t(get_date, cp_name, memo0, buy_date, totalmoney, as_stock, gettype, ta_status, noteNo) ";
                             sql = sql + " values ";
                             sql = sql + "\t\t(@get_date, @cp_name, @memo0, @buy_date, @totalmoney, @as_stock, @gettype, @ta_status, @noteNo) ";
-                            this.oleDbCommand1 = new OleDbCommand(sql, connection3);
+                            this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
                             this.oleDbCommand1.Parameters.Add("@get_date", this.is_date);
                             if (this.textBoxClient.Text.Trim() == "")
                             {
@@ -634,7 +634,7 @@ namespace millionaireMain
                             {
                                 this.oleDbCommand1.Parameters.Add("@cp_name", this.textBoxClient.Text.Trim());
                             }
-                            if (num13 != 0)
+                            if (li_notPaid != 0)
                             {
                                 this.oleDbCommand1.Parameters.Add("@memo0", "미결");
                             }
@@ -654,23 +654,23 @@ namespace millionaireMain
                             }
                             this.oleDbCommand1.Parameters.Add("@gettype", " ");
                             this.oleDbCommand1.Parameters.Add("@ta_status", "계");
-                            this.oleDbCommand1.Parameters.Add("@noteNo", num);
+                            this.oleDbCommand1.Parameters.Add("@noteNo", li_noteNo);
                             this.oleDbCommand1.ExecuteNonQuery();
                             this.oleDbCommand1.Dispose();
                             sql = " select ";
                             sql = sql + "\t\tmax(ta_no) ";
                             sql = sql + "\tfrom ";
                             sql = sql + "\t\ttaxAccountGetTable ";
-                            this.oleDbCommand1 = new OleDbCommand(sql, connection3);
-                            num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                            this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
+                            li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                             this.oleDbCommand1.Dispose();
-                            connection3.Close();
+                            lcon_tax.Close();
                             sql = " update ";
                             sql = sql + "\t\tnoteData ";
                             sql = sql + "\tset ";
-                            sql = sql + "\t\tta_no = " + num2.ToString();
+                            sql = sql + "\t\tta_no = " + li_taNo.ToString();
                             sql = sql + " where ";
-                            sql = sql + "\t\tnoteNo = " + num.ToString();
+                            sql = sql + "\t\tnoteNo = " + li_noteNo.ToString();
                             this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                             this.oleDbCommand1.ExecuteNonQuery();
                             this.oleDbCommand1.Dispose();
@@ -679,7 +679,7 @@ namespace millionaireMain
                     }
                     else if (this.is_codeType == "1")
                     {
-                        if (selectedIndex == 0)
+                        if (li_receiptIndex == 0)
                         {
                             sql = " select ";
                             sql = sql + "\t\tmax(noteNo) ";
@@ -688,26 +688,26 @@ namespace millionaireMain
                             sql = sql + "\twhere ";
                             sql = sql + "\t\tcashNoteOnly = 'N' ";
                             this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
-                            num = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                            li_noteNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                             this.oleDbCommand1.Dispose();
                             // For index 0 on type "1", no client lookup runs. The cp_ fields other
                             // than cp_name therefore keep their initial empty values.
                             clientName = this.textBoxClient.Text.Trim();
-                            OleDbConnection connection4 = new OleDbConnection();
+                            OleDbConnection lcon_tax = new OleDbConnection();
                             if (millionaireMain.is_dbFolder == "기본 폴더")
                             {
-                                connection4.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + str5 + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + ls_startupPath + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                             }
                             else
                             {
-                                connection4.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                             }
-                            connection4.Open();
-                            // Here num12 is supply plus VAT. For example, 100000 + 10000 gives
+                            lcon_tax.Open();
+                            // Here li_totalMoney is supply plus VAT. For example, 100000 + 10000 gives
                             // 110000.
-                            num10 = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
-                            num11 = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
-                            num12 = num10 + num11;
+                            li_pureMoney = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
+                            li_vat = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
+                            li_totalMoney = li_pureMoney + li_vat;
                             sql = " insert into taxAccountTable ";
                             sql = sql + "\t\t(ac_year, ac_month, ac_day, ac_space, ac_month1, ac_month2, ac_month3, ac_month4, ac_day1, ac_day2, ";
                             sql = sql + "\t\t ac_day3, ac_day4, ac_stock1, ac_stock2, ac_stock3, ac_stock4, ac_size1, ac_size2, ac_size3, ac_size4, ";
@@ -724,7 +724,7 @@ namespace millionaireMain
                             sql = sql + "\t\t @cm_address, @cm_uptae, @cm_jongmok, @cp_register, @cp_name, @cp_address, @cp_uptae, @cp_jongmok, ";
                             sql = sql + "\t\t @memo0, @memo1, @memo2, @memo3, @memo4, @totalmoney, @total1, @total2, @total3, @total4, @bookno, @ac_check, ";
                             sql = sql + "\t\t @cp_owner, @bookho, @ta_codeNo, @totaltax, @totalpay, @ta_status, @ta_type) ";
-                            this.oleDbCommand1 = new OleDbCommand(sql, connection4);
+                            this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
                             // is_date is assumed to be an 8-character yyyyMMdd string. "20120906"
                             // splits into year "2012", month "09" and day "06", and a shorter
                             // value throws here.
@@ -733,7 +733,7 @@ namespace millionaireMain
                             this.oleDbCommand1.Parameters.Add("@ac_day", this.is_date.Substring(6, 2));
                             // ac_space is the number of unused positions in an 11-digit amount
                             // field. For example, 110000 has 6 digits, which gives 11 - 6 = 5.
-                            this.oleDbCommand1.Parameters.Add("@ac_space", 11 - num12.ToString().Length);
+                            this.oleDbCommand1.Parameters.Add("@ac_space", 11 - li_totalMoney.ToString().Length);
                             this.oleDbCommand1.Parameters.Add("@ac_month1", this.is_date.Substring(4, 2));
                             this.oleDbCommand1.Parameters.Add("@ac_month2", " ");
                             this.oleDbCommand1.Parameters.Add("@ac_month3", " ");
@@ -771,41 +771,41 @@ namespace millionaireMain
                             this.oleDbCommand1.Parameters.Add("@ac_amount2", num3);
                             this.oleDbCommand1.Parameters.Add("@ac_amount3", num3);
                             this.oleDbCommand1.Parameters.Add("@ac_amount4", num3);
-                            // In this branch ac_pay1 receives the gross total num12. The index 2
-                            // and 3 branches put the supply amount num10 there instead.
-                            this.oleDbCommand1.Parameters.Add("@ac_pay1", num12);
+                            // In this branch ac_pay1 receives the gross total li_totalMoney. The index 2
+                            // and 3 branches put the supply amount li_pureMoney there instead.
+                            this.oleDbCommand1.Parameters.Add("@ac_pay1", li_totalMoney);
                             this.oleDbCommand1.Parameters.Add("@ac_pay2", num3);
                             this.oleDbCommand1.Parameters.Add("@ac_pay3", num3);
                             this.oleDbCommand1.Parameters.Add("@ac_pay4", num3);
-                            this.oleDbCommand1.Parameters.Add("@ac_vat1", num11);
+                            this.oleDbCommand1.Parameters.Add("@ac_vat1", li_vat);
                             this.oleDbCommand1.Parameters.Add("@ac_vat2", num3);
                             this.oleDbCommand1.Parameters.Add("@ac_vat3", num3);
                             this.oleDbCommand1.Parameters.Add("@ac_vat4", num3);
                             this.oleDbCommand1.Parameters.Add("@cm_owner", cm_owner);
                             this.oleDbCommand1.Parameters.Add("@cm_register", cm_register);
-                            this.oleDbCommand1.Parameters.Add("@cm_name", str6);
-                            this.oleDbCommand1.Parameters.Add("@cm_address", str12);
-                            this.oleDbCommand1.Parameters.Add("@cm_uptae", str10);
-                            this.oleDbCommand1.Parameters.Add("@cm_jongmok", str11);
-                            this.oleDbCommand1.Parameters.Add("@cp_register", str13);
+                            this.oleDbCommand1.Parameters.Add("@cm_name", cm_name);
+                            this.oleDbCommand1.Parameters.Add("@cm_address", cm_address);
+                            this.oleDbCommand1.Parameters.Add("@cm_uptae", cm_uptae);
+                            this.oleDbCommand1.Parameters.Add("@cm_jongmok", cm_jongmok);
+                            this.oleDbCommand1.Parameters.Add("@cp_register", cp_register);
                             this.oleDbCommand1.Parameters.Add("@cp_name", clientName);
                             this.oleDbCommand1.Parameters.Add("@cp_address", str16);
-                            this.oleDbCommand1.Parameters.Add("@cp_uptae", str14);
-                            this.oleDbCommand1.Parameters.Add("@cp_jongmok", str15);
+                            this.oleDbCommand1.Parameters.Add("@cp_uptae", cp_uptae);
+                            this.oleDbCommand1.Parameters.Add("@cp_jongmok", cp_jongmok);
                             this.oleDbCommand1.Parameters.Add("@memo0", " ");
                             this.oleDbCommand1.Parameters.Add("@memo1", " ");
                             this.oleDbCommand1.Parameters.Add("@memo2", " ");
                             this.oleDbCommand1.Parameters.Add("@memo3", " ");
                             this.oleDbCommand1.Parameters.Add("@memo4", " ");
-                            this.oleDbCommand1.Parameters.Add("@totalmoney", num12);
-                            this.oleDbCommand1.Parameters.Add("@total1", num12);
+                            this.oleDbCommand1.Parameters.Add("@totalmoney", li_totalMoney);
+                            this.oleDbCommand1.Parameters.Add("@total1", li_totalMoney);
                             num3 = 0.0;
                             this.oleDbCommand1.Parameters.Add("@total2", num3);
                             this.oleDbCommand1.Parameters.Add("@total3", num3);
                             this.oleDbCommand1.Parameters.Add("@total4", num3);
                             this.oleDbCommand1.Parameters.Add("@bookno", this.is_date.Substring(0, 4));
                             this.oleDbCommand1.Parameters.Add("@ac_check", "1");
-                            this.oleDbCommand1.Parameters.Add("@cp_owner", str7);
+                            this.oleDbCommand1.Parameters.Add("@cp_owner", cp_owner);
                             this.oleDbCommand1.Parameters.Add("@bookho", this.is_date.Substring(4, 2));
                             // The parameter name's casing differs from the column list, which is
                             // harmless because OleDb binds parameters by position.
@@ -814,11 +814,11 @@ namespace millionaireMain
                             // 12345 becomes "1 2 3 4 5". No space follows the last digit, and 0
                             // becomes "0".
                             str = "";
-                            string str20 = num11.ToString();
-                            for (int i = 1; i < (str20.Length + 1); i++)
+                            string ls_digits = li_vat.ToString();
+                            for (int li_i = 1; li_i < (ls_digits.Length + 1); li_i++)
                             {
-                                str = str + str20.Substring(i - 1, 1);
-                                if (i < str20.Length)
+                                str = str + ls_digits.Substring(li_i - 1, 1);
+                                if (li_i < ls_digits.Length)
                                 {
                                     str = str + " ";
                                 }
@@ -827,11 +827,11 @@ namespace millionaireMain
                             str = "";
                             // The same spacing is applied to the supply amount. For example,
                             // 100000 becomes "1 0 0 0 0 0".
-                            str20 = num10.ToString();
-                            for (int j = 1; j < (str20.Length + 1); j++)
+                            ls_digits = li_pureMoney.ToString();
+                            for (int li_i = 1; li_i < (ls_digits.Length + 1); li_i++)
                             {
-                                str = str + str20.Substring(j - 1, 1);
-                                if (j < str20.Length)
+                                str = str + ls_digits.Substring(li_i - 1, 1);
+                                if (li_i < ls_digits.Length)
                                 {
                                     str = str + " ";
                                 }
@@ -847,16 +847,16 @@ namespace millionaireMain
                             sql = sql + "\t\tmax(ta_no) ";
                             sql = sql + "\tfrom ";
                             sql = sql + "\t\ttaxAccountTable ";
-                            this.oleDbCommand1 = new OleDbCommand(sql, connection4);
-                            num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                            this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
+                            li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                             this.oleDbCommand1.Dispose();
-                            connection4.Close();
+                            lcon_tax.Close();
                             sql = " update ";
                             sql = sql + "\t\tnoteData ";
                             sql = sql + "\tset ";
-                            sql = sql + "\t\tta_no = " + num2.ToString();
+                            sql = sql + "\t\tta_no = " + li_taNo.ToString();
                             sql = sql + " where ";
-                            sql = sql + "\t\tnoteNo = " + num.ToString();
+                            sql = sql + "\t\tnoteNo = " + li_noteNo.ToString();
                             this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                             this.oleDbCommand1.ExecuteNonQuery();
                             this.oleDbCommand1.Dispose();
@@ -864,7 +864,7 @@ namespace millionaireMain
                             // view in the main window.
                             this.ib_parentSetTax2 = true;
                         }
-                        else if (((selectedIndex == 3) && (this.textBoxVat.Text != "0")) || ((selectedIndex == 4) && (this.textBoxVat.Text != "0") && this.checkBoxCardVat.Checked))
+                        else if (((li_receiptIndex == 3) && (this.textBoxVat.Text != "0")) || ((li_receiptIndex == 4) && (this.textBoxVat.Text != "0") && this.checkBoxCardVat.Checked))
                         {
                             sql = " select ";
                             sql = sql + "\t\tmax(noteNo) ";
@@ -873,7 +873,7 @@ namespace millionaireMain
                             sql = sql + "\twhere ";
                             sql = sql + "\t\tcashNoteOnly = 'N' ";
                             this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
-                            num = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                            li_noteNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                             this.oleDbCommand1.Dispose();
                             if (this.textBoxClient.Text.Trim() != "")
                             {
@@ -889,23 +889,23 @@ namespace millionaireMain
                                 sql = sql + "\t\tclientName = @clientName";
                                 this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                                 this.oleDbCommand1.Parameters.Add("@clientName", this.textBoxClient.Text.Trim());
-                                OleDbDataReader reader3 = this.oleDbCommand1.ExecuteReader();
-                                str13 = "";
-                                str7 = "";
-                                str14 = "";
-                                str15 = "";
+                                OleDbDataReader lo_clientReader = this.oleDbCommand1.ExecuteReader();
+                                cp_register = "";
+                                cp_owner = "";
+                                cp_uptae = "";
+                                cp_jongmok = "";
                                 str16 = "";
                                 // When several clients share the name, the last row read supplies
                                 // the details.
-                                while (reader3.Read())
+                                while (lo_clientReader.Read())
                                 {
-                                    str13 = reader3.GetString(0);
-                                    str7 = reader3.GetString(3);
-                                    str14 = reader3.GetString(1);
-                                    str15 = reader3.GetString(2);
-                                    str16 = reader3.GetString(4);
+                                    cp_register = lo_clientReader.GetString(0);
+                                    cp_owner = lo_clientReader.GetString(3);
+                                    cp_uptae = lo_clientReader.GetString(1);
+                                    cp_jongmok = lo_clientReader.GetString(2);
+                                    str16 = lo_clientReader.GetString(4);
                                 }
-                                reader3.Close();
+                                lo_clientReader.Close();
                                 this.oleDbCommand1.Dispose();
                                 sql = " select ";
                                 sql = sql + "\t\tclientSn ";
@@ -921,17 +921,17 @@ namespace millionaireMain
                                     // existence check: a missing client makes ToString throw,
                                     // which skips the tax record.
                                     this.oleDbCommand1.ExecuteScalar().ToString();
-                                    OleDbConnection connection5 = new OleDbConnection();
+                                    OleDbConnection lcon_tax = new OleDbConnection();
                                     if (millionaireMain.is_dbFolder == "기본 폴더")
                                     {
-                                        connection5.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + str5 + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                        lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + ls_startupPath + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                                     }
                                     else
                                     {
-                                        connection5.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                        lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                                     }
-                                    connection5.Open();
-                                    long num24 = 0L;
+                                    lcon_tax.Open();
+                                    long ll_taCodeNo = 0L;
                                     sql = " select ";
                                     sql = sql + "\t\tmax(ta_codeNo) ";
                                     sql = sql + "\tfrom ";
@@ -941,7 +941,7 @@ namespace millionaireMain
                                     // literals. They come from is_date, not from free text.
                                     sql = sql + "\t\tac_year = '" + this.is_date.Substring(0, 4) + "' ";
                                     sql = sql + "\t\tand ac_month = '" + this.is_date.Substring(4, 2) + "' ";
-                                    this.oleDbCommand1 = new OleDbCommand(sql, connection5);
+                                    this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
                                     try
                                     {
                                         str = this.oleDbCommand1.ExecuteScalar().ToString().Trim();
@@ -952,34 +952,34 @@ namespace millionaireMain
                                             // gives 2012090000, and the increment below makes the
                                             // first number 2012090001. The calculation is done in
                                             // int, which stays in range only for years up to 2147.
-                                            num24 = (Convert.ToInt32(this.is_date.Substring(0, 4)) * 0xf4240) + (Convert.ToInt32(this.is_date.Substring(4, 2)) * 0x2710);
+                                            ll_taCodeNo = (Convert.ToInt32(this.is_date.Substring(0, 4)) * 0xf4240) + (Convert.ToInt32(this.is_date.Substring(4, 2)) * 0x2710);
                                         }
                                         else
                                         {
                                             // Otherwise numbering continues from the month's
                                             // highest ta_codeNo. The value is parsed as long
                                             // because it is wider than an int.
-                                            num24 = Convert.ToInt64(str);
+                                            ll_taCodeNo = Convert.ToInt64(str);
                                         }
                                     }
                                     catch (Exception)
                                     {
                                         // The same seed applies when the lookup fails, including
                                         // when ExecuteScalar returns null.
-                                        num24 = (Convert.ToInt32(this.is_date.Substring(0, 4)) * 0xf4240) + (Convert.ToInt32(this.is_date.Substring(4, 2)) * 0x2710);
+                                        ll_taCodeNo = (Convert.ToInt32(this.is_date.Substring(0, 4)) * 0xf4240) + (Convert.ToInt32(this.is_date.Substring(4, 2)) * 0x2710);
                                     }
                                     this.oleDbCommand1.Dispose();
-                                    num24 += 1L;
+                                    ll_taCodeNo += 1L;
                                     // This is reached only if the base was 0. The number then
                                     // becomes yyyyMM followed by "01", so "201209" becomes
                                     // 20120901.
-                                    if (num24 == 1L)
+                                    if (ll_taCodeNo == 1L)
                                     {
-                                        num24 = Convert.ToInt64((Convert.ToInt32(this.is_date.Substring(0, 6)).ToString() + "01"));
+                                        ll_taCodeNo = Convert.ToInt64((Convert.ToInt32(this.is_date.Substring(0, 6)).ToString() + "01"));
                                     }
-                                    num10 = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
-                                    num11 = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
-                                    num12 = num10 + num11;
+                                    li_pureMoney = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
+                                    li_vat = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
+                                    li_totalMoney = li_pureMoney + li_vat;
                                     sql = " insert into taxAccountTable ";
                                     sql = sql + "\t\t(ac_year, ac_month, ac_day, ac_space, ac_month1, ac_month2, ac_month3, ac_month4, ac_day1, ac_day2, ";
                                     sql = sql + "\t\t ac_day3, ac_day4, ac_stock1, ac_stock2, ac_stock3, ac_stock4, ac_size1, ac_size2, ac_size3, ac_size4, ";
@@ -998,11 +998,11 @@ namespace millionaireMain
                                     sql = sql + "\t\t @cm_address, @cm_uptae, @cm_jongmok, @cp_register, @cp_name, @cp_address, @cp_uptae, @cp_jongmok, ";
                                     sql = sql + "\t\t @memo0, @memo1, @memo2, @memo3, @memo4, @totalmoney, @total1, @total2, @total3, @total4, @bookno, @ac_check, ";
                                     sql = sql + "\t\t @cp_owner, @bookho, @ta_codeNo, @totaltax, @totalpay) ";
-                                    this.oleDbCommand1 = new OleDbCommand(sql, connection5);
+                                    this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
                                     this.oleDbCommand1.Parameters.Add("@ac_year", this.is_date.Substring(0, 4));
                                     this.oleDbCommand1.Parameters.Add("@ac_month", this.is_date.Substring(4, 2));
                                     this.oleDbCommand1.Parameters.Add("@ac_day", this.is_date.Substring(6, 2));
-                                    this.oleDbCommand1.Parameters.Add("@ac_space", 11 - num12.ToString().Length);
+                                    this.oleDbCommand1.Parameters.Add("@ac_space", 11 - li_totalMoney.ToString().Length);
                                     this.oleDbCommand1.Parameters.Add("@ac_month1", this.is_date.Substring(4, 2));
                                     this.oleDbCommand1.Parameters.Add("@ac_month2", " ");
                                     this.oleDbCommand1.Parameters.Add("@ac_month3", " ");
@@ -1040,60 +1040,60 @@ namespace millionaireMain
                                     this.oleDbCommand1.Parameters.Add("@ac_amount4", num3);
                                     // Here ac_pay1 is the supply amount and totalmoney the gross
                                     // amount.
-                                    this.oleDbCommand1.Parameters.Add("@ac_pay1", num10);
+                                    this.oleDbCommand1.Parameters.Add("@ac_pay1", li_pureMoney);
                                     this.oleDbCommand1.Parameters.Add("@ac_pay2", num3);
                                     this.oleDbCommand1.Parameters.Add("@ac_pay3", num3);
                                     this.oleDbCommand1.Parameters.Add("@ac_pay4", num3);
-                                    this.oleDbCommand1.Parameters.Add("@ac_vat1", num11);
+                                    this.oleDbCommand1.Parameters.Add("@ac_vat1", li_vat);
                                     this.oleDbCommand1.Parameters.Add("@ac_vat2", num3);
                                     this.oleDbCommand1.Parameters.Add("@ac_vat3", num3);
                                     this.oleDbCommand1.Parameters.Add("@ac_vat4", num3);
                                     this.oleDbCommand1.Parameters.Add("@cm_owner", cm_owner);
                                     this.oleDbCommand1.Parameters.Add("@cm_register", cm_register);
-                                    this.oleDbCommand1.Parameters.Add("@cm_name", str6);
-                                    this.oleDbCommand1.Parameters.Add("@cm_address", str12);
-                                    this.oleDbCommand1.Parameters.Add("@cm_uptae", str10);
-                                    this.oleDbCommand1.Parameters.Add("@cm_jongmok", str11);
-                                    this.oleDbCommand1.Parameters.Add("@cp_register", str13);
+                                    this.oleDbCommand1.Parameters.Add("@cm_name", cm_name);
+                                    this.oleDbCommand1.Parameters.Add("@cm_address", cm_address);
+                                    this.oleDbCommand1.Parameters.Add("@cm_uptae", cm_uptae);
+                                    this.oleDbCommand1.Parameters.Add("@cm_jongmok", cm_jongmok);
+                                    this.oleDbCommand1.Parameters.Add("@cp_register", cp_register);
                                     this.oleDbCommand1.Parameters.Add("@cp_name", clientName);
                                     this.oleDbCommand1.Parameters.Add("@cp_address", str16);
-                                    this.oleDbCommand1.Parameters.Add("@cp_uptae", str14);
-                                    this.oleDbCommand1.Parameters.Add("@cp_jongmok", str15);
+                                    this.oleDbCommand1.Parameters.Add("@cp_uptae", cp_uptae);
+                                    this.oleDbCommand1.Parameters.Add("@cp_jongmok", cp_jongmok);
                                     this.oleDbCommand1.Parameters.Add("@memo0", " ");
                                     this.oleDbCommand1.Parameters.Add("@memo1", " ");
                                     this.oleDbCommand1.Parameters.Add("@memo2", " ");
                                     this.oleDbCommand1.Parameters.Add("@memo3", " ");
                                     this.oleDbCommand1.Parameters.Add("@memo4", " ");
-                                    this.oleDbCommand1.Parameters.Add("@totalmoney", num12);
-                                    this.oleDbCommand1.Parameters.Add("@total1", num12);
+                                    this.oleDbCommand1.Parameters.Add("@totalmoney", li_totalMoney);
+                                    this.oleDbCommand1.Parameters.Add("@total1", li_totalMoney);
                                     num3 = 0.0;
                                     this.oleDbCommand1.Parameters.Add("@total2", num3);
                                     this.oleDbCommand1.Parameters.Add("@total3", num3);
                                     this.oleDbCommand1.Parameters.Add("@total4", num3);
                                     this.oleDbCommand1.Parameters.Add("@bookno", this.is_date.Substring(0, 4));
                                     this.oleDbCommand1.Parameters.Add("@ac_check", "1");
-                                    this.oleDbCommand1.Parameters.Add("@cp_owner", str7);
+                                    this.oleDbCommand1.Parameters.Add("@cp_owner", cp_owner);
                                     this.oleDbCommand1.Parameters.Add("@bookho", this.is_date.Substring(4, 2));
                                     // Only this branch stores a real invoice number. The other
                                     // branches store 0.
-                                    this.oleDbCommand1.Parameters.Add("@ta_codeno", num24);
+                                    this.oleDbCommand1.Parameters.Add("@ta_codeno", ll_taCodeNo);
                                     str = "";
-                                    string str21 = num11.ToString();
-                                    for (int k = 1; k < (str21.Length + 1); k++)
+                                    string ls_digits = li_vat.ToString();
+                                    for (int li_i = 1; li_i < (ls_digits.Length + 1); li_i++)
                                     {
-                                        str = str + str21.Substring(k - 1, 1);
-                                        if (k < str21.Length)
+                                        str = str + ls_digits.Substring(li_i - 1, 1);
+                                        if (li_i < ls_digits.Length)
                                         {
                                             str = str + " ";
                                         }
                                     }
                                     this.oleDbCommand1.Parameters.Add("@totaltax", str);
                                     str = "";
-                                    str21 = num10.ToString();
-                                    for (int m = 1; m < (str21.Length + 1); m++)
+                                    ls_digits = li_pureMoney.ToString();
+                                    for (int li_i = 1; li_i < (ls_digits.Length + 1); li_i++)
                                     {
-                                        str = str + str21.Substring(m - 1, 1);
-                                        if (m < str21.Length)
+                                        str = str + ls_digits.Substring(li_i - 1, 1);
+                                        if (li_i < ls_digits.Length)
                                         {
                                             str = str + " ";
                                         }
@@ -1105,16 +1105,16 @@ namespace millionaireMain
                                     sql = sql + "\t\tmax(ta_no) ";
                                     sql = sql + "\tfrom ";
                                     sql = sql + "\t\ttaxAccountTable ";
-                                    this.oleDbCommand1 = new OleDbCommand(sql, connection5);
-                                    num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                                    this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
+                                    li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                                     this.oleDbCommand1.Dispose();
-                                    connection5.Close();
+                                    lcon_tax.Close();
                                     sql = " update ";
                                     sql = sql + "\t\tnoteData ";
                                     sql = sql + "\tset ";
-                                    sql = sql + "\t\tta_no = " + num2.ToString();
+                                    sql = sql + "\t\tta_no = " + li_taNo.ToString();
                                     sql = sql + " where ";
-                                    sql = sql + "\t\tnoteNo = " + num.ToString();
+                                    sql = sql + "\t\tnoteNo = " + li_noteNo.ToString();
                                     this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                                     this.oleDbCommand1.ExecuteNonQuery();
                                     this.oleDbCommand1.Dispose();
@@ -1127,7 +1127,7 @@ namespace millionaireMain
                                 this.oleDbCommand1.Dispose();
                             }
                         }
-                        else if (selectedIndex == 2)
+                        else if (li_receiptIndex == 2)
                         {
                             sql = " select ";
                             sql = sql + "\t\tmax(noteNo) ";
@@ -1136,7 +1136,7 @@ namespace millionaireMain
                             sql = sql + "\twhere ";
                             sql = sql + "\t\tcashNoteOnly = 'N' ";
                             this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
-                            num = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                            li_noteNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                             this.oleDbCommand1.Dispose();
                             if (this.textBoxClient.Text.Trim() != "")
                             {
@@ -1149,21 +1149,21 @@ namespace millionaireMain
                                 sql = sql + "\t\tclientName = @clientName";
                                 this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                                 this.oleDbCommand1.Parameters.Add("@clientName", this.textBoxClient.Text.Trim());
-                                OleDbDataReader reader4 = this.oleDbCommand1.ExecuteReader();
-                                str13 = "";
-                                str7 = "";
-                                str14 = "";
-                                str15 = "";
+                                OleDbDataReader lo_clientReader = this.oleDbCommand1.ExecuteReader();
+                                cp_register = "";
+                                cp_owner = "";
+                                cp_uptae = "";
+                                cp_jongmok = "";
                                 str16 = "";
-                                while (reader4.Read())
+                                while (lo_clientReader.Read())
                                 {
-                                    str13 = reader4.GetString(0);
-                                    str7 = reader4.GetString(3);
-                                    str14 = reader4.GetString(1);
-                                    str15 = reader4.GetString(2);
-                                    str16 = reader4.GetString(4);
+                                    cp_register = lo_clientReader.GetString(0);
+                                    cp_owner = lo_clientReader.GetString(3);
+                                    cp_uptae = lo_clientReader.GetString(1);
+                                    cp_jongmok = lo_clientReader.GetString(2);
+                                    str16 = lo_clientReader.GetString(4);
                                 }
-                                reader4.Close();
+                                lo_clientReader.Close();
                                 this.oleDbCommand1.Dispose();
                                 sql = " select ";
                                 sql = sql + "\t\tclientSn ";
@@ -1176,19 +1176,19 @@ namespace millionaireMain
                                 try
                                 {
                                     this.oleDbCommand1.ExecuteScalar().ToString();
-                                    OleDbConnection connection6 = new OleDbConnection();
+                                    OleDbConnection lcon_tax = new OleDbConnection();
                                     if (millionaireMain.is_dbFolder == "기본 폴더")
                                     {
-                                        connection6.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + str5 + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                        lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + ls_startupPath + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                                     }
                                     else
                                     {
-                                        connection6.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                        lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                                     }
-                                    connection6.Open();
-                                    num10 = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
-                                    num11 = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
-                                    num12 = num10 + num11;
+                                    lcon_tax.Open();
+                                    li_pureMoney = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
+                                    li_vat = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
+                                    li_totalMoney = li_pureMoney + li_vat;
                                     sql = " insert into taxAccountTable ";
                                     sql = sql + "\t\t(ac_year, ac_month, ac_day, ac_space, ac_month1, ac_month2, ac_month3, ac_month4, ac_day1, ac_day2, ";
                                     sql = sql + "\t\t ac_day3, ac_day4, ac_stock1, ac_stock2, ac_stock3, ac_stock4, ac_size1, ac_size2, ac_size3, ac_size4, ";
@@ -1205,11 +1205,11 @@ namespace millionaireMain
                                     sql = sql + "\t\t @cm_address, @cm_uptae, @cm_jongmok, @cp_register, @cp_name, @cp_address, @cp_uptae, @cp_jongmok, ";
                                     sql = sql + "\t\t @memo0, @memo1, @memo2, @memo3, @memo4, @totalmoney, @total1, @total2, @total3, @total4, @bookno, @ac_check, ";
                                     sql = sql + "\t\t @cp_owner, @bookho, @ta_codeNo, @totaltax, @totalpay, @ta_status, @ta_type) ";
-                                    this.oleDbCommand1 = new OleDbCommand(sql, connection6);
+                                    this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
                                     this.oleDbCommand1.Parameters.Add("@ac_year", this.is_date.Substring(0, 4));
                                     this.oleDbCommand1.Parameters.Add("@ac_month", this.is_date.Substring(4, 2));
                                     this.oleDbCommand1.Parameters.Add("@ac_day", this.is_date.Substring(6, 2));
-                                    this.oleDbCommand1.Parameters.Add("@ac_space", 11 - num12.ToString().Length);
+                                    this.oleDbCommand1.Parameters.Add("@ac_space", 11 - li_totalMoney.ToString().Length);
                                     this.oleDbCommand1.Parameters.Add("@ac_month1", this.is_date.Substring(4, 2));
                                     this.oleDbCommand1.Parameters.Add("@ac_month2", " ");
                                     this.oleDbCommand1.Parameters.Add("@ac_month3", " ");
@@ -1245,58 +1245,58 @@ namespace millionaireMain
                                     this.oleDbCommand1.Parameters.Add("@ac_amount2", num3);
                                     this.oleDbCommand1.Parameters.Add("@ac_amount3", num3);
                                     this.oleDbCommand1.Parameters.Add("@ac_amount4", num3);
-                                    this.oleDbCommand1.Parameters.Add("@ac_pay1", num10);
+                                    this.oleDbCommand1.Parameters.Add("@ac_pay1", li_pureMoney);
                                     this.oleDbCommand1.Parameters.Add("@ac_pay2", num3);
                                     this.oleDbCommand1.Parameters.Add("@ac_pay3", num3);
                                     this.oleDbCommand1.Parameters.Add("@ac_pay4", num3);
-                                    this.oleDbCommand1.Parameters.Add("@ac_vat1", num11);
+                                    this.oleDbCommand1.Parameters.Add("@ac_vat1", li_vat);
                                     this.oleDbCommand1.Parameters.Add("@ac_vat2", num3);
                                     this.oleDbCommand1.Parameters.Add("@ac_vat3", num3);
                                     this.oleDbCommand1.Parameters.Add("@ac_vat4", num3);
                                     this.oleDbCommand1.Parameters.Add("@cm_owner", cm_owner);
                                     this.oleDbCommand1.Parameters.Add("@cm_register", cm_register);
-                                    this.oleDbCommand1.Parameters.Add("@cm_name", str6);
-                                    this.oleDbCommand1.Parameters.Add("@cm_address", str12);
-                                    this.oleDbCommand1.Parameters.Add("@cm_uptae", str10);
-                                    this.oleDbCommand1.Parameters.Add("@cm_jongmok", str11);
-                                    this.oleDbCommand1.Parameters.Add("@cp_register", str13);
+                                    this.oleDbCommand1.Parameters.Add("@cm_name", cm_name);
+                                    this.oleDbCommand1.Parameters.Add("@cm_address", cm_address);
+                                    this.oleDbCommand1.Parameters.Add("@cm_uptae", cm_uptae);
+                                    this.oleDbCommand1.Parameters.Add("@cm_jongmok", cm_jongmok);
+                                    this.oleDbCommand1.Parameters.Add("@cp_register", cp_register);
                                     this.oleDbCommand1.Parameters.Add("@cp_name", clientName);
                                     this.oleDbCommand1.Parameters.Add("@cp_address", str16);
-                                    this.oleDbCommand1.Parameters.Add("@cp_uptae", str14);
-                                    this.oleDbCommand1.Parameters.Add("@cp_jongmok", str15);
+                                    this.oleDbCommand1.Parameters.Add("@cp_uptae", cp_uptae);
+                                    this.oleDbCommand1.Parameters.Add("@cp_jongmok", cp_jongmok);
                                     this.oleDbCommand1.Parameters.Add("@memo0", " ");
                                     this.oleDbCommand1.Parameters.Add("@memo1", " ");
                                     this.oleDbCommand1.Parameters.Add("@memo2", " ");
                                     this.oleDbCommand1.Parameters.Add("@memo3", " ");
                                     this.oleDbCommand1.Parameters.Add("@memo4", " ");
-                                    this.oleDbCommand1.Parameters.Add("@totalmoney", num12);
-                                    this.oleDbCommand1.Parameters.Add("@total1", num12);
+                                    this.oleDbCommand1.Parameters.Add("@totalmoney", li_totalMoney);
+                                    this.oleDbCommand1.Parameters.Add("@total1", li_totalMoney);
                                     num3 = 0.0;
                                     this.oleDbCommand1.Parameters.Add("@total2", num3);
                                     this.oleDbCommand1.Parameters.Add("@total3", num3);
                                     this.oleDbCommand1.Parameters.Add("@total4", num3);
                                     this.oleDbCommand1.Parameters.Add("@bookno", this.is_date.Substring(0, 4));
                                     this.oleDbCommand1.Parameters.Add("@ac_check", "1");
-                                    this.oleDbCommand1.Parameters.Add("@cp_owner", str7);
+                                    this.oleDbCommand1.Parameters.Add("@cp_owner", cp_owner);
                                     this.oleDbCommand1.Parameters.Add("@bookho", this.is_date.Substring(4, 2));
                                     this.oleDbCommand1.Parameters.Add("@ta_codeno", num3);
                                     str = "";
-                                    string str22 = num11.ToString();
-                                    for (int n = 1; n < (str22.Length + 1); n++)
+                                    string ls_digits = li_vat.ToString();
+                                    for (int li_i = 1; li_i < (ls_digits.Length + 1); li_i++)
                                     {
-                                        str = str + str22.Substring(n - 1, 1);
-                                        if (n < str22.Length)
+                                        str = str + ls_digits.Substring(li_i - 1, 1);
+                                        if (li_i < ls_digits.Length)
                                         {
                                             str = str + " ";
                                         }
                                     }
                                     this.oleDbCommand1.Parameters.Add("@totaltax", str);
                                     str = "";
-                                    str22 = num10.ToString();
-                                    for (int num27 = 1; num27 < (str22.Length + 1); num27++)
+                                    ls_digits = li_pureMoney.ToString();
+                                    for (int li_i = 1; li_i < (ls_digits.Length + 1); li_i++)
                                     {
-                                        str = str + str22.Substring(num27 - 1, 1);
-                                        if (num27 < str22.Length)
+                                        str = str + ls_digits.Substring(li_i - 1, 1);
+                                        if (li_i < ls_digits.Length)
                                         {
                                             str = str + " ";
                                         }
@@ -1310,16 +1310,16 @@ namespace millionaireMain
                                     sql = sql + "\t\tmax(ta_no) ";
                                     sql = sql + "\tfrom ";
                                     sql = sql + "\t\ttaxAccountTable ";
-                                    this.oleDbCommand1 = new OleDbCommand(sql, connection6);
-                                    num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                                    this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
+                                    li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                                     this.oleDbCommand1.Dispose();
-                                    connection6.Close();
+                                    lcon_tax.Close();
                                     sql = " update ";
                                     sql = sql + "\t\tnoteData ";
                                     sql = sql + "\tset ";
-                                    sql = sql + "\t\tta_no = " + num2.ToString();
+                                    sql = sql + "\t\tta_no = " + li_taNo.ToString();
                                     sql = sql + " where ";
-                                    sql = sql + "\t\tnoteNo = " + num.ToString();
+                                    sql = sql + "\t\tnoteNo = " + li_noteNo.ToString();
                                     this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                                     this.oleDbCommand1.ExecuteNonQuery();
                                     this.oleDbCommand1.Dispose();
@@ -1387,65 +1387,65 @@ namespace millionaireMain
                 }
                 if (this.is_codeType == "1")
                 {
-                    num4 = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
+                    ld_aMoney = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
                 }
                 else
                 {
-                    num4 = 0.0;
+                    ld_aMoney = 0.0;
                 }
-                this.oleDbCommand1.Parameters.Add("@a_money", num4);
+                this.oleDbCommand1.Parameters.Add("@a_money", ld_aMoney);
                 if (this.is_codeType == "1")
                 {
-                    num5 = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
+                    ld_aTax = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
                 }
                 else
                 {
-                    num5 = 0.0;
+                    ld_aTax = 0.0;
                 }
-                this.oleDbCommand1.Parameters.Add("@a_tax", num5);
+                this.oleDbCommand1.Parameters.Add("@a_tax", ld_aTax);
                 if (this.is_codeType == "2")
                 {
-                    num6 = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
+                    ld_bMoney = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
                 }
                 else
                 {
-                    num6 = 0.0;
+                    ld_bMoney = 0.0;
                 }
-                this.oleDbCommand1.Parameters.Add("@b_money", num6);
+                this.oleDbCommand1.Parameters.Add("@b_money", ld_bMoney);
                 if (this.is_codeType == "2")
                 {
-                    num7 = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
+                    ld_bTax = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
                 }
                 else
                 {
-                    num7 = 0.0;
+                    ld_bTax = 0.0;
                 }
-                this.oleDbCommand1.Parameters.Add("@b_tax", num7);
+                this.oleDbCommand1.Parameters.Add("@b_tax", ld_bTax);
                 if (this.is_codeType == "3")
                 {
-                    num8 = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
+                    ld_cMoney = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
                 }
                 else
                 {
-                    num8 = 0.0;
+                    ld_cMoney = 0.0;
                 }
-                this.oleDbCommand1.Parameters.Add("@c_money", num8);
+                this.oleDbCommand1.Parameters.Add("@c_money", ld_cMoney);
                 if (this.is_codeType == "3")
                 {
-                    num9 = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
+                    ld_cTax = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
                 }
                 else
                 {
-                    num9 = 0.0;
+                    ld_cTax = 0.0;
                 }
-                this.oleDbCommand1.Parameters.Add("@c_tax", num9);
-                this.oleDbCommand1.Parameters.Add("@a_cashNoteMoney", num4 + num5);
-                this.oleDbCommand1.Parameters.Add("@b_cashNoteMoney", num6 + num7);
-                int num28 = this.comboBoxReceipt.SelectedIndex;
-                this.oleDbCommand1.Parameters.Add("@noterecipt", num28);
+                this.oleDbCommand1.Parameters.Add("@c_tax", ld_cTax);
+                this.oleDbCommand1.Parameters.Add("@a_cashNoteMoney", ld_aMoney + ld_aTax);
+                this.oleDbCommand1.Parameters.Add("@b_cashNoteMoney", ld_bMoney + ld_bTax);
+                int li_receiptIndex = this.comboBoxReceipt.SelectedIndex;
+                this.oleDbCommand1.Parameters.Add("@noterecipt", li_receiptIndex);
                 if (this.is_codeType == "1")
                 {
-                    if (num13 != 0)
+                    if (li_notPaid != 0)
                     {
                         this.oleDbCommand1.Parameters.Add("@notememo", "미수");
                     }
@@ -1456,7 +1456,7 @@ namespace millionaireMain
                 }
                 else if (this.is_codeType == "2")
                 {
-                    if (num13 != 0)
+                    if (li_notPaid != 0)
                     {
                         this.oleDbCommand1.Parameters.Add("@notememo", "미결");
                     }
@@ -1488,12 +1488,12 @@ namespace millionaireMain
                     num29 = 0;
                 }
                 this.oleDbCommand1.Parameters.Add("@noteEach", num29);
-                int num30 = num13;
-                int num31 = Convert.ToInt32(this.textBoxMoney.Text.Replace(",", ""));
-                int num32 = num31 - num30;
-                this.oleDbCommand1.Parameters.Add("@paidMoney", num32);
-                int num33 = this.comboBoxProject.SelectedIndex;
-                this.oleDbCommand1.Parameters.Add("@p_no", Convert.ToInt32(this.comboBoxProjectNo.Items[num33].ToString()));
+                int li_notPaidMoney = li_notPaid;
+                int li_money = Convert.ToInt32(this.textBoxMoney.Text.Replace(",", ""));
+                int li_paidMoney = li_money - li_notPaidMoney;
+                this.oleDbCommand1.Parameters.Add("@paidMoney", li_paidMoney);
+                int li_projectIndex = this.comboBoxProject.SelectedIndex;
+                this.oleDbCommand1.Parameters.Add("@p_no", Convert.ToInt32(this.comboBoxProjectNo.Items[li_projectIndex].ToString()));
                 if (this.textBoxClientMemo.Text.Trim() == "")
                 {
                     this.oleDbCommand1.Parameters.Add("@clientMemo", " ");
@@ -1509,63 +1509,63 @@ namespace millionaireMain
                 {
                     this.oleDbCommand1.ExecuteNonQuery();
                 }
-                catch (Exception exception2)
+                catch (Exception ex)
                 {
                     // A failed update only shows a message. The stock and tax sync below still
                     // runs against the previous values in the database.
-                    MessageBox.Show(exception2.Message, "체크8");
+                    MessageBox.Show(ex.Message, "체크8");
                 }
                 this.oleDbCommand1.Dispose();
                 // These are re-parsed after the update so the tax sync below uses the edited
                 // amounts.
-                num10 = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
-                num11 = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
-                int num34 = Convert.ToInt32(this.textBoxMoney.Text.Replace(",", ""));
+                li_pureMoney = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
+                li_vat = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
+                int li_editedMoney = Convert.ToInt32(this.textBoxMoney.Text.Replace(",", ""));
                 // Switching the receipt kind to index 1 removes the linked tax record. The link in
                 // noteData is cleared first, then the record is deleted from the table that
                 // matches the code type.
-                if (num28 == 1)
+                if (li_receiptIndex == 1)
                 {
-                    num = Convert.ToInt32(this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno"));
+                    li_noteNo = Convert.ToInt32(this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno"));
                     sql = " select ";
                     sql = sql + "\t\tta_no ";
                     sql = sql + "\tfrom ";
                     sql = sql + "\t\tnoteData ";
                     sql = sql + "\twhere ";
-                    sql = sql + "\t\tnoteNo = " + num.ToString();
+                    sql = sql + "\t\tnoteNo = " + li_noteNo.ToString();
                     this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                     // A NULL ta_no gives an empty string here and Convert throws. The check below
                     // expects 0 when no link exists.
-                    num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                    li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                     this.oleDbCommand1.Dispose();
-                    if (num2 > 0)
+                    if (li_taNo > 0)
                     {
                         sql = " update  ";
                         sql = sql + "\t\tnoteData ";
                         sql = sql + "\tset ";
                         sql = sql + "\t\tta_no = 0 ";
                         sql = sql + "\twhere ";
-                        sql = sql + "\t\tnoteNo = " + num.ToString();
+                        sql = sql + "\t\tnoteNo = " + li_noteNo.ToString();
                         this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                         this.oleDbCommand1.ExecuteNonQuery();
                         this.oleDbCommand1.Dispose();
-                        OleDbConnection connection7 = new OleDbConnection();
+                        OleDbConnection lcon_tax = new OleDbConnection();
                         if (millionaireMain.is_dbFolder == "기본 폴더")
                         {
-                            connection7.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + str5 + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                            lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + ls_startupPath + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                         }
                         else
                         {
-                            connection7.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                            lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                         }
-                        connection7.Open();
+                        lcon_tax.Open();
                         if (this.is_codeType == "2")
                         {
                             sql = " delete from ";
                             sql = sql + "\t\ttaxAccountGetTable ";
                             sql = sql + "\twhere ";
-                            sql = sql + "\t\tta_no = " + num2.ToString();
-                            this.oleDbCommand1 = new OleDbCommand(sql, connection7);
+                            sql = sql + "\t\tta_no = " + li_taNo.ToString();
+                            this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
                             this.oleDbCommand1.ExecuteNonQuery();
                             this.oleDbCommand1.Dispose();
                             ((millionaireMain)this.MdiParent).setTax1(true);
@@ -1575,13 +1575,13 @@ namespace millionaireMain
                             sql = " delete from ";
                             sql = sql + "\t\ttaxAccountTable ";
                             sql = sql + "\twhere ";
-                            sql = sql + "\t\tta_no = " + num2.ToString();
-                            this.oleDbCommand1 = new OleDbCommand(sql, connection7);
+                            sql = sql + "\t\tta_no = " + li_taNo.ToString();
+                            this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
                             this.oleDbCommand1.ExecuteNonQuery();
                             this.oleDbCommand1.Dispose();
                             ((millionaireMain)this.MdiParent).setTax2(true);
                         }
-                        connection7.Close();
+                        lcon_tax.Close();
                     }
                 }
                 // The row count by noteNo decides between updating the existing stock-out row and
@@ -1595,19 +1595,19 @@ namespace millionaireMain
                     sql = sql + "\t\tstockOutTable ";
                     sql = sql + "\twhere ";
                     sql = sql + "\t\tnoteNo = " + this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno").ToString();
-                    double num35 = 0.0;
+                    double ld_stockOutCount = 0.0;
                     this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                     try
                     {
                         // A failed count is treated as 0, which leads to an insert.
-                        num35 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                        ld_stockOutCount = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                     }
                     catch (Exception)
                     {
-                        num35 = 0.0;
+                        ld_stockOutCount = 0.0;
                     }
                     this.oleDbCommand1.Dispose();
-                    if (num35 > 0.0)
+                    if (ld_stockOutCount > 0.0)
                     {
                         sql = " update ";
                         sql = sql + "\t\tstockOutTable ";
@@ -1661,23 +1661,23 @@ namespace millionaireMain
                     sql = sql + "\t\tstockInTable ";
                     sql = sql + "\twhere ";
                     sql = sql + "\t\tnoteNo = " + this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno").ToString();
-                    double num36 = 0.0;
+                    double ld_stockInCount = 0.0;
                     this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                     try
                     {
-                        num36 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                        ld_stockInCount = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                     }
                     catch (Exception)
                     {
-                        num36 = 0.0;
+                        ld_stockInCount = 0.0;
                     }
                     this.oleDbCommand1.Dispose();
                     // The item code and warehouse are looked up again so that renaming the item on
                     // edit updates them too.
-                    if (num36 > 0.0)
+                    if (ld_stockInCount > 0.0)
                     {
-                        string str23 = " ";
-                        int num37 = 0;
+                        string ls_stCode = " ";
+                        int li_whNo = 0;
                         sql = " select ";
                         sql = sql + "\t\tst_code, wh_no ";
                         sql = sql + " from ";
@@ -1686,13 +1686,13 @@ namespace millionaireMain
                         sql = sql + "\t\tst_name = @st_name ";
                         this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                         this.oleDbCommand1.Parameters.Add("@st_name", this.comboBoxStock.Text.Trim());
-                        OleDbDataReader reader5 = this.oleDbCommand1.ExecuteReader();
-                        while (reader5.Read())
+                        OleDbDataReader lo_stockReader = this.oleDbCommand1.ExecuteReader();
+                        while (lo_stockReader.Read())
                         {
-                            str23 = reader5.GetString(0);
-                            num37 = reader5.GetInt32(1);
+                            ls_stCode = lo_stockReader.GetString(0);
+                            li_whNo = lo_stockReader.GetInt32(1);
                         }
-                        reader5.Close();
+                        lo_stockReader.Close();
                         this.oleDbCommand1.Dispose();
                         sql = " update ";
                         sql = sql + "\t\tstockInTable ";
@@ -1711,10 +1711,10 @@ namespace millionaireMain
                         sql = sql + "\t\tnoteNo = " + this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno").ToString();
                         this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                         this.oleDbCommand1.Parameters.Add("@st_name", this.comboBoxStock.Text.Trim());
-                        this.oleDbCommand1.Parameters.Add("@st_code", str23);
+                        this.oleDbCommand1.Parameters.Add("@st_code", ls_stCode);
                         this.oleDbCommand1.Parameters.Add("@st_size", " ");
                         this.oleDbCommand1.Parameters.Add("@st_each", " ");
-                        this.oleDbCommand1.Parameters.Add("@wh_no", num37);
+                        this.oleDbCommand1.Parameters.Add("@wh_no", li_whNo);
                         this.oleDbCommand1.Parameters.Add("@st_buy_from", this.textBoxClient.Text.Trim());
                         // The same 1.1 factor as on insert is applied, so the stored price matches
                         // on both paths.
@@ -1728,8 +1728,8 @@ namespace millionaireMain
                     }
                     else
                     {
-                        string str24 = " ";
-                        int num38 = 0;
+                        string ls_stCode = " ";
+                        int li_whNo = 0;
                         sql = " select ";
                         sql = sql + "\t\tst_code, wh_no ";
                         sql = sql + " from ";
@@ -1738,13 +1738,13 @@ namespace millionaireMain
                         sql = sql + "\t\tst_name = @st_name ";
                         this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                         this.oleDbCommand1.Parameters.Add("@st_name", this.comboBoxStock.Text.Trim());
-                        OleDbDataReader reader6 = this.oleDbCommand1.ExecuteReader();
-                        while (reader6.Read())
+                        OleDbDataReader lo_stockReader = this.oleDbCommand1.ExecuteReader();
+                        while (lo_stockReader.Read())
                         {
-                            str24 = reader6.GetString(0);
-                            num38 = reader6.GetInt32(1);
+                            ls_stCode = lo_stockReader.GetString(0);
+                            li_whNo = lo_stockReader.GetInt32(1);
                         }
-                        reader6.Close();
+                        lo_stockReader.Close();
                         this.oleDbCommand1.Dispose();
                         sql = " insert into stockInTable ";
                         sql = sql + "\t\t(st_name, st_code, st_size, st_each, wh_no, st_buy_from, st_price, st_input_amount,st_input_date, st_money, noteNo) ";
@@ -1752,10 +1752,10 @@ namespace millionaireMain
                         sql = sql + "\t\t(@st_name, @st_code, @st_size, @st_each, @wh_no, @st_buy_from, @st_price, @st_input_amount, @st_input_date, @st_money, @noteNo) ";
                         this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                         this.oleDbCommand1.Parameters.Add("@st_name", this.comboBoxStock.Text.Trim());
-                        this.oleDbCommand1.Parameters.Add("@st_code", str24);
+                        this.oleDbCommand1.Parameters.Add("@st_code", ls_stCode);
                         this.oleDbCommand1.Parameters.Add("@st_size", " ");
                         this.oleDbCommand1.Parameters.Add("@st_each", " ");
-                        this.oleDbCommand1.Parameters.Add("@wh_no", num38);
+                        this.oleDbCommand1.Parameters.Add("@wh_no", li_whNo);
                         this.oleDbCommand1.Parameters.Add("@st_buy_from", this.textBoxClient.Text.Trim());
                         this.oleDbCommand1.Parameters.Add("@st_price", Convert.ToInt32(this.textBoxNoteEach.Text.Replace(",", "").Trim()) * 1.1);
                         this.oleDbCommand1.Parameters.Add("@st_input_amount", Convert.ToInt32(this.textBoxNoteAmount.Text.Replace(",", "").Trim()));
@@ -1772,21 +1772,21 @@ namespace millionaireMain
                     // For type "2" at index 0, the existing tax record is updated by its noteNo
                     // rather than re-created. Its key is then re-read as max(ta_no) and written
                     // back to noteData.
-                    if (num28 == 0)
+                    if (li_receiptIndex == 0)
                     {
                         if (this.radioButtonCreateReceiptYes.Checked)
                         {
-                            num = Convert.ToInt32(this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno"));
-                            OleDbConnection connection8 = new OleDbConnection();
+                            li_noteNo = Convert.ToInt32(this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno"));
+                            OleDbConnection lcon_tax = new OleDbConnection();
                             if (millionaireMain.is_dbFolder == "기본 폴더")
                             {
-                                connection8.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + str5 + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + ls_startupPath + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                             }
                             else
                             {
-                                connection8.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                             }
-                            connection8.Open();
+                            lcon_tax.Open();
                             sql = " update ";
                             sql = sql + "\t\ttaxAccountGetTable ";
                             sql = sql + "\tset ";
@@ -1799,7 +1799,7 @@ namespace millionaireMain
                             sql = sql + "\t\tta_status = @ta_status ";
                             sql = sql + " where ";
                             sql = sql + "\t\tnoteNo = @noteNo ";
-                            this.oleDbCommand1 = new OleDbCommand(sql, connection8);
+                            this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
                             this.oleDbCommand1.Parameters.Add("@get_date", this.is_date);
                             if (this.textBoxClient.Text.Trim() == "")
                             {
@@ -1810,18 +1810,18 @@ namespace millionaireMain
                                 this.oleDbCommand1.Parameters.Add("@cp_name", this.textBoxClient.Text.Trim());
                             }
                             this.oleDbCommand1.Parameters.Add("@buy_date", this.is_date);
-                            this.oleDbCommand1.Parameters.Add("@totalmoney", num34);
+                            this.oleDbCommand1.Parameters.Add("@totalmoney", li_editedMoney);
                             this.oleDbCommand1.Parameters.Add("@as_stock", this.textBoxNoteMemo.Text.Trim());
                             this.oleDbCommand1.Parameters.Add("@gettype", " ");
                             this.oleDbCommand1.Parameters.Add("@ta_status", "영");
-                            this.oleDbCommand1.Parameters.Add("@noteNo", num);
+                            this.oleDbCommand1.Parameters.Add("@noteNo", li_noteNo);
                             try
                             {
                                 this.oleDbCommand1.ExecuteNonQuery();
                             }
-                            catch (Exception exception3)
+                            catch (Exception ex)
                             {
-                                MessageBox.Show(exception3.Message);
+                                MessageBox.Show(ex.Message);
                             }
                             this.oleDbCommand1.Dispose();
                             sql = " select ";
@@ -1830,37 +1830,37 @@ namespace millionaireMain
                             sql = sql + "\t\ttaxAccountGetTable ";
                             sql = sql + "\twhere ";
                             sql = sql + "\t\tnoteNo = ? ";
-                            this.oleDbCommand1 = new OleDbCommand(sql, connection8);
-                            this.oleDbCommand1.Parameters.Add("@noteNo", num);
+                            this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
+                            this.oleDbCommand1.Parameters.Add("@noteNo", li_noteNo);
                             try
                             {
                                 // The key is read from the record linked to this noteNo. On
                                 // failure the link becomes 0.
-                                num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                                li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                             }
                             catch (Exception)
                             {
-                                num2 = 0;
+                                li_taNo = 0;
                             }
                             this.oleDbCommand1.Dispose();
-                            connection8.Close();
+                            lcon_tax.Close();
                             sql = " update ";
                             sql = sql + "\t\tnoteData ";
                             sql = sql + "\tset ";
-                            sql = sql + "\t\tta_no = " + num2.ToString();
+                            sql = sql + "\t\tta_no = " + li_taNo.ToString();
                             sql = sql + " where ";
-                            sql = sql + "\t\tnoteNo = " + num.ToString();
+                            sql = sql + "\t\tnoteNo = " + li_noteNo.ToString();
                             this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                             this.oleDbCommand1.ExecuteNonQuery();
                             this.oleDbCommand1.Dispose();
                             ((millionaireMain)this.MdiParent).setTax1(true);
                         }
                     }
-                    else if ((num28 == 3) || (num28 == 4))
+                    else if ((li_receiptIndex == 3) || (li_receiptIndex == 4))
                     {
                         if (this.radioButtonCreateReceiptYes.Checked)
                         {
-                            num = Convert.ToInt32(this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno"));
+                            li_noteNo = Convert.ToInt32(this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno"));
                             string businessCode = " ";
                             if (this.textBoxClient.Text.Trim() != "")
                             {
@@ -1887,16 +1887,16 @@ namespace millionaireMain
                             // skips the update.
                             if (businessCode != "")
                             {
-                                OleDbConnection connection9 = new OleDbConnection();
+                                OleDbConnection lcon_tax = new OleDbConnection();
                                 if (millionaireMain.is_dbFolder == "기본 폴더")
                                 {
-                                    connection9.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + str5 + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                    lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + ls_startupPath + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                                 }
                                 else
                                 {
-                                    connection9.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                    lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                                 }
-                                connection9.Open();
+                                lcon_tax.Open();
                                 sql = " update ";
                                 sql = sql + "\t\ttaxAccountGetTable ";
                                 sql = sql + "\tset ";
@@ -1909,7 +1909,7 @@ namespace millionaireMain
                                 sql = sql + "\t\tgettype = @gettype, ";
                                 // The status is inlined as a literal chosen by index, because here
                                 // it is not bound as a parameter.
-                                if (num28 == 3)
+                                if (li_receiptIndex == 3)
                                 {
                                     sql = sql + "\t\tta_status = '세계', ";
                                 }
@@ -1920,7 +1920,7 @@ namespace millionaireMain
                                 sql = sql + "\t\tbusinessCode = @businessCode ";
                                 sql = sql + " where ";
                                 sql = sql + "\t\tnoteNo = @noteNo ";
-                                this.oleDbCommand1 = new OleDbCommand(sql, connection9);
+                                this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
                                 this.oleDbCommand1.Parameters.Add("@get_date", this.is_date);
                                 if (this.textBoxClient.Text.Trim() == "")
                                 {
@@ -1930,13 +1930,13 @@ namespace millionaireMain
                                 {
                                     this.oleDbCommand1.Parameters.Add("@cp_name", this.textBoxClient.Text.Trim());
                                 }
-                                this.oleDbCommand1.Parameters.Add("@totaltax", num11);
+                                this.oleDbCommand1.Parameters.Add("@totaltax", li_vat);
                                 this.oleDbCommand1.Parameters.Add("@buy_date", this.is_date);
-                                this.oleDbCommand1.Parameters.Add("@totalmoney", num10);
+                                this.oleDbCommand1.Parameters.Add("@totalmoney", li_pureMoney);
                                 this.oleDbCommand1.Parameters.Add("@as_stock", this.textBoxNoteMemo.Text.Trim());
                                 this.oleDbCommand1.Parameters.Add("@gettype", " ");
                                 this.oleDbCommand1.Parameters.Add("@businessCode", businessCode);
-                                this.oleDbCommand1.Parameters.Add("@noteNo", num);
+                                this.oleDbCommand1.Parameters.Add("@noteNo", li_noteNo);
                                 this.oleDbCommand1.ExecuteNonQuery();
                                 this.oleDbCommand1.Dispose();
                                 sql = " select ";
@@ -1945,24 +1945,24 @@ namespace millionaireMain
                                 sql = sql + "\t\ttaxAccountGetTable ";
                                 sql = sql + "\twhere ";
                                 sql = sql + "\t\tnoteNo = ? ";
-                                this.oleDbCommand1 = new OleDbCommand(sql, connection9);
-                                this.oleDbCommand1.Parameters.Add("@noteNo", num);
+                                this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
+                                this.oleDbCommand1.Parameters.Add("@noteNo", li_noteNo);
                                 try
                                 {
-                                    num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                                    li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                                 }
                                 catch (Exception)
                                 {
-                                    num2 = 0;
+                                    li_taNo = 0;
                                 }
                                 this.oleDbCommand1.Dispose();
-                                connection9.Close();
+                                lcon_tax.Close();
                                 sql = " update ";
                                 sql = sql + "\t\tnoteData ";
                                 sql = sql + "\tset ";
-                                sql = sql + "\t\tta_no = " + num2.ToString();
+                                sql = sql + "\t\tta_no = " + li_taNo.ToString();
                                 sql = sql + " where ";
-                                sql = sql + "\t\tnoteNo = " + num.ToString();
+                                sql = sql + "\t\tnoteNo = " + li_noteNo.ToString();
                                 this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                                 this.oleDbCommand1.ExecuteNonQuery();
                                 this.oleDbCommand1.Dispose();
@@ -1970,19 +1970,19 @@ namespace millionaireMain
                             ((millionaireMain)this.MdiParent).setTax1(true);
                         }
                     }
-                    else if ((num28 == 2) && this.radioButtonCreateReceiptYes.Checked)
+                    else if ((li_receiptIndex == 2) && this.radioButtonCreateReceiptYes.Checked)
                     {
-                        num = Convert.ToInt32(this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno"));
-                        OleDbConnection connection10 = new OleDbConnection();
+                        li_noteNo = Convert.ToInt32(this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno"));
+                        OleDbConnection lcon_tax = new OleDbConnection();
                         if (millionaireMain.is_dbFolder == "기본 폴더")
                         {
-                            connection10.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + str5 + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                            lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + ls_startupPath + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                         }
                         else
                         {
-                            connection10.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                            lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                         }
-                        connection10.Open();
+                        lcon_tax.Open();
                         sql = " update ";
                         sql = sql + "\t\ttaxAccountGetTable ";
                         sql = sql + "\tset ";
@@ -1996,7 +1996,7 @@ namespace millionaireMain
                         sql = sql + "\t\tta_status = @ta_status ";
                         sql = sql + " where ";
                         sql = sql + "\t\tnoteNo = @noteNo ";
-                        this.oleDbCommand1 = new OleDbCommand(sql, connection10);
+                        this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
                         this.oleDbCommand1.Parameters.Add("@get_date", this.is_date);
                         if (this.textBoxClient.Text.Trim() == "")
                         {
@@ -2006,7 +2006,7 @@ namespace millionaireMain
                         {
                             this.oleDbCommand1.Parameters.Add("@cp_name", this.textBoxClient.Text.Trim());
                         }
-                        if (num13 != 0)
+                        if (li_notPaid != 0)
                         {
                             this.oleDbCommand1.Parameters.Add("@memo0", "미수");
                         }
@@ -2015,11 +2015,11 @@ namespace millionaireMain
                             this.oleDbCommand1.Parameters.Add("@memo0", " ");
                         }
                         this.oleDbCommand1.Parameters.Add("@buy_date", this.is_date);
-                        this.oleDbCommand1.Parameters.Add("@totalmoney", num34);
+                        this.oleDbCommand1.Parameters.Add("@totalmoney", li_editedMoney);
                         this.oleDbCommand1.Parameters.Add("@as_stock", this.textBoxNoteMemo.Text.Trim());
                         this.oleDbCommand1.Parameters.Add("@gettype", " ");
                         this.oleDbCommand1.Parameters.Add("@ta_status", "계");
-                        this.oleDbCommand1.Parameters.Add("@noteNo", num);
+                        this.oleDbCommand1.Parameters.Add("@noteNo", li_noteNo);
                         this.oleDbCommand1.ExecuteNonQuery();
                         this.oleDbCommand1.Dispose();
                         // The table's row count is checked first, so an empty table writes 0 as
@@ -2028,17 +2028,17 @@ namespace millionaireMain
                         sql = sql + "\t\tcount(*) ";
                         sql = sql + "\tfrom ";
                         sql = sql + "\t\ttaxAccountGetTable ";
-                        this.oleDbCommand1 = new OleDbCommand(sql, connection10);
+                        this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
                         try
                         {
-                            num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                            li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                         }
                         catch (Exception)
                         {
-                            num2 = 0;
+                            li_taNo = 0;
                         }
                         this.oleDbCommand1.Dispose();
-                        if (num2 > 0)
+                        if (li_taNo > 0)
                         {
                             sql = " select ";
                             sql = sql + "\t\tmax(ta_no) ";
@@ -2046,25 +2046,25 @@ namespace millionaireMain
                             sql = sql + "\t\ttaxAccountGetTable ";
                             sql = sql + "\twhere ";
                             sql = sql + "\t\tnoteNo = ? ";
-                            this.oleDbCommand1 = new OleDbCommand(sql, connection10);
-                            this.oleDbCommand1.Parameters.Add("@noteNo", num);
+                            this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
+                            this.oleDbCommand1.Parameters.Add("@noteNo", li_noteNo);
                             try
                             {
-                                num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                                li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                             }
                             catch (Exception)
                             {
-                                num2 = 0;
+                                li_taNo = 0;
                             }
                             this.oleDbCommand1.Dispose();
                         }
-                        connection10.Close();
+                        lcon_tax.Close();
                         sql = " update ";
                         sql = sql + "\t\tnoteData ";
                         sql = sql + "\tset ";
-                        sql = sql + "\t\tta_no = " + num2.ToString();
+                        sql = sql + "\t\tta_no = " + li_taNo.ToString();
                         sql = sql + " where ";
-                        sql = sql + "\t\tnoteNo = " + num.ToString();
+                        sql = sql + "\t\tnoteNo = " + li_noteNo.ToString();
                         this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                         this.oleDbCommand1.ExecuteNonQuery();
                         this.oleDbCommand1.Dispose();
@@ -2075,11 +2075,11 @@ namespace millionaireMain
                 {
                     // For type "1" at index 0, any linked invoice is removed and a new one is
                     // inserted, and the new key is linked to the edited row.
-                    if (num28 == 0)
+                    if (li_receiptIndex == 0)
                     {
                         if (this.radioButtonCreateReceiptYes.Checked)
                         {
-                            num = Convert.ToInt32(this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno"));
+                            li_noteNo = Convert.ToInt32(this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno"));
                             sql = " select ";
                             sql = sql + "\t\tta_no ";
                             sql = sql + "\tfrom ";
@@ -2087,43 +2087,43 @@ namespace millionaireMain
                             sql = sql + "\twhere ";
                             sql = sql + "\t\tnoteNo = ? ";
                             this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
-                            this.oleDbCommand1.Parameters.Add("@noteNo", num);
+                            this.oleDbCommand1.Parameters.Add("@noteNo", li_noteNo);
                             try
                             {
-                                num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                                li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                             }
                             catch (Exception)
                             {
-                                num2 = 0;
+                                li_taNo = 0;
                             }
                             this.oleDbCommand1.Dispose();
                             clientName = this.textBoxClient.Text.Trim();
-                            OleDbConnection connection11 = new OleDbConnection();
+                            OleDbConnection lcon_tax = new OleDbConnection();
                             if (millionaireMain.is_dbFolder == "기본 폴더")
                             {
-                                connection11.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + str5 + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + ls_startupPath + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                             }
                             else
                             {
-                                connection11.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                             }
-                            connection11.Open();
-                            if (num2 > 0)
+                            lcon_tax.Open();
+                            if (li_taNo > 0)
                             {
                                 sql = " delete from ";
                                 sql = sql + "\t\ttaxAccountTable ";
                                 sql = sql + "\twhere ";
                                 sql = sql + "\t\tta_no = ? ";
-                                this.oleDbCommand1 = new OleDbCommand(sql, connection11);
-                                this.oleDbCommand1.Parameters.Add("@ta_no", num2);
+                                this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
+                                this.oleDbCommand1.Parameters.Add("@ta_no", li_taNo);
                                 this.oleDbCommand1.ExecuteNonQuery();
                                 this.oleDbCommand1.Dispose();
                             }
-                            num10 = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", "").Trim());
-                            num11 = Convert.ToInt32(this.textBoxVat.Text.Replace(",", "").Trim());
+                            li_pureMoney = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", "").Trim());
+                            li_vat = Convert.ToInt32(this.textBoxVat.Text.Replace(",", "").Trim());
                             // Unlike the insert path, this branch uses textBoxMoney as the gross
                             // amount for ac_pay1, the totals and ac_space.
-                            int num39 = Convert.ToInt32(this.textBoxMoney.Text.Replace(",", "").Trim());
+                            int li_grossMoney = Convert.ToInt32(this.textBoxMoney.Text.Replace(",", "").Trim());
                             sql = " insert into taxAccountTable ";
                             sql = sql + "\t\t(ac_year, ac_month, ac_day, ac_space, ac_month1, ac_month2, ac_month3, ac_month4, ac_day1, ac_day2, ";
                             sql = sql + "\t\t ac_day3, ac_day4, ac_stock1, ac_stock2, ac_stock3, ac_stock4, ac_size1, ac_size2, ac_size3, ac_size4, ";
@@ -2140,11 +2140,11 @@ namespace millionaireMain
                             sql = sql + "\t\t @cm_address, @cm_uptae, @cm_jongmok, @cp_register, @cp_name, @cp_address, @cp_uptae, @cp_jongmok, ";
                             sql = sql + "\t\t @memo0, @memo1, @memo2, @memo3, @memo4, @totalmoney, @total1, @total2, @total3, @total4, @bookno, @ac_check, ";
                             sql = sql + "\t\t @cp_owner, @bookho, @ta_codeNo, @totaltax, @totalpay, @ta_status, @ta_type) ";
-                            this.oleDbCommand1 = new OleDbCommand(sql, connection11);
+                            this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
                             this.oleDbCommand1.Parameters.Add("@ac_year", this.is_date.Substring(0, 4));
                             this.oleDbCommand1.Parameters.Add("@ac_month", this.is_date.Substring(4, 2));
                             this.oleDbCommand1.Parameters.Add("@ac_day", this.is_date.Substring(6, 2));
-                            this.oleDbCommand1.Parameters.Add("@ac_space", 11 - num39.ToString().Length);
+                            this.oleDbCommand1.Parameters.Add("@ac_space", 11 - li_grossMoney.ToString().Length);
                             this.oleDbCommand1.Parameters.Add("@ac_month1", this.is_date.Substring(4, 2));
                             this.oleDbCommand1.Parameters.Add("@ac_month2", " ");
                             this.oleDbCommand1.Parameters.Add("@ac_month3", " ");
@@ -2173,58 +2173,58 @@ namespace millionaireMain
                             this.oleDbCommand1.Parameters.Add("@ac_amount2", num3);
                             this.oleDbCommand1.Parameters.Add("@ac_amount3", num3);
                             this.oleDbCommand1.Parameters.Add("@ac_amount4", num3);
-                            this.oleDbCommand1.Parameters.Add("@ac_pay1", num39);
+                            this.oleDbCommand1.Parameters.Add("@ac_pay1", li_grossMoney);
                             this.oleDbCommand1.Parameters.Add("@ac_pay2", num3);
                             this.oleDbCommand1.Parameters.Add("@ac_pay3", num3);
                             this.oleDbCommand1.Parameters.Add("@ac_pay4", num3);
-                            this.oleDbCommand1.Parameters.Add("@ac_vat1", num11);
+                            this.oleDbCommand1.Parameters.Add("@ac_vat1", li_vat);
                             this.oleDbCommand1.Parameters.Add("@ac_vat2", num3);
                             this.oleDbCommand1.Parameters.Add("@ac_vat3", num3);
                             this.oleDbCommand1.Parameters.Add("@ac_vat4", num3);
                             this.oleDbCommand1.Parameters.Add("@cm_owner", cm_owner);
                             this.oleDbCommand1.Parameters.Add("@cm_register", cm_register);
-                            this.oleDbCommand1.Parameters.Add("@cm_name", str6);
-                            this.oleDbCommand1.Parameters.Add("@cm_address", str12);
-                            this.oleDbCommand1.Parameters.Add("@cm_uptae", str10);
-                            this.oleDbCommand1.Parameters.Add("@cm_jongmok", str11);
-                            this.oleDbCommand1.Parameters.Add("@cp_register", str13);
+                            this.oleDbCommand1.Parameters.Add("@cm_name", cm_name);
+                            this.oleDbCommand1.Parameters.Add("@cm_address", cm_address);
+                            this.oleDbCommand1.Parameters.Add("@cm_uptae", cm_uptae);
+                            this.oleDbCommand1.Parameters.Add("@cm_jongmok", cm_jongmok);
+                            this.oleDbCommand1.Parameters.Add("@cp_register", cp_register);
                             this.oleDbCommand1.Parameters.Add("@cp_name", clientName);
                             this.oleDbCommand1.Parameters.Add("@cp_address", str16);
-                            this.oleDbCommand1.Parameters.Add("@cp_uptae", str14);
-                            this.oleDbCommand1.Parameters.Add("@cp_jongmok", str15);
+                            this.oleDbCommand1.Parameters.Add("@cp_uptae", cp_uptae);
+                            this.oleDbCommand1.Parameters.Add("@cp_jongmok", cp_jongmok);
                             this.oleDbCommand1.Parameters.Add("@memo0", " ");
                             this.oleDbCommand1.Parameters.Add("@memo1", " ");
                             this.oleDbCommand1.Parameters.Add("@memo2", " ");
                             this.oleDbCommand1.Parameters.Add("@memo3", " ");
                             this.oleDbCommand1.Parameters.Add("@memo4", " ");
-                            this.oleDbCommand1.Parameters.Add("@totalmoney", num39);
-                            this.oleDbCommand1.Parameters.Add("@total1", num39);
+                            this.oleDbCommand1.Parameters.Add("@totalmoney", li_grossMoney);
+                            this.oleDbCommand1.Parameters.Add("@total1", li_grossMoney);
                             num3 = 0.0;
                             this.oleDbCommand1.Parameters.Add("@total2", num3);
                             this.oleDbCommand1.Parameters.Add("@total3", num3);
                             this.oleDbCommand1.Parameters.Add("@total4", num3);
                             this.oleDbCommand1.Parameters.Add("@bookno", this.is_date.Substring(0, 4));
                             this.oleDbCommand1.Parameters.Add("@ac_check", "1");
-                            this.oleDbCommand1.Parameters.Add("@cp_owner", str7);
+                            this.oleDbCommand1.Parameters.Add("@cp_owner", cp_owner);
                             this.oleDbCommand1.Parameters.Add("@bookho", this.is_date.Substring(4, 2));
                             this.oleDbCommand1.Parameters.Add("@ta_codeno", num3);
                             str = "";
-                            string str25 = num11.ToString();
-                            for (int num40 = 1; num40 < (str25.Length + 1); num40++)
+                            string ls_digits = li_vat.ToString();
+                            for (int li_i = 1; li_i < (ls_digits.Length + 1); li_i++)
                             {
-                                str = str + str25.Substring(num40 - 1, 1);
-                                if (num40 < str25.Length)
+                                str = str + ls_digits.Substring(li_i - 1, 1);
+                                if (li_i < ls_digits.Length)
                                 {
                                     str = str + " ";
                                 }
                             }
                             this.oleDbCommand1.Parameters.Add("@totaltax", str);
                             str = "";
-                            str25 = num39.ToString();
-                            for (int num41 = 1; num41 < (str25.Length + 1); num41++)
+                            ls_digits = li_grossMoney.ToString();
+                            for (int li_i = 1; li_i < (ls_digits.Length + 1); li_i++)
                             {
-                                str = str + str25.Substring(num41 - 1, 1);
-                                if (num41 < str25.Length)
+                                str = str + ls_digits.Substring(li_i - 1, 1);
+                                if (li_i < ls_digits.Length)
                                 {
                                     str = str + " ";
                                 }
@@ -2238,39 +2238,39 @@ namespace millionaireMain
                             sql = sql + "\t\tmax(ta_no) ";
                             sql = sql + "\tfrom ";
                             sql = sql + "\t\ttaxAccountTable ";
-                            this.oleDbCommand1 = new OleDbCommand(sql, connection11);
-                            num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                            this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
+                            li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                             this.oleDbCommand1.Dispose();
-                            connection11.Close();
+                            lcon_tax.Close();
                             sql = " update ";
                             sql = sql + "\t\tnoteData ";
                             sql = sql + "\tset ";
-                            sql = sql + "\t\tta_no = " + num2.ToString();
+                            sql = sql + "\t\tta_no = " + li_taNo.ToString();
                             sql = sql + " where ";
-                            sql = sql + "\t\tnoteNo = " + num.ToString();
+                            sql = sql + "\t\tnoteNo = " + li_noteNo.ToString();
                             this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                             this.oleDbCommand1.ExecuteNonQuery();
                             this.oleDbCommand1.Dispose();
                         }
                     }
-                    else if (num28 == 3)
+                    else if (li_receiptIndex == 3)
                     {
                         if (this.radioButtonCreateReceiptYes.Checked)
                         {
-                            num = Convert.ToInt32(this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno"));
+                            li_noteNo = Convert.ToInt32(this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno"));
                             sql = " select ";
                             sql = sql + "\t\tta_no ";
                             sql = sql + "\tfrom ";
                             sql = sql + "\t\tnoteData ";
                             sql = sql + "\twhere ";
-                            sql = sql + "\t\tnoteNo = " + num.ToString();
+                            sql = sql + "\t\tnoteNo = " + li_noteNo.ToString();
                             this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                             // Only an entry that already has a linked invoice (ta_no > 0) and a
                             // client name gets its invoice rewritten. Otherwise nothing is
                             // changed.
-                            num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                            li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                             this.oleDbCommand1.Dispose();
-                            if ((this.textBoxClient.Text.Trim() != "") && (num2 > 0))
+                            if ((this.textBoxClient.Text.Trim() != "") && (li_taNo > 0))
                             {
                                 clientName = this.textBoxClient.Text.Trim();
                                 sql = " select ";
@@ -2281,21 +2281,21 @@ namespace millionaireMain
                                 sql = sql + "\t\tclientName = @clientName";
                                 this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                                 this.oleDbCommand1.Parameters.Add("@clientName", this.textBoxClient.Text.Trim());
-                                OleDbDataReader reader7 = this.oleDbCommand1.ExecuteReader();
-                                str13 = "";
-                                str7 = "";
-                                str14 = "";
-                                str15 = "";
+                                OleDbDataReader lo_clientReader = this.oleDbCommand1.ExecuteReader();
+                                cp_register = "";
+                                cp_owner = "";
+                                cp_uptae = "";
+                                cp_jongmok = "";
                                 str16 = "";
-                                while (reader7.Read())
+                                while (lo_clientReader.Read())
                                 {
-                                    str13 = reader7.GetString(0);
-                                    str7 = reader7.GetString(3);
-                                    str14 = reader7.GetString(1);
-                                    str15 = reader7.GetString(2);
-                                    str16 = reader7.GetString(4);
+                                    cp_register = lo_clientReader.GetString(0);
+                                    cp_owner = lo_clientReader.GetString(3);
+                                    cp_uptae = lo_clientReader.GetString(1);
+                                    cp_jongmok = lo_clientReader.GetString(2);
+                                    str16 = lo_clientReader.GetString(4);
                                 }
-                                reader7.Close();
+                                lo_clientReader.Close();
                                 this.oleDbCommand1.Dispose();
                                 sql = " select ";
                                 sql = sql + "\t\tclientSn ";
@@ -2308,21 +2308,21 @@ namespace millionaireMain
                                 try
                                 {
                                     this.oleDbCommand1.ExecuteScalar().ToString();
-                                    OleDbConnection connection12 = new OleDbConnection();
+                                    OleDbConnection lcon_tax = new OleDbConnection();
                                     if (millionaireMain.is_dbFolder == "기본 폴더")
                                     {
-                                        connection12.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + str5 + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                        lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + ls_startupPath + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                                     }
                                     else
                                     {
-                                        connection12.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                        lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                                     }
-                                    connection12.Open();
+                                    lcon_tax.Open();
                                     // Thousands separators are stripped before parsing, so
                                     // "1,000" becomes 1000.
-                                    num10 = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
-                                    num11 = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
-                                    num12 = Convert.ToInt32(this.textBoxMoney.Text.Replace(",", ""));
+                                    li_pureMoney = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
+                                    li_vat = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
+                                    li_totalMoney = Convert.ToInt32(this.textBoxMoney.Text.Replace(",", ""));
                                     sql = " update ";
                                     sql = sql + "\t\ttaxAccountTable ";
                                     sql = sql + "\tset ";
@@ -2393,12 +2393,12 @@ namespace millionaireMain
                                     sql = sql + " where ";
                                     // The linked invoice is updated in place by its ta_no.
                                     // ta_codeNo is reset to 0 here.
-                                    sql = sql + "\t\tta_no = " + num2.ToString();
-                                    this.oleDbCommand1 = new OleDbCommand(sql, connection12);
+                                    sql = sql + "\t\tta_no = " + li_taNo.ToString();
+                                    this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
                                     this.oleDbCommand1.Parameters.Add("@ac_year", this.is_date.Substring(0, 4));
                                     this.oleDbCommand1.Parameters.Add("@ac_month", this.is_date.Substring(4, 2));
                                     this.oleDbCommand1.Parameters.Add("@ac_day", this.is_date.Substring(6, 2));
-                                    this.oleDbCommand1.Parameters.Add("@ac_space", 11 - num12.ToString().Length);
+                                    this.oleDbCommand1.Parameters.Add("@ac_space", 11 - li_totalMoney.ToString().Length);
                                     this.oleDbCommand1.Parameters.Add("@ac_month1", this.is_date.Substring(4, 2));
                                     this.oleDbCommand1.Parameters.Add("@ac_month2", " ");
                                     this.oleDbCommand1.Parameters.Add("@ac_month3", " ");
@@ -2427,47 +2427,47 @@ namespace millionaireMain
                                     this.oleDbCommand1.Parameters.Add("@ac_amount2", num3);
                                     this.oleDbCommand1.Parameters.Add("@ac_amount3", num3);
                                     this.oleDbCommand1.Parameters.Add("@ac_amount4", num3);
-                                    this.oleDbCommand1.Parameters.Add("@ac_pay1", num10);
+                                    this.oleDbCommand1.Parameters.Add("@ac_pay1", li_pureMoney);
                                     this.oleDbCommand1.Parameters.Add("@ac_pay2", num3);
                                     this.oleDbCommand1.Parameters.Add("@ac_pay3", num3);
                                     this.oleDbCommand1.Parameters.Add("@ac_pay4", num3);
-                                    this.oleDbCommand1.Parameters.Add("@ac_vat1", num11);
+                                    this.oleDbCommand1.Parameters.Add("@ac_vat1", li_vat);
                                     this.oleDbCommand1.Parameters.Add("@ac_vat2", num3);
                                     this.oleDbCommand1.Parameters.Add("@ac_vat3", num3);
                                     this.oleDbCommand1.Parameters.Add("@ac_vat4", num3);
                                     this.oleDbCommand1.Parameters.Add("@cm_owner", cm_owner);
                                     this.oleDbCommand1.Parameters.Add("@cm_register", cm_register);
-                                    this.oleDbCommand1.Parameters.Add("@cm_name", str6);
-                                    this.oleDbCommand1.Parameters.Add("@cm_address", str12);
-                                    this.oleDbCommand1.Parameters.Add("@cm_uptae", str10);
-                                    this.oleDbCommand1.Parameters.Add("@cm_jongmok", str11);
-                                    this.oleDbCommand1.Parameters.Add("@cp_register", str13);
+                                    this.oleDbCommand1.Parameters.Add("@cm_name", cm_name);
+                                    this.oleDbCommand1.Parameters.Add("@cm_address", cm_address);
+                                    this.oleDbCommand1.Parameters.Add("@cm_uptae", cm_uptae);
+                                    this.oleDbCommand1.Parameters.Add("@cm_jongmok", cm_jongmok);
+                                    this.oleDbCommand1.Parameters.Add("@cp_register", cp_register);
                                     this.oleDbCommand1.Parameters.Add("@cp_name", clientName);
                                     this.oleDbCommand1.Parameters.Add("@cp_address", str16);
-                                    this.oleDbCommand1.Parameters.Add("@cp_uptae", str14);
-                                    this.oleDbCommand1.Parameters.Add("@cp_jongmok", str15);
+                                    this.oleDbCommand1.Parameters.Add("@cp_uptae", cp_uptae);
+                                    this.oleDbCommand1.Parameters.Add("@cp_jongmok", cp_jongmok);
                                     this.oleDbCommand1.Parameters.Add("@memo0", " ");
                                     this.oleDbCommand1.Parameters.Add("@memo1", " ");
                                     this.oleDbCommand1.Parameters.Add("@memo2", " ");
                                     this.oleDbCommand1.Parameters.Add("@memo3", " ");
                                     this.oleDbCommand1.Parameters.Add("@memo4", " ");
-                                    this.oleDbCommand1.Parameters.Add("@totalmoney", num12);
-                                    this.oleDbCommand1.Parameters.Add("@total1", num12);
+                                    this.oleDbCommand1.Parameters.Add("@totalmoney", li_totalMoney);
+                                    this.oleDbCommand1.Parameters.Add("@total1", li_totalMoney);
                                     num3 = 0.0;
                                     this.oleDbCommand1.Parameters.Add("@total2", num3);
                                     this.oleDbCommand1.Parameters.Add("@total3", num3);
                                     this.oleDbCommand1.Parameters.Add("@total4", num3);
                                     this.oleDbCommand1.Parameters.Add("@bookno", this.is_date.Substring(0, 4));
                                     this.oleDbCommand1.Parameters.Add("@ac_check", "1");
-                                    this.oleDbCommand1.Parameters.Add("@cp_owner", str7);
+                                    this.oleDbCommand1.Parameters.Add("@cp_owner", cp_owner);
                                     this.oleDbCommand1.Parameters.Add("@bookho", this.is_date.Substring(4, 2));
                                     this.oleDbCommand1.Parameters.Add("@ta_codeno", num3);
                                     str = "";
-                                    string str26 = num11.ToString();
-                                    for (int num49 = 1; num49 < (str26.Length + 1); num49++)
+                                    string ls_digits = li_vat.ToString();
+                                    for (int li_i = 1; li_i < (ls_digits.Length + 1); li_i++)
                                     {
-                                        str = str + str26.Substring(num49 - 1, 1);
-                                        if (num49 < str26.Length)
+                                        str = str + ls_digits.Substring(li_i - 1, 1);
+                                        if (li_i < ls_digits.Length)
                                         {
                                             str = str + " ";
                                         }
@@ -2475,22 +2475,22 @@ namespace millionaireMain
                                     // The VAT digits are spaced twice. Only the second result is
                                     // bound to @totaltax, and both passes produce the same string.
                                     str = "";
-                                    str26 = num11.ToString();
-                                    for (int num50 = 1; num50 < (str26.Length + 1); num50++)
+                                    ls_digits = li_vat.ToString();
+                                    for (int li_i = 1; li_i < (ls_digits.Length + 1); li_i++)
                                     {
-                                        str = str + str26.Substring(num50 - 1, 1);
-                                        if (num50 < str26.Length)
+                                        str = str + ls_digits.Substring(li_i - 1, 1);
+                                        if (li_i < ls_digits.Length)
                                         {
                                             str = str + " ";
                                         }
                                     }
                                     this.oleDbCommand1.Parameters.Add("@totaltax", str);
                                     str = "";
-                                    str26 = num10.ToString();
-                                    for (int num51 = 1; num51 < (str26.Length + 1); num51++)
+                                    ls_digits = li_pureMoney.ToString();
+                                    for (int li_i = 1; li_i < (ls_digits.Length + 1); li_i++)
                                     {
-                                        str = str + str26.Substring(num51 - 1, 1);
-                                        if (num51 < str26.Length)
+                                        str = str + ls_digits.Substring(li_i - 1, 1);
+                                        if (li_i < ls_digits.Length)
                                         {
                                             str = str + " ";
                                         }
@@ -2504,19 +2504,19 @@ namespace millionaireMain
                                     sql = sql + "\t\ttaxAccountTable ";
                                     sql = sql + "\twhere ";
                                     sql = sql + "\t\tta_no = ? ";
-                                    this.oleDbCommand1 = new OleDbCommand(sql, connection12);
-                                    this.oleDbCommand1.Parameters.Add("@ta_no", num2);
+                                    this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
+                                    this.oleDbCommand1.Parameters.Add("@ta_no", li_taNo);
                                     // The key of the invoice just updated is read back for the
                                     // link.
-                                    num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                                    li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                                     this.oleDbCommand1.Dispose();
-                                    connection12.Close();
+                                    lcon_tax.Close();
                                     sql = " update ";
                                     sql = sql + "\t\tnoteData ";
                                     sql = sql + "\tset ";
-                                    sql = sql + "\t\tta_no = " + num2.ToString();
+                                    sql = sql + "\t\tta_no = " + li_taNo.ToString();
                                     sql = sql + " where ";
-                                    sql = sql + "\t\tnoteNo = " + num.ToString();
+                                    sql = sql + "\t\tnoteNo = " + li_noteNo.ToString();
                                     this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                                     this.oleDbCommand1.ExecuteNonQuery();
                                     this.oleDbCommand1.Dispose();
@@ -2527,29 +2527,29 @@ namespace millionaireMain
                                     // A client missing from clientTable fails the existence check
                                     // above, and the invoice is left as it is.
                                 }
-                                catch (Exception exception4)
+                                catch (Exception ex)
                                 {
-                                    MessageBox.Show(exception4.Message);
+                                    MessageBox.Show(ex.Message);
                                 }
                                 this.oleDbCommand1.Dispose();
                             }
                         }
                     }
-                    else if ((num28 == 2) && this.radioButtonCreateReceiptYes.Checked)
+                    else if ((li_receiptIndex == 2) && this.radioButtonCreateReceiptYes.Checked)
                     {
-                        // Index 2 on type "1" mirrors the index 3 branch, but num12 is recomputed
+                        // Index 2 on type "1" mirrors the index 3 branch, but li_totalMoney is recomputed
                         // as supply plus VAT instead of being read from textBoxMoney.
-                        num = Convert.ToInt32(this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno"));
+                        li_noteNo = Convert.ToInt32(this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteno"));
                         sql = " select ";
                         sql = sql + "\t\tta_no ";
                         sql = sql + "\tfrom ";
                         sql = sql + "\t\tnoteData ";
                         sql = sql + "\twhere ";
-                        sql = sql + "\t\tnoteNo = " + num.ToString();
+                        sql = sql + "\t\tnoteNo = " + li_noteNo.ToString();
                         this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
-                        num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                        li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                         this.oleDbCommand1.Dispose();
-                        if ((this.textBoxClient.Text.Trim() != "") && (num2 > 0))
+                        if ((this.textBoxClient.Text.Trim() != "") && (li_taNo > 0))
                         {
                             clientName = this.textBoxClient.Text.Trim();
                             sql = " select ";
@@ -2560,21 +2560,21 @@ namespace millionaireMain
                             sql = sql + "\t\tclientName = @clientName";
                             this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                             this.oleDbCommand1.Parameters.Add("@clientName", this.textBoxClient.Text.Trim());
-                            OleDbDataReader reader8 = this.oleDbCommand1.ExecuteReader();
-                            str13 = "";
-                            str7 = "";
-                            str14 = "";
-                            str15 = "";
+                            OleDbDataReader lo_clientReader = this.oleDbCommand1.ExecuteReader();
+                            cp_register = "";
+                            cp_owner = "";
+                            cp_uptae = "";
+                            cp_jongmok = "";
                             str16 = "";
-                            while (reader8.Read())
+                            while (lo_clientReader.Read())
                             {
-                                str13 = reader8.GetString(0);
-                                str7 = reader8.GetString(3);
-                                str14 = reader8.GetString(1);
-                                str15 = reader8.GetString(2);
-                                str16 = reader8.GetString(4);
+                                cp_register = lo_clientReader.GetString(0);
+                                cp_owner = lo_clientReader.GetString(3);
+                                cp_uptae = lo_clientReader.GetString(1);
+                                cp_jongmok = lo_clientReader.GetString(2);
+                                str16 = lo_clientReader.GetString(4);
                             }
-                            reader8.Close();
+                            lo_clientReader.Close();
                             this.oleDbCommand1.Dispose();
                             sql = " select ";
                             sql = sql + "\t\tclientSn ";
@@ -2587,19 +2587,19 @@ namespace millionaireMain
                             try
                             {
                                 this.oleDbCommand1.ExecuteScalar().ToString();
-                                OleDbConnection connection13 = new OleDbConnection();
+                                OleDbConnection lcon_tax = new OleDbConnection();
                                 if (millionaireMain.is_dbFolder == "기본 폴더")
                                 {
-                                    connection13.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + str5 + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                    lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + ls_startupPath + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                                 }
                                 else
                                 {
-                                    connection13.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
+                                    lcon_tax.ConnectionString = "Provider=\"Microsoft.Jet.OLEDB.4.0\";Data Source=\"" + millionaireMain.is_dbFolder + @"\taxAccount.dtz" + "\";User ID=Admin;Jet OLEDB:DataBase Password=DB_PASSWORD;";
                                 }
-                                connection13.Open();
-                                num10 = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
-                                num11 = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
-                                num12 = num10 + num11;
+                                lcon_tax.Open();
+                                li_pureMoney = Convert.ToInt32(this.textBoxPureMoney.Text.Replace(",", ""));
+                                li_vat = Convert.ToInt32(this.textBoxVat.Text.Replace(",", ""));
+                                li_totalMoney = li_pureMoney + li_vat;
                                 sql = " update ";
                                 sql = sql + "\t\ttaxAccountTable ";
                                 sql = sql + "\tset ";
@@ -2668,12 +2668,12 @@ namespace millionaireMain
                                 sql = sql + "\t\ttotaltax = @totaltax, ";
                                 sql = sql + "\t\ttotalpay = @totalpay ";
                                 sql = sql + " where ";
-                                sql = sql + "\t\tta_no = " + num2.ToString();
-                                this.oleDbCommand1 = new OleDbCommand(sql, connection13);
+                                sql = sql + "\t\tta_no = " + li_taNo.ToString();
+                                this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
                                 this.oleDbCommand1.Parameters.Add("@ac_year", this.is_date.Substring(0, 4));
                                 this.oleDbCommand1.Parameters.Add("@ac_month", this.is_date.Substring(4, 2));
                                 this.oleDbCommand1.Parameters.Add("@ac_day", this.is_date.Substring(6, 2));
-                                this.oleDbCommand1.Parameters.Add("@ac_space", 11 - num12.ToString().Length);
+                                this.oleDbCommand1.Parameters.Add("@ac_space", 11 - li_totalMoney.ToString().Length);
                                 this.oleDbCommand1.Parameters.Add("@ac_month1", this.is_date.Substring(4, 2));
                                 this.oleDbCommand1.Parameters.Add("@ac_month2", " ");
                                 this.oleDbCommand1.Parameters.Add("@ac_month3", " ");
@@ -2702,68 +2702,68 @@ namespace millionaireMain
                                 this.oleDbCommand1.Parameters.Add("@ac_amount2", num3);
                                 this.oleDbCommand1.Parameters.Add("@ac_amount3", num3);
                                 this.oleDbCommand1.Parameters.Add("@ac_amount4", num3);
-                                this.oleDbCommand1.Parameters.Add("@ac_pay1", num10);
+                                this.oleDbCommand1.Parameters.Add("@ac_pay1", li_pureMoney);
                                 this.oleDbCommand1.Parameters.Add("@ac_pay2", num3);
                                 this.oleDbCommand1.Parameters.Add("@ac_pay3", num3);
                                 this.oleDbCommand1.Parameters.Add("@ac_pay4", num3);
-                                this.oleDbCommand1.Parameters.Add("@ac_vat1", num11);
+                                this.oleDbCommand1.Parameters.Add("@ac_vat1", li_vat);
                                 this.oleDbCommand1.Parameters.Add("@ac_vat2", num3);
                                 this.oleDbCommand1.Parameters.Add("@ac_vat3", num3);
                                 this.oleDbCommand1.Parameters.Add("@ac_vat4", num3);
                                 this.oleDbCommand1.Parameters.Add("@cm_owner", cm_owner);
                                 this.oleDbCommand1.Parameters.Add("@cm_register", cm_register);
-                                this.oleDbCommand1.Parameters.Add("@cm_name", str6);
-                                this.oleDbCommand1.Parameters.Add("@cm_address", str12);
-                                this.oleDbCommand1.Parameters.Add("@cm_uptae", str10);
-                                this.oleDbCommand1.Parameters.Add("@cm_jongmok", str11);
-                                this.oleDbCommand1.Parameters.Add("@cp_register", str13);
+                                this.oleDbCommand1.Parameters.Add("@cm_name", cm_name);
+                                this.oleDbCommand1.Parameters.Add("@cm_address", cm_address);
+                                this.oleDbCommand1.Parameters.Add("@cm_uptae", cm_uptae);
+                                this.oleDbCommand1.Parameters.Add("@cm_jongmok", cm_jongmok);
+                                this.oleDbCommand1.Parameters.Add("@cp_register", cp_register);
                                 this.oleDbCommand1.Parameters.Add("@cp_name", clientName);
                                 this.oleDbCommand1.Parameters.Add("@cp_address", str16);
-                                this.oleDbCommand1.Parameters.Add("@cp_uptae", str14);
-                                this.oleDbCommand1.Parameters.Add("@cp_jongmok", str15);
+                                this.oleDbCommand1.Parameters.Add("@cp_uptae", cp_uptae);
+                                this.oleDbCommand1.Parameters.Add("@cp_jongmok", cp_jongmok);
                                 this.oleDbCommand1.Parameters.Add("@memo0", " ");
                                 this.oleDbCommand1.Parameters.Add("@memo1", " ");
                                 this.oleDbCommand1.Parameters.Add("@memo2", " ");
                                 this.oleDbCommand1.Parameters.Add("@memo3", " ");
                                 this.oleDbCommand1.Parameters.Add("@memo4", " ");
-                                this.oleDbCommand1.Parameters.Add("@totalmoney", num12);
-                                this.oleDbCommand1.Parameters.Add("@total1", num12);
+                                this.oleDbCommand1.Parameters.Add("@totalmoney", li_totalMoney);
+                                this.oleDbCommand1.Parameters.Add("@total1", li_totalMoney);
                                 num3 = 0.0;
                                 this.oleDbCommand1.Parameters.Add("@total2", num3);
                                 this.oleDbCommand1.Parameters.Add("@total3", num3);
                                 this.oleDbCommand1.Parameters.Add("@total4", num3);
                                 this.oleDbCommand1.Parameters.Add("@bookno", this.is_date.Substring(0, 4));
                                 this.oleDbCommand1.Parameters.Add("@ac_check", "1");
-                                this.oleDbCommand1.Parameters.Add("@cp_owner", str7);
+                                this.oleDbCommand1.Parameters.Add("@cp_owner", cp_owner);
                                 this.oleDbCommand1.Parameters.Add("@bookho", this.is_date.Substring(4, 2));
                                 this.oleDbCommand1.Parameters.Add("@ta_codeno", num3);
                                 str = "";
-                                string str27 = num11.ToString();
-                                for (int num52 = 1; num52 < (str27.Length + 1); num52++)
+                                string ls_digits = li_vat.ToString();
+                                for (int li_i = 1; li_i < (ls_digits.Length + 1); li_i++)
                                 {
-                                    str = str + str27.Substring(num52 - 1, 1);
-                                    if (num52 < str27.Length)
+                                    str = str + ls_digits.Substring(li_i - 1, 1);
+                                    if (li_i < ls_digits.Length)
                                     {
                                         str = str + " ";
                                     }
                                 }
                                 str = "";
-                                str27 = num11.ToString();
-                                for (int num53 = 1; num53 < (str27.Length + 1); num53++)
+                                ls_digits = li_vat.ToString();
+                                for (int li_i = 1; li_i < (ls_digits.Length + 1); li_i++)
                                 {
-                                    str = str + str27.Substring(num53 - 1, 1);
-                                    if (num53 < str27.Length)
+                                    str = str + ls_digits.Substring(li_i - 1, 1);
+                                    if (li_i < ls_digits.Length)
                                     {
                                         str = str + " ";
                                     }
                                 }
                                 this.oleDbCommand1.Parameters.Add("@totaltax", str);
                                 str = "";
-                                str27 = num10.ToString();
-                                for (int num54 = 1; num54 < (str27.Length + 1); num54++)
+                                ls_digits = li_pureMoney.ToString();
+                                for (int li_i = 1; li_i < (ls_digits.Length + 1); li_i++)
                                 {
-                                    str = str + str27.Substring(num54 - 1, 1);
-                                    if (num54 < str27.Length)
+                                    str = str + ls_digits.Substring(li_i - 1, 1);
+                                    if (li_i < ls_digits.Length)
                                     {
                                         str = str + " ";
                                     }
@@ -2777,17 +2777,17 @@ namespace millionaireMain
                                 sql = sql + "\t\ttaxAccountTable ";
                                 sql = sql + "\twhere ";
                                 sql = sql + "\t\tta_no = ? ";
-                                this.oleDbCommand1 = new OleDbCommand(sql, connection13);
-                                this.oleDbCommand1.Parameters.Add("@ta_no", num2);
-                                num2 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                                this.oleDbCommand1 = new OleDbCommand(sql, lcon_tax);
+                                this.oleDbCommand1.Parameters.Add("@ta_no", li_taNo);
+                                li_taNo = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                                 this.oleDbCommand1.Dispose();
-                                connection13.Close();
+                                lcon_tax.Close();
                                 sql = " update ";
                                 sql = sql + "\t\tnoteData ";
                                 sql = sql + "\tset ";
-                                sql = sql + "\t\tta_no = " + num2.ToString();
+                                sql = sql + "\t\tta_no = " + li_taNo.ToString();
                                 sql = sql + " where ";
-                                sql = sql + "\t\tnoteNo = " + num.ToString();
+                                sql = sql + "\t\tnoteNo = " + li_noteNo.ToString();
                                 this.oleDbCommand1 = new OleDbCommand(sql, this.oleDbConnection1);
                                 this.oleDbCommand1.ExecuteNonQuery();
                                 this.oleDbCommand1.Dispose();
@@ -2796,9 +2796,9 @@ namespace millionaireMain
                             catch (NullReferenceException)
                             {
                             }
-                            catch (Exception exception5)
+                            catch (Exception ex)
                             {
-                                MessageBox.Show(exception5.Message);
+                                MessageBox.Show(ex.Message);
                             }
                             this.oleDbCommand1.Dispose();
                         }
