@@ -174,25 +174,25 @@ namespace millionaireMain
             this.dw_list.AcceptText();
             string commandText = "";
             int num = 0;
-            int num2 = 1;
+            int li_row = 1;
             
             // This loop counts the checked rows and refuses the delete before any data is touched,
             // so nothing is partly removed when a protected row is present.
-            while (num2 < (this.dw_list.RowCount + 1))
+            while (li_row < (this.dw_list.RowCount + 1))
             {
-                if (this.dw_list.GetItemString(num2, "chk") == "Y")
+                if (this.dw_list.GetItemString(li_row, "chk") == "Y")
                 {
                     num++;
                 }
                 // A single protected row with a real codeid blocks the whole delete, even if that
                 // row is not checked. Rows with codeid "-1" or "0" are exempt here and are also
                 // skipped by the delete loop.
-                if (((this.dw_list.GetItemString(num2, "codeid") != "-1") && (this.dw_list.GetItemString(num2, "codeid") != "0")) && (this.dw_list.GetItemString(num2, "protectNote") == "Y"))
+                if (((this.dw_list.GetItemString(li_row, "codeid") != "-1") && (this.dw_list.GetItemString(li_row, "codeid") != "0")) && (this.dw_list.GetItemString(li_row, "protectNote") == "Y"))
                 {
                     MessageBox.Show("마감 처리된 자료는 삭제할 수 없습니다.", "obsatec 간편 장부", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                num2++;
+                li_row++;
             }
             if (this.dw_list.RowCount == 0)
             {
@@ -216,25 +216,25 @@ namespace millionaireMain
                 {
                     this.oleDbConnection2.Open();
                 }
-                bool flag = false;
-                bool flag2 = false;
-                bool flag3 = false;
-                bool flag4 = false;
-                bool flag5 = false;
+                bool lb_deleteReceipt = false;
+                bool lb_receiptDeleted = false;
+                bool lb_taxDeleted = false;
+                bool lb_taxGetDeleted = false;
+                bool lb_deleteStock = false;
 
-                num2 = 1;
-                while (num2 < (this.dw_list.RowCount + 1))
+                li_row = 1;
+                while (li_row < (this.dw_list.RowCount + 1))
                 {
-                    if (((this.dw_list.GetItemString(num2, "codeid") != "-1") && (this.dw_list.GetItemString(num2, "codeid") != "0")) && (this.dw_list.GetItemString(num2, "chk") != "N"))
+                    if (((this.dw_list.GetItemString(li_row, "codeid") != "-1") && (this.dw_list.GetItemString(li_row, "codeid") != "0")) && (this.dw_list.GetItemString(li_row, "chk") != "N"))
                     {
                         // Rows marked "I" are taken from the list only. No database statement is
                         // run for them.
-                        if (this.dw_list.GetItemString(num2, "row_status") == "I")
+                        if (this.dw_list.GetItemString(li_row, "row_status") == "I")
                         {
                             this.ib_retrieve = true;
-                            this.dw_list.DeleteRow(num2);
+                            this.dw_list.DeleteRow(li_row);
                             this.ib_retrieve = false;
-                            num2--;
+                            li_row--;
                         }
                         else
                         {
@@ -244,37 +244,37 @@ namespace millionaireMain
                             commandText = " select " +
                                 "\t\tcount(*) " +
                                 "\tfrom " +
-                                ((this.dw_list.GetItemString(num2, "codeType") == "1") ? "\t\tstockOutTable " : "\t\tstockInTable ") +
+                                ((this.dw_list.GetItemString(li_row, "codeType") == "1") ? "\t\tstockOutTable " : "\t\tstockInTable ") +
                                 "\twhere " +
-                                "\t\tnoteNo = " + this.dw_list.GetItemDouble(num2, "noteno").ToString();
-                            double val = 0.0;
+                                "\t\tnoteNo = " + this.dw_list.GetItemDouble(li_row, "noteno").ToString();
+                            double ld_stockCount = 0.0;
                             this.oleDbCommand1 = new OleDbCommand(commandText, this.oleDbConnection1);
                             try
                             {
                                 // A failed or null count is taken as zero, which means no stock
                                 // rows are offered for deletion instead of aborting the whole
                                 // delete.
-                                val = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                                ld_stockCount = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                             }
                             catch (Exception)
                             {
-                                val = 0.0;
+                                ld_stockCount = 0.0;
                             }
                             this.oleDbCommand1.Dispose();
-                            if (val > 0.0)
+                            if (ld_stockCount > 0.0)
                             {
-                                // Once the user answers Yes, flag5 stays true and later rows
+                                // Once the user answers Yes, lb_deleteStock stays true and later rows
                                 // delete their stock records without asking again; answering No
                                 // means the question is asked again for the next row that has
                                 // stock.
-                                if (flag5 || (MessageBox.Show("재고 관리 메뉴에 연동된 재고 자료도 함께 삭제하시겠습니까 ?", "obsatec 간편 장부", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
+                                if (lb_deleteStock || (MessageBox.Show("재고 관리 메뉴에 연동된 재고 자료도 함께 삭제하시겠습니까 ?", "obsatec 간편 장부", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
                                 {
-                                    flag5 = true;
+                                    lb_deleteStock = true;
                                     commandText = "\tdelete " +
                                         "\tfrom " +
-                                        ((this.dw_list.GetItemString(num2, "codeType") == "1") ? "\t\tstockOutTable " : "\t\tstockInTable ") +
+                                        ((this.dw_list.GetItemString(li_row, "codeType") == "1") ? "\t\tstockOutTable " : "\t\tstockInTable ") +
                                         "\twhere " +
-                                        "\t\tnoteNo = " + this.dw_list.GetItemDouble(num2, "noteno").ToString();
+                                        "\t\tnoteNo = " + this.dw_list.GetItemDouble(li_row, "noteno").ToString();
                                     this.oleDbCommand1 = new OleDbCommand(commandText, this.oleDbConnection1);
                                     this.oleDbCommand1.ExecuteNonQuery();
                                     this.oleDbCommand1.Dispose();
@@ -289,23 +289,23 @@ namespace millionaireMain
                                 "\tfrom " +
                                 "\t\tnoteData " +
                                 "\twhere " +
-                                "\t\tnoteno = " + this.dw_list.GetItemDouble(num2, "noteno").ToString() +
+                                "\t\tnoteno = " + this.dw_list.GetItemDouble(li_row, "noteno").ToString() +
                                 "\t\tand cashNoteOnly = 'N' ";
                             this.oleDbCommand1 = new OleDbCommand(commandText, this.oleDbConnection1);
-                            double num3 = 0.0;
+                            double ld_taNo = 0.0;
                             try
                             {
-                                num3 = Convert.ToDouble(this.oleDbCommand1.ExecuteScalar().ToString());
+                                ld_taNo = Convert.ToDouble(this.oleDbCommand1.ExecuteScalar().ToString());
                             }
                             catch (Exception)
                             {
-                                num3 = 0.0;
+                                ld_taNo = 0.0;
                             }
                             this.oleDbCommand1.Dispose();
                             commandText = " delete " +
                                 "\t\tfrom noteData " +
                                 "\twhere " +
-                                "\t\tnoteno = " + this.dw_list.GetItemDouble(num2, "noteno").ToString();
+                                "\t\tnoteno = " + this.dw_list.GetItemDouble(li_row, "noteno").ToString();
                             this.oleDbCommand1 = new OleDbCommand(commandText, this.oleDbConnection1);
                             this.oleDbCommand1.ExecuteNonQuery();
                             this.oleDbCommand1.Dispose();
@@ -318,7 +318,7 @@ namespace millionaireMain
                                 " from " +
                                 "     notPaidDetailTable " +
                                 " where " +
-                                "     noteNo = " + this.dw_list.GetItemDouble(num2, "noteno").ToString();
+                                "     noteNo = " + this.dw_list.GetItemDouble(li_row, "noteno").ToString();
                             ArrayList list = new ArrayList();
                             this.oleDbCommand1 = new OleDbCommand(commandText, this.oleDbConnection1);
                             OleDbDataReader reader = this.oleDbCommand1.ExecuteReader();
@@ -332,13 +332,13 @@ namespace millionaireMain
                             this.oleDbCommand1.Dispose();
                             if (list.Count > 0)
                             {
-                                int num5;
-                                for (num5 = 0; num5 < list.Count; num5++)
+                                int li_i;
+                                for (li_i = 0; li_i < list.Count; li_i++)
                                 {
                                     commandText = " delete " +
                                         "\t\tfrom noteData " +
                                         "\twhere " +
-                                        "\t\tnoteno = " + list[num5].ToString();
+                                        "\t\tnoteno = " + list[li_i].ToString();
                                     this.oleDbCommand1 = new OleDbCommand(commandText, this.oleDbConnection1);
                                     this.oleDbCommand1.ExecuteNonQuery();
                                     this.oleDbCommand1.Dispose();
@@ -347,20 +347,20 @@ namespace millionaireMain
                             // codeType "1" counts in taxAccountTable and "2" in
                             // taxAccountGetTable. For any other codeType the previous commandText,
                             // the linkNoteNo select, is kept and run against oleDbConnection2.
-                            commandText = (this.dw_list.GetItemString(num2, "codeType") != "1") ?
-                                ((this.dw_list.GetItemString(num2, "codeType") != "2") ? commandText :
+                            commandText = (this.dw_list.GetItemString(li_row, "codeType") != "1") ?
+                                ((this.dw_list.GetItemString(li_row, "codeType") != "2") ? commandText :
                                 (" select " +
                                     "\t\tcount (*) " +
                                     " from " +
                                     "\t\ttaxAccountGetTable " +
                                     "\twhere " +
-                                    "\t\tta_no = " + num3.ToString())) :
+                                    "\t\tta_no = " + ld_taNo.ToString())) :
                                 (" select " +
                                     "\t\tcount (*) " +
                                     " from " +
                                     "\t\ttaxAccountTable " +
                                     "\twhere " +
-                                    "\t\tta_no = " + num3.ToString());
+                                    "\t\tta_no = " + ld_taNo.ToString());
                             // num is reused here as a receipt count. The count of checked rows is
                             // no longer needed once deletion has started.
                             num = 0;
@@ -374,46 +374,46 @@ namespace millionaireMain
                                 num = 0;
                             }
                             this.oleDbCommand1.Dispose();
-                            // As with stock, one Yes applies to every later row through flag.
-                            // flag3 and flag4 record which receipt table changed, so that only the
+                            // As with stock, one Yes applies to every later row through lb_deleteReceipt.
+                            // lb_taxDeleted and lb_taxGetDeleted record which receipt table changed, so that only the
                             // matching tax view in the parent is refreshed.
-                            if ((num > 0) && (flag || (MessageBox.Show("간편 장부와 연동된 거래내역 증빙서(영수증, 계산서, 세금계산서)도 함께 삭제하시겠습니까 ? ", "obsatec 간편 장부", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)))
+                            if ((num > 0) && (lb_deleteReceipt || (MessageBox.Show("간편 장부와 연동된 거래내역 증빙서(영수증, 계산서, 세금계산서)도 함께 삭제하시겠습니까 ? ", "obsatec 간편 장부", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)))
                             {
-                                flag = true;
-                                if (this.dw_list.GetItemString(num2, "codeType") == "1")
+                                lb_deleteReceipt = true;
+                                if (this.dw_list.GetItemString(li_row, "codeType") == "1")
                                 {
                                     commandText = " delete " +
                                         "\t\tfrom taxAccountTable " +
                                         "\twhere " +
-                                        "\t\tta_no = " + num3.ToString();
-                                    flag3 = true;
+                                        "\t\tta_no = " + ld_taNo.ToString();
+                                    lb_taxDeleted = true;
                                 }
-                                else if (this.dw_list.GetItemString(num2, "codeType") == "2")
+                                else if (this.dw_list.GetItemString(li_row, "codeType") == "2")
                                 {
                                     commandText = " delete " +
                                         "\t\tfrom taxAccountGetTable " +
                                         "\twhere " +
-                                        "\t\tta_no = " + num3.ToString();
-                                    flag4 = true;
+                                        "\t\tta_no = " + ld_taNo.ToString();
+                                    lb_taxGetDeleted = true;
                                 }
                                 this.oleDbCommand1 = new OleDbCommand(commandText, this.oleDbConnection2);
                                 this.oleDbCommand1.ExecuteNonQuery();
                                 this.oleDbCommand1.Dispose();
-                                flag2 = true;
+                                lb_receiptDeleted = true;
                             }
                             // ib_retrieve is raised around DeleteRow, and around loading in
                             // loadDetail, so that handlers keyed on it can skip reacting to
                             // changes the code makes itself.
                             this.ib_retrieve = true;
-                            this.dw_list.DeleteRow(num2);
+                            this.dw_list.DeleteRow(li_row);
                             this.ib_retrieve = false;
-                            // Deleting the row shifts the next row up into index num2. Stepping
-                            // back one makes the num2++ below examine that row instead of skipping
+                            // Deleting the row shifts the next row up into index li_row. Stepping
+                            // back one makes the li_row++ below examine that row instead of skipping
                             // it.
-                            num2--;
+                            li_row--;
                         }
                     }
-                    num2++;
+                    li_row++;
                 }
                 this.oleDbConnection2.Close();
                 this.oleDbConnection1.Close();
@@ -424,15 +424,15 @@ namespace millionaireMain
                 }
                 // The parent is notified only when receipts were actually deleted. The cash
                 // manager view is refreshed after every confirmed delete.
-                if (flag2)
+                if (lb_receiptDeleted)
                 {
                     ((millionaireMain)this.ParentForm).readTaxAgain();
                 }
-                if (flag3)
+                if (lb_taxDeleted)
                 {
                     ((millionaireMain)this.MdiParent).setTax2(true);
                 }
-                if (flag4)
+                if (lb_taxGetDeleted)
                 {
                     ((millionaireMain)this.MdiParent).setTax1(true);
                 }
@@ -460,10 +460,10 @@ namespace millionaireMain
             TextBox textBoxDate = this.textBoxDate;
             // o_notedate must hold at least eight characters in yyyyMMdd form; for example
             // "20100315" becomes "2010/03/15". A shorter value throws.
-            string[] strArray1 = new string[] {
+            string[] ls_dateParts = new string[] {
                 this.dw_list.GetItemString(ai_row, "o_notedate").Substring(0, 4), "/", this.dw_list.GetItemString(ai_row, "o_notedate").Substring(4, 2), "/", this.dw_list.GetItemString(ai_row, "o_notedate").Substring(6, 2)
             };
-            textBoxDate.Text = string.Concat(strArray1);
+            textBoxDate.Text = string.Concat(ls_dateParts);
             this.is_code = this.dw_list.GetItemString(ai_row, "codeid");
             if (this.oleDbConnection1.State == ConnectionState.Closed)
             {
@@ -539,38 +539,38 @@ namespace millionaireMain
             this.textBoxClientMemo.Text = this.dw_list.GetItemString(ai_row, "clientmemo").Trim();
             this.textBoxNoteAmount.Text = string.Format("{0:#,##0}", this.dw_list.GetItemDouble(ai_row, "noteamount"));
             this.textBoxNoteEach.Text = string.Format("{0:#,##0}", this.dw_list.GetItemDouble(ai_row, "noteeach"));
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
+            int li_money = 0;
+            int li_pureMoney = 0;
+            int li_vat = 0;
             // codeType "1" shows the a_ columns and "2" the b_ columns. With any other type all
             // three amounts display 0.
             if (this.is_codeType == "1")
             {
-                num3 = Convert.ToInt32(this.dw_list.GetItemDouble(ai_row, "a_money"));
-                num4 = Convert.ToInt32(this.dw_list.GetItemDouble(ai_row, "a_tax"));
-                num2 = num3 + num4;
+                li_pureMoney = Convert.ToInt32(this.dw_list.GetItemDouble(ai_row, "a_money"));
+                li_vat = Convert.ToInt32(this.dw_list.GetItemDouble(ai_row, "a_tax"));
+                li_money = li_pureMoney + li_vat;
                 this.label11.Text = "미수금 :";
             }
             else if (this.is_codeType == "2")
             {
-                num3 = Convert.ToInt32(this.dw_list.GetItemDouble(ai_row, "b_money"));
-                num4 = Convert.ToInt32(this.dw_list.GetItemDouble(ai_row, "b_tax"));
-                num2 = num3 + num4;
+                li_pureMoney = Convert.ToInt32(this.dw_list.GetItemDouble(ai_row, "b_money"));
+                li_vat = Convert.ToInt32(this.dw_list.GetItemDouble(ai_row, "b_tax"));
+                li_money = li_pureMoney + li_vat;
                 this.label11.Text = "미결금 :";
             }
-            this.textBoxPureMoney.Text = string.Format("{0:#,##0}", num3);
-            this.textBoxVat.Text = string.Format("{0:#,##0}", num4);
-            this.textBoxMoney.Text = string.Format("{0:#,##0}", num2);
+            this.textBoxPureMoney.Text = string.Format("{0:#,##0}", li_pureMoney);
+            this.textBoxVat.Text = string.Format("{0:#,##0}", li_vat);
+            this.textBoxMoney.Text = string.Format("{0:#,##0}", li_money);
             this.textBoxNotPaidMoney.Text = string.Format("{0:#,##0}", this.dw_list.GetItemDouble(ai_row, "not_accept_money"));
             this.comboBoxReceipt.SelectedIndex = Convert.ToInt32(this.dw_list.GetItemDouble(ai_row, "noterecipt"));
             int projectNo = Convert.ToInt32(this.dw_list.GetItemDouble(ai_row, "p_no"));
             // The project is found by the index of its number in comboBoxProjectNo, and that index
             // is used in comboBoxProject, so the two lists must stay aligned item by item. An
             // unknown project falls back to the first item.
-            int index = this.comboBoxProjectNo.Items.IndexOf(projectNo);
-            if (index > -1)
+            int li_projectIndex = this.comboBoxProjectNo.Items.IndexOf(projectNo);
+            if (li_projectIndex > -1)
             {
-                this.comboBoxProject.SelectedIndex = index;
+                this.comboBoxProject.SelectedIndex = li_projectIndex;
             }
             else
             {
@@ -606,14 +606,14 @@ namespace millionaireMain
                         "\twhere " +
                         "\t\tnoteNo = " + this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteNo").ToString();
                     this.oleDbCommand1 = new OleDbCommand(commandText, this.oleDbConnection1);
-                    string item = this.oleDbCommand1.ExecuteScalar().ToString().Trim();
+                    string ls_stName = this.oleDbCommand1.ExecuteScalar().ToString().Trim();
                     this.oleDbCommand1.Dispose();
-                    int num6 = this.comboBoxStock.Items.IndexOf(item);
-                    if (num6 < 0)
+                    int li_stockIndex = this.comboBoxStock.Items.IndexOf(ls_stName);
+                    if (li_stockIndex < 0)
                     {
-                        num6 = 0;
+                        li_stockIndex = 0;
                     }
-                    this.comboBoxStock.SelectedIndex = num6;
+                    this.comboBoxStock.SelectedIndex = li_stockIndex;
                 }
                 this.oleDbConnection1.Close();
             }
@@ -632,9 +632,9 @@ namespace millionaireMain
                     "\twhere " +
                     "\t\tnoteNo = " + this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteNo").ToString();
                 this.oleDbCommand1 = new OleDbCommand(commandText, this.oleDbConnection1);
-                int num7 = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                int li_stockInCount = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                 this.oleDbCommand1.Dispose();
-                if (num7 > 0)
+                if (li_stockInCount > 0)
                 {
                     commandText = " select " +
                         "\t\tst_name " +
@@ -643,14 +643,14 @@ namespace millionaireMain
                         "\twhere " +
                         "\t\tnoteNo = " + this.dw_list.GetItemDouble(this.dw_list.CurrentRow, "noteNo").ToString();
                     this.oleDbCommand1 = new OleDbCommand(commandText, this.oleDbConnection1);
-                    string str3 = this.oleDbCommand1.ExecuteScalar().ToString().Trim();
+                    string ls_stName = this.oleDbCommand1.ExecuteScalar().ToString().Trim();
                     this.oleDbCommand1.Dispose();
-                    int num8 = this.comboBoxStock.Items.IndexOf(str3);
-                    if (num8 < 0)
+                    int li_stockIndex = this.comboBoxStock.Items.IndexOf(ls_stName);
+                    if (li_stockIndex < 0)
                     {
-                        num8 = 0;
+                        li_stockIndex = 0;
                     }
-                    this.comboBoxStock.SelectedIndex = num8;
+                    this.comboBoxStock.SelectedIndex = li_stockIndex;
                 }
                 this.oleDbConnection1.Close();
             }
@@ -680,7 +680,7 @@ namespace millionaireMain
             {
                 if (e.KeyCode != Keys.Return && e.KeyCode != Keys.Tab)
                 {
-                    int num = 0;
+                    int li_foundRow = 0;
                     for (int i = 1; i < (this.dw_code.RowCount + 1); i++)
                     {
                         this.dw_code.SelectRow(i, false);
@@ -691,20 +691,20 @@ namespace millionaireMain
                         // by id wins over a later row matching by name.
                         if (this.dw_code.GetItemString(j, "codename").StartsWith(this.textBoxCode.Text.Trim()))
                         {
-                            num = j;
+                            li_foundRow = j;
                             break;
                         }
                         if (this.dw_code.GetItemString(j, "codeid").StartsWith(this.textBoxCode.Text.Trim()))
                         {
-                            num = j;
+                            li_foundRow = j;
                             break;
                         }
                     }
-                    if (num > 0)
+                    if (li_foundRow > 0)
                     {
-                        this.dw_code.SetRow(num);
-                        this.dw_code.ScrollToRow(num);
-                        this.dw_code.SelectRow(num, true);
+                        this.dw_code.SetRow(li_foundRow);
+                        this.dw_code.ScrollToRow(li_foundRow);
+                        this.dw_code.SelectRow(li_foundRow, true);
                     }
                 }
                 else
@@ -761,7 +761,7 @@ namespace millionaireMain
             {
                 try
                 {
-                    int num;
+                    int li_value;
                     try
                     {
                         if (this.textBoxNoteAmount.Text.Trim() == "")
@@ -770,16 +770,16 @@ namespace millionaireMain
                         }
                         // Text that cannot be parsed, for example an overflow past int range,
                         // becomes 0 instead of an error.
-                        num = Convert.ToInt32(this.textBoxNoteAmount.Text.Replace(",", ""));
+                        li_value = Convert.ToInt32(this.textBoxNoteAmount.Text.Replace(",", ""));
                     }
-                    catch (Exception exception)
+                    catch (Exception ex)
                     {
-                        string message = exception.Message;
-                        num = 0;
+                        string message = ex.Message;
+                        li_value = 0;
                     }
                     int selectionStart = this.textBoxNoteAmount.SelectionStart;
                     int length = this.textBoxNoteAmount.Text.Length;
-                    this.textBoxNoteAmount.Text = string.Format("{0:#,##0}", num);
+                    this.textBoxNoteAmount.Text = string.Format("{0:#,##0}", li_value);
                     // When reformatting adds a thousands separator, the caret moves right one
                     // place to stay after the same digit. A removed separator is not compensated.
                     if (length < this.textBoxNoteAmount.Text.Length)
@@ -787,38 +787,38 @@ namespace millionaireMain
                         selectionStart++;
                     }
                     this.textBoxNoteAmount.SelectionStart = selectionStart;
-                    int num3 = Convert.ToInt32(this.textBoxNoteAmount.Text.Replace(",", ""));
+                    int li_noteAmount = Convert.ToInt32(this.textBoxNoteAmount.Text.Replace(",", ""));
 
-                    int num4 = Convert.ToInt32(this.textBoxNoteEach.Text.Replace(",", ""));
+                    int li_noteEach = Convert.ToInt32(this.textBoxNoteEach.Text.Replace(",", ""));
                     // The product is int arithmetic and throws on overflow, which the outer catch
                     // shows as a message. VAT defaults to 10% of it, truncated: 3 x 1,005 = 3,015
                     // gives a VAT of 301.
-                    int num5 = checked(num3 * num4);
-                    int num6 = (int)(num5 * 0.1);
+                    int li_pureMoney = checked(li_noteAmount * li_noteEach);
+                    int li_vat = (int)(li_pureMoney * 0.1);
                     if (this.checkBoxCalculVat.Checked)
                     {
                         if (this.checkBoxAutoVat.Checked)
                         {
-                            int num7 = num5;
+                            int li_totalMoney = li_pureMoney;
                             // With auto-VAT on, the entered total is treated as VAT-inclusive and
                             // split 10:11. For 11,000 that gives a net of 10,000 and VAT of 1,000,
                             // and taking VAT as the difference keeps net plus VAT equal to the
                             // total.
-                            num5 = (int)((num5 * 10.0) / 11.0);
-                            num6 = num7 - num5;
+                            li_pureMoney = (int)((li_pureMoney * 10.0) / 11.0);
+                            li_vat = li_totalMoney - li_pureMoney;
                         }
                     }
                     else
                     {
-                        num6 = 0;
+                        li_vat = 0;
                     }
-                    this.textBoxPureMoney.Text = string.Format("{0:#,##0}", num5);
-                    this.textBoxVat.Text = string.Format("{0:#,##0}", num6);
-                    this.textBoxMoney.Text = string.Format("{0:#,##0}", num5 + num6);
+                    this.textBoxPureMoney.Text = string.Format("{0:#,##0}", li_pureMoney);
+                    this.textBoxVat.Text = string.Format("{0:#,##0}", li_vat);
+                    this.textBoxMoney.Text = string.Format("{0:#,##0}", li_pureMoney + li_vat);
                 }
-                catch (Exception exception1)
+                catch (Exception ex)
                 {
-                    MessageBox.Show(exception1.Message);
+                    MessageBox.Show(ex.Message);
                 }
             }
             // The function keys act after the totals are recalculated, so a save sees the updated
@@ -867,52 +867,52 @@ namespace millionaireMain
             {
                 try
                 {
-                    int num;
+                    int li_value;
                     try
                     {
                         if (this.textBoxNoteEach.Text.Trim() == "")
                         {
                             this.textBoxNoteEach.Text = "0";
                         }
-                        num = Convert.ToInt32(this.textBoxNoteEach.Text.Replace(",", ""));
+                        li_value = Convert.ToInt32(this.textBoxNoteEach.Text.Replace(",", ""));
                     }
-                    catch (Exception exception)
+                    catch (Exception ex)
                     {
-                        string message = exception.Message;
-                        num = 0;
+                        string message = ex.Message;
+                        li_value = 0;
                     }
                     int selectionStart = this.textBoxNoteEach.SelectionStart;
                     int length = this.textBoxNoteEach.Text.Length;
-                    this.textBoxNoteEach.Text = string.Format("{0:#,##0}", num);
+                    this.textBoxNoteEach.Text = string.Format("{0:#,##0}", li_value);
                     if (length < this.textBoxNoteEach.Text.Length)
                     {
                         selectionStart++;
                     }
                     this.textBoxNoteEach.SelectionStart = selectionStart;
-                    int num3 = Convert.ToInt32(this.textBoxNoteAmount.Text.Replace(",", ""));
-                    int num4 = Convert.ToInt32(this.textBoxNoteEach.Text.Replace(",", ""));
-                    int num5 = checked(num3 * num4);
-                    int num6 = (int)(num5 * 0.1);
+                    int li_noteAmount = Convert.ToInt32(this.textBoxNoteAmount.Text.Replace(",", ""));
+                    int li_noteEach = Convert.ToInt32(this.textBoxNoteEach.Text.Replace(",", ""));
+                    int li_pureMoney = checked(li_noteAmount * li_noteEach);
+                    int li_vat = (int)(li_pureMoney * 0.1);
                     if (this.checkBoxCalculVat.Checked)
                     {
                         if (this.checkBoxAutoVat.Checked)
                         {
-                            int num7 = num5;
-                            num5 = (int)((num5 * 10.0) / 11.0);
-                            num6 = num7 - num5;
+                            int li_totalMoney = li_pureMoney;
+                            li_pureMoney = (int)((li_pureMoney * 10.0) / 11.0);
+                            li_vat = li_totalMoney - li_pureMoney;
                         }
                     }
                     else
                     {
-                        num6 = 0;
+                        li_vat = 0;
                     }
-                    this.textBoxPureMoney.Text = string.Format("{0:#,##0}", num5);
-                    this.textBoxVat.Text = string.Format("{0:#,##0}", num6);
-                    this.textBoxMoney.Text = string.Format("{0:#,##0}", num5 + num6);
+                    this.textBoxPureMoney.Text = string.Format("{0:#,##0}", li_pureMoney);
+                    this.textBoxVat.Text = string.Format("{0:#,##0}", li_vat);
+                    this.textBoxMoney.Text = string.Format("{0:#,##0}", li_pureMoney + li_vat);
                 }
-                catch (Exception exception1)
+                catch (Exception ex)
                 {
-                    MessageBox.Show(exception1.Message);
+                    MessageBox.Show(ex.Message);
                 }
             }
             if (e.KeyCode == Keys.F2)
