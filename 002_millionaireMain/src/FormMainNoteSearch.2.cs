@@ -99,34 +99,34 @@ namespace millionaireMain
             try
             {
                 // This first pass fills the grid's code dropdown and dw_code_mini in codeid order.
-                string str = " select ";
-                str = str + "\t\tcodeno, codeid, codename, ioChk,codeType ";
-                str = str + "\tfrom ";
-                str = str + "\t\tcodeManager ";
-                str = str + " where ";
-                str = str + "\t\tcodeVisible = 'Y'";
-                str = str + "\torder by codeid asc ";
-                this.oleDbCommand1 = new OleDbCommand(str, this.oleDbConnection1);
-                OleDbDataReader reader2 = this.oleDbCommand1.ExecuteReader();
+                string ls_sql = " select ";
+                ls_sql = ls_sql + "\t\tcodeno, codeid, codename, ioChk,codeType ";
+                ls_sql = ls_sql + "\tfrom ";
+                ls_sql = ls_sql + "\t\tcodeManager ";
+                ls_sql = ls_sql + " where ";
+                ls_sql = ls_sql + "\t\tcodeVisible = 'Y'";
+                ls_sql = ls_sql + "\torder by codeid asc ";
+                this.oleDbCommand1 = new OleDbCommand(ls_sql, this.oleDbConnection1);
+                OleDbDataReader reader = this.oleDbCommand1.ExecuteReader();
                 int row = 0;
                 this.dw_code_mini.Reset();
                 child.Reset();
                 // GetString throws on a NULL column. The catch then shows the message, and the
                 // rows already read stay in the lists.
-                while (reader2.Read())
+                while (reader.Read())
                 {
                     row = child.InsertRow(0);
-                    child.SetItemString(row, "codeID", reader2.GetString(1));
-                    child.SetItemString(row, "codeName", reader2.GetString(2));
+                    child.SetItemString(row, "codeID", reader.GetString(1));
+                    child.SetItemString(row, "codeName", reader.GetString(2));
                     row = this.dw_code_mini.InsertRow(0);
-                    this.dw_code_mini.SetItemDouble(row, "codeno", (double) reader2.GetInt32(0));
-                    this.dw_code_mini.SetItemString(row, "codeid", reader2.GetString(1));
-                    this.dw_code_mini.SetItemString(row, "o_codeid", reader2.GetString(1));
-                    this.dw_code_mini.SetItemString(row, "codename", reader2.GetString(2));
-                    this.dw_code_mini.SetItemString(row, "ioChk", reader2.GetString(3));
-                    this.dw_code_mini.SetItemString(row, "codeType", reader2.GetString(4));
+                    this.dw_code_mini.SetItemDouble(row, "codeno", (double) reader.GetInt32(0));
+                    this.dw_code_mini.SetItemString(row, "codeid", reader.GetString(1));
+                    this.dw_code_mini.SetItemString(row, "o_codeid", reader.GetString(1));
+                    this.dw_code_mini.SetItemString(row, "codename", reader.GetString(2));
+                    this.dw_code_mini.SetItemString(row, "ioChk", reader.GetString(3));
+                    this.dw_code_mini.SetItemString(row, "codeType", reader.GetString(4));
                 }
-                reader2.Close();
+                reader.Close();
                 this.oleDbCommand1.Dispose();
             }
             catch (Exception exception)
@@ -142,67 +142,67 @@ namespace millionaireMain
             {
                 // The second pass orders by codeType, then name, so the combo box groups entries
                 // by type.
-                string str2 = " select ";
-                str2 = str2 + "\t\tcodeno, codeid, codename, ioChk,codeType ";
-                str2 = str2 + "\tfrom ";
-                str2 = str2 + "\t\tcodeManager ";
-                str2 = str2 + " where ";
-                str2 = str2 + "\t\tcodeVisible = 'Y'";
-                str2 = str2 + "\torder by codeType asc, codename asc ";
-                this.oleDbCommand1 = new OleDbCommand(str2, this.oleDbConnection1);
-                OleDbDataReader reader3 = this.oleDbCommand1.ExecuteReader();
-                while (reader3.Read())
+                string ls_sql = " select ";
+                ls_sql = ls_sql + "\t\tcodeno, codeid, codename, ioChk,codeType ";
+                ls_sql = ls_sql + "\tfrom ";
+                ls_sql = ls_sql + "\t\tcodeManager ";
+                ls_sql = ls_sql + " where ";
+                ls_sql = ls_sql + "\t\tcodeVisible = 'Y'";
+                ls_sql = ls_sql + "\torder by codeType asc, codename asc ";
+                this.oleDbCommand1 = new OleDbCommand(ls_sql, this.oleDbConnection1);
+                OleDbDataReader reader = this.oleDbCommand1.ExecuteReader();
+                while (reader.Read())
                 {
                     // Only codeType values 1, 2 and 3 get a combo box label.
-                    if (reader3.GetString(4) == "1")
+                    if (reader.GetString(4) == "1")
                     {
-                        this.comboBoxCode.Items.Add("매출:" + reader3.GetString(2));
+                        this.comboBoxCode.Items.Add("매출:" + reader.GetString(2));
                     }
-                    else if (reader3.GetString(4) == "2")
+                    else if (reader.GetString(4) == "2")
                     {
-                        this.comboBoxCode.Items.Add("매입:" + reader3.GetString(2));
+                        this.comboBoxCode.Items.Add("매입:" + reader.GetString(2));
                     }
-                    else if (reader3.GetString(4) == "3")
+                    else if (reader.GetString(4) == "3")
                     {
-                        this.comboBoxCode.Items.Add("매매:" + reader3.GetString(2));
+                        this.comboBoxCode.Items.Add("매매:" + reader.GetString(2));
                     }
                     else
                     {
                         continue;
                     }
-                    this.comboBoxCodeID.Items.Add(reader3.GetString(1));
+                    this.comboBoxCodeID.Items.Add(reader.GetString(1));
                 }
-                reader3.Close();
+                reader.Close();
                 this.oleDbCommand1.Dispose();
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                exception2.Message.ToString();
-                MessageBox.Show(exception2.Message, "체크");
+                exception.Message.ToString();
+                MessageBox.Show(exception.Message, "체크");
             }
             // The connection is closed here, before the pick-list is placed, so layout does not
             // hold it open.
             this.oleDbConnection1.Close();
             this.comboBoxCode.SelectedIndex = 0;
             this.comboBoxCodeID.SelectedIndex = 0;
-            int num = Convert.ToInt32(this.dw_list.Describe("codeid.x"));
-            int num2 = Convert.ToInt32(this.dw_list.Describe("DataWindow.FirstRowOnPage").ToString());
+            int li_x = Convert.ToInt32(this.dw_list.Describe("codeid.x"));
+            int li_firstRow = Convert.ToInt32(this.dw_list.Describe("DataWindow.FirstRowOnPage").ToString());
             // The pick-list's top edge sits just under the current row: a 25-pixel header plus 24
             // pixels for each visible row up to and including the current one. For example,
             // current row 5 with row 3 first on the page gives 25 + 3 * 24 = 97.
-            int y = 0x19 + ((this.dw_list.CurrentRow - num2) + 1) * 0x18;
-            int num4 = y + this.dw_code_mini.Height;
+            int y = 0x19 + ((this.dw_list.CurrentRow - li_firstRow) + 1) * 0x18;
+            int li_bottom = y + this.dw_code_mini.Height;
             // If the list's bottom edge plus 136 pixels of margin would pass the parent form's
             // height, the list opens above the row instead. ParentForm must be a millionaireMain
             // here, or the cast throws.
-            if ((num4 + 0x24 + 60 + 40) > ((millionaireMain) this.ParentForm).Height)
+            if ((li_bottom + 0x24 + 60 + 40) > ((millionaireMain) this.ParentForm).Height)
             {
                 // This flips the list above the row. For example, current row 20, first row 1 and
                 // list height 200 give 505 - 24 - 200 = 281, and the next line adds 2 for 283.
-                y = (0x19 + ((this.dw_list.CurrentRow - num2) + 1) * 0x18) - 24 - this.dw_code_mini.Height;
+                y = (0x19 + ((this.dw_list.CurrentRow - li_firstRow) + 1) * 0x18) - 24 - this.dw_code_mini.Height;
                 y += 2;
             }
-            this.dw_code_mini.Location = new Point(num, y);
+            this.dw_code_mini.Location = new Point(li_x, y);
             this.dw_code_mini.BringToFront();
             this.dw_list.AcceptText();
             this.dw_list.Refresh();
@@ -218,10 +218,10 @@ namespace millionaireMain
             }
             try
             {
-                string str = " select ";
-                str = (str + "\t\ts_name, s_memo ") + "\tfrom ";
-                str = (str + "\t\tstatusTable ") + "\torder by s_name asc ";
-                this.oleDbCommand1 = new OleDbCommand(str, this.oleDbConnection1);
+                string ls_sql = " select ";
+                ls_sql = (ls_sql + "\t\ts_name, s_memo ") + "\tfrom ";
+                ls_sql = (ls_sql + "\t\tstatusTable ") + "\torder by s_name asc ";
+                this.oleDbCommand1 = new OleDbCommand(ls_sql, this.oleDbConnection1);
                 reader = this.oleDbCommand1.ExecuteReader();
                 // A blank row goes in first, so it becomes row 1 and lets the user clear the
                 // status note.
@@ -260,12 +260,12 @@ namespace millionaireMain
             }
             try
             {
-                string str = " select ";
-                str = (str + "\t\tp_no, p_name ") + "\tfrom ";
-                str = (str + "\t\tprojectManager ") + " where ";
-                str = (str + "\t\tp_visible = 'Y' ") + "\t\tand p_status = 'Y' ";
-                str = (str + " order by ") + "\t\tp_name asc";
-                this.oleDbCommand1 = new OleDbCommand(str, this.oleDbConnection1);
+                string ls_sql = " select ";
+                ls_sql = (ls_sql + "\t\tp_no, p_name ") + "\tfrom ";
+                ls_sql = (ls_sql + "\t\tprojectManager ") + " where ";
+                ls_sql = (ls_sql + "\t\tp_visible = 'Y' ") + "\t\tand p_status = 'Y' ";
+                ls_sql = (ls_sql + " order by ") + "\t\tp_name asc";
+                this.oleDbCommand1 = new OleDbCommand(ls_sql, this.oleDbConnection1);
                 reader = this.oleDbCommand1.ExecuteReader();
                 child.Reset();
                 child2.Reset();
@@ -318,12 +318,12 @@ namespace millionaireMain
             }
             try
             {
-                string str = " select ";
-                str = (str + "\t\tp_no, p_name ") + "\tfrom ";
-                str = (str + "\t\tprojectManager ") + " where ";
-                str = (str + "\t\tp_visible = 'Y' ") + "\t\tand p_status = 'Y' ";
-                str = (str + " order by ") + "\t\tp_name asc";
-                this.oleDbCommand1 = new OleDbCommand(str, this.oleDbConnection1);
+                string ls_sql = " select ";
+                ls_sql = (ls_sql + "\t\tp_no, p_name ") + "\tfrom ";
+                ls_sql = (ls_sql + "\t\tprojectManager ") + " where ";
+                ls_sql = (ls_sql + "\t\tp_visible = 'Y' ") + "\t\tand p_status = 'Y' ";
+                ls_sql = (ls_sql + " order by ") + "\t\tp_name asc";
+                this.oleDbCommand1 = new OleDbCommand(ls_sql, this.oleDbConnection1);
                 reader = this.oleDbCommand1.ExecuteReader();
                 child.Reset();
                 int row = child.InsertRow(0);
@@ -349,7 +349,7 @@ namespace millionaireMain
         private void loadClientList()
         {
             OleDbDataReader reader;
-            string str2;
+            string ls_sql;
             if (this.oleDbConnection1.State == ConnectionState.Closed)
             {
                 this.oleDbConnection1.Open();
@@ -357,13 +357,13 @@ namespace millionaireMain
             // Row 1 is a blank client with number 0, so the company can be cleared.
             this.dw_client_mini.Reset();
             int row = this.dw_client_mini.InsertRow(0);
-            double num2 = 0.0;
-            this.dw_client_mini.SetItemDouble(row, "clientNo", num2);
+            double ld_clientNo = 0.0;
+            this.dw_client_mini.SetItemDouble(row, "clientNo", ld_clientNo);
             this.dw_client_mini.SetItemString(row, "clientName", " ");
             try
             {
-                str2 = (((" select " + "\t\tclientNo, clientName, clientSn, type1, type2, cRepresent, cCare, tel1, tel2, fax, address, clientmemo ") + "\tfrom ") + "\t\tclientTable ") + "\torder by clientName asc ";
-                this.oleDbCommand1 = new OleDbCommand(str2, this.oleDbConnection1);
+                ls_sql = (((" select " + "\t\tclientNo, clientName, clientSn, type1, type2, cRepresent, cCare, tel1, tel2, fax, address, clientmemo ") + "\tfrom ") + "\t\tclientTable ") + "\torder by clientName asc ";
+                this.oleDbCommand1 = new OleDbCommand(ls_sql, this.oleDbConnection1);
                 // The for loop sets clientmemo in its iterator, so that column is written after
                 // the body for the same row.
                 for (reader = this.oleDbCommand1.ExecuteReader(); reader.Read(); this.dw_client_mini.SetItemString(row, "clientmemo", reader.GetString(11)))
@@ -393,23 +393,23 @@ namespace millionaireMain
             // A blank row is added at the top only when row 1 is not already blank.
             if ((this.dw_client_mini.RowCount > 0) && (this.dw_client_mini.GetItemString(1, "clientName").Trim() != ""))
             {
-                num2 = 0.0;
+                ld_clientNo = 0.0;
                 row = this.dw_client_mini.InsertRow(1);
                 this.dw_client_mini.SetItemString(row, "clientName", " ");
-                this.dw_client_mini.SetItemDouble(row, "clientNo", num2);
+                this.dw_client_mini.SetItemDouble(row, "clientNo", ld_clientNo);
             }
             // The client pick-list is placed next to the notecompany column, using the same row
             // arithmetic as the code list.
-            int num3 = Convert.ToInt32(this.dw_list.Describe("notecompany.x"));
-            int num4 = Convert.ToInt32(this.dw_list.Describe("DataWindow.FirstRowOnPage").ToString());
-            int y = 0x19 + ((this.dw_list.CurrentRow - num4) + 1) * 0x18;
-            int num5 = y + this.dw_client_mini.Height;
-            if ((num5 + 0x24 + 60 + 40) > ((millionaireMain) this.ParentForm).Height)
+            int li_x = Convert.ToInt32(this.dw_list.Describe("notecompany.x"));
+            int li_firstRow = Convert.ToInt32(this.dw_list.Describe("DataWindow.FirstRowOnPage").ToString());
+            int y = 0x19 + ((this.dw_list.CurrentRow - li_firstRow) + 1) * 0x18;
+            int li_bottom = y + this.dw_client_mini.Height;
+            if ((li_bottom + 0x24 + 60 + 40) > ((millionaireMain) this.ParentForm).Height)
             {
-                y = (0x19 + ((this.dw_list.CurrentRow - num4) + 1) * 0x18) - 24 - this.dw_client_mini.Height;
+                y = (0x19 + ((this.dw_list.CurrentRow - li_firstRow) + 1) * 0x18) - 24 - this.dw_client_mini.Height;
                 y += 2;
             }
-            this.dw_client_mini.Location = new Point(num3, y);
+            this.dw_client_mini.Location = new Point(li_x, y);
         }
 
         private void loadNoteDetailList()
@@ -445,22 +445,22 @@ namespace millionaireMain
             // result leaves the list with no rows.
             if ((this.dw_notememo_mini.RowCount > 0) && (this.dw_notememo_mini.GetItemString(1, "notememo").Trim() != ""))
             {
-                double num2 = 0.0;
+                double ld_pNo = 0.0;
                 int row = this.dw_notememo_mini.InsertRow(1);
                 this.dw_notememo_mini.SetItemString(row, "notememo", " ");
-                this.dw_notememo_mini.SetItemDouble(row, "p_no", num2);
+                this.dw_notememo_mini.SetItemDouble(row, "p_no", ld_pNo);
             }
             // The pick-list is aligned with the notedetail column of the current row.
-            int num3 = Convert.ToInt32(this.dw_list.Describe("notedetail.x"));
-            int num4 = Convert.ToInt32(this.dw_list.Describe("DataWindow.FirstRowOnPage").ToString());
-            int y = 0x19 + ((this.dw_list.CurrentRow - num4) + 1) * 0x18;
-            int num5 = y + this.dw_client_mini.Height;
-            if ((num5 + 0x24 + 60 + 40) > ((millionaireMain) this.ParentForm).Height)
+            int li_x = Convert.ToInt32(this.dw_list.Describe("notedetail.x"));
+            int li_firstRow = Convert.ToInt32(this.dw_list.Describe("DataWindow.FirstRowOnPage").ToString());
+            int y = 0x19 + ((this.dw_list.CurrentRow - li_firstRow) + 1) * 0x18;
+            int li_bottom = y + this.dw_client_mini.Height;
+            if ((li_bottom + 0x24 + 60 + 40) > ((millionaireMain) this.ParentForm).Height)
             {
-                y = (0x19 + ((this.dw_list.CurrentRow - num4) + 1) * 0x18) - 24 - this.dw_client_mini.Height;
+                y = (0x19 + ((this.dw_list.CurrentRow - li_firstRow) + 1) * 0x18) - 24 - this.dw_client_mini.Height;
                 y += 2;
             }
-            this.dw_notememo_mini.Location = new Point(num3, y);
+            this.dw_notememo_mini.Location = new Point(li_x, y);
         }
     }
 }
