@@ -622,12 +622,12 @@ namespace millionaireMain
             // Builds the next order code from how many stored orders already carry an order_date
             // in the current month. The counter is left-padded to four digits. With three such
             // orders, the code is "ORD" + yyyyMM + "0004".
-            int num = System.Convert.ToInt32(value) + 1;
-            // Above 9999 orders in a month, num2 goes negative and the loop adds no zeros, so the
+            int li_orderSeq = System.Convert.ToInt32(value) + 1;
+            // Above 9999 orders in a month, li_zeroCount goes negative and the loop adds no zeros, so the
             // counter simply grows to five digits.
-            int num2 = 4 - num.ToString().Length;
+            int li_zeroCount = 4 - li_orderSeq.ToString().Length;
             value = "";
-            for (int i = 0; i < num2; i++)
+            for (int i = 0; i < li_zeroCount; i++)
             {
                 value += "0";
             }
@@ -637,7 +637,7 @@ namespace millionaireMain
                 text,
                 text2,
                 value,
-                num.ToString()
+                li_orderSeq.ToString()
             });
             this.dw_detail.SetItemString(1, "order_code", value);
             // This notice explains how to return to the list. readData hides it again.
@@ -702,7 +702,7 @@ namespace millionaireMain
         private void buttonSave_Click(object sender, System.EventArgs e)
         {
             string text = "";
-            int num = 0;
+            int li_selectRow = 0;
             // This commits the cell still being edited, so that the values read below include the
             // last keystrokes.
             this.dw_detail.AcceptText();
@@ -1376,7 +1376,7 @@ namespace millionaireMain
                 this.oleDbCommand1.Dispose();
                 // After reload the list has one more row, and that count selects the last row
                 // position.
-                num = this.dw_list.RowCount + 1;
+                li_selectRow = this.dw_list.RowCount + 1;
             }
             else
             {
@@ -2092,14 +2092,14 @@ namespace millionaireMain
                 this.oleDbCommand1.Dispose();
                 // An edited order keeps its key, so the same list position is selected again after
                 // reload.
-                num = this.dw_list.CurrentRow;
+                li_selectRow = this.dw_list.CurrentRow;
             }
             this.oleDbConnection2.Close();
             System.Windows.Forms.MessageBox.Show("저장하였습니다.", "obsatec 간편장부", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
             // The highlight is cleared first, because readData draws selection only on the row it
             // chooses.
             this.dw_list.SelectRow(this.dw_list.CurrentRow, false);
-            this.readData(num);
+            this.readData(li_selectRow);
             // These undo the hiding done when a new order was started.
             this.dw_list.Visible = true;
             this.panel2.Visible = true;
@@ -2113,7 +2113,7 @@ namespace millionaireMain
         private void readData(int ai_row)
         {
             string text = "";
-            int num = 0;
+            int li_row = 0;
             string text2;
             // Month and day are zero-padded so that the bounds keep the same eight-character
             // yyyyMMdd shape as the stored order_date.
@@ -2196,17 +2196,17 @@ namespace millionaireMain
                 while (oleDbDataReader.Read())
                 {
                     // InsertRow(0) appends after the last row, so rows arrive in query order:
-                    // order_date then to_date ascending. sortList reorders them afterwards. num
+                    // order_date then to_date ascending. sortList reorders them afterwards. li_row
                     // ends as the position of the last row read.
-                    num = this.dw_list.InsertRow(0);
-                    this.dw_list.SetItemDouble(num, "order_no", (double)oleDbDataReader.GetInt32(0));
-                    this.dw_list.SetItemString(num, "to_date", oleDbDataReader.GetString(1));
-                    this.dw_list.SetItemString(num, "order_date", oleDbDataReader.GetString(2));
-                    this.dw_list.SetItemString(num, "cp_name", oleDbDataReader.GetString(3));
+                    li_row = this.dw_list.InsertRow(0);
+                    this.dw_list.SetItemDouble(li_row, "order_no", (double)oleDbDataReader.GetInt32(0));
+                    this.dw_list.SetItemString(li_row, "to_date", oleDbDataReader.GetString(1));
+                    this.dw_list.SetItemString(li_row, "order_date", oleDbDataReader.GetString(2));
+                    this.dw_list.SetItemString(li_row, "cp_name", oleDbDataReader.GetString(3));
                     // The list shows one amount per order: supply value plus VAT from the stored
                     // columns.
-                    this.dw_list.SetItemDouble(num, "total_order", (double)(oleDbDataReader.GetInt32(4) + oleDbDataReader.GetInt32(5)));
-                    this.dw_list.SetItemString(num, "order_memo", oleDbDataReader.GetString(6));
+                    this.dw_list.SetItemDouble(li_row, "total_order", (double)(oleDbDataReader.GetInt32(4) + oleDbDataReader.GetInt32(5)));
+                    this.dw_list.SetItemString(li_row, "order_memo", oleDbDataReader.GetString(6));
                 }
                 oleDbDataReader.Close();
             }
@@ -2221,7 +2221,7 @@ namespace millionaireMain
             // row number beyond the reloaded count falls back to row 1.
             if (ai_row > 0)
             {
-                num = ai_row;
+                li_row = ai_row;
             }
             // With no rows nothing is selected and dw_detail is left as it was. Callers that need
             // it empty reset it before calling.
@@ -2230,12 +2230,12 @@ namespace millionaireMain
                 // Sorting must happen before SetRow, because the row number refers to a position
                 // in the sorted list.
                 this.sortList();
-                if (num > this.dw_list.RowCount)
+                if (li_row > this.dw_list.RowCount)
                 {
-                    num = 1;
+                    li_row = 1;
                 }
-                this.dw_list.SetRow(num);
-                this.dw_list.SelectRow(num, true);
+                this.dw_list.SetRow(li_row);
+                this.dw_list.SelectRow(li_row, true);
                 // Called directly so that dw_detail matches the selected list row even when SetRow
                 // does not move focus.
                 this.readDetail();
@@ -2735,8 +2735,8 @@ namespace millionaireMain
                 {
                     this.dw_detail.SetItemDouble(e.RowNumber, "od_amount" + e.ColumnName.Substring(8, 1), 1.0);
                 }
-                double num = 0.0;
-                int num2 = 0;
+                double ld_price = 0.0;
+                int li_stockCount = 0;
                 if (this.oleDbConnection1.State == System.Data.ConnectionState.Closed)
                 {
                     this.oleDbConnection1.Open();
@@ -2751,7 +2751,7 @@ namespace millionaireMain
                 this.oleDbCommand1.Parameters.Add("@st_name", e.Data);
                 try
                 {
-                    num2 = System.Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
+                    li_stockCount = System.Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
                 }
                 catch (System.Exception ex)
                 {
@@ -2760,7 +2760,7 @@ namespace millionaireMain
                 this.oleDbCommand1.Dispose();
                 // A name that is not in stockRegisterTable is kept as typed. Only the connection
                 // is closed, and the line's other fields are left alone.
-                if (num2 > 0)
+                if (li_stockCount > 0)
                 {
                     value = "";
                     string text2 = "";
@@ -2777,19 +2777,19 @@ namespace millionaireMain
                     {
                         // The register row supplies the unit price, size and unit. If the name
                         // appears more than once, the last row read wins.
-                        num = (double)oleDbDataReader.GetInt32(0);
+                        ld_price = (double)oleDbDataReader.GetInt32(0);
                         value = oleDbDataReader.GetString(1);
                         text2 = oleDbDataReader.GetString(2);
                     }
                     oleDbDataReader.Close();
                     this.oleDbCommand1.Dispose();
                     this.oleDbConnection1.Close();
-                    this.dw_detail.SetItemDouble(e.RowNumber, "od_each" + e.ColumnName.Substring(8, 1), num);
+                    this.dw_detail.SetItemDouble(e.RowNumber, "od_each" + e.ColumnName.Substring(8, 1), ld_price);
                     this.dw_detail.SetItemString(e.RowNumber, "od_size" + e.ColumnName.Substring(8, 1), value);
                     this.dw_detail.SetItemString(e.RowNumber, "od_unit" + e.ColumnName.Substring(8, 1), text2);
                     this.dw_detail.AcceptText();
                     double value4 = 0.0;
-                    value4 = num * this.dw_detail.GetItemDouble(e.RowNumber, "od_amount" + e.ColumnName.Substring(8, 1));
+                    value4 = ld_price * this.dw_detail.GetItemDouble(e.RowNumber, "od_amount" + e.ColumnName.Substring(8, 1));
                     this.dw_detail.SetItemDouble(e.RowNumber, "od_price" + e.ColumnName.Substring(8, 1), value4);
                     this.calculTotal();
                 }
@@ -2813,44 +2813,44 @@ namespace millionaireMain
         private void calculTotal()
         {
             this.dw_detail.AcceptText();
-            double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
+            double ld_money = 0.0;
+            double ld_vat = 0.0;
+            double ld_total = 0.0;
             // An order always has exactly twelve line price columns, od_price1 to od_price12.
             for (int i = 1; i < 13; i++)
             {
-                num += this.dw_detail.GetItemDouble(1, "od_price" + i.ToString());
+                ld_money += this.dw_detail.GetItemDouble(1, "od_price" + i.ToString());
             }
             if (this.radioButtonVAT1.Checked)
             {
                 // With VAT included, the entered line prices already contain 10% tax. Tax is
                 // therefore one eleventh of the sum and supply is the rest. For a sum of 1000:
                 // 1000 / 11 = 90.909, rounded to 91, so supply is 909 and the total stays 1000.
-                num2 = num / 11.0;
+                ld_vat = ld_money / 11.0;
                 // Convert.ToInt64 rounds to the nearest whole won and sends exact halves to the
                 // even neighbour. So 0.5 becomes 0 and 1.5 becomes 2.
-                num2 = System.Convert.ToInt64(num2);
-                num -= num2;
+                ld_vat = System.Convert.ToInt64(ld_vat);
+                ld_money -= ld_vat;
             }
             else
             {
                 // With VAT excluded, or with the tax-free choice, the sum is the supply value and
                 // 10% is added on top. For example, 100000 gives a tax of 10000 and a total of
                 // 110000.
-                num2 = num * 0.1;
-                num2 = System.Convert.ToInt64(num2);
+                ld_vat = ld_money * 0.1;
+                ld_vat = System.Convert.ToInt64(ld_vat);
             }
-            num3 = num + num2;
-            this.dw_detail.SetItemDouble(1, "total_money", num);
-            this.dw_detail.SetItemDouble(1, "total_vat", num2);
+            ld_total = ld_money + ld_vat;
+            this.dw_detail.SetItemDouble(1, "total_money", ld_money);
+            this.dw_detail.SetItemDouble(1, "total_vat", ld_vat);
             // "n" formats with group separators and the culture's default two decimals. For
             // example, 110000 becomes "110,000.00". The next line cuts off the last three
             // characters to drop ".00", which relies on exactly two decimals plus one separator.
-            string text = num3.ToString("n");
+            string text = ld_total.ToString("n");
             text = text.Substring(0, text.Length - 3) + " (";
             // Worked example: total 110000 gives "110,000 (일십 일만 원)", and a total of 0 gives "0
             // (원)", because getKoreanMoney returns an empty string for zero.
-            text = text + this.getKoreanMoney(num3) + "원)";
+            text = text + this.getKoreanMoney(ld_total) + "원)";
             this.dw_detail.SetItemString(1, "total_order", text);
         }
 
@@ -2868,9 +2868,9 @@ namespace millionaireMain
             al_money = (int)al_money;
             string text = al_money.ToString();
             int i = 0;
-            int num = text.Length - 1;
+            int li_lastIndex = text.Length - 1;
             string text2 = "";
-            while (i <= num)
+            while (i <= li_lastIndex)
             {
                 switch (text[i])
                 {
@@ -2902,11 +2902,11 @@ namespace millionaireMain
                         text2 += "구";
                         break;
                 }
-                // num - i is the power of ten of the current digit: 0 for units, up to 9 for 십억.
+                // li_lastIndex - i is the power of ten of the current digit: 0 for units, up to 9 for 십억.
                 // Positions 1–3 and 5–7 repeat 십/백/천, once for below 만 and once for the 만 group.
                 // Position 9 has no trailing space, so it joins the following 억 digit, as in
                 // "일십이억".
-                switch (num - i)
+                switch (li_lastIndex - i)
                 {
                     // Positions above 9 fall through with no place word.
                     case 1:
@@ -2975,12 +2975,12 @@ namespace millionaireMain
         {
             this.dw_detail.Reset();
             // The list of years starts at 2000, so the year is the index plus 2000.
-            int num = this.comboBoxYear.SelectedIndex + 2000;
-            this.dateTimePickerFrom.Value = new System.DateTime(num, 1, 1);
+            int li_year = this.comboBoxYear.SelectedIndex + 2000;
+            this.dateTimePickerFrom.Value = new System.DateTime(li_year, 1, 1);
             // The range runs from January 1 of the chosen year to today's month and day in that
             // year (29 February becomes the month's last day in a year without it). Each picker
             // assignment can start its own reload through its ValueChanged handler.
-            this.dateTimePickerTo.Value = new System.DateTime(num, System.DateTime.Now.Month, System.Math.Min(System.DateTime.Now.Day, System.DateTime.DaysInMonth(num, System.DateTime.Now.Month)));
+            this.dateTimePickerTo.Value = new System.DateTime(li_year, System.DateTime.Now.Month, System.Math.Min(System.DateTime.Now.Day, System.DateTime.DaysInMonth(li_year, System.DateTime.Now.Month)));
             if (!this.ib_load)
             {
                 this.readData(0);
@@ -3064,32 +3064,32 @@ namespace millionaireMain
         private void recalculTax()
         {
             this.dw_detail.AcceptText();
-            double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
+            double ld_money = 0.0;
+            double ld_vat = 0.0;
+            double ld_total = 0.0;
             for (int i = 1; i < 13; i++)
             {
-                num += this.dw_detail.GetItemDouble(1, "od_price" + i.ToString());
+                ld_money += this.dw_detail.GetItemDouble(1, "od_price" + i.ToString());
             }
             if (this.radioButtonVAT1.Checked)
             {
-                num2 = num / 11.0;
-                num2 = System.Convert.ToInt64(num2);
-                num -= num2;
+                ld_vat = ld_money / 11.0;
+                ld_vat = System.Convert.ToInt64(ld_vat);
+                ld_money -= ld_vat;
             }
             else
             {
-                num2 = num * 0.1;
-                num2 = System.Convert.ToInt64(num2);
+                ld_vat = ld_money * 0.1;
+                ld_vat = System.Convert.ToInt64(ld_vat);
             }
             // This flag makes recalculTotal return early while the totals are being written here.
             this.ib_recalcul = true;
-            this.dw_detail.SetItemDouble(1, "total_money", num);
-            this.dw_detail.SetItemDouble(1, "total_vat", num2);
-            num3 = num + num2;
-            string text = num3.ToString("n");
+            this.dw_detail.SetItemDouble(1, "total_money", ld_money);
+            this.dw_detail.SetItemDouble(1, "total_vat", ld_vat);
+            ld_total = ld_money + ld_vat;
+            string text = ld_total.ToString("n");
             text = text.Substring(0, text.Length - 3) + " (";
-            text = text + this.getKoreanMoney(num3) + "원)";
+            text = text + this.getKoreanMoney(ld_total) + "원)";
             this.dw_detail.SetItemString(1, "total_order", text);
             this.ib_recalcul = false;
         }
@@ -3102,18 +3102,18 @@ namespace millionaireMain
                 return;
             }
             this.dw_detail.AcceptText();
-            double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
+            double ld_money = 0.0;
+            double ld_vat = 0.0;
+            double ld_total = 0.0;
             // Unlike calculTotal, this takes total_money and total_vat as the user typed them and
             // only rebuilds the text total. A hand-corrected VAT is kept until a line price
             // changes.
-            num = this.dw_detail.GetItemDouble(1, "total_money");
-            num2 = this.dw_detail.GetItemDouble(1, "total_vat");
-            num3 = num + num2;
-            string text = num3.ToString("n");
+            ld_money = this.dw_detail.GetItemDouble(1, "total_money");
+            ld_vat = this.dw_detail.GetItemDouble(1, "total_vat");
+            ld_total = ld_money + ld_vat;
+            string text = ld_total.ToString("n");
             text = text.Substring(0, text.Length - 3) + " (";
-            text = text + this.getKoreanMoney(num3) + "원)";
+            text = text + this.getKoreanMoney(ld_total) + "원)";
             this.dw_detail.SetItemString(1, "total_order", text);
         }
 
@@ -3321,8 +3321,8 @@ namespace millionaireMain
             Sybase.DataWindow.DataWindowChild[] array = new Sybase.DataWindow.DataWindowChild[12];
             for (int i = 0; i < 12; i++)
             {
-                int num = i + 1;
-                array[i] = this.dw_detail.GetChild("od_stock" + num.ToString());
+                int li_colNo = i + 1;
+                array[i] = this.dw_detail.GetChild("od_stock" + li_colNo.ToString());
             }
             if (this.oleDbConnection1.State == System.Data.ConnectionState.Closed)
             {
@@ -3466,8 +3466,8 @@ namespace millionaireMain
             Sybase.DataWindow.DataWindowChild[] array = new Sybase.DataWindow.DataWindowChild[12];
             for (int i = 0; i < 12; i++)
             {
-                int num = i + 1;
-                array[i] = this.dw_detail.GetChild("od_size" + num.ToString());
+                int li_colNo = i + 1;
+                array[i] = this.dw_detail.GetChild("od_size" + li_colNo.ToString());
             }
             if (this.oleDbConnection1.State == System.Data.ConnectionState.Closed)
             {
