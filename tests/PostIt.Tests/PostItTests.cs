@@ -1,4 +1,4 @@
-// PostIt's jobs (issue 2, jobs 1-9) run through the program's own forms as Main joins them, then a few fault-prone rules.
+// PostIt's jobs run through the program's own forms as Main joins them, then a few fault-prone rules.
 using System;
 using System.Collections;
 using System.Drawing;

@@ -1,4 +1,4 @@
-// Bank accounts and statement imports (issue 14): 통장 관리, bank statement files, card statement files.
+// Bank accounts and statement imports: 통장 관리, bank statement files, card statement files.
 using System;
 using System.IO;
 using System.Linq;

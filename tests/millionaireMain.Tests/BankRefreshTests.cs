@@ -1,4 +1,4 @@
-// Online bank fetching (issue 15): 온라인으로 은행 거래 가져오기 against the banks' stand-in sites (stubs/BankServer with its sample
+// Online bank fetching: 온라인으로 은행 거래 가져오기 against the banks' stand-in sites (stubs/BankServer with its sample
 // accounts, started here on 127.0.0.2, port 80 and 443; the /etc/hosts lines point the banks' host names there, and the
 // program's setting jejuBankAddress points 제주은행's page there too). The https sites' certificate is made here and trusted
 // as a user installs a site's certificate (Mono's store for this user).

@@ -1,4 +1,4 @@
-// Client, customer, project and promotion screens (issue 8).
+// Client, customer, project and promotion screens.
 using System;
 using System.IO;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Data files, network share, server backup and restore, and the small screens (issue 16), through the main window's menu.
+// Data files, network share, server backup and restore, and the small screens, through the main window's menu.
 // The server jobs need the backup FTP server (stubs/BackupServer) on 127.0.0.1:21 and the two host names in /etc/hosts.
 using System;
 using System.Collections;

@@ -1,4 +1,4 @@
-// What the screens rely on in their DataWindow layouts and the grid (issue 21): drop-down cells typed into, computed
+// What the screens rely on in their DataWindow layouts and the grid: drop-down cells typed into, computed
 // fields, initial values, the Excel list's stock column.
 using System;
 using System.IO;

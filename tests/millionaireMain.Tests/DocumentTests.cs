@@ -1,4 +1,4 @@
-// Business document screens (issue 12): 발주서, 입금표, 거래명세서, 작업 지시서, 회의 일지, 시장 조사.
+// Business document screens: 발주서, 입금표, 거래명세서, 작업 지시서, 회의 일지, 시장 조사.
 using System;
 using System.IO;
 using System.Linq;
@@ -97,7 +97,7 @@ public class DocumentTests : ScreenTests
 		Ui.Run(() => Ui.Call(Ui.Field<object>(f, "oleDbConnection3"), "Close"));	// the screen keeps it open until the program ends
 	}
 
-	// 거래명세서 (issue 36): with two earlier statements listed, a new one saved is the one shown and selected (the list is
+	// 거래명세서: with two earlier statements listed, a new one saved is the one shown and selected (the list is
 	// newest first), and 세금계산서로 생성 issues the invoice for its client and amounts.
 	[Fact]
 	public void TradeSpecification_NewSavedIsShownAndInvoiced()
@@ -178,7 +178,7 @@ public class DocumentTests : ScreenTests
 		Assert.Equal(0L, Db("taxAccount.dtz", "select count(*) from paymentTable"));
 	}
 
-	// 입금표 (issue 36): with two earlier receipts listed, a new one saved is the one shown and selected (the list is newest first).
+	// 입금표: with two earlier receipts listed, a new one saved is the one shown and selected (the list is newest first).
 	[Fact]
 	public void PaymentOutput_NewSavedIsShown()
 	{
@@ -202,7 +202,7 @@ public class DocumentTests : ScreenTests
 		Assert.Equal(new[] { Ui.Run(() => Dw(f).CurrentRow) }, Ui.Run(() => Enumerable.Range(1, Dw(f).RowCount).Where(r => (bool)Ui.Call(Dw(f), "IsSelected", r)).ToArray()));
 	}
 
-	// 회사 정보 (issue 22) from 거래명세서's 사업자 정보/도장: the details saved there show on a new statement and in the title.
+	// 회사 정보 from 거래명세서's 사업자 정보/도장: the details saved there show on a new statement and in the title.
 	// (The stamp's file dialog is left to a run by hand: Mono's dialog deadlocks when Open is pressed while it still makes
 	// the thumbnails of the .jpg files it lists, as a test's immediate answer does.)
 	[Fact]

@@ -1,4 +1,4 @@
-// Ledger screens (issue 6): 간편 장부, 장부 검색, 현금 출납부, 매입매출장 and their dialogs.
+// Ledger screens: 간편 장부, 장부 검색, 현금 출납부, 매입매출장 and their dialogs.
 using System;
 using System.IO;
 using System.Linq;
@@ -156,7 +156,7 @@ public class LedgerTests : ScreenTests
 		Assert.Equal("dw_main_note3", Ui.Run(() => Dw(f).DataWindowObject));
 	}
 
-	// 장부 보기 방식 (issues 26, 31): type 0 has no 잔액 (remainedmoney), type 2 no c columns; the list and the print hide them, the Excel export leaves them out.
+	// 장부 보기 방식: type 0 has no 잔액 (remainedmoney), type 2 no c columns; the list and the print hide them, the Excel export leaves them out.
 	[Fact]
 	public void MainNote_ListTypeColumns()
 	{
@@ -174,7 +174,7 @@ public class LedgerTests : ScreenTests
 		Assert.Equal("0110101 1111111 1001010 ", seen);
 	}
 
-	// 상태 (issue 31): 미수 picked from the 상태 list is stored as the status name.
+	// 상태: 미수 picked from the 상태 list is stored as the status name.
 	[Fact]
 	public void MainNote_StatusList()
 	{
@@ -270,7 +270,7 @@ public class LedgerTests : ScreenTests
 		Assert.Equal("가나상사", Cell(f, 1, "notecompany"));
 	}
 
-	// 장부 검색 ▸ 검색 (issue 26): the popup's choice narrows the list, here 거래처 "대성".
+	// 장부 검색 ▸ 검색: the popup's choice narrows the list, here 거래처 "대성".
 	[Fact]
 	public void NoteSearch_SearchSortNarrows()
 	{
@@ -308,7 +308,7 @@ public class LedgerTests : ScreenTests
 		Assert.Equal(0L, Db("select count(*) from noteData"));
 	}
 
-	// 장부 검색 ▸ 자산 증감 (매매) 항목 보기 (issue 37), view type 1: unticked, the list and the print have no c columns; ticked they have; never the empty 잔액.
+	// 장부 검색 ▸ 자산 증감 (매매) 항목 보기, view type 1: unticked, the list and the print have no c columns; ticked they have; never the empty 잔액.
 	[Fact]
 	public void NoteSearch_ShowType3Columns()
 	{
@@ -329,7 +329,7 @@ public class LedgerTests : ScreenTests
 		Assert.Equal("자산 증감 금액 부가세", Ui.Run(() => Dw(f).Describe("t_c_total.text c_money_tt1.text c_tax_tt1.text")).Replace("\n", " "));
 	}
 
-	// 장부 검색 (issue 46): a saved 101 note of 50,000 + 5,000 recoded key by key: "999" (no code) leaves its amounts, "203"
+	// 장부 검색: a saved 101 note of 50,000 + 5,000 recoded key by key: "999" (no code) leaves its amounts, "203"
 	// moves them to 비용 (b); 저장 keeps them.
 	[Fact]
 	public void NoteSearch_RecodeKeepsAmounts()

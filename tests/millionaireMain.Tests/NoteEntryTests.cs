@@ -1,4 +1,4 @@
-// Note entry screens (issue 7): 전표 입력 (FormInputNote, 거래 입력 in the issue) and the dialogs it opens, 간편 입력 (FormQuickInput).
+// Note entry screens: 전표 입력 (FormInputNote, 거래 입력) and the dialogs it opens, 간편 입력 (FormQuickInput).
 using System;
 using System.IO;
 using System.Linq;

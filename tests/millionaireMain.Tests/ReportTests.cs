@@ -1,4 +1,4 @@
-// Report, statistics and budget screens (issue 9): figures computed from the notes, codes and budgets in the data file.
+// Report, statistics and budget screens: figures computed from the notes, codes and budgets in the data file.
 using System;
 using System.IO;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stock screens (issue 10): register, stock in and out, returns, views and statistics, warehouses, units, Excel sales import.
+// Stock screens: register, stock in and out, returns, views and statistics, warehouses, units, Excel sales import.
 using System;
 using System.IO;
 using System.Linq;

@@ -1,4 +1,4 @@
-// The accounting program's start (issue 4, jobs 1-3) through its own main window as Main makes it.
+// The accounting program's start through its own main window as Main makes it.
 using System;
 using System.IO;
 using System.Linq;

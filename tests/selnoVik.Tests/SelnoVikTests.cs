@@ -1,4 +1,4 @@
-// The updater's jobs (issue 3, jobs 1-4) run through Form1 as Main makes it, against the update server stand-in
+// The updater's jobs run through Form1 as Main makes it, against the update server stand-in
 // (stubs/UpdateServer, started here on a folder the tests fill; updates.example must point at 127.0.0.1 in /etc/hosts).
 using System;
 using System.Collections.Generic;
