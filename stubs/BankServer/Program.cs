@@ -1,4 +1,4 @@
-// Stand-in for the banks' web sites that 002_millionaireMain (FormBankRefresh) fetches account transactions from, which
+// Stand-in for the banks' web sites that millionaireMain (FormBankRefresh) fetches account transactions from, which
 // can't be reached here. Host names of the banks point at this server through /etc/hosts lines; it answers on port 80 of
 // each address given (default 127.0.0.2), and on 443 with TLS when a certificate (.pfx) is given. It serves, per bank
 // host, the pages the program's Gather methods read (login form, frames, inquiry form, result table) and the statement

@@ -1,5 +1,5 @@
 // Stand-in for Batte.CodeProject.Download.DownloadEventArgs and DownloadProgressHandler (Batte downloader library):
-// what the downloaders report to 001_selnoVik's progress handlers.
+// what the downloaders report to selnoVik's progress handlers.
 using System;
 
 namespace Batte.CodeProject.Download

@@ -1,4 +1,4 @@
-// Stand-in for the update server 001_selnoVik talks to (http://updates.example/lanrerelAccountNote/...; an /etc/hosts
+// Stand-in for the update server selnoVik talks to (http://updates.example/lanrerelAccountNote/...; an /etc/hosts
 // line points updates.example at 127.0.0.1). Serves the files of the folder given on the command line under
 // /lanrerelAccountNote/: UpdateNotice.txt, UpdateFileList.txt, Version.htm and updateFile/<name>, as they are on disk
 // (read anew on each request), to GET and to the POSTs (empty bodies) the updater sends.
