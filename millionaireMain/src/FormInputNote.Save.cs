@@ -952,7 +952,7 @@ namespace millionaireMain
                                             // gives 2012090000, and the increment below makes the
                                             // first number 2012090001. The calculation is done in
                                             // int, which stays in range only for years up to 2147.
-                                            ll_taCodeNo = (Convert.ToInt32(this.is_date.Substring(0, 4)) * 0xf4240) + (Convert.ToInt32(this.is_date.Substring(4, 2)) * 0x2710);
+                                            ll_taCodeNo = (Convert.ToInt32(this.is_date.Substring(0, 4)) * 1000000) + (Convert.ToInt32(this.is_date.Substring(4, 2)) * 10000);
                                         }
                                         else
                                         {
@@ -966,7 +966,7 @@ namespace millionaireMain
                                     {
                                         // The same seed applies when the lookup fails, including
                                         // when ExecuteScalar returns null.
-                                        ll_taCodeNo = (Convert.ToInt32(this.is_date.Substring(0, 4)) * 0xf4240) + (Convert.ToInt32(this.is_date.Substring(4, 2)) * 0x2710);
+                                        ll_taCodeNo = (Convert.ToInt32(this.is_date.Substring(0, 4)) * 1000000) + (Convert.ToInt32(this.is_date.Substring(4, 2)) * 10000);
                                     }
                                     this.oleDbCommand1.Dispose();
                                     ll_taCodeNo += 1L;
