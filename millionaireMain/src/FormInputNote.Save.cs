@@ -268,9 +268,8 @@ namespace millionaireMain
                 // The amount paid is the total minus the unpaid part. For example, 50000 - 20000
                 // gives 30000. The unpaid part reuses li_notPaid above; the total parse is not guarded
                 // and throws on non-numeric text.
-                int li_notPaidMoney = li_notPaid;
                 int li_money = Convert.ToInt32(this.textBoxMoney.Text.Replace(",", ""));
-                int li_paidMoney = li_money - li_notPaidMoney;
+                int li_paidMoney = li_money - li_notPaid;
                 this.oleDbCommand1.Parameters.Add("@paidMoney", li_paidMoney);
                 if (this.textBoxClientMemo.Text.Trim() == "")
                 {
@@ -1488,9 +1487,8 @@ namespace millionaireMain
                     num29 = 0;
                 }
                 this.oleDbCommand1.Parameters.Add("@noteEach", num29);
-                int li_notPaidMoney = li_notPaid;
                 int li_money = Convert.ToInt32(this.textBoxMoney.Text.Replace(",", ""));
-                int li_paidMoney = li_money - li_notPaidMoney;
+                int li_paidMoney = li_money - li_notPaid;
                 this.oleDbCommand1.Parameters.Add("@paidMoney", li_paidMoney);
                 int li_projectIndex = this.comboBoxProject.SelectedIndex;
                 this.oleDbCommand1.Parameters.Add("@p_no", Convert.ToInt32(this.comboBoxProjectNo.Items[li_projectIndex].ToString()));
