@@ -457,13 +457,12 @@ namespace millionaireMain
             this.panel_notememo_mini.Visible = false;
             this.ib_retrieve = true;
             this.is_date = this.dw_list.GetItemString(ai_row, "o_notedate");
-            TextBox textBoxDate = this.textBoxDate;
             // o_notedate must hold at least eight characters in yyyyMMdd form; for example
             // "20100315" becomes "2010/03/15". A shorter value throws.
             string[] ls_dateParts = new string[] {
                 this.dw_list.GetItemString(ai_row, "o_notedate").Substring(0, 4), "/", this.dw_list.GetItemString(ai_row, "o_notedate").Substring(4, 2), "/", this.dw_list.GetItemString(ai_row, "o_notedate").Substring(6, 2)
             };
-            textBoxDate.Text = string.Concat(ls_dateParts);
+            this.textBoxDate.Text = string.Concat(ls_dateParts);
             this.is_code = this.dw_list.GetItemString(ai_row, "codeid");
             if (this.oleDbConnection1.State == ConnectionState.Closed)
             {
@@ -491,14 +490,14 @@ namespace millionaireMain
                 // InsertRow(0) appends each row at the end, so the dtn_no ascending order of the
                 // query is kept.
                 num = this.dw_detail.InsertRow(0);
-                this.dw_detail.SetItemDouble(num, "noteNo", (double)reader.GetInt32(0));
+                this.dw_detail.SetItemDouble(num, "noteNo", reader.GetInt32(0));
                 this.dw_detail.SetItemString(num, "dstock", reader.GetString(3));
                 this.dw_detail.SetItemString(num, "dsize", reader.GetString(4));
                 this.dw_detail.SetItemDouble(num, "damount", reader.GetDouble(5));
                 this.dw_detail.SetItemDouble(num, "deach", reader.GetDouble(6));
                 this.dw_detail.SetItemDouble(num, "dpay", reader.GetDouble(7));
                 this.dw_detail.SetItemDouble(num, "dvat", reader.GetDouble(8));
-                this.dw_detail.SetItemDouble(num, "dtn_no", (double)reader.GetInt32(9));
+                this.dw_detail.SetItemDouble(num, "dtn_no", reader.GetInt32(9));
             }
             reader.Close();
             this.oleDbCommand1.Dispose();
