@@ -119,7 +119,7 @@ namespace millionaireMain
                     child.SetItemString(row, "codeID", reader.GetString(1));
                     child.SetItemString(row, "codeName", reader.GetString(2));
                     row = this.dw_code_mini.InsertRow(0);
-                    this.dw_code_mini.SetItemDouble(row, "codeno", (double) reader.GetInt32(0));
+                    this.dw_code_mini.SetItemDouble(row, "codeno", reader.GetInt32(0));
                     this.dw_code_mini.SetItemString(row, "codeid", reader.GetString(1));
                     this.dw_code_mini.SetItemString(row, "o_codeid", reader.GetString(1));
                     this.dw_code_mini.SetItemString(row, "codename", reader.GetString(2));
@@ -283,10 +283,10 @@ namespace millionaireMain
                 while (reader.Read())
                 {
                     row = child.InsertRow(0);
-                    child.SetItemDouble(row, "p_no", (double) reader.GetInt32(0));
+                    child.SetItemDouble(row, "p_no", reader.GetInt32(0));
                     child.SetItemString(row, "p_name", reader.GetString(1));
                     row = child2.InsertRow(0);
-                    child2.SetItemDouble(row, "p_no", (double) reader.GetInt32(0));
+                    child2.SetItemDouble(row, "p_no", reader.GetInt32(0));
                     child2.SetItemString(row, "p_name", reader.GetString(1));
                     this.ial_pNo.Add(reader.GetInt32(0));
                     this.ial_pName.Add(reader.GetString(1));
@@ -332,7 +332,7 @@ namespace millionaireMain
                 while (reader.Read())
                 {
                     row = child.InsertRow(0);
-                    child.SetItemDouble(row, "p_no", (double) reader.GetInt32(0));
+                    child.SetItemDouble(row, "p_no", reader.GetInt32(0));
                     child.SetItemString(row, "p_name", reader.GetString(1));
                 }
                 reader.Close();
@@ -369,7 +369,7 @@ namespace millionaireMain
                 for (reader = this.oleDbCommand1.ExecuteReader(); reader.Read(); this.dw_client_mini.SetItemString(row, "clientmemo", reader.GetString(11)))
                 {
                     row = this.dw_client_mini.InsertRow(0);
-                    this.dw_client_mini.SetItemDouble(row, "clientNo", (double) reader.GetInt32(0));
+                    this.dw_client_mini.SetItemDouble(row, "clientNo", reader.GetInt32(0));
                     this.dw_client_mini.SetItemString(row, "clientName", reader.GetString(1));
                     this.dw_client_mini.SetItemString(row, "clientSn", reader.GetString(2));
                     this.dw_client_mini.SetItemString(row, "type1", reader.GetString(3));
@@ -423,14 +423,13 @@ namespace millionaireMain
             {
                 // DISTINCT works on the (noteDetail, p_no) pair, so the same text can appear once
                 // for each project.
-                string cmdText = " select " + "\t\tdistinct noteDetail, p_no " + "\tfrom " + "\t\tnoteData " + "\twhere " + "\t\tcashNoteOnly = 'N' " + " order by " + "\t\tnoteDetail asc";
-                this.oleDbCommand1 = new OleDbCommand(cmdText, this.oleDbConnection1);
+                this.oleDbCommand1 = new OleDbCommand(" select " + "\t\tdistinct noteDetail, p_no " + "\tfrom " + "\t\tnoteData " + "\twhere " + "\t\tcashNoteOnly = 'N' " + " order by " + "\t\tnoteDetail asc", this.oleDbConnection1);
                 OleDbDataReader reader = this.oleDbCommand1.ExecuteReader();
                 while (reader.Read())
                 {
                     int row = this.dw_notememo_mini.InsertRow(0);
                     this.dw_notememo_mini.SetItemString(row, "notememo", reader.GetString(0));
-                    this.dw_notememo_mini.SetItemDouble(row, "p_no", (double) reader.GetInt32(1));
+                    this.dw_notememo_mini.SetItemDouble(row, "p_no", reader.GetInt32(1));
                 }
                 reader.Close();
                 this.oleDbCommand1.Dispose();
