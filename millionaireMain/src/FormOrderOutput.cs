@@ -2199,13 +2199,13 @@ namespace millionaireMain
                     // order_date then to_date ascending. sortList reorders them afterwards. li_row
                     // ends as the position of the last row read.
                     li_row = this.dw_list.InsertRow(0);
-                    this.dw_list.SetItemDouble(li_row, "order_no", (double)oleDbDataReader.GetInt32(0));
+                    this.dw_list.SetItemDouble(li_row, "order_no", oleDbDataReader.GetInt32(0));
                     this.dw_list.SetItemString(li_row, "to_date", oleDbDataReader.GetString(1));
                     this.dw_list.SetItemString(li_row, "order_date", oleDbDataReader.GetString(2));
                     this.dw_list.SetItemString(li_row, "cp_name", oleDbDataReader.GetString(3));
                     // The list shows one amount per order: supply value plus VAT from the stored
                     // columns.
-                    this.dw_list.SetItemDouble(li_row, "total_order", (double)(oleDbDataReader.GetInt32(4) + oleDbDataReader.GetInt32(5)));
+                    this.dw_list.SetItemDouble(li_row, "total_order", oleDbDataReader.GetInt32(4) + oleDbDataReader.GetInt32(5));
                     this.dw_list.SetItemString(li_row, "order_memo", oleDbDataReader.GetString(6));
                 }
                 oleDbDataReader.Close();
@@ -2320,42 +2320,42 @@ namespace millionaireMain
                 this.dw_detail.SetItemString(1, "od_memo10", oleDbDataReader.GetString(9));
                 this.dw_detail.SetItemString(1, "od_memo11", oleDbDataReader.GetString(10));
                 this.dw_detail.SetItemString(1, "od_memo12", oleDbDataReader.GetString(11));
-                this.dw_detail.SetItemDouble(1, "od_price1", (double)oleDbDataReader.GetInt32(12));
-                this.dw_detail.SetItemDouble(1, "od_price2", (double)oleDbDataReader.GetInt32(13));
-                this.dw_detail.SetItemDouble(1, "od_price3", (double)oleDbDataReader.GetInt32(14));
-                this.dw_detail.SetItemDouble(1, "od_price4", (double)oleDbDataReader.GetInt32(15));
-                this.dw_detail.SetItemDouble(1, "od_price5", (double)oleDbDataReader.GetInt32(16));
-                this.dw_detail.SetItemDouble(1, "od_price6", (double)oleDbDataReader.GetInt32(17));
-                this.dw_detail.SetItemDouble(1, "od_price7", (double)oleDbDataReader.GetInt32(18));
-                this.dw_detail.SetItemDouble(1, "od_price8", (double)oleDbDataReader.GetInt32(19));
-                this.dw_detail.SetItemDouble(1, "od_price9", (double)oleDbDataReader.GetInt32(20));
-                this.dw_detail.SetItemDouble(1, "od_price10", (double)oleDbDataReader.GetInt32(21));
-                this.dw_detail.SetItemDouble(1, "od_price11", (double)oleDbDataReader.GetInt32(22));
-                this.dw_detail.SetItemDouble(1, "od_price12", (double)oleDbDataReader.GetInt32(23));
-                this.dw_detail.SetItemDouble(1, "od_each1", (double)oleDbDataReader.GetInt32(24));
-                this.dw_detail.SetItemDouble(1, "od_each2", (double)oleDbDataReader.GetInt32(25));
-                this.dw_detail.SetItemDouble(1, "od_each3", (double)oleDbDataReader.GetInt32(26));
-                this.dw_detail.SetItemDouble(1, "od_each4", (double)oleDbDataReader.GetInt32(27));
-                this.dw_detail.SetItemDouble(1, "od_each5", (double)oleDbDataReader.GetInt32(28));
-                this.dw_detail.SetItemDouble(1, "od_each6", (double)oleDbDataReader.GetInt32(29));
-                this.dw_detail.SetItemDouble(1, "od_each7", (double)oleDbDataReader.GetInt32(30));
-                this.dw_detail.SetItemDouble(1, "od_each8", (double)oleDbDataReader.GetInt32(31));
-                this.dw_detail.SetItemDouble(1, "od_each9", (double)oleDbDataReader.GetInt32(32));
-                this.dw_detail.SetItemDouble(1, "od_each10", (double)oleDbDataReader.GetInt32(33));
-                this.dw_detail.SetItemDouble(1, "od_each11", (double)oleDbDataReader.GetInt32(34));
-                this.dw_detail.SetItemDouble(1, "od_each12", (double)oleDbDataReader.GetInt32(35));
-                this.dw_detail.SetItemDouble(1, "od_amount1", (double)oleDbDataReader.GetInt32(36));
-                this.dw_detail.SetItemDouble(1, "od_amount2", (double)oleDbDataReader.GetInt32(37));
-                this.dw_detail.SetItemDouble(1, "od_amount3", (double)oleDbDataReader.GetInt32(38));
-                this.dw_detail.SetItemDouble(1, "od_amount4", (double)oleDbDataReader.GetInt32(39));
-                this.dw_detail.SetItemDouble(1, "od_amount5", (double)oleDbDataReader.GetInt32(40));
-                this.dw_detail.SetItemDouble(1, "od_amount6", (double)oleDbDataReader.GetInt32(41));
-                this.dw_detail.SetItemDouble(1, "od_amount7", (double)oleDbDataReader.GetInt32(42));
-                this.dw_detail.SetItemDouble(1, "od_amount8", (double)oleDbDataReader.GetInt32(43));
-                this.dw_detail.SetItemDouble(1, "od_amount9", (double)oleDbDataReader.GetInt32(44));
-                this.dw_detail.SetItemDouble(1, "od_amount10", (double)oleDbDataReader.GetInt32(45));
-                this.dw_detail.SetItemDouble(1, "od_amount11", (double)oleDbDataReader.GetInt32(46));
-                this.dw_detail.SetItemDouble(1, "od_amount12", (double)oleDbDataReader.GetInt32(47));
+                this.dw_detail.SetItemDouble(1, "od_price1", oleDbDataReader.GetInt32(12));
+                this.dw_detail.SetItemDouble(1, "od_price2", oleDbDataReader.GetInt32(13));
+                this.dw_detail.SetItemDouble(1, "od_price3", oleDbDataReader.GetInt32(14));
+                this.dw_detail.SetItemDouble(1, "od_price4", oleDbDataReader.GetInt32(15));
+                this.dw_detail.SetItemDouble(1, "od_price5", oleDbDataReader.GetInt32(16));
+                this.dw_detail.SetItemDouble(1, "od_price6", oleDbDataReader.GetInt32(17));
+                this.dw_detail.SetItemDouble(1, "od_price7", oleDbDataReader.GetInt32(18));
+                this.dw_detail.SetItemDouble(1, "od_price8", oleDbDataReader.GetInt32(19));
+                this.dw_detail.SetItemDouble(1, "od_price9", oleDbDataReader.GetInt32(20));
+                this.dw_detail.SetItemDouble(1, "od_price10", oleDbDataReader.GetInt32(21));
+                this.dw_detail.SetItemDouble(1, "od_price11", oleDbDataReader.GetInt32(22));
+                this.dw_detail.SetItemDouble(1, "od_price12", oleDbDataReader.GetInt32(23));
+                this.dw_detail.SetItemDouble(1, "od_each1", oleDbDataReader.GetInt32(24));
+                this.dw_detail.SetItemDouble(1, "od_each2", oleDbDataReader.GetInt32(25));
+                this.dw_detail.SetItemDouble(1, "od_each3", oleDbDataReader.GetInt32(26));
+                this.dw_detail.SetItemDouble(1, "od_each4", oleDbDataReader.GetInt32(27));
+                this.dw_detail.SetItemDouble(1, "od_each5", oleDbDataReader.GetInt32(28));
+                this.dw_detail.SetItemDouble(1, "od_each6", oleDbDataReader.GetInt32(29));
+                this.dw_detail.SetItemDouble(1, "od_each7", oleDbDataReader.GetInt32(30));
+                this.dw_detail.SetItemDouble(1, "od_each8", oleDbDataReader.GetInt32(31));
+                this.dw_detail.SetItemDouble(1, "od_each9", oleDbDataReader.GetInt32(32));
+                this.dw_detail.SetItemDouble(1, "od_each10", oleDbDataReader.GetInt32(33));
+                this.dw_detail.SetItemDouble(1, "od_each11", oleDbDataReader.GetInt32(34));
+                this.dw_detail.SetItemDouble(1, "od_each12", oleDbDataReader.GetInt32(35));
+                this.dw_detail.SetItemDouble(1, "od_amount1", oleDbDataReader.GetInt32(36));
+                this.dw_detail.SetItemDouble(1, "od_amount2", oleDbDataReader.GetInt32(37));
+                this.dw_detail.SetItemDouble(1, "od_amount3", oleDbDataReader.GetInt32(38));
+                this.dw_detail.SetItemDouble(1, "od_amount4", oleDbDataReader.GetInt32(39));
+                this.dw_detail.SetItemDouble(1, "od_amount5", oleDbDataReader.GetInt32(40));
+                this.dw_detail.SetItemDouble(1, "od_amount6", oleDbDataReader.GetInt32(41));
+                this.dw_detail.SetItemDouble(1, "od_amount7", oleDbDataReader.GetInt32(42));
+                this.dw_detail.SetItemDouble(1, "od_amount8", oleDbDataReader.GetInt32(43));
+                this.dw_detail.SetItemDouble(1, "od_amount9", oleDbDataReader.GetInt32(44));
+                this.dw_detail.SetItemDouble(1, "od_amount10", oleDbDataReader.GetInt32(45));
+                this.dw_detail.SetItemDouble(1, "od_amount11", oleDbDataReader.GetInt32(46));
+                this.dw_detail.SetItemDouble(1, "od_amount12", oleDbDataReader.GetInt32(47));
                 this.dw_detail.SetItemString(1, "od_unit1", oleDbDataReader.GetString(48));
                 this.dw_detail.SetItemString(1, "od_unit2", oleDbDataReader.GetString(49));
                 this.dw_detail.SetItemString(1, "od_unit3", oleDbDataReader.GetString(50));
@@ -2400,8 +2400,8 @@ namespace millionaireMain
                 this.dw_detail.SetItemString(1, "cm_tel", oleDbDataReader.GetString(89));
                 this.dw_detail.SetItemString(1, "cm_fax", oleDbDataReader.GetString(90));
                 this.dw_detail.SetItemString(1, "order_memo", oleDbDataReader.GetString(91));
-                this.dw_detail.SetItemDouble(1, "total_money", (double)oleDbDataReader.GetInt32(92));
-                this.dw_detail.SetItemDouble(1, "total_vat", (double)oleDbDataReader.GetInt32(93));
+                this.dw_detail.SetItemDouble(1, "total_money", oleDbDataReader.GetInt32(92));
+                this.dw_detail.SetItemDouble(1, "total_vat", oleDbDataReader.GetInt32(93));
                 this.dw_detail.SetItemString(1, "total_order", oleDbDataReader.GetString(94));
                 this.dw_detail.SetItemString(1, "how_to_order", oleDbDataReader.GetString(95));
                 this.dw_detail.SetItemString(1, "order_place", oleDbDataReader.GetString(96));
@@ -2660,12 +2660,10 @@ namespace millionaireMain
                 {
                     text2 = e.ColumnName.Substring(9, 2);
                 }
-                double value2 = 0.0;
                 // The quantity just typed is still in e.Data, so it is read from there. The unit
                 // price comes from the same line's stored od_each. The product becomes the line
                 // price.
-                value2 = System.Convert.ToDouble(e.Data) * this.dw_detail.GetItemDouble(e.RowNumber, "od_each" + text2);
-                this.dw_detail.SetItemDouble(e.RowNumber, "od_price" + text2, value2);
+                this.dw_detail.SetItemDouble(e.RowNumber, "od_price" + text2, System.Convert.ToDouble(e.Data) * this.dw_detail.GetItemDouble(e.RowNumber, "od_each" + text2));
                 this.calculTotal();
             }
             if (e.ColumnName.StartsWith("od_each"))
@@ -2673,15 +2671,13 @@ namespace millionaireMain
                 // "od_each" is seven characters. "od_each3" yields "3" and "od_each11" yields
                 // "11", taken as two characters once the name is longer than eight.
                 string text3 = e.ColumnName.Substring(7, 1);
-                double value3 = 0.0;
                 if (e.ColumnName.Length > 8)
                 {
                     text3 = e.ColumnName.Substring(7, 2);
                 }
                 // This mirrors the amount branch: the new unit price from e.Data times the stored
                 // quantity gives the line price.
-                value3 = System.Convert.ToDouble(e.Data) * this.dw_detail.GetItemDouble(e.RowNumber, "od_amount" + text3);
-                this.dw_detail.SetItemDouble(e.RowNumber, "od_price" + text3, value3);
+                this.dw_detail.SetItemDouble(e.RowNumber, "od_price" + text3, System.Convert.ToDouble(e.Data) * this.dw_detail.GetItemDouble(e.RowNumber, "od_amount" + text3));
                 this.calculTotal();
             }
             if (e.ColumnName.StartsWith("od_price"))
@@ -2777,7 +2773,7 @@ namespace millionaireMain
                     {
                         // The register row supplies the unit price, size and unit. If the name
                         // appears more than once, the last row read wins.
-                        ld_price = (double)oleDbDataReader.GetInt32(0);
+                        ld_price = oleDbDataReader.GetInt32(0);
                         value = oleDbDataReader.GetString(1);
                         text2 = oleDbDataReader.GetString(2);
                     }
@@ -2788,9 +2784,7 @@ namespace millionaireMain
                     this.dw_detail.SetItemString(e.RowNumber, "od_size" + e.ColumnName.Substring(8, 1), value);
                     this.dw_detail.SetItemString(e.RowNumber, "od_unit" + e.ColumnName.Substring(8, 1), text2);
                     this.dw_detail.AcceptText();
-                    double value4 = 0.0;
-                    value4 = ld_price * this.dw_detail.GetItemDouble(e.RowNumber, "od_amount" + e.ColumnName.Substring(8, 1));
-                    this.dw_detail.SetItemDouble(e.RowNumber, "od_price" + e.ColumnName.Substring(8, 1), value4);
+                    this.dw_detail.SetItemDouble(e.RowNumber, "od_price" + e.ColumnName.Substring(8, 1), ld_price * this.dw_detail.GetItemDouble(e.RowNumber, "od_amount" + e.ColumnName.Substring(8, 1)));
                     this.calculTotal();
                 }
                 else
