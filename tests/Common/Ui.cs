@@ -30,15 +30,22 @@ namespace Tests.Common
 			{
 				if (marshal != null) return;
 				var ready = new ManualResetEvent(false);
+				Exception failure = null;
 				var thread = new Thread(() =>
 				{
-					marshal = new Control();
-					marshal.CreateControl();
-					var h = marshal.Handle;
-					var timer = new System.Windows.Forms.Timer { Interval = 100 };
-					timer.Tick += (s, e) => AnswerDialogs();
-					timer.Start();
-					Application.ThreadException += (s, e) => Messages.Add("exception: " + e.Exception);
+					// (the test host ends no process for a thread's exception: one here goes to the test, which would
+					// otherwise wait for ever)
+					try
+					{
+						marshal = new Control();
+						marshal.CreateControl();
+						var h = marshal.Handle;
+						var timer = new System.Windows.Forms.Timer { Interval = 100 };
+						timer.Tick += (s, e) => AnswerDialogs();
+						timer.Start();
+						Application.ThreadException += (s, e) => Messages.Add("exception: " + e.Exception);
+					}
+					catch (Exception e) { failure = e; marshal = null; ready.Set(); return; }
 					ready.Set();
 					Application.Run();
 				});
@@ -46,6 +53,7 @@ namespace Tests.Common
 				thread.IsBackground = true;
 				thread.Start();
 				ready.WaitOne();
+				if (failure != null) throw new Exception("the UI thread did not start", failure);
 			}
 		}
 
