@@ -887,7 +887,8 @@ namespace PostIt
 			}
 		
 
-			// A failing statement is reported in a message box, and the method carries on.
+			// A failing statement is reported in a message box, and the save stops there: the note
+			// stays marked as changed (and new, when it has no row yet).
 			try
 			{
 				this.oleDbCommand1.ExecuteNonQuery();
@@ -896,6 +897,9 @@ namespace PostIt
 			catch(Exception e)
 			{
 				MessageBox.Show(e.Message);
+				this.oleDbCommand1.Dispose();
+				this.oleDbConnection1.Close();
+				return;
 			}
 			this.oleDbCommand1.Dispose();
 			
@@ -992,6 +996,9 @@ namespace PostIt
 			catch(Exception e)
 			{
 				MessageBox.Show(e.Message);
+				this.oleDbCommand1.Dispose();
+				this.oleDbConnection1.Close();
+				return;
 			}
 			this.oleDbCommand1.Dispose();
 			
