@@ -561,10 +561,11 @@ namespace millionaireMain
 				}
 			}
 			
-			// A code that contains any non-digit skips the database lookup entirely. This method
-			// then returns early, so the row status is not changed to "U" for that edit.
+			// A code that contains any non-digit skips the database lookup entirely, and this method
+			// returns early, so the row is marked "U" for that edit first.
 			if(e.ColumnName == "codeid")
 			{
+				if(dw_list.GetItemString(e.RowNumber, "row_status") == "N") dw_list.SetItemString(e.RowNumber, "row_status", "U");
 				string ls_chk = "";
 			
 				for(int i = 0; i < e.Data.Length; i++)
