@@ -3169,7 +3169,7 @@ namespace millionaireMain
             text = " update ";
             text += "\t\tsetupTable ";
             text += "\tset ";
-            text += "\t\tvatType = 0";
+            text += "\t\tvatType = 1";
             this.oleDbCommand1 = new OleDbCommand(text, this.oleDbConnection2);
             this.oleDbCommand1.ExecuteNonQuery();
             this.oleDbCommand1.Dispose();
@@ -3201,7 +3201,7 @@ namespace millionaireMain
             text = " update ";
             text += "\t\tsetupTable ";
             text += "\tset ";
-            text += "\t\tvatType = 1";
+            text += "\t\tvatType = 2";
             this.oleDbCommand1 = new OleDbCommand(text, this.oleDbConnection2);
             this.oleDbCommand1.ExecuteNonQuery();
             this.oleDbCommand1.Dispose();
