@@ -2455,10 +2455,6 @@ namespace millionaireMain
 					return;
 				}
 			
-				// The grid rows themselves are rewritten before the inserts, and readData replaces
-				// them afterwards.
-				this.dw_list.SetItemString(i,"p_date",strYear + strMonth);
-
 				if(this.dw_list.GetItemString(i, "p_paydate").Length != 8)
 				{
 					MessageBox.Show("지급일자가 올바르지않게 입력된 자료가 있습니다.\r\n\r\n확인 후 다시 저장해주십시오.\r\n\r\n예) 2020/01/20","obsatec 간편장부",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
@@ -2469,10 +2465,6 @@ namespace millionaireMain
 					MessageBox.Show("지급일자가 올바르지않게 입력된 자료가 있습니다.\r\n\r\n확인 후 다시 저장해주십시오.\r\n\r\n예) 2020/01/20","obsatec 간편장부",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 					return;
 				}
-
-				// The pay date keeps its day, so "20200120" copied to March 2021 becomes
-				// "20210320".
-				this.dw_list.SetItemString(i,"p_paydate", strYear + strMonth + this.dw_list.GetItemString(i, "p_paydate").Substring(6,2));
 			}
 			
 			if(this.oleDbConnection1.State == ConnectionState.Closed)
@@ -2482,6 +2474,13 @@ namespace millionaireMain
 			
 			for(int i=1;i<this.dw_list.RowCount+1;i++) 
 			{
+				// The grid rows themselves are rewritten, once every row has passed the checks, before
+				// their inserts, and readData replaces them afterwards.
+				this.dw_list.SetItemString(i,"p_date",strYear + strMonth);
+				// The pay date keeps its day, so "20200120" copied to March 2021 becomes
+				// "20210320".
+				this.dw_list.SetItemString(i,"p_paydate", strYear + strMonth + this.dw_list.GetItemString(i, "p_paydate").Substring(6,2));
+
 				SQL = " insert into payTable ";
 				SQL = SQL + "		(e_no, e_child, e_family, p_name, d_name, p_base, p_plus1, p_plus2, p_plus3, p_plus4, p_plus5, ";
 				SQL = SQL + "		p_taxfree1, p_taxfree2, p_minus1, p_minus2, p_minus3, p_minus4, p_minus5, p_minus6, p_date, p_paydate, p_memo, p_minus7, p_minus8, payTitle) ";
