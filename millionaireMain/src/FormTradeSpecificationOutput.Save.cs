@@ -280,7 +280,7 @@ namespace millionaireMain
 
 
 					// The ledger table is on a second connection. It is opened here and closed
-					// once the entry is linked.
+					// once the entry is linked, or once its insert has failed.
 					if(oleDbConnection2.State == System.Data.ConnectionState.Closed)
 					{
 						oleDbConnection2.Open();
@@ -392,6 +392,7 @@ namespace millionaireMain
 					// Paid money is the gross total less the outstanding amount. For example,
 					// 10000 + 1000 - 4000 gives 7000.
 					oleDbCommand1.Parameters.Add("@paidMoney", (li_a_money + li_a_tax - dw_detail3.GetItemDouble(1, "totalnotreceive")));
+					bool lb_inserted = true;
 
 					try
 					{
@@ -400,36 +401,40 @@ namespace millionaireMain
 					catch(Exception e1)
 					{
 						MessageBox.Show(e1.Message);
+						lb_inserted = false;
 					}
 
 					oleDbCommand1.Dispose();
 
 
-					// 매출채권 등록 번호
-					ls_sql = " select ";
-					ls_sql += "		max(noteNo) ";
-					ls_sql += "	from ";
-					ls_sql += "		noteData ";
+					if(lb_inserted)
+					{
+						// 매출채권 등록 번호
+						ls_sql = " select ";
+						ls_sql += "		max(noteNo) ";
+						ls_sql += "	from ";
+						ls_sql += "		noteData ";
 
-					oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection2);
-					int li_noteNo = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
+						oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection2);
+						int li_noteNo = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
 
-					oleDbCommand1.Dispose();
+						oleDbCommand1.Dispose();
 
 
-					// The statement row stores the ledger number, so each side points to the
-					// other. This update runs on the first connection.
-					ls_sql =  " update ";
-					ls_sql += "		tradeSpecificationTable ";
-					ls_sql += "	set ";
-					ls_sql += "		noteNo = " + li_noteNo.ToString();
-					ls_sql += " where ";
-					ls_sql += "		ts_no = " + li_ts_no.ToString();
+						// The statement row stores the ledger number, so each side points to the
+						// other. This update runs on the first connection.
+						ls_sql =  " update ";
+						ls_sql += "		tradeSpecificationTable ";
+						ls_sql += "	set ";
+						ls_sql += "		noteNo = " + li_noteNo.ToString();
+						ls_sql += " where ";
+						ls_sql += "		ts_no = " + li_ts_no.ToString();
 
-					oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection1);
-					oleDbCommand1.ExecuteNonQuery();
+						oleDbCommand1 = new OleDbCommand(ls_sql, oleDbConnection1);
+						oleDbCommand1.ExecuteNonQuery();
 
-					oleDbCommand1.Dispose();
+						oleDbCommand1.Dispose();
+					}
 
 
 
