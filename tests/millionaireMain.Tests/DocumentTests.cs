@@ -156,6 +156,21 @@ public class DocumentTests : ScreenTests
 		Assert.Equal(0L, Db("orderOutput.dtz", "select count(*) from orderOutputTable"));
 	}
 
+	// 발주서: VAT 포함 picked, the screen closed and opened again: VAT 포함 is still picked; the same for VAT 별도.
+	[Fact]
+	public void OrderOutput_VatKeptOnReopen()
+	{
+		foreach (var vat in new[] { "radioButtonVAT1", "radioButtonVAT2" })
+		{
+			var f = Screens.Open<FormOrderOutput>(main, "발주서");
+			Ui.Run(() => Ui.Field<RadioButton>(f, vat).Checked = true);
+			Ui.Run(() => f.Close());
+			f = Screens.Open<FormOrderOutput>(main, "발주서");
+			Assert.True(Ui.Run(() => Ui.Field<RadioButton>(f, vat).Checked), vat);
+			Ui.Run(() => f.Close());
+		}
+	}
+
 	// 입금표: new receipt with the company's details, lines and total, save, list, Excel, prints, delete.
 	[Fact]
 	public void PaymentOutput_SaveExcelPrintDelete()
