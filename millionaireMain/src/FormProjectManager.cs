@@ -482,6 +482,7 @@ namespace millionaireMain
         private void labelSave_Click(object sender, System.EventArgs e)
         {
             int li_saveCount = 0;
+            bool lb_failed = false;
 
             // Commits the value still in the edit box to its row, so the last typed name is
             // included in the checks below.
@@ -650,11 +651,12 @@ namespace millionaireMain
                     try
                     {
                         // A failed update shows its message and the loop goes on, so the remaining
-                        // rows are still saved.
+                        // rows are still saved, but the success message is not shown.
                         this.oleDbCommand1.ExecuteNonQuery();
                     }
                     catch (Exception oException)
                     {
+                        lb_failed = true;
                         MessageBox.Show(oException.Message);
                     }
                     finally
@@ -670,7 +672,10 @@ namespace millionaireMain
             // replaces the edited rows with fresh ones.
             this.loadData();
 
-            MessageBox.Show("저장하였습니다.", "유리트 간편 장부", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            if (lb_failed == false)
+            {
+                MessageBox.Show("저장하였습니다.", "유리트 간편 장부", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
         }
 
         /// <summary>
