@@ -586,14 +586,14 @@ namespace millionaireMain
 				oleDbConnection2.Close();
 
 				// XLS -> CSV : 넘어온 값의 개행문자(\t)를 콤마(,)로 변환시키는 방식
-				// A path without "xls" (a .csv picked through the CSV filter) is opened as it is.
-				if (ls_filepath.Replace("xls", "csv") != ls_filepath)
+				// A file already named .csv (picked through the CSV filter) is opened as it is.
+				if (String.Compare(Path.ChangeExtension(ls_filepath, "csv"), ls_filepath, true) != 0)
 				{
 				System.IO.FileStream fSrc = new FileStream(ls_filepath, FileMode.OpenOrCreate, FileAccess.Read);
 
-				// The output path comes from text replacement. For example, "C:\data\clients.xls"
+				// The output path swaps only the extension. For example, "C:\data\clients.xls"
 				// becomes "C:\data\clients.csv".
-				string csvPath = ls_filepath.Replace("xls", "csv");
+				string csvPath = Path.ChangeExtension(ls_filepath, "csv");
 
 				ls_filepath = csvPath;
 
@@ -861,6 +861,10 @@ namespace millionaireMain
 			string ls_csvName = "";
 			string ls_dir = "";
 
+			// The buffer is cleared so a second Save does not insert the previous rows again,
+			// even when the file cannot be read this time.
+			dw_list.Reset();
+
 			ls_dir= Application.StartupPath;
 
 			// 주소
@@ -988,12 +992,12 @@ namespace millionaireMain
 			catch (Exception)
 			{
 				// XLS -> CSV : 넘어온 값의 개행문자(\t)를 콤마(,)로 변환시키는 방식
-				// A path without "xls" (a .csv picked through the CSV filter) is opened as it is.
-				if (ls_filepath.Replace("xls", "csv") != ls_filepath)
+				// A file already named .csv (picked through the CSV filter) is opened as it is.
+				if (String.Compare(Path.ChangeExtension(ls_filepath, "csv"), ls_filepath, true) != 0)
 				{
 				System.IO.FileStream fSrc = new FileStream(ls_filepath, FileMode.OpenOrCreate, FileAccess.Read);
 
-				string csvPath = ls_filepath.Replace("xls", "csv");
+				string csvPath = Path.ChangeExtension(ls_filepath, "csv");
 
 				ls_filepath = csvPath;
 
@@ -1095,9 +1099,6 @@ namespace millionaireMain
 			}
 
 			DataTable dataTable1 = ds.Tables[0];
-
-			// The buffer is cleared so a second Save does not insert the previous rows again.
-			dw_list.Reset();
 
 			int row = 0;
 			string ls_note;
