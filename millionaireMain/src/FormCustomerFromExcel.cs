@@ -498,13 +498,13 @@ namespace millionaireMain {
 				oleDbConnection2.Open();
 			} catch ( System.Exception ) {
 				// When the Excel provider cannot open the file, it is read as tab-separated text.
-				// The text is rewritten as comma-delimited beside the input, with "xls" in the
-				// path replaced by "csv". The text driver then opens that copy, or the input
-				// itself when its path holds no "xls".
+				// The text is rewritten as comma-delimited beside the input, with its extension
+				// changed to ".csv". The text driver then opens that copy, or the input itself
+				// when it is already named .csv.
 				oleDbConnection2.Close();
 
-				string sFile = inputFile.Replace( "xls", "csv" );
-				if( sFile != inputFile ) {
+				string sFile = Path.ChangeExtension( inputFile, "csv" );
+				if( String.Compare( sFile, inputFile, true ) != 0 ) {
 				FileStream streamRead	= new FileStream( inputFile, FileMode.OpenOrCreate, FileAccess.Read );
 				inputFile = sFile;
 				FileStream streamWrite	= new FileStream( sFile, FileMode.Create, FileAccess.Write );
@@ -716,6 +716,10 @@ namespace millionaireMain {
 			string fName = "";
 			string is_Path = Application.StartupPath;
 
+			// Cleared first, so a second Save does not insert the previous rows again when the
+			// file cannot be read this time.
+			dw_list.Reset();
+
 			// The nine fields are added in a fixed order that must match row[0]..row[8] in the
 			// copy loop below. Index 0 is "[자료없음]" and selects a literal ' ', which keeps later
 			// columns in place. Only the last entry has no trailing comma.
@@ -782,8 +786,8 @@ namespace millionaireMain {
 				oleDbConnection2.Open();
 			} catch ( System.Exception ) {
 
-				string sFile = inputFile.Replace( "xls", "csv" );
-				if( sFile != inputFile ) {
+				string sFile = Path.ChangeExtension( inputFile, "csv" );
+				if( String.Compare( sFile, inputFile, true ) != 0 ) {
 				FileStream streamRead	= new FileStream( inputFile, FileMode.OpenOrCreate, FileAccess.Read );
 				inputFile = sFile;
 				FileStream streamWrite	= new FileStream( sFile, FileMode.Create, FileAccess.Write );
@@ -861,7 +865,6 @@ namespace millionaireMain {
 
 			DataTable resultTable = ds.Tables[0];
 
-			dw_list.Reset();
 			int i_Row = 0;
 			fName = "";
 
