@@ -493,4 +493,50 @@ public class ClientTests : ScreenTests
 		Assert.Equal("마바상사|  023334444", Screens.Scalar("Millionaire.dtz", "select clientName || '|' || tel1 from clientTable"));
 		Assert.True(File.Exists(Path.ChangeExtension(xls, ".csv")));
 	}
+
+	// The same tab-separated .xls in a folder whose name holds "xls": the .csv goes beside it and the client is saved.
+	[Fact]
+	public void ClientFromExcel_TabTextFileInXlsFolder()
+	{
+		main = Screens.Start();
+		var f = Screens.Open<FormClient>(main, "거래처 관리");
+		string xls = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "xlsdata-" + Guid.NewGuid())).FullName, "clients.xls");
+		File.WriteAllText(xls, "상호\t전화\r\n마바상사\t02-333-4444\r\n", System.Text.Encoding.Default);
+		Ui.OnDialog = Import<FormClientFromExcel>(xls, "comboBoxClientName=1", "comboBoxClientSN=0", "comboBoxTel1=2", "comboBoxAddress=0",
+			"comboBoxCCare=0", "comboBoxClientMemo=0", "comboBoxCRepresent=0", "comboBoxFax=0", "comboBoxTel2=0", "comboBoxType1=0", "comboBoxType2=0", "comboBoxEmail=0");
+		Ui.Run(() => Ui.Call(f, "labelReadExcel_Click"));
+		Assert.Equal("마바상사|  023334444", Screens.Scalar("Millionaire.dtz", "select clientName || '|' || tel1 from clientTable"));
+	}
+
+	// Save clicked again after the imported file was deleted: nothing to save, the client is not inserted a second time.
+	[Fact]
+	public void ClientFromExcel_SaveAgainAfterFileDeleted()
+	{
+		main = Screens.Start();
+		var f = Screens.Open<FormClient>(main, "거래처 관리");
+		string xls = Workbook(new[] { "상호" }, new[] { "마바상사" });
+		bool started = false;
+		Ui.OnDialog = d =>
+		{
+			if (!(d is FormClientFromExcel)) return FileDialogOk(d);
+			if (started) return true;
+			started = true;
+			d.BeginInvoke((MethodInvoker)delegate
+			{
+				Ui.Field<OpenFileDialog>(d, "openFileDialog1").FileName = xls;
+				Ui.Call(d, "labelLoadExcel_Click");
+				foreach (var c in new[] { "comboBoxClientSN", "comboBoxTel1", "comboBoxAddress", "comboBoxCCare", "comboBoxClientMemo", "comboBoxCRepresent",
+					"comboBoxFax", "comboBoxTel2", "comboBoxType1", "comboBoxType2", "comboBoxEmail" }) Ui.Field<ComboBox>(d, c).SelectedIndex = 0;
+				Ui.Field<ComboBox>(d, "comboBoxClientName").SelectedIndex = 1;
+				Ui.Call(d, "labelSave_Click");
+				File.Delete(xls);
+				Ui.Call(d, "labelSave_Click");
+				Ui.Call(d, "labelClose_Click");
+			});
+			return true;
+		};
+		Ui.Run(() => Ui.Call(f, "labelReadExcel_Click"));
+		Assert.Equal("저장할 내용이 없습니다.", Ui.Messages.Last());
+		Assert.Equal(1L, Screens.Scalar("Millionaire.dtz", "select count(*) from clientTable"));
+	}
 }
