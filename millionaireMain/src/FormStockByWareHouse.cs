@@ -468,7 +468,7 @@ namespace millionaireMain
         private void FormCodeManager_Load(object sender, System.EventArgs e)
 		{
 			// Fires comboBoxSearchType_SelectedIndexChanged, which fills the warehouse list and
-			// selects its first entry. That selection in turn triggers the first loadData.
+			// selects its first entry, if any. That selection in turn triggers the first loadData.
 			comboBoxSearchType.SelectedIndex = 3;
 			// An early start date lets the range cover all older registrations. Changing the value
 			// also triggers a reload.
@@ -581,9 +581,9 @@ namespace millionaireMain
 			// The OLE DB provider binds parameters by position, not by name. These Add calls must
 			// stay in the same order as @searchText and @dataValue appear in the SQL.
 			oleDbCommand1.Parameters.Add("@searchText", "%" + textBoxSearch.Text + "%");
-			// Needs a selected item in comboBoxSearchData. The warehouse or category list fills
-			// and selects one before the first search.
-			oleDbCommand1.Parameters.Add("@dataValue", comboBoxSearchData.SelectedItem.ToString());
+			// The selected warehouse or category. With none selected (an empty list) the value is
+			// "" and no row matches.
+			oleDbCommand1.Parameters.Add("@dataValue", Convert.ToString(comboBoxSearchData.SelectedItem));
 
 			try
 			{
@@ -841,7 +841,7 @@ namespace millionaireMain
 			}
 			oleDbCommand1 = new OleDbCommand(sql, oleDbConnection1);
 			oleDbCommand1.Parameters.Add("@searchText", "%" + textBoxSearch.Text + "%");
-			oleDbCommand1.Parameters.Add("@dataValue", comboBoxSearchData.SelectedItem.ToString());
+			oleDbCommand1.Parameters.Add("@dataValue", Convert.ToString(comboBoxSearchData.SelectedItem));
 
 			try
 			{
@@ -1093,7 +1093,7 @@ namespace millionaireMain
 			else if(comboBoxSearchType.SelectedIndex == 2)
 			{
 				loadStockTypeCode();
-				if(comboBoxSearchData.Items.Count > -1)
+				if(comboBoxSearchData.Items.Count > 0)
 				{
 					comboBoxSearchData.SelectedIndex = 0;
 				}
@@ -1101,7 +1101,7 @@ namespace millionaireMain
 			else if(comboBoxSearchType.SelectedIndex == 3)
 			{
 				loadWareHouse();
-				if(comboBoxSearchData.Items.Count > -1)
+				if(comboBoxSearchData.Items.Count > 0)
 				{
 					comboBoxSearchData.SelectedIndex = 0;
 				}
@@ -1401,20 +1401,20 @@ namespace millionaireMain
 				is_sort = "st_codename";
 			}else if(comboBoxSortCondition.SelectedIndex == 3){
 				is_sort = "wh_name";
-			}else if(comboBoxSortCondition.SelectedIndex == 4){
-				is_sort = "st_price";
 			}else if(comboBoxSortCondition.SelectedIndex == 5){
-				is_sort = "st_now_amount";
+				is_sort = "st_price";
 			}else if(comboBoxSortCondition.SelectedIndex == 6){
-				is_sort = "st_safe_amount";
+				is_sort = "st_now_amount";
 			}else if(comboBoxSortCondition.SelectedIndex == 7){
-				is_sort = "st_as_amount";
+				is_sort = "st_safe_amount";
 			}else if(comboBoxSortCondition.SelectedIndex == 8){
+				is_sort = "st_as_amount";
+			}else if(comboBoxSortCondition.SelectedIndex == 9){
 				// compute_1 is not one of the columns the load methods fill.
 				is_sort = "compute_1";
-			}else if(comboBoxSortCondition.SelectedIndex == 9){
-				is_sort = "st_sell_amount";
 			}else if(comboBoxSortCondition.SelectedIndex == 10){
+				is_sort = "st_sell_amount";
+			}else if(comboBoxSortCondition.SelectedIndex == 11){
 				is_sort = "st_sell_money";
 			}
 			sortList();
