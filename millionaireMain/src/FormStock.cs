@@ -509,7 +509,7 @@ namespace millionaireMain
             oleDbCommand1.Parameters.Add("@searchText", "%" + textBoxSearch.Text + "%");
             if (comboBoxSearchType.SelectedIndex == 2 || comboBoxSearchType.SelectedIndex == 3)
             {
-                oleDbCommand1.Parameters.Add("@dataValue", comboBoxSearchData.SelectedItem.ToString());
+                oleDbCommand1.Parameters.Add("@dataValue", Convert.ToString(comboBoxSearchData.SelectedItem));
             }
 
 
@@ -739,7 +739,7 @@ namespace millionaireMain
             else if (comboBoxSearchType.SelectedIndex == 2)
             {
                 loadStockTypeCode();
-                if (comboBoxSearchData.Items.Count > -1)
+                if (comboBoxSearchData.Items.Count > 0)
                 {
                     // Selecting an entry fires comboBoxSearchData_SelectedIndexChanged, which
                     // reloads the list with the new filter.
@@ -749,7 +749,7 @@ namespace millionaireMain
             else if (comboBoxSearchType.SelectedIndex == 3)
             {
                 loadWareHouse();
-                if (comboBoxSearchData.Items.Count > -1)
+                if (comboBoxSearchData.Items.Count > 0)
                 {
                     comboBoxSearchData.SelectedIndex = 0;
                 }
@@ -1010,8 +1010,8 @@ namespace millionaireMain
         }
 
         /// <summary>
-        /// Each index maps to a column name used in the DataWindow sort expression. compute_1 is
-        /// named as it stands in the DataWindow object.
+        /// Each index but 4 (구입처, which the list has no column for) maps to a column name used in
+        /// the DataWindow sort expression. compute_1 is named as it stands in the DataWindow object.
         /// </summary>
         private void comboBoxSortCondition_SelectedIndexChanged(object sender, System.EventArgs e)
         {
@@ -1037,31 +1037,31 @@ namespace millionaireMain
             {
                 is_sort = "wh_name";
             }
-            else if (comboBoxSortCondition.SelectedIndex == 4)
+            else if (comboBoxSortCondition.SelectedIndex == 5)
             {
                 is_sort = "st_price";
             }
-            else if (comboBoxSortCondition.SelectedIndex == 5)
+            else if (comboBoxSortCondition.SelectedIndex == 6)
             {
                 is_sort = "st_now_amount";
             }
-            else if (comboBoxSortCondition.SelectedIndex == 6)
+            else if (comboBoxSortCondition.SelectedIndex == 7)
             {
                 is_sort = "st_safe_amount";
             }
-            else if (comboBoxSortCondition.SelectedIndex == 7)
+            else if (comboBoxSortCondition.SelectedIndex == 8)
             {
                 is_sort = "st_as_amount";
             }
-            else if (comboBoxSortCondition.SelectedIndex == 8)
+            else if (comboBoxSortCondition.SelectedIndex == 9)
             {
                 is_sort = "compute_1";
             }
-            else if (comboBoxSortCondition.SelectedIndex == 9)
+            else if (comboBoxSortCondition.SelectedIndex == 10)
             {
                 is_sort = "st_sell_amount";
             }
-            else if (comboBoxSortCondition.SelectedIndex == 10)
+            else if (comboBoxSortCondition.SelectedIndex == 11)
             {
                 is_sort = "st_sell_money";
             }
