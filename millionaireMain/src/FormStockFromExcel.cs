@@ -595,11 +595,11 @@ namespace millionaireMain
 							FileStream fileStreamRead = new FileStream(ls_filePath,
 								FileMode.OpenOrCreate, FileAccess.Read);
 
-							// The converted file's path is the chosen path with "xls" replaced by
-							// "csv", or with "_csv.csv" in place of the extension when that would
+							// The converted file's path is the chosen path with its extension made
+							// ".csv", or with "_csv.csv" in place of the extension when that would
 							// name the chosen file itself; every read after this goes to the
 							// converted file, not the chosen one.
-							string		ls_convertFile	= ls_filePath.Replace("xls", "csv");
+							string		ls_convertFile	= Path.ChangeExtension(ls_filePath, "csv");
 							if(String.Compare(ls_convertFile, ls_filePath, true) == 0)
 								ls_convertFile	= Path.Combine(Path.GetDirectoryName(ls_filePath), Path.GetFileNameWithoutExtension(ls_filePath) + "_csv.csv");
 							ls_filePath					= ls_convertFile;
