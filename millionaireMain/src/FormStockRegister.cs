@@ -1859,9 +1859,9 @@ namespace millionaireMain
 				System.IO.StreamWriter writer; 
 
 				inputFile = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Read);
-				bakFileName = fileName.Replace("xls", "csv");
-				// The same name FormStockFromExcel gave the converted file when "xls" would name the
-				// chosen file itself (a .csv or an uppercase .XLS).
+				bakFileName = Path.ChangeExtension(fileName, "csv");
+				// The same name FormStockFromExcel gave the converted file when ".csv" would name the
+				// chosen file itself (a .csv).
 				if(String.Compare(bakFileName, fileName, true) == 0)
 					bakFileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileNameWithoutExtension(fileName) + "_csv.csv");
 				fileName = bakFileName;
