@@ -415,8 +415,8 @@ namespace millionaireMain {
 			}
 			catch(Exception e1) {
 				oleDbConnection2.Close();
-				string		li_targetfilename =strConnLocal.Replace("xls", "csv");
-				if(li_targetfilename != strConnLocal) {
+				string		li_targetfilename =Path.ChangeExtension(strConnLocal, "csv");
+				if(String.Compare(li_targetfilename, strConnLocal, true) != 0) {
 				FileStream	ofs =new FileStream(strConnLocal, FileMode.OpenOrCreate, FileAccess.Read);
 				strConnLocal =li_targetfilename;
 				FileStream	ofs1 =new FileStream(li_targetfilename, FileMode.Create, System.IO.FileAccess.Write);
