@@ -2537,10 +2537,10 @@ namespace millionaireMain
 				// If Jet cannot open the file as a workbook, it is read as tab-separated text and
 				// rewritten as CSV. Every comma is removed, tabs become commas and one trailing
 				// comma is dropped, so "1,500\tpen\t" becomes "1500,pen".
-				// The new path is made by replacing xls with csv. A chosen .csv file is read as it
+				// The new path is the chosen one with a .csv extension. A chosen .csv file is read as it
 				// is, as FormStockSellFromExcel does.
-				string ls_name = ls_filename.Replace("xls","csv");
-				if(ls_name != ls_filename)
+				string ls_name = System.IO.Path.ChangeExtension(ls_filename,"csv");
+				if(String.Compare(ls_name, ls_filename, true) != 0)
 				{
 				System.IO.FileStream fs1 = new System.IO.FileStream(ls_filename, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Read);
 				ls_filename = ls_name;
