@@ -214,6 +214,20 @@ public class StockTests : ScreenTests
 		Assert.Equal(700L, Db("select sell_price from stockRegisterTable where st_name = '자' and st_size = '30cm'"));
 	}
 
+	// A tab-separated text file named .xls in a folder whose name holds "xls" is converted beside it and read.
+	[Fact]
+	public void StockRegister_FromTabSeparatedFileInXlsFolder()
+	{
+		Seed();
+		string dir = Path.Combine(Path.GetTempPath(), "xlsfiles-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		string txt = Path.Combine(dir, "stock.xls");
+		File.WriteAllText(txt, "품명\t규격\t단위\t매입가\t판매가\t분류\t창고\n자\t30cm\t개\t400\t700\t문구\t본사 창고\n", System.Text.Encoding.Default);
+		var f = Open<FormStockRegister>("재고 등록");
+		RegisterFromFile(f, txt);
+		Assert.Equal(700L, Db("select sell_price from stockRegisterTable where st_name = '자' and st_size = '30cm'"));
+	}
+
 	// Ticks every row (선택) as the 전체 선택 label does, when not all are ticked already.
 	static void TickAll(Form f) { Click(f, "labelSelectAll_Click"); }
 
@@ -429,6 +443,44 @@ public class StockTests : ScreenTests
 	// 창고/위치별 재고 현황
 	[Fact]
 	public void StockByWareHouse_View() { StockView<FormStockByWareHouse>("창고/위치별 재고 현황", 3, "본사 창고"); }
+
+	// 창고/위치별 재고 현황: sorting by 매입단가, ascending, puts the cheaper item first.
+	[Fact]
+	public void StockByWareHouse_SortByPrice()
+	{
+		Seed();
+		Item("볼펜", 300, 500, 10);
+		Item("공책", 1000, 1500, 5);
+		var f = Open<FormStockByWareHouse>("창고/위치별 재고 현황");
+		Ui.Run(() => { Pick(f, "comboBoxSortCondition", "매입단가"); Pick(f, "comboBoxSortType", "오름차순"); });
+		Assert.Equal("볼펜", Cell(f, 1, "st_name"));
+	}
+
+	// 창고/위치별 재고 현황 with every warehouse hidden: the screen opens with an empty list, no error.
+	[Fact]
+	public void StockByWareHouse_NoVisibleWareHouse()
+	{
+		Seed();
+		Item("볼펜", 300, 500, 10);
+		Db("update wareHouseTable set wh_visible = 'N'");
+		var f = Open<FormStockByWareHouse>("창고/위치별 재고 현황");
+		Assert.DoesNotContain(Ui.Messages, m => m.StartsWith("exception:"));
+		Assert.Equal(0, Rows(f));
+	}
+
+	// 전체 재고 현황 with every warehouse hidden: picking 특정 창고/위치만 출력 and 검색 shows an empty list, no error.
+	[Fact]
+	public void Stock_NoVisibleWareHouse()
+	{
+		Seed();
+		Item("볼펜", 300, 500, 10);
+		Db("update wareHouseTable set wh_visible = 'N'");
+		var f = Open<FormStock>("전체 재고 현황");
+		Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxSearchType").SelectedIndex = 3);
+		Click(f, "labelSearch_Click");
+		Assert.DoesNotContain(Ui.Messages, m => m.StartsWith("exception:"));
+		Assert.Equal(0, Rows(f));
+	}
 
 	// 재고별 순이익 통계: this month's stock-in and stock-out money per item, sort, print.
 	[Fact]
