@@ -409,7 +409,6 @@ namespace millionaireMain {
 			dw_client_mini.Visible = false;
 			dw_notememo_mini.Visible = false;
 			dw_code_mini.Visible = false;
-			ib_retrieve = true;
 			if (checkBoxQuaterSum.Checked) {
 				if (comboBoxMonth.SelectedIndex > 0) {
 					comboBoxMonth.SelectedIndex = 0;
@@ -420,6 +419,7 @@ namespace millionaireMain {
 				// matches DateTime.Month because index 0 is the whole-year entry.
 				comboBoxMonth.SelectedIndex = System.DateTime.Now.Month;
 			}
+			ib_retrieve = true;
 			// Changing the trailer height changes how much room rows have, so the footer is sized
 			// again.
 			FormMainNote_SizeChanged(sender, e);
