@@ -556,10 +556,9 @@ namespace millionaireMain
 				{
 					continue;
 				}
-				// Any value other than "N" counts as checked here, while the count above only
-				// counted "Y". A row whose chk holds some third value is deleted here but was not
-				// counted there.
-				if (dw_list.GetItemString(i, "chk") != "N")
+				// Only "Y" counts as checked, as in the count above, so a row whose chk is empty
+				// or holds some third value is kept.
+				if (dw_list.GetItemString(i, "chk") == "Y")
 				{
 					// Rows with status "I" exist only in the grid and have no database rows yet.
 					// They are only removed from the DataWindow.
