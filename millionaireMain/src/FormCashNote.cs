@@ -2018,7 +2018,6 @@ namespace millionaireMain
                                 dw_list.SetItemDouble(row, "remainedmoney", (double)prevMonth);
                                 lastYearMonth = dw_list.GetItemString(i, "yearmonthsum");
                             }
-                            else
                             {
                                 prevMonth += Convert.ToInt64(dw_list.GetItemDouble(i, "a_money") - dw_list.GetItemDouble(i, "b_money"));
                             }
