@@ -394,6 +394,33 @@ public class LedgerTests : ScreenTests
 		Assert.Equal(0, Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxMonth").SelectedIndex));
 	}
 
+	// 간편 장부: ticking 분기 합계 lists the whole year, unticking it the current month again (the list is read anew each time).
+	[Fact]
+	public void MainNote_QuaterSumRereads()
+	{
+		string other = new DateTime(DateTime.Now.Year, DateTime.Now.Month == 1 ? 2 : 1, 1).ToString("yyyyMMdd");
+		Db("insert into noteData (notedate, codeid, notecompany, notedetail, a_money, a_tax, noterecipt, notememo, p_no) values ('" + Today + "', '101', '이번달', '납품', 1000, 0, 3, ' ', 0)");
+		Db("insert into noteData (notedate, codeid, notecompany, notedetail, a_money, a_tax, noterecipt, notememo, p_no) values ('" + other + "', '101', '다른달', '납품', 2000, 0, 3, ' ', 0)");
+		var f = Open<FormMainNote>("간편 장부");
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxQuaterSum").Checked = true);
+		Assert.Equal("True True", (RowOf(f, "이번달") > 0) + " " + (RowOf(f, "다른달") > 0));
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxQuaterSum").Checked = false);
+		Assert.Equal("True False", (RowOf(f, "이번달") > 0) + " " + (RowOf(f, "다른달") > 0));
+	}
+
+	// 현금 출납부 with 이월금 carried each month, whole year: March's carry row holds January's and February's entries (1000 + 2000).
+	[Fact]
+	public void CashNote_CarryHoldsEveryEntry()
+	{
+		string year = DateTime.Now.Year.ToString();
+		Db("update setUpTable set prevMonthAuto = 'Y'");
+		foreach (string note in new[] { "0110', 1000, 1000", "0210', 2000, 2000", "0310', 4000, 4000" })
+			Db("insert into noteData (notedate, a_money, a_cashNoteMoney, codeid, notecompany, notedetail, noterecipt, notememo, p_no, cashNoteOnly) values ('" + year + note + ", '101', '가나상사', '현금 매출', 3, ' ', 0, 'Y')");
+		var f = Open<FormCashNote>("현금 출납부");
+		Ui.Run(() => Ui.Field<ComboBox>(f, "comboBoxMonth").SelectedIndex = 0);
+		Assert.Equal(3000.0, Ui.Run(() => { var dw = Dw(f); for (int i = 1; i <= dw.RowCount; i++) if (dw.GetItemString(i, "notedate") == year + "0300") return dw.GetItemDouble(i, "remainedmoney"); return -1; }));
+	}
+
 	// 매입매출장: the period's notes; an open sale (미수) counts only what was paid while "include paid" is on; Excel, print.
 	[Fact]
 	public void NoteIO_ListIncludePaidExcelPrint()
