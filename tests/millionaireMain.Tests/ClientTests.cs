@@ -97,7 +97,10 @@ public class ClientTests : ScreenTests
 	}
 
 	// Handles the import window the screen opens: load the file, map each combo box to a file column (0 = none), save, close.
-	static Func<Form, bool> Import<T>(string path, params string[] map) where T : Form
+	static Func<Form, bool> Import<T>(string path, params string[] map) where T : Form { return Import<T>(path, null, map); }
+
+	// The same, with what the user does next in the window (then) between the save and the close.
+	static Func<Form, bool> Import<T>(string path, Action<Form> then, string[] map) where T : Form
 	{
 		bool started = false;
 		return d =>
@@ -112,6 +115,7 @@ public class ClientTests : ScreenTests
 				Ui.Call(d, "labelLoadExcel_Click");
 				foreach (var m in map) Ui.Field<ComboBox>(d, m.Split('=')[0]).SelectedIndex = int.Parse(m.Split('=')[1]);
 				Ui.Call(d, "labelSave_Click");
+				then?.Invoke(d);
 				Ui.Call(d, "labelClose_Click");
 			});
 			return true;
@@ -515,26 +519,8 @@ public class ClientTests : ScreenTests
 		main = Screens.Start();
 		var f = Screens.Open<FormClient>(main, "거래처 관리");
 		string xls = Workbook(new[] { "상호" }, new[] { "마바상사" });
-		bool started = false;
-		Ui.OnDialog = d =>
-		{
-			if (!(d is FormClientFromExcel)) return FileDialogOk(d);
-			if (started) return true;
-			started = true;
-			d.BeginInvoke((MethodInvoker)delegate
-			{
-				Ui.Field<OpenFileDialog>(d, "openFileDialog1").FileName = xls;
-				Ui.Call(d, "labelLoadExcel_Click");
-				foreach (var c in new[] { "comboBoxClientSN", "comboBoxTel1", "comboBoxAddress", "comboBoxCCare", "comboBoxClientMemo", "comboBoxCRepresent",
-					"comboBoxFax", "comboBoxTel2", "comboBoxType1", "comboBoxType2", "comboBoxEmail" }) Ui.Field<ComboBox>(d, c).SelectedIndex = 0;
-				Ui.Field<ComboBox>(d, "comboBoxClientName").SelectedIndex = 1;
-				Ui.Call(d, "labelSave_Click");
-				File.Delete(xls);
-				Ui.Call(d, "labelSave_Click");
-				Ui.Call(d, "labelClose_Click");
-			});
-			return true;
-		};
+		Ui.OnDialog = Import<FormClientFromExcel>(xls, d => { File.Delete(xls); Ui.Call(d, "labelSave_Click"); }, new[] { "comboBoxClientName=1", "comboBoxClientSN=0", "comboBoxTel1=0",
+			"comboBoxAddress=0", "comboBoxCCare=0", "comboBoxClientMemo=0", "comboBoxCRepresent=0", "comboBoxFax=0", "comboBoxTel2=0", "comboBoxType1=0", "comboBoxType2=0", "comboBoxEmail=0" });
 		Ui.Run(() => Ui.Call(f, "labelReadExcel_Click"));
 		Assert.Equal("저장할 내용이 없습니다.", Ui.Messages.Last());
 		Assert.Equal(1L, Screens.Scalar("Millionaire.dtz", "select count(*) from clientTable"));
