@@ -798,6 +798,10 @@ namespace PostIt
 				{
 					this.savePostIt();
 				}
+				else
+				{
+					ib_saveChk = false;
+				}
 			}
 			DialogResult createRow;
 			createRow = MessageBox.Show("숨기기 설정 해제는 포스트잇 메인에서 할 수 있습니다. " + "\r\n" + "\r\n"
@@ -1056,6 +1060,10 @@ namespace PostIt
 				{
 					this.savePostIt();
 				}
+				else
+				{
+					ib_saveChk = false;
+				}
 			}
 			((Form1)this.Owner).checkPostItTopMostSub();
 
@@ -1173,9 +1181,9 @@ namespace PostIt
 			System.Drawing.FontStyle FontStyle1;
 			float lf_emSize;
 
-			// SelectionFont is null when the selection spans more than one font, so this needs a
-			// selection in a single font.
-			Font tmpFont = richTextBox1.SelectionFont;
+			// SelectionFont is null when the selection spans more than one font; such a selection
+			// then takes the text box's font, as 폰트 설정 gives it a single font.
+			Font tmpFont = richTextBox1.SelectionFont ?? richTextBox1.Font;
 			FontStyle1 = tmpFont.Style;
 			ls_fontFamilyName = tmpFont.Name;
 			lf_emSize = tmpFont.Size;
@@ -1213,7 +1221,7 @@ namespace PostIt
 			System.Drawing.FontStyle FontStyle1;
 			float lf_emSize;
 
-			Font tmpFont = richTextBox1.SelectionFont;
+			Font tmpFont = richTextBox1.SelectionFont ?? richTextBox1.Font;
 			FontStyle1 = tmpFont.Style;
 			ls_fontFamilyName = tmpFont.Name;
 			lf_emSize = tmpFont.Size;
@@ -1240,7 +1248,7 @@ namespace PostIt
 			System.Drawing.FontStyle FontStyle1;
 			float lf_emSize;
 
-			Font tmpFont = richTextBox1.SelectionFont;
+			Font tmpFont = richTextBox1.SelectionFont ?? richTextBox1.Font;
 			FontStyle1 = tmpFont.Style;
 			ls_fontFamilyName = tmpFont.Name;
 			lf_emSize = tmpFont.Size;
@@ -1267,7 +1275,7 @@ namespace PostIt
 			System.Drawing.FontStyle FontStyle1;
 			float lf_emSize;
 
-			Font tmpFont = richTextBox1.SelectionFont;
+			Font tmpFont = richTextBox1.SelectionFont ?? richTextBox1.Font;
 			FontStyle1 = tmpFont.Style;
 			ls_fontFamilyName = tmpFont.Name;
 			lf_emSize = tmpFont.Size;
