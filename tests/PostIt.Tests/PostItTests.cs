@@ -302,4 +302,50 @@ public class PostItTests : IDisposable
 			Assert.False(n.getSaveChk());
 		});
 	}
+
+	// Changes the user chose not to save stay unsaved: hidden (아니오, then 예 to 숨기기) or closed (아니오), then exit.
+	[Fact]
+	public void DiscardedChanges_StayUnsaved()
+	{
+		Seed("hide", "1", 100, 100);
+		Seed("close", "1", 200, 100);
+		var f = Start();
+		Ui.Run(() =>
+		{
+			Text(Note(f, 0)).Text = "hide changed";
+			Ui.Answers.Enqueue(DialogResult.No);
+			Ui.Answers.Enqueue(DialogResult.Yes);
+			Ui.Call(Note(f, 0), "menuHide_Click");
+			Assert.False(Note(f, 0).Visible);
+			Text(Note(f, 1)).Text = "close changed";
+			Ui.Answers.Enqueue(DialogResult.No);
+			Ui.Call(Note(f, 1), "menuClose_Click");
+			Ui.Call(f, "menuClose_Click");
+		});
+		Assert.Equal(0L, Sql("select count(*) from postIt where postMemoText like '% changed'"));
+	}
+
+	// 진하게, 밑줄, 기울임 and 중간줄 on a selection spanning two fonts apply the style (they used to throw).
+	[Fact]
+	public void StyleOnMixedFonts_Applies()
+	{
+		Seed("plain", "1", 100, 100);
+		var f = Start();
+		Ui.Run(() =>
+		{
+			var n = Note(f, 0);
+			var t = Text(n);
+			var styles = new[] { FontStyle.Bold, FontStyle.Underline, FontStyle.Italic, FontStyle.Strikeout };
+			var menus = new[] { "menuBold_Click", "menuUnderline_Click", "menuItalic_Click", "menuMiddle_Click" };
+			for (int i = 0; i < 4; i++)
+			{
+				t.Select(0, 2);
+				t.SelectionFont = new Font(FontFamily.GenericSerif, 20);
+				t.Select(0, 5);
+				Assert.Null(t.SelectionFont);
+				Ui.Call(n, menus[i]);
+				Assert.Equal(styles[i], t.SelectionFont.Style);
+			}
+		});
+	}
 }
