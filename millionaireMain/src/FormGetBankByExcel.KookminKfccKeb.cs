@@ -1081,13 +1081,15 @@ namespace millionaireMain
 
             try
             {
-                // Every row is imported, with no header or blank-row skipping. A row whose first
-                // cell has fewer than 6 characters after cleanup throws in Substring and ends the
-                // import.
+                // Every row is imported except one whose first cell is blank, as in the other
+                // imports. A row whose first cell has fewer than 6 characters after cleanup throws
+                // in Substring and ends the import.
                 foreach (DataRow row in tbl.Rows)
                 {
 
                     allcnt++;
+
+                    if (row[0].ToString().Trim() == "") continue;
 
                     newrow = dw_list.InsertRow(1);
 
