@@ -44,13 +44,13 @@ namespace millionaireMain
 			
 			try
 			{
-				// With no tables a fixed name is used. With more than two, the entry at index 3 is
-				// taken, which needs at least four entries. Otherwise the first entry is used.
+				// With no tables a fixed name is used. With more than three, the entry at index 3 is
+				// taken. Otherwise the first entry is used.
 				if (dt.Rows.Count == 0)
 				{
 					ls_sheetname = "$Sheet0" ;
 				}
-				else if (dt.Rows.Count > 2)
+				else if (dt.Rows.Count > 3)
 				{
 					ls_sheetname = dt.Rows[3]["Table_Name"].ToString();
 				}
