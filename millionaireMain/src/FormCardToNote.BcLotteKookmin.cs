@@ -28,7 +28,7 @@ namespace millionaireMain
             try
             {
                 System.IO.FileStream infile = new System.IO.FileStream(file, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Read);
-                System.IO.FileStream outfile = new System.IO.FileStream(tmpFile, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+                System.IO.FileStream outfile = new System.IO.FileStream(tmpFile, System.IO.FileMode.Create, System.IO.FileAccess.Write);
 
                 System.IO.StreamReader readfile = new System.IO.StreamReader(infile, System.Text.Encoding.Default);
                 System.IO.StreamWriter writefile = new System.IO.StreamWriter(outfile, System.Text.Encoding.Unicode);
@@ -578,8 +578,8 @@ namespace millionaireMain
             {
 
                 System.IO.FileStream infile = new System.IO.FileStream(file, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Read);
-                System.IO.FileStream outfile = new System.IO.FileStream(tmpFile, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
-                System.IO.FileStream outfile1 = new System.IO.FileStream(chgFile, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+                System.IO.FileStream outfile = new System.IO.FileStream(tmpFile, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                System.IO.FileStream outfile1 = new System.IO.FileStream(chgFile, System.IO.FileMode.Create, System.IO.FileAccess.Write);
 
                 System.IO.StreamReader readfile = new System.IO.StreamReader(infile, System.Text.Encoding.Default);
                 // The source is read with the system ANSI code page and the copy is written as
