@@ -236,6 +236,7 @@ namespace millionaireMain
 					scomma =Cyu.innerText.Replace(","  ," ");
 					scomma =scomma.Replace(" ","");
 					scomma =scomma.Replace("원","");
+					System.Convert.ToInt64(scomma);
 				}
 				catch(Exception e)
 				{
@@ -243,10 +244,10 @@ namespace millionaireMain
 					scomma ="0";
 				}
 		
-				// A blank balance is stored as 0. Any other text that is not a number makes
-				// Convert.ToInt32 throw here, because there is no catch.
+				// A blank balance, or text that is not a number, is stored as 0. The balance is
+				// read as Int64, so balances beyond the Int32 range fit.
 				if(scomma.Trim() =="") scomma="0";
-				dw_list.SetItemDouble(nCount, "bankremain", System.Convert.ToInt32(scomma));
+				dw_list.SetItemDouble(nCount, "bankremain", System.Convert.ToInt64(scomma));
 			
 				Cyu =this.Htmlhandle.GetTableCellElement((mshtml.HTMLTableClass)tbl, i, 9);
 			
@@ -539,9 +540,9 @@ namespace millionaireMain
 				scomma =scomma.Replace("원","");
 				
 				// A blank balance becomes 0. Other non-numeric text throws, because there is no
-				// catch.
+				// catch. The balance is read as Int64, so balances beyond the Int32 range fit.
 				if(scomma.Trim() =="") scomma="0";
-				dw_list.SetItemDouble(nCount, "bankremain", System.Convert.ToInt32(scomma));
+				dw_list.SetItemDouble(nCount, "bankremain", System.Convert.ToInt64(scomma));
 			
 				Cyu =this.Htmlhandle.GetTableCellElement((mshtml.HTMLTableClass)tbl, i, 8);
 				Cyu =this.Htmlhandle.GetTableCellElement((mshtml.HTMLTableClass)tbl, i, 9);
@@ -776,6 +777,7 @@ namespace millionaireMain
 					scomma =Cyu.innerText.Replace(","  ," ");
 					scomma =scomma.Replace(" ","");
 					scomma =scomma.Replace("원","");
+					System.Convert.ToInt64(scomma);
 				}
 				catch(Exception e)
 				{
@@ -783,10 +785,10 @@ namespace millionaireMain
 					scomma ="0";
 				}
 				
-				// A blank balance becomes 0. Other non-numeric text throws, because there is no
-				// catch.
+				// A blank balance, or text that is not a number, becomes 0. The balance is read
+				// as Int64, so balances beyond the Int32 range fit.
 				if(scomma.Trim() =="") scomma="0";
-				dw_list.SetItemDouble(nCount, "bankremain", System.Convert.ToInt32(scomma));
+				dw_list.SetItemDouble(nCount, "bankremain", System.Convert.ToInt64(scomma));
 			
 				Cyu =this.Htmlhandle.GetTableCellElement((mshtml.HTMLTableClass)tbl, j, 6);
 				try
