@@ -178,6 +178,20 @@ public class BankFileTests : ScreenTests
 			Dw(f).GetItemString(1, "notetype"), Dw(f).GetItemDouble(1, "bankremain"))));
 	}
 
+	// 외환은행 (a real .xls read through Jet's Excel 8.0 ISAM): a blank row between the transactions is passed over, the rows on
+	// both sides of it read.
+	[Fact]
+	public void BankExcel_KebBlankRowSkipped()
+	{
+		var f = Open<FormGetBankByExcel>("은행 엑셀 파일로 가져오기");
+		Read(f, "comboBoxBank", "외환은행", Workbook(new object[] { "거래일시", "구분", "적요", "입금", "출금", "잔액" },
+			new object[] { "2026.12.01 10:20", "입금", "가나상사", 11000d, 0d, 11000d }, new object[0],
+			new object[] { "2026.12.02 11:00", "출금", "임대료", 0d, 5000d, 6000d }), "label2_Click");
+		Assert.Equal("임대료 5000|가나상사 11000", Ui.Run(() => string.Join("|", Enumerable.Range(1, Dw(f).RowCount).Select(r =>
+			Dw(f).GetItemString(r, "bankmemo") + " " + Dw(f).GetItemDouble(r, "notemoney")))));
+		Assert.StartsWith("엑셀 파일을 불러왔습니다.", Last());
+	}
+
 	// 롯데 카드 (its statement is opened in Excel and saved again before Jet reads it): read, memos set, the account applied, saved as notes.
 	[Fact]
 	public void Card_ReadApplySave()
@@ -234,6 +248,25 @@ public class BankFileTests : ScreenTests
 		Read(f, "comboBoxCard", "국민 카드", csv, "label2_Click");
 		Assert.Equal("20261207|일시불|22000|한식당", Ui.Run(() => string.Join("|", Dw(f).GetItemString(1, "notedate").Substring(0, 8), Dw(f).GetItemString(1, "paymonthtext"),
 			Dw(f).GetItemDouble(1, "notemoney"), Dw(f).GetItemString(1, "notecompany"))));
+	}
+
+	// 국민 카드, company card: a read stopped by a wrong amount on its last line; the statement corrected (that line taken out) and
+	// read again (over the row the first read left in the list): only its own row is read, with no message after the question,
+	// nothing of the first read's copies left over.
+	[Fact]
+	public void CardCsv_ReadAgainAfterFailedRead()
+	{
+		var f = Open<FormCardToNote>("신용/체크 카드 매입 거래 가져오기");
+		string csv = Temp(".csv"), text = "\"카드번호\",\"이용자\",\"이용일자\",\"할부\",\"승인번호\",\"구분\",\"공급가액\",\"부가세\",\"이용금액\",\"봉사료\",\"업종\",\"가맹점명\",\r\n"
+			+ "\"1234\",\"홍길동\",\"2026-12-07\",\"일시불\",\"5678\",\"승인\",\"20,000\",\"2,000\",\"22,000\",\"0\",\"음식\",\"한식당\",\r\n";
+		File.WriteAllText(csv, text + "\"1234\",\"홍길동\",\"2026-12-08\",\"일시불\",\"5679\",\"승인\",\"1,000\",\"100\",\"확인요망\",\"0\",\"음식\",\"분식집\",\r\n", Encoding.Default);
+		Read(f, "comboBoxCard", "국민 카드", csv, "label2_Click");
+		Assert.StartsWith("지정하신 엑셀 파일을 여는데 문제가 있습니다5.", Last());
+		File.WriteAllText(csv, text, Encoding.Default);
+		Read(f, "comboBoxCard", "국민 카드", csv, "label2_Click");
+		Assert.Equal("한식당 22000", Ui.Run(() => string.Join("|", Enumerable.Range(1, Dw(f).RowCount).Select(r =>
+			Dw(f).GetItemString(r, "notecompany") + " " + Dw(f).GetItemDouble(r, "notemoney")))));
+		Assert.StartsWith("현재 화면상에 불러온 내역이 있습니다.", Last());
 	}
 
 	// The imported row's 일자 typed key by key (each key raises EditChanged), then entered: the messages shown.

@@ -125,6 +125,24 @@ public class BankRefreshTests : ScreenTests
 					b + ": " + t[3] + " not in " + string.Join(", ", got) + " / " + string.Join(" / ", Ui.Run(() => Ui.Field<System.Windows.Forms.ListBox>(f, "listBoxStatus").Items.Cast<object>())));
 	}
 
+	// 전북은행's balance beyond 2,147,483,647 (3,000,000,000 after its 카드대금): the row comes and is recorded with that balance, and
+	// 제일은행 after it is fetched too.
+	[Fact]
+	public void AJeonbukBalanceBeyondInt32IsFetched()
+	{
+		byte[] saved = File.ReadAllBytes(data);
+		File.WriteAllText(data, Encoding.UTF8.GetString(saved).Replace("|카드대금|0|110000|400000", "|카드대금|0|110000|3000000000"), new UTF8Encoding(false));
+		try
+		{
+			Account("전북은행");
+			Account("제일은행");
+			var f = Fetch();
+			Assert.Equal(3, Rows(f));
+			Assert.Equal(3000000000L, Db("select bankRemain from bankHistory where bankMemo like '카드대금%'"));
+		}
+		finally { File.WriteAllBytes(data, saved); }
+	}
+
 	[Fact]
 	public void AnAccountOfABankWithoutFetchDoesNotHoldUpTheOthers()
 	{
