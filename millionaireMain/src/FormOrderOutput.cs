@@ -697,7 +697,8 @@ namespace millionaireMain
 
         /// <summary>
         /// This validates the order, then inserts it when it is "I" or updates it by the list row's
-        /// key. It then reloads the list, selecting the saved row.
+        /// key. It then reloads the list, selecting the saved row. A failed insert or update stops
+        /// after its message, keeping the unsaved order on screen.
         /// </summary>
         private void buttonSave_Click(object sender, System.EventArgs e)
         {
@@ -1372,6 +1373,9 @@ namespace millionaireMain
                 catch (System.Exception ex)
                 {
                     System.Windows.Forms.MessageBox.Show(ex.Message);
+                    this.oleDbCommand1.Dispose();
+                    this.oleDbConnection2.Close();
+                    return;
                 }
                 this.oleDbCommand1.Dispose();
                 // After reload the list has one more row, and that count selects the last row
@@ -2088,6 +2092,9 @@ namespace millionaireMain
                 catch (System.Exception ex2)
                 {
                     System.Windows.Forms.MessageBox.Show(ex2.Message);
+                    this.oleDbCommand1.Dispose();
+                    this.oleDbConnection2.Close();
+                    return;
                 }
                 this.oleDbCommand1.Dispose();
                 // An edited order keeps its key, so the same list position is selected again after
@@ -2660,10 +2667,10 @@ namespace millionaireMain
                 {
                     text2 = e.ColumnName.Substring(9, 2);
                 }
-                // The quantity just typed is still in e.Data, so it is read from there. The unit
-                // price comes from the same line's stored od_each. The product becomes the line
-                // price.
-                this.dw_detail.SetItemDouble(e.RowNumber, "od_price" + text2, System.Convert.ToDouble(e.Data) * this.dw_detail.GetItemDouble(e.RowNumber, "od_each" + text2));
+                // The quantity just typed is still in e.Data, so it is read from there (an emptied
+                // cell counts as 0). The unit price comes from the same line's stored od_each. The
+                // product becomes the line price.
+                this.dw_detail.SetItemDouble(e.RowNumber, "od_price" + text2, (e.Data.Trim() == "" ? 0.0 : System.Convert.ToDouble(e.Data)) * this.dw_detail.GetItemDouble(e.RowNumber, "od_each" + text2));
                 this.calculTotal();
             }
             if (e.ColumnName.StartsWith("od_each"))
@@ -2677,7 +2684,7 @@ namespace millionaireMain
                 }
                 // This mirrors the amount branch: the new unit price from e.Data times the stored
                 // quantity gives the line price.
-                this.dw_detail.SetItemDouble(e.RowNumber, "od_price" + text3, System.Convert.ToDouble(e.Data) * this.dw_detail.GetItemDouble(e.RowNumber, "od_amount" + text3));
+                this.dw_detail.SetItemDouble(e.RowNumber, "od_price" + text3, (e.Data.Trim() == "" ? 0.0 : System.Convert.ToDouble(e.Data)) * this.dw_detail.GetItemDouble(e.RowNumber, "od_amount" + text3));
                 this.calculTotal();
             }
             if (e.ColumnName.StartsWith("od_price"))
@@ -2727,9 +2734,9 @@ namespace millionaireMain
             {
                 // A picked item whose quantity is zero gets a quantity of 1, so the computed price
                 // is one unit's price.
-                if (this.dw_detail.GetItemDouble(e.RowNumber, "od_amount" + e.ColumnName.Substring(8, 1)) == 0.0)
+                if (this.dw_detail.GetItemDouble(e.RowNumber, "od_amount" + e.ColumnName.Substring(8)) == 0.0)
                 {
-                    this.dw_detail.SetItemDouble(e.RowNumber, "od_amount" + e.ColumnName.Substring(8, 1), 1.0);
+                    this.dw_detail.SetItemDouble(e.RowNumber, "od_amount" + e.ColumnName.Substring(8), 1.0);
                 }
                 double ld_price = 0.0;
                 int li_stockCount = 0;
@@ -2780,11 +2787,11 @@ namespace millionaireMain
                     oleDbDataReader.Close();
                     this.oleDbCommand1.Dispose();
                     this.oleDbConnection1.Close();
-                    this.dw_detail.SetItemDouble(e.RowNumber, "od_each" + e.ColumnName.Substring(8, 1), ld_price);
-                    this.dw_detail.SetItemString(e.RowNumber, "od_size" + e.ColumnName.Substring(8, 1), value);
-                    this.dw_detail.SetItemString(e.RowNumber, "od_unit" + e.ColumnName.Substring(8, 1), text2);
+                    this.dw_detail.SetItemDouble(e.RowNumber, "od_each" + e.ColumnName.Substring(8), ld_price);
+                    this.dw_detail.SetItemString(e.RowNumber, "od_size" + e.ColumnName.Substring(8), value);
+                    this.dw_detail.SetItemString(e.RowNumber, "od_unit" + e.ColumnName.Substring(8), text2);
                     this.dw_detail.AcceptText();
-                    this.dw_detail.SetItemDouble(e.RowNumber, "od_price" + e.ColumnName.Substring(8, 1), ld_price * this.dw_detail.GetItemDouble(e.RowNumber, "od_amount" + e.ColumnName.Substring(8, 1)));
+                    this.dw_detail.SetItemDouble(e.RowNumber, "od_price" + e.ColumnName.Substring(8), ld_price * this.dw_detail.GetItemDouble(e.RowNumber, "od_amount" + e.ColumnName.Substring(8)));
                     this.calculTotal();
                 }
                 else
