@@ -325,22 +325,22 @@ namespace millionaireMain
 
 					// Blanks are removed and a single digit is padded. A month "3" and day "15"
 					// append "0315" to the year.
-					if(dw_detail2.GetItemString(1, "ac_month1").Replace(" ", "").Length == 1)
+					if((dw_detail2.GetItemString(1, "ac_month1") ?? "").Replace(" ", "").Length == 1)
 					{
 						ls_notedate += "0" + dw_detail2.GetItemString(1, "ac_month1").Replace(" ", "");
 					}
 					else
 					{
-						ls_notedate += dw_detail2.GetItemString(1, "ac_month1").Replace(" ", "");
+						ls_notedate += (dw_detail2.GetItemString(1, "ac_month1") ?? "").Replace(" ", "");
 					}
 
-					if(dw_detail2.GetItemString(1, "ac_day1").Replace(" ", "").Length == 1)
+					if((dw_detail2.GetItemString(1, "ac_day1") ?? "").Replace(" ", "").Length == 1)
 					{
 						ls_notedate += "0" + dw_detail2.GetItemString(1, "ac_day1").Replace(" ", "");
 					}
 					else
 					{
-						ls_notedate += dw_detail2.GetItemString(1, "ac_day1").Replace(" ", "");
+						ls_notedate += (dw_detail2.GetItemString(1, "ac_day1") ?? "").Replace(" ", "");
 					}
 
 
@@ -547,6 +547,9 @@ namespace millionaireMain
 				catch(Exception e1)
 				{
 					MessageBox.Show(e1.Message);
+					oleDbCommand1.Dispose();
+					oleDbConnection1.Close();
+					return;
 				}
 
 				oleDbCommand1.Dispose();
