@@ -237,7 +237,7 @@ namespace millionaireMain
 				ld_each = 0; ld_vat = 0;
 				dw_detail2.SetItemDouble(e.RowNumber, "ac_pay1", ld_each);
 
-				ld_each = System.Convert.ToDouble(e.Data) * dw_detail2.GetItemDouble(e.RowNumber, "ac_each1");
+				ld_each = (e.Data.Trim() == "" ? 0 : System.Convert.ToDouble(e.Data)) * dw_detail2.GetItemDouble(e.RowNumber, "ac_each1");
 
 				if (this.radioButtonVAT1.Checked)
 				{
@@ -264,7 +264,7 @@ namespace millionaireMain
 				ld_each = 0; ld_vat = 0;
 				dw_detail2.SetItemDouble(e.RowNumber, "ac_pay1", ld_each);
 
-				ld_each = System.Convert.ToDouble(e.Data) * dw_detail2.GetItemDouble(e.RowNumber, "ac_amount1");
+				ld_each = (e.Data.Trim() == "" ? 0 : System.Convert.ToDouble(e.Data)) * dw_detail2.GetItemDouble(e.RowNumber, "ac_amount1");
 
 				if (this.radioButtonVAT1.Checked)
 				{
