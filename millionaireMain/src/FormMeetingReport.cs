@@ -72,6 +72,7 @@ namespace millionaireMain
 			
 			this.dw_excel = new DataWindowControl();
 			this.dw_excel.LibraryList = ls_path + "\\Millionaire.pbl";
+			this.dw_excel.DataWindowObject = "dw_meeting_report_list_excel";
 			
 			this.dw_list.SetRedrawOn();
 			this.dw_detail.SetRedrawOn();
