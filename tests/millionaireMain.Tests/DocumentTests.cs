@@ -171,6 +171,42 @@ public class DocumentTests : ScreenTests
 		}
 	}
 
+	// 발주서: a registered item picked on line 10 fills line 10's price, size and unit, not line 1's; a quantity and a unit
+	// price emptied again count as 0.
+	[Fact]
+	public void OrderOutput_StockOnLineTenAndEmptiedCells()
+	{
+		Db("Millionaire.dtz", "insert into stockRegisterTable (st_name, st_size, st_each, st_price, linkMemo) values ('볼펜', '소', '개', 700, ' ')");
+		var f = Screens.Open<FormOrderOutput>(main, "발주서");
+		Click(f, "buttonAdd_Click");
+		Type(f, "dw_detail", "dw_detail_ItemChanged", 1, "od_stock10", "볼펜");
+		Assert.Equal(new[] { "700 1 700 소 개", "0 0 0  " }, Ui.Run(() => new[] { "10", "1" }.Select(n => string.Join(" ",
+			new[] { "od_each", "od_amount", "od_price" }.Select(c => Dw(f, "dw_detail").GetItemDouble(1, c + n).ToString())
+			.Concat(new[] { "od_size", "od_unit" }.Select(c => Dw(f, "dw_detail").GetItemString(1, c + n))))).ToArray()));
+		Type(f, "dw_detail", "dw_detail_ItemChanged", 1, "od_each1", "1000");
+		Type(f, "dw_detail", "dw_detail_ItemChanged", 1, "od_amount1", "3");
+		Type(f, "dw_detail", "dw_detail_ItemChanged", 1, "od_amount1", "");
+		Assert.Equal(0, Ui.Run(() => Dw(f, "dw_detail").GetItemDouble(1, "od_price1")));
+		Type(f, "dw_detail", "dw_detail_ItemChanged", 1, "od_amount1", "3");
+		Type(f, "dw_detail", "dw_detail_ItemChanged", 1, "od_each1", "");
+		Assert.Equal(0, Ui.Run(() => Dw(f, "dw_detail").GetItemDouble(1, "od_price1")));
+	}
+
+	// 거래명세서: a quantity and a unit price emptied again count as 0.
+	[Fact]
+	public void TradeSpecification_EmptiedCellsCountAsZero()
+	{
+		var f = Screens.Open<FormTradeSpecificationOutput>(main, "거래명세서");
+		Type(f, "dw_detail2", "dw_detail2_ItemChanged", 1, "ac_each1", "1000");
+		Type(f, "dw_detail2", "dw_detail2_ItemChanged", 1, "ac_amount1", "3");
+		Type(f, "dw_detail2", "dw_detail2_ItemChanged", 1, "ac_amount1", "");
+		Assert.Equal(0, Ui.Run(() => Dw(f, "dw_detail2").GetItemDouble(1, "ac_pay1")));
+		Type(f, "dw_detail2", "dw_detail2_ItemChanged", 1, "ac_amount1", "3");
+		Type(f, "dw_detail2", "dw_detail2_ItemChanged", 1, "ac_each1", "");
+		Assert.Equal(0, Ui.Run(() => Dw(f, "dw_detail2").GetItemDouble(1, "ac_pay1")));
+		Ui.Run(() => Ui.Call(Ui.Field<object>(f, "oleDbConnection3"), "Close"));	// the screen keeps it open until the program ends
+	}
+
 	// 입금표: new receipt with the company's details, lines and total, save, list, Excel, prints, delete.
 	[Fact]
 	public void PaymentOutput_SaveExcelPrintDelete()
