@@ -1108,10 +1108,8 @@ namespace millionaireMain
 				if (ps_period.Equals("") || ps_period.Length != 1) {
 					bValidation = false;
 				} else {
-					// Length is already one, but Convert.ToInt32 throws FormatException on a
-					// non-digit such as "a". Digits outside 1..4 are refused.
-					Int32 li_period = Convert.ToInt32(ps_period, 10);
-					if (li_period < 1 || li_period > 4) {
+					// Length is already one; a non-digit such as "a" and digits outside 1..4 are refused.
+					if (!Int32.TryParse(ps_period, out Int32 li_period) || li_period < 1 || li_period > 4) {
 						bValidation = false;
 					}
 				}
@@ -1750,7 +1748,7 @@ namespace millionaireMain
 			if (!ErrorFocus("과세표준명세 > 첫 번째 종목의 입력이 올바르지 않습니다. 다시 입력해 주세요.", "ts_1_1", FIELD_TYPE_STRING, true)) {
 				return false;
 			}		
-			if (!ErrorFocus("과세표준명세 > 첫 번째 금액의 입력이 올바르지 않습니다. 다시 입력해 주세요.", "ts_1_money", FIELD_TYPE_STRING, true)) {
+			if (!ErrorFocus("과세표준명세 > 첫 번째 금액의 입력이 올바르지 않습니다. 다시 입력해 주세요.", "ts_1_money", FIELD_TYPE_DECIMAL, true)) {
 				return false;
 			}		
 			if (!ErrorFocus("과세표준명세 > 두 번째 업태의 입력이 올바르지 않습니다. 다시 입력해 주세요.", "ts_2", FIELD_TYPE_STRING, true)) {
