@@ -1988,7 +1988,6 @@ namespace millionaireMain
 				for(i=0; i<ii_sum_incomedata_field_count; ++i)
 				{
 					sw.Write(this.is_sum_incomedata_fields[i]);
-					MessageBox.Show(is_sum_incomedata_fields[i].ToString());
 				}
 
 				sw.WriteLine("");
