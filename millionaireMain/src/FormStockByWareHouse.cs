@@ -585,9 +585,11 @@ namespace millionaireMain
 			// "" and no row matches.
 			oleDbCommand1.Parameters.Add("@dataValue", Convert.ToString(comboBoxSearchData.SelectedItem));
 
+			OleDbDataReader listReader = null;
 			try
 			{
 				OleDbDataReader sqlReader = oleDbCommand1.ExecuteReader();
+				listReader = sqlReader;
 
 				// Set before rows are inserted so ItemChanged, RowFocusChanging and the sort combo
 				// handlers ignore the programmatic changes.
@@ -621,6 +623,7 @@ namespace millionaireMain
 			}
 			catch (Exception e)
 			{
+				if(listReader != null) listReader.Close();
 				MessageBox.Show(e.Message);
 			}
 			oleDbCommand1.Dispose();
@@ -843,9 +846,11 @@ namespace millionaireMain
 			oleDbCommand1.Parameters.Add("@searchText", "%" + textBoxSearch.Text + "%");
 			oleDbCommand1.Parameters.Add("@dataValue", Convert.ToString(comboBoxSearchData.SelectedItem));
 
+			OleDbDataReader listReader = null;
 			try
 			{
 				OleDbDataReader sqlReader = oleDbCommand1.ExecuteReader();
+				listReader = sqlReader;
 
 				ib_retrieve = true;
 
@@ -869,6 +874,7 @@ namespace millionaireMain
 			}
 			catch (Exception e)
 			{
+				if(listReader != null) listReader.Close();
 				MessageBox.Show(e.Message);
 			}
 			oleDbCommand1.Dispose();
