@@ -1561,7 +1561,7 @@ namespace millionaireMain
                                 sql += "\t\tclientName = @clientName";
                                 oleDbCommand1 = new OleDbCommand(sql, oleDbConnection1);
                                 oleDbCommand1.Parameters.AddWithValue("@clientName", dw_list.GetItemString(row, "notecompany").Trim());
-                                businessCode = oleDbCommand1.ExecuteScalar().ToString();
+                                businessCode = Convert.ToString(oleDbCommand1.ExecuteScalar());
                                 oleDbCommand1.Dispose();
                             }
                             // Opens a separate connection to the tax database for each row and
