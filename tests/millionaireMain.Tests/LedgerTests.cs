@@ -421,6 +421,19 @@ public class LedgerTests : ScreenTests
 		Assert.Equal(3000.0, Ui.Run(() => { var dw = Dw(f); for (int i = 1; i <= dw.RowCount; i++) if (dw.GetItemString(i, "notedate") == year + "0300") return dw.GetItemDouble(i, "remainedmoney"); return -1; }));
 	}
 
+	// 현금 출납부 with 세금계산서 made on save (inputAutoITax): a saved expense (비고 3) to a company not among the clients,
+	// its 적요 edited and saved, is stored.
+	[Fact]
+	public void CashNote_EditExpenseOfUnknownCompanySaves()
+	{
+		Db("update setUpTable set inputAutoITax = 1");
+		Db("insert into noteData (notedate, codeid, notecompany, notedetail, b_money, b_tax, b_cashNoteMoney, noterecipt, notememo, p_no) values ('" + Today + "', '203', '없는상사', '수리비', 10000, 1000, 10000, 3, ' ', 0)");
+		var f = Open<FormCashNote>("현금 출납부");
+		Edit(Dw(f), RowOf(f, "없는상사"), "notedetail", "수리비 수정");
+		Click(f, "labelSave_Click");
+		Assert.Equal("저장하였습니다. 수리비 수정", Last() + " " + Db("select notedetail from noteData"));
+	}
+
 	// 매입매출장: the period's notes; an open sale (미수) counts only what was paid while "include paid" is on; Excel, print.
 	[Fact]
 	public void NoteIO_ListIncludePaidExcelPrint()
