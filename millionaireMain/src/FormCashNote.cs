@@ -960,11 +960,11 @@ namespace millionaireMain
                 ShowWarning("삭제할 자료를 우선 선택해주십시오.");
                 return;
             }
-            // Any row in the list with protectNote "Y" stops the whole delete before the
+            // Any checked row with protectNote "Y" stops the whole delete before the
             // confirmation.
             for (int row = 1; row < dw_list.RowCount + 1; row++)
             {
-                if (dw_list.GetItemString(row, "protectNote") == "Y")
+                if (dw_list.GetItemString(row, "chk") == "Y" && dw_list.GetItemString(row, "protectNote") == "Y")
                 {
                     ShowWarning("선택된 자료중에 마감 처리된 자료가 있습니다.\r\n\r\n마감 처리된 자료는 삭제할 수 없습니다.");
                     return;
@@ -2336,7 +2336,8 @@ namespace millionaireMain
             }
             // ShareData makes the print DataWindow show the same rows as the list.
             dw_list.ShareData(dw_print);
-            // The group trailer is hidden unless all months are shown with quarter sums checked.
+            // The group trailer is hidden unless all months are shown with quarter sums checked, and shown
+            // again, at the list's height, when they are.
             if (comboBoxMonth.SelectedIndex > 0)
             {
                 dw_print.Modify("DataWindow.Trailer.1.Height='0'");
@@ -2344,6 +2345,10 @@ namespace millionaireMain
             else if (!checkBoxQuaterSum.Checked)
             {
                 dw_print.Modify("DataWindow.Trailer.1.Height='0'");
+            }
+            else
+            {
+                dw_print.Modify("DataWindow.Trailer.1.Height='24'");
             }
             if (month == 0)
             {
