@@ -384,6 +384,7 @@ namespace millionaireMain
 			this.dw_VF2.Size = new System.Drawing.Size(548, 674);
 			this.dw_VF2.TabIndex = 5;
 			this.dw_VF2.Text = "dataWindowControl1";
+			this.dw_VF2.ItemChanged += new Sybase.DataWindow.ItemChangedEventHandler(this.dw_VF2_ItemChanged);
 			// 
 			// dw_VF
 			// 
