@@ -434,6 +434,30 @@ public class LedgerTests : ScreenTests
 		Assert.Equal("저장하였습니다. 수리비 수정", Last() + " " + Db("select notedetail from noteData"));
 	}
 
+	// 현금 출납부 삭제 of a checked row beside an unchecked closed (마감) one: the checked row goes, the closed one stays.
+	[Fact]
+	public void CashNote_DeleteBesideClosedRow()
+	{
+		foreach (string note in new[] { "'마감상사', 'Y'", "'가나상사', 'N'" })
+			Db("insert into noteData (notedate, codeid, a_money, a_cashNoteMoney, noterecipt, notememo, p_no, notedetail, notecompany, protectNote) values ('" + Today + "', '101', 1000, 1000, 3, ' ', 0, '납품', " + note + ")");
+		var f = Open<FormCashNote>("현금 출납부");
+		int row = RowOf(f, "가나상사");
+		Ui.Run(() => Dw(f).SetItemString(row, "chk", "Y"));
+		Click(f, "labelDelete_Click");
+		Assert.Equal("마감상사", Db("select group_concat(notecompany) from noteData"));
+	}
+
+	// 현금 출납부 인쇄 of the month, then of the whole year with 분기 합계: the quarter sums (the group trailer) print again.
+	[Fact]
+	public void CashNote_PrintQuarterSumsAfterMonth()
+	{
+		var f = Open<FormCashNote>("현금 출납부");
+		Print(f);
+		Ui.Run(() => Ui.Field<CheckBox>(f, "checkBoxQuaterSum").Checked = true);
+		Print(f);
+		Assert.Equal("24", Ui.Run(() => Dw(f, "dw_print").Describe("DataWindow.Trailer.1.Height")));
+	}
+
 	// 매입매출장: the period's notes; an open sale (미수) counts only what was paid while "include paid" is on; Excel, print.
 	[Fact]
 	public void NoteIO_ListIncludePaidExcelPrint()
